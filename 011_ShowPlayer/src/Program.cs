@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+namespace ShowPlayer
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // Both settings must be made before the first form is created, so they come before
+            // MainForm.
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainForm());
+        }
+    }
+}
