@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using LorvoDex.Protocols.LorvoDex_v1;
+using static LorvoDex.Protocols.LorvoDex_v1;
 using System.Linq;
 using LorvoDex.Protocols;
 using System.Net;

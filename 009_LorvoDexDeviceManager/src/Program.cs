@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using LorvoDex.Protocols;
-using DevComponents.DotNetBar.Rendering;
 
 namespace LorvoDex.DeviceManager
 {

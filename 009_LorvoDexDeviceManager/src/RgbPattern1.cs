@@ -87,15 +87,16 @@ namespace LorvoDex.DeviceManager
             while (running)
             {
                 int maxLEDS = numberofLEDS.Max();
-                data[(maxLEDS - 1) * 3] = data[2];
-                data[(maxLEDS - 1) * 3 - 1] = data[1];
-                data[(maxLEDS - 1) * 3 - 2] = data[0];
+                byte first0 = data[0], first1 = data[1], first2 = data[2];
                 for (int i = 0; i < maxLEDS * 3 - 3; i += 3)
                 {
                     data[i] = data[i + 3];
                     data[i + 1] = data[i + 4];
                     data[i + 2] = data[i + 5];
                 }
+                data[(maxLEDS - 1) * 3] = first0;
+                data[(maxLEDS - 1) * 3 + 1] = first1;
+                data[(maxLEDS - 1) * 3 + 2] = first2;
                 
                 for (int i = 0; i < numberofLEDS.Count(); i++)
                 {

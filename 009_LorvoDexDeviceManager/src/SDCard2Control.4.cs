@@ -3,7 +3,6 @@
   using System.Windows.Forms;
   using System.ServiceModel;
   using DevComponents.DotNetBar;
-  using LorvoDex.Common;
   namespace LorvoDex.DeviceManager
   {
       public partial class SDCard2Control : System.Windows.Forms.UserControl

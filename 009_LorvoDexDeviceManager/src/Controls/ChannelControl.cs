@@ -1,5 +1,5 @@
 using LorvoDex.Protocols;
-using LorvoDex.Protocols.EventIdentityResponceGeneric;
+using static LorvoDex.Protocols.EventIdentityResponceGeneric;
 using System;
 using System.Linq;
 using System.Windows.Forms;
