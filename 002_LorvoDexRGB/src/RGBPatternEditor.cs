@@ -71,7 +71,7 @@ namespace LorvoDex.RGB
                 grid.Rows.Clear();
                 grid.Columns.Clear();
                 for (int l = 0; l < value.GetLength(1); l++)
-                    grid.Columns.Add("led" + l, (l + 1).ToString()).Width = 32;
+                    grid.Columns[grid.Columns.Add("led" + l, (l + 1).ToString())].Width = 32;
                 for (int f = 0; f < value.GetLength(0); f++)
                 {
                     int row = grid.Rows.Add();
