@@ -147,8 +147,10 @@ namespace ShowPlayer
                     OnRegistration(RegisterDisplayForm.GetDisplayRegistration(), false);
                 }
                 // Stops and then starts the link so it reconnects after the registration changes.
-                OnStartStopRequest(false);
-                OnStartStopRequest(true);
+                if (OnStartStopRequest != null) {
+                    OnStartStopRequest(false);
+                    OnStartStopRequest(true);
+                }
             }
             else if (r == DialogResult.Abort) {
                 if (OnRegistration != null)

@@ -44,6 +44,7 @@ namespace ShowPlayer
                 // index 1 set above whenever the current mode is ContinuousModeRequestNext. A null
                 // CurrentMode falls through to Manual (3).
                 if (showController.CurrentMode is ContinuousModeRequestNext) cbMode.SelectedIndex = 5;
+                else if (showController.CurrentMode is InteractiveMode) cbMode.SelectedIndex = 4;
                 else if (!(showController.CurrentMode is ContinuousMode) && !(showController.CurrentMode is PeriodicMode)) cbMode.SelectedIndex = 3;
             }
 

@@ -251,12 +251,12 @@ namespace ShowPlayer
                 }
                 else
                 {
-                    // Picks the first enabled timed event later in this hour; if none, wraps to
-                    // the first event in the list for next hour.
-                    Event next = this.Events.Where(ev2 => ev2.MinutesPast > DateTime.Now.Minute && ev2.Enabled && ev2.EventType == Event.EEventType.Timed).FirstOrDefault();
+                    // Picks the soonest enabled timed event later in this hour; if none, wraps to
+                    // the earliest enabled timed event for next hour.
+                    Event next = this.Events.Where(ev2 => ev2.MinutesPast > DateTime.Now.Minute && ev2.Enabled && ev2.EventType == Event.EEventType.Timed).OrderBy(ev2 => ev2.MinutesPast).FirstOrDefault();
                     if (next == null)
                     {
-                        next = this.Events.First();
+                        next = this.Events.Where(ev2 => ev2.Enabled && ev2.EventType == Event.EEventType.Timed).OrderBy(ev2 => ev2.MinutesPast).FirstOrDefault();
                     }
                     ev = next;
                 }

@@ -106,7 +106,7 @@ namespace ShowPlayer {
             }
         }
 
-        private string Encrypt(string toEncrypt, string securityKey) {
+        internal static string Encrypt(string toEncrypt, string securityKey) {
             byte[] keyArray;
             byte[] toEncryptArray = UTF8Encoding.UTF8.GetBytes(toEncrypt);
 

@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using SampleSense.Sound;
 using DevComponents.DotNetBar;
 using LorvoDex.Protocols;
-using DeviceManagement;
-using ShowDesigner;
-using ShowPlayer.Crypto;
 
 
 namespace ShowPlayer
@@ -272,7 +268,7 @@ namespace ShowPlayer
 
                     try
                     {
-                        MainForm.Instance.clienthandler.customDisabledMessage = tbInactive.Text;
+                        MainForm.Instance.clienthandler.customPlayingMessage = tbPlaying.Text;
                     }
                     catch (Exception) { }
                 }

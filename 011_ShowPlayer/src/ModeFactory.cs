@@ -100,7 +100,7 @@ namespace ShowPlayer
                             // multiples of the interval from 00:00.
                             return new PeriodicMode (project.ManualPlaylist, project.ManualPeriodicInterval,  project.ManualPeriodocShows, DateTime.Now.Date, false, null);
                         case "InteractiveMode":
-                            return new InteractiveMode();
+                            return PlayInteractive();
 
                         default:
                             return null;

@@ -294,10 +294,10 @@ namespace ShowPlayer
 
         private void FileReadHeader()
         {
-            // Header layout is the 15-character tag, a version byte that must equal VERSION, then
+            // Header layout is the 12-character tag, a version byte that must equal VERSION, then
             // name, media file and artist. After those come an int32 duration, a count byte and
             // that many network ids.
-            string formatID = FileReadString(15);
+            string formatID = FileReadString(12);
             if (formatID != "LorvoDex-SLP")
                 throw new System.Exception("Invalid file format");
             fileVersion = fileStream.ReadByte();

@@ -18,6 +18,11 @@ namespace ShowPlayer
         /// </summary>
         private static RegisterDisplay display;
 
+        /// <summary>
+        /// Where postcodes are looked up; appSettings "PostcodeLookupUrl" points it elsewhere.
+        /// </summary>
+        internal static string PostcodeLookupUrl = System.Configuration.ConfigurationManager.AppSettings["PostcodeLookupUrl"] ?? "http://api.postcodes.io/postcodes/";
+
         public RegisterDisplayForm()
         {
             InitializeComponent();
@@ -403,7 +408,7 @@ namespace ShowPlayer
             {
                 // Any failure is caught below and reported as one lookup message. That covers
                 // network errors, an unknown postcode and a missing result field.
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://api.postcodes.io/postcodes/" + tbPostcode.Text);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(PostcodeLookupUrl + tbPostcode.Text);
                 request.Method = "GET";
                 string json = "";
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())

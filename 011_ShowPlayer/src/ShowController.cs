@@ -529,10 +529,13 @@ namespace ShowPlayer
 
                             string errMsg = "";
                  
-                            // If the show fails to open, the state is left at PLAYING_SHOW with no
-                            // show running, and no stop callback follows.
+                            // If the show fails to open, no stop callback follows, so the state is
+                            // set back to STOPPED here.
                             if (!show.Open(filename, out errMsg))
+                            {
+                                SetPlayState(EPlayState.STOPPED);
                                 MessageBoxEx.Show("Failed to open show -" + errMsg, "Open Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            }
                             else
                             {
                                 // In case this is a raw show file, e.g. dragged, create a holding bit of info to play it 
@@ -610,13 +613,12 @@ namespace ShowPlayer
                         if (showProject.InteractiveIdleSequences.Count > 0)
                         {
 
-                            // The index is incremented before use, so the first call plays entry 1
-                            // rather than 0, then wraps round. It is also reset whenever the list
-                            // shrinks below it.
-                            if (++idleSequenceIndex >= showProject.InteractiveIdleSequences.Count)
+                            // The index is incremented after use, so the first call plays entry 0,
+                            // then wraps round. It is also reset whenever the list shrinks below it.
+                            if (idleSequenceIndex >= showProject.InteractiveIdleSequences.Count)
                                 idleSequenceIndex = 0;
 
-                            string filename = showProject.InteractiveIdleSequences[idleSequenceIndex];
+                            string filename = showProject.InteractiveIdleSequences[idleSequenceIndex++];
 
                             // A missing or empty entry is skipped for this tick. The index has
                             // still moved on, so the next tick tries the following entry.

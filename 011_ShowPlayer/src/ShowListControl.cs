@@ -4,7 +4,6 @@ using DevComponents.DotNetBar;
 using LorvoDex.Protocols;
 using LorvoDex.Show;
 using System.ComponentModel;
-using CommonTypes;
 using System.IO;
 
 namespace ShowPlayer
@@ -74,7 +73,7 @@ namespace ShowPlayer
             }
         }
 
-        void clienthandler_OnPlayStateChanged(LorvoDex.Protocols.EInteractivePlayState state)
+        void clienthandler_OnPlayStateChanged(EInteractivePlayState state)
         {
             // Invoke runs the button update on the control's thread whichever thread raises the
             // event.

@@ -2,13 +2,9 @@ using System;
 using System.Management;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using LorvoDex.Protocols.LorvoDex;
 using LorvoDex.Generic;
 using Lorvodex;
-using LorvoDex.AudioStream;
-using ShowPlayer.Operating_Modes;
 using LorvoDex;
-using ShowPlayer.MQTTBroker;
 
 namespace ShowPlayer
 {
@@ -81,7 +77,9 @@ namespace ShowPlayer
         SHOW_PLAYING = 0x01,
         ALLOW_MESSAGES = 0x02,
         ALLOW_ACCESS_TO_SHOWS = 0x04,
-        ALLOW_SHOW_SELECTION = 0x08
+        ALLOW_SHOW_SELECTION = 0x08,
+        IDLE = 0x10,
+        Paused = 0x20
     }
 
     public delegate void InteractiveStateChanged(EInteractivePlayState playingState);

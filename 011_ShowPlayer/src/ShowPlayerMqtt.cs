@@ -33,6 +33,11 @@ namespace ShowPlayer
 
         string brokerName;
 
+        /// <summary>
+        /// The broker's TLS port; appSettings "MqttBrokerPort" points it elsewhere.
+        /// </summary>
+        internal static int BrokerPort = int.Parse(System.Configuration.ConfigurationManager.AppSettings["MqttBrokerPort"] ?? "8883");
+
         public enum EStatus
         {
             DISCONNECTED,
@@ -147,13 +152,13 @@ namespace ShowPlayer
                 textReqestTopic = "ShowPlayer/Display/" + clientId + "/SubmitTextRequest";
                 audioStreamAddressTopic = "ShowPlayer/Display/" + clientId + "/AudioStreamAddress";
 
-                // TLS 1.2 on port 8883. The remote certificate is accepted only when there are no
+                // TLS 1.2 on BrokerPort (8883 unless set). The remote certificate is accepted only when there are no
                 // SSL policy errors, and no client certificate is offered.
-                mq = new MqttClient(mqttBrokerName, 8883, true, MqttSslProtocols.TLSv1_2, new RemoteCertificateValidationCallback(remoteCert), new LocalCertificateSelectionCallback(localCert));
+                mq = new MqttClient(mqttBrokerName, BrokerPort, true, MqttSslProtocols.TLSv1_2, new RemoteCertificateValidationCallback(remoteCert), new LocalCertificateSelectionCallback(localCert));
                 mq.MqttMsgPublishReceived += new MqttClient.MqttMsgPublishEventHandler(mq_MqttMsgPublishReceived);
                 mq.ConnectionClosed += new MqttClient.ConnectionClosedEventHandler(mq_ConnectionClosed);
 
-                // The will message is "0", not retained, on connectedTopic, with a 100-second
+                // The will message is "0", retained, on connectedTopic, with a 100-second
                 // keep-alive. If the link drops without a clean disconnect, the broker sends "0"
                 // on that topic.
                 byte result = mq.Connect(clientId, "<MQTT_USERNAME>", "<MQTT_PASSWORD>", true, (byte)0, true, connectedTopic, "0", false, (UInt16)100);

@@ -262,16 +262,19 @@ namespace ShowPlayer
             sb.Append(message);
             sb.Append((char)TcpClient.ETX);
             lastStatus = Encoding.ASCII.GetBytes(sb.ToString());
-            foreach (TcpClient t in clients)
+            lock (clients)
             {
-                if (!t.SendMessage(lastStatus))
+                foreach (TcpClient t in clients)
                 {
-                    purged.Add(t);
+                    if (!t.SendMessage(lastStatus))
+                    {
+                        purged.Add(t);
+                    }
                 }
-            }
-            foreach (TcpClient t in purged)
-            {
-                clients.Remove(t);
+                foreach (TcpClient t in purged)
+                {
+                    clients.Remove(t);
+                }
             }
         }
 
@@ -279,8 +282,16 @@ namespace ShowPlayer
         {
             try
             {
-                // The accept is re-armed only while the listener is bound. Once Stop has run, any
+                // Each accepted socket becomes a client and gets the last status at once. The
+                // accept is re-armed only while the listener is bound. Once Stop has run, any
                 // failure is swallowed.
+                TcpClient client = new TcpClient(server.EndAcceptSocket(async));
+                lock (clients)
+                {
+                    clients.Add(client);
+                }
+                if (lastStatus != null)
+                    client.SendMessage(lastStatus);
                 if (server.Server.IsBound)
                 {
                     server.BeginAcceptSocket(AcceptCallback, null);
