@@ -9,5 +9,6 @@ namespace DevComponents.DotNetBar
         public eDotNetBarStyle Style { get; set; }
         public bool Checked { get; set; }
         public string Tooltip { get; set; }
+        public System.Drawing.Size ImageFixedSize { get; set; }
     }
 }
