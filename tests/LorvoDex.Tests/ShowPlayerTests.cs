@@ -1,0 +1,262 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using ShowPlayer;
+using uPLibrary.Networking.M2Mqtt;
+using uPLibrary.Networking.M2Mqtt.Messages;
+using Xunit;
+
+namespace LorvoDex.Tests
+{
+    /// <summary>
+    /// ShowPlayer.exe (part 011): project files, .shp files, schedules, the TCP status server and
+    /// the MQTT link, through the program's own classes.
+    /// </summary>
+    public class ShowPlayerTests
+    {
+        static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "sp_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void ProjectSaveAndOpenKeepsShowsSchedulesAndEvents()
+        {
+            string dir = TempDir();
+            ShowProject p = new ShowProject();
+            p.Filename = Path.Combine(dir, "test.slp");
+            p.ShowDetails.Add(new ShowDetails() { Filename = Path.Combine(dir, "a.shp"), Title = "Carol & Bells", Artist = "Band", Duration = new TimeSpan(0, 3, 7) });
+            Schedule s = new Schedule() { Action = Schedule.EScheduleAction.PERIODIC, ScheduleType = Schedule.EScheduleType.DAY_OF_WEEK, DaysOfWeek = 21, ShowInterval = 15, StartTime = new Time("18:30"), EndTime = new Time("22:00"), Description = "evenings" };
+            s.ShowFilenames.Add(Path.Combine(dir, "a.shp"));
+            s.Events.Add(new DisplayMessageEvent() { EventType = Event.EEventType.Timed, MinutesPast = 20, Enabled = true, message = "hello" });
+            p.Schedules.Add(s);
+            p.Events.Add(new DisplayMessageEvent() { EventType = Event.EEventType.PreShow, Enabled = true, message = "starting" });
+            Assert.True(p.Save());
+
+            ShowProject q = new ShowProject();
+            Assert.True(q.Open(p.Filename));
+            Assert.Equal("Carol & Bells", q.ShowDetails.Single().Title);
+            Schedule r = q.Schedules.Single();
+            Assert.Equal(Schedule.EScheduleAction.PERIODIC, r.Action);
+            Assert.Equal(Schedule.EScheduleType.DAY_OF_WEEK, r.ScheduleType);
+            Assert.Equal(21, r.DaysOfWeek);
+            Assert.Equal(15, r.ShowInterval);
+            Assert.Equal("18:30", r.StartTime.ToString());
+            Assert.Equal("22:00", r.EndTime.ToString());
+            Assert.Equal("evenings", r.Description);
+            Assert.Equal("a.shp", Path.GetFileName(r.ShowFilenames.Single()));
+            Assert.Equal(20, r.Events.Single().MinutesPast);
+            Assert.Equal(Event.EEventType.PreShow, q.Events.Single().EventType);
+        }
+
+        [Fact]
+        public void ShpFileIsAccepted()
+        {
+            string file = Path.Combine(TempDir(), "show.shp");
+            using (BinaryWriter w = new BinaryWriter(File.Create(file)))
+            {
+                w.Write(Encoding.UTF8.GetBytes("LorvoDex-SLP"));
+                w.Write((byte)1);
+                foreach (string str in new[] { "Jingle", "jingle.wav", "Band" })
+                {
+                    w.Write((byte)Encoding.UTF8.GetByteCount(str));
+                    w.Write(Encoding.UTF8.GetBytes(str));
+                }
+                w.Write(60000);
+                w.Write((byte)0);
+                w.Write(100); w.Write((byte)255); w.Write(0);
+            }
+            PlayerFormattedShow shp = new PlayerFormattedShow(file);
+            Assert.Equal("Jingle", shp.Name);
+            Assert.Equal("Band", shp.Artist);
+            Assert.Equal("jingle.wav", shp.MediaFile);
+            Assert.Equal(60000, shp.Duration);
+        }
+
+        [Fact]
+        public void SchedulerStartsAndStopsModeAtScheduleTimes()
+        {
+            ShowProject project = new ShowProject();
+            ShowController controller = new ShowController();
+            ShowScheduler scheduler = new ShowScheduler();
+            scheduler.Init(controller, project);
+            controller.Init(project, scheduler);
+            DateTime now = DateTime.Now;
+            Schedule s = new Schedule() { Action = Schedule.EScheduleAction.CONTINUOUS, StartTime = new Time(0, 0), EndTime = new Time(23, 59) };
+            s.ShowFilenames.Add("missing.shp");
+            project.Schedules.Add(s);
+            scheduler.EnableScheduler(true);
+
+            if (now.TimeOfDay < new TimeSpan(23, 59, 0))
+            {
+                scheduler.CheckSchedules(false);
+                Assert.True(s.Active);
+                Assert.IsType<ContinuousMode>(controller.CurrentMode);
+            }
+            // A window that has ended (or a disabled slot) drops the mode on the next check.
+            s.Enabled = false;
+            scheduler.CheckSchedules(false);
+            Assert.False(s.Active);
+            Assert.Null(controller.CurrentMode);
+            controller.Close();
+        }
+
+        [Fact]
+        public void ScheduleWindowsFollowTypeDaysAndMidnight()
+        {
+            Schedule s = new Schedule() { ScheduleType = Schedule.EScheduleType.DAY_OF_WEEK, DaysOfWeek = 1, StartTime = new Time("22:00"), EndTime = new Time("02:00") };
+            DateTime monday = new DateTime(2024, 12, 2);
+            Assert.True(s.inScheduledTime(monday.AddHours(23)));
+            Assert.True(s.inScheduledTime(monday.AddDays(1).AddHours(1)));   // Tuesday 01:00 belongs to Monday's slot
+            Assert.False(s.inScheduledTime(monday.AddHours(1)));            // Monday 01:00 belongs to Sunday
+            Assert.False(s.inScheduledTime(monday.AddHours(12)));
+            s.ScheduleType = Schedule.EScheduleType.SINGLE_DATE;
+            s.StartDate = monday.AddDays(3);
+            Assert.True(s.inScheduledTime(monday.AddDays(3).AddHours(22)));
+            Assert.False(s.inScheduledTime(monday.AddHours(23)));
+        }
+
+        [Fact]
+        public void TcpStatusServerSendsStatusFrames()
+        {
+            int port = FreePort();
+            TcpServer server = new TcpServer(new ShowController(), port);
+            try
+            {
+                using (System.Net.Sockets.TcpClient client = new System.Net.Sockets.TcpClient())
+                {
+                    client.Connect(IPAddress.Loopback, port);
+                    client.ReceiveTimeout = 5000;
+                    NetworkStream stream = client.GetStream();
+                    // The server adds the client on accept; statuses sent after that reach it.
+                    string text = "";
+                    DateTime until = DateTime.Now.AddSeconds(5);
+                    while (!(text.Contains("STATUS:PLAYING") && text.Contains("STATUS:STOPPED")) && DateTime.Now < until)
+                    {
+                        server.SendMessage("PLAYING", "Show1");
+                        server.SendMessage("STOPPED", "");
+                        Thread.Sleep(100);
+                        while (stream.DataAvailable)
+                        {
+                            byte[] buf = new byte[256];
+                            text += Encoding.ASCII.GetString(buf, 0, stream.Read(buf, 0, buf.Length));
+                        }
+                    }
+                    Assert.Contains("\u0002STATUS:PLAYING,Show1\u0003", text);
+                    Assert.Contains("\u0002STATUS:STOPPED,\u0003", text);
+                }
+            }
+            finally
+            {
+                server.Close();
+            }
+        }
+
+        static void Run(string file, string args, string dir)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo(file, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
+            using (Process p = Process.Start(psi))
+            {
+                p.StandardOutput.ReadToEnd();
+                p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                Assert.Equal(0, p.ExitCode);
+            }
+        }
+
+        [Fact]
+        public void MqttLinkConnectsPublishesAndTakesRequests()
+        {
+            // mosquitto with TLS on a free port; a test CA is trusted for the run only.
+            string dir = TempDir();
+            int port = FreePort();
+            Run("openssl", "req -x509 -newkey rsa:2048 -nodes -keyout ca.key -out ca.crt -days 2 -subj /CN=ShowPlayerTestCA", dir);
+            Run("openssl", "req -newkey rsa:2048 -nodes -keyout server.key -out server.csr -subj /CN=localhost", dir);
+            File.WriteAllText(Path.Combine(dir, "ext.cnf"), "subjectAltName=DNS:localhost\n");
+            Run("openssl", "x509 -req -in server.csr -CA ca.crt -CAkey ca.key -CAcreateserial -out server.crt -days 2 -extfile ext.cnf", dir);
+            Run("chmod", "644 server.key", dir);   // the broker may drop to its own user
+            File.WriteAllText(Path.Combine(dir, "m.conf"), "log_dest none\nlistener " + port + " 127.0.0.1\nallow_anonymous true\ncafile ca.crt\ncertfile server.crt\nkeyfile server.key\n");
+            string trustDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "new-certs", "Trust");
+            Directory.CreateDirectory(trustDir);
+            string trusted = Path.Combine(trustDir, "showplayer-test-" + port + ".pem");
+            Process broker = Process.Start(new ProcessStartInfo("mosquitto", "-c m.conf") { WorkingDirectory = dir, UseShellExecute = false });
+            ShowPlayerMqtt link = new ShowPlayerMqtt();
+            try
+            {
+                File.Copy(Path.Combine(dir, "ca.crt"), trusted, true);
+                Run("sh", "-c \"cp ca.crt \\\"" + trustDir + "\\\"/$(openssl x509 -noout -subject_hash -in ca.crt).0\"", dir);
+                Thread.Sleep(500);
+
+                // A phone-side watcher on the same broker (plain stand-in client over the same TLS).
+                Dictionary<string, string> seen = new Dictionary<string, string>();
+                MqttClient phone = new MqttClient("localhost", port, true, MqttSslProtocols.TLSv1_2, (a, b, c, d) => true, null);
+                phone.MqttMsgPublishReceived += (o, e) => { lock (seen) seen[e.Topic] = Encoding.UTF8.GetString(e.Message); };
+                Assert.Equal(0, phone.Connect("phone1"));
+                phone.Subscribe(new[] { "ShowPlayer/Display/DISPLAY1/#", "ShowPlayer\\Devices\\PHONE1" }, new byte[] { 1, 1 });
+
+                ShowProject project = new ShowProject();
+                project.ShowDetails.Add(new ShowDetails() { Filename = "a.shp", Title = "Show A", Duration = new TimeSpan(0, 2, 5) });
+                project.ShowDetails.Add(new ShowDetails() { Filename = "b.shp", Title = "Show B", Duration = new TimeSpan(0, 1, 0) });
+                ShowController controller = new ShowController();
+                ShowScheduler scheduler = new ShowScheduler();
+                scheduler.Init(controller, project);
+                controller.Init(project, scheduler);
+                ClientHandler handler = new ClientHandler(controller);
+                // Requests are taken in continuous-with-requests mode (interactive mode is behind the licence).
+                controller.ChangeMode(new ContinuousModeRequestNext(new List<string>() { "a.shp" }, false), false);
+
+                string text = null;
+                link.OnTextMessage += (t) => text = t;
+                link.AttachHandler(handler);
+                ShowPlayerMqtt.BrokerPort = port;
+                link.BeginConnect("localhost", "display1");
+                Func<string, bool> got = (topic) => { lock (seen) return seen.ContainsKey(topic); };
+                DateTime until = DateTime.Now.AddSeconds(15);
+                while (!got("ShowPlayer/Display/DISPLAY1/Connected") && DateTime.Now < until)
+                    Thread.Sleep(100);
+                Assert.Equal("1", seen["ShowPlayer/Display/DISPLAY1/Connected"]);
+
+                link.PublishShows(project.ShowDetails.ToArray());
+                phone.Publish("ShowPlayer/Display/DISPLAY1/Control", Encoding.UTF8.GetBytes("{\"clientId\":\"phone1\",\"show_idx\":1}"), 1, false);
+                phone.Publish("ShowPlayer/Display/DISPLAY1/SubmitTextRequest", Encoding.UTF8.GetBytes("{\"ClientId\":\"phone1\",\"DisplayId\":\"DISPLAY1\",\"Text\":\"Merry Christmas\"}"), 1, false);
+                until = DateTime.Now.AddSeconds(10);
+                while ((!got("ShowPlayer\\Devices\\PHONE1") || text == null || !got("ShowPlayer/Display/DISPLAY1/Shows")) && DateTime.Now < until)
+                    Thread.Sleep(100);
+
+                Assert.Contains("\"ShowName\":\"Show A\"", seen["ShowPlayer/Display/DISPLAY1/Shows"]);
+                Assert.Contains("\"Duration\":\"2:05\"", seen["ShowPlayer/Display/DISPLAY1/Shows"]);
+                // a.shp plays (the mode started it); the request for b.shp is queued to play next.
+                Assert.Contains("Your requested show will play next.", seen["ShowPlayer\\Devices\\PHONE1"]);
+                Assert.Equal("Merry Christmas", text);
+                phone.Disconnect();
+                controller.Close();
+            }
+            finally
+            {
+                link.Disconnect();
+                foreach (string f in Directory.GetFiles(trustDir))
+                    if (f == trusted || File.ReadAllText(f) == File.ReadAllText(Path.Combine(dir, "ca.crt")))
+                        File.Delete(f);
+                if (!broker.HasExited)
+                    broker.Kill();
+            }
+        }
+    }
+}
