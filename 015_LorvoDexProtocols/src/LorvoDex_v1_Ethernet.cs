@@ -146,7 +146,7 @@ namespace LorvoDex.Protocols
         public event RGBRawAckReceived RGBRawAck;
 
 
-        public event ShowSelected ShowSelection;
+        public event LorvoDex_v1.ShowSelected ShowSelection;
 
         public event SequenceDataBlockReceived SequenceBlockRecieved;
 

@@ -378,7 +378,7 @@ namespace LorvoDex.Protocols
 
             msg[pos++] = SOM;
             msg[pos++] = deviceId;
-            msg[pos++] = (byte)LorvoDex_v1.MessageType.Cmd_StartSequence;
+            msg[pos++] = (byte)LorvoDex_v1.MessageType.Notification_StartSequence;
             msg[pos++] = sequence;
             msg[pos++] = CalculateChecksum(msg);
 

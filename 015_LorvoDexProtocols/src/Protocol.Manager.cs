@@ -301,7 +301,7 @@ namespace LorvoDex.Protocols
                 // they are open.
                 networks.Clear();
                 
-                string configFile = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), @"LorvoDex\Network.xml");
+                string configFile = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "LorvoDex", "Network.xml");
 
                 if (File.Exists(configFile))
                 {                
@@ -371,7 +371,7 @@ namespace LorvoDex.Protocols
         {
             try
             {
-                string configFile = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), @"LorvoDex\Network.xml");
+                string configFile = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "LorvoDex", "Network.xml");
 
                 if (!Directory.Exists(Path.GetDirectoryName(configFile)))
                     Directory.CreateDirectory(Path.GetDirectoryName(configFile));

@@ -1,0 +1,8 @@
+// Stand-in for DevComponents DevComponents.DotNetBar.eTaskDialogButton (UI library not served by any registry): flag enum of the dialog's standard buttons.
+using System;
+
+namespace DevComponents.DotNetBar
+{
+    [Flags]
+    public enum eTaskDialogButton { None = 0, Ok = 1, Yes = 2, No = 4, Cancel = 8, Close = 16 }
+}
