@@ -153,9 +153,7 @@ namespace Lorvodex.AudioStream
                 if (message.msg_data_len <= 16)
                     return;
                 long sequenceNumber = BitConverter.ToInt64(message.msg_data, 0);
-                // Reads eight bytes starting at offset 7, overlapping the last byte of the
-                // sequence number read at offset 0.
-                long audioTimeMS = BitConverter.ToInt64(message.msg_data, 7);
+                long audioTimeMS = BitConverter.ToInt64(message.msg_data, 8);
                 if ( audioStreamPlayer != null)
 					audioStreamPlayer.AddBuffer( audioTimeMS, message.msg_data.Skip(16).ToArray<byte>());
 

@@ -112,8 +112,8 @@ namespace Lorvodex.AudioStream
                 }
                readBufferTail += read;
                // At least 7 bytes are needed before the message length can be read from the
-               // header.
-               if (readBufferTail >= 7)
+               // header; every complete message in the buffer is handled.
+               while (readBufferTail >= 7)
                 {
 					
 
@@ -144,9 +144,9 @@ namespace Lorvodex.AudioStream
 						else
 							readBufferTail = 0;
                     }
+                    else
+                        break;
                 }
-                // Only one message is parsed per receive, so a second complete message in the
-                // buffer waits until more bytes arrive.
                 if (connectionOpen)
 				    socket.BeginReceive(readBuffer, readBufferTail, readBuffer.Length - readBufferTail, SocketFlags.None, ReceiveCallback, null);
 

@@ -159,9 +159,8 @@ namespace Lorvodex.AudioStream
 			if (message.msg_data_len <= 16)
 				return;
 			long sequenceNumber = BitConverter.ToInt64(message.msg_data, 0);
-			// Same 16-byte header layout as AudioClient, including reading the audio time at
-			// offset 7.
-			long audioTimeMS = BitConverter.ToInt64(message.msg_data, 7);
+			// Same 16-byte header layout as AudioClient: the audio time is at offset 8.
+			long audioTimeMS = BitConverter.ToInt64(message.msg_data, 8);
 			if (audioStream != null)
 				audioStream.AddBuffer(audioTimeMS, message.msg_data.Skip(16).ToArray<byte>());
 

@@ -20,7 +20,11 @@ namespace Lorvodex.AudioStream
             AUDIO_DATA_8BIT_MONO_44100 = 6,
             REGISTER_REQUEST = 10,
             REGISTER_REPLY = 11,
-            IM_ALIVE = 12
+            IM_ALIVE = 12,
+            // older spellings
+            START_AUDIO_STREAM = START_AUDIO_STREAMING,
+            STOP_AUDIO_STREAM = STOP_AUDIO_STREAMING,
+            AUDIO_BLOCK = AUDIO_DATA_8BIT_MONO_44100
         }
 
         /// <summary>
@@ -55,7 +59,7 @@ namespace Lorvodex.AudioStream
 
         public bool FromByteArray(byte[] msg, int offset, int msgLen)
         {
-            if (msg.Length < HeaderSize)
+            if (msgLen < HeaderSize || msg.Length < offset + msgLen)
             {
                 return false; //Not a valid message
             }

@@ -36,7 +36,8 @@ namespace Lorvodex.AudioStream
             BUFFERING,
             PLAY_STARTING,
             PLAYING,
-            STOPPED
+            STOPPED,
+            PLAY_STARTED
         }
         public EState state;
         public OnPlayPositionChangedEventArgs(long sourcePlayPosition, long ourPlayPosition, int bufferedPercent, long latency, EState state)
@@ -265,14 +266,14 @@ namespace Lorvodex.AudioStream
                                 else if (ADJUST_VIA_BYTE_BUFFER)
                                 {
                                     // A gap of 20 ms or less is left alone. When we are ahead,
-                                    // silence is queued. Example: 50 ms ahead queues 2205 zero
-                                    // bytes.
+                                    // silence is queued. Example: 50 ms ahead queues 2205 bytes of
+                                    // 0x80 (unsigned 8-bit silence).
                                     if (-opos > 20)
                                     {
                                         //Need to add - value is negative
                                         var addSamples = (long)(-opos * 44.1);
                                         var addBytes = addSamples;
-                                        var addBuffer = new byte[addBytes];
+                                        var addBuffer = Enumerable.Repeat((byte)0x80, (int)addBytes).ToArray();
                                         audioControl.AddBuffer(addBuffer);
                                         byteAdjustmentsApplied -= addSamples;
                                         adjustmentAppliedPosition = ourPosition + audioControl.AmountBuffered;

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -14,6 +15,17 @@ namespace Lorvodex.AudioStream
         /// </summary>
         static string lastIp;
 
+        /// <summary>
+        /// Where the public IP is looked up; appSettings "PublicIpLookupUrl" points it elsewhere.
+        /// </summary>
+        public static string PublicIpLookupUrl = ConfigurationManager.AppSettings["PublicIpLookupUrl"] ?? "http://checkip.dyndns.org";
+
+        /// <summary>
+        /// Address a UDP socket is "connected" to (no packet is sent) to learn the outgoing
+        /// interface; appSettings "LocalIpProbeAddress" points it elsewhere.
+        /// </summary>
+        public static string LocalIpProbeAddress = ConfigurationManager.AppSettings["LocalIpProbeAddress"] ?? "8.8.8.8";
+
         // Get external IP address or "" for failure
         public static string GetPublicIP()
         {
@@ -21,7 +33,7 @@ namespace Lorvodex.AudioStream
                 return lastIp;
             try
             {
-                string externalip = new StreamReader(WebRequest.Create("http://checkip.dyndns.org").GetResponse().GetResponseStream()).ReadToEnd().Trim();
+                string externalip = new StreamReader(WebRequest.Create(PublicIpLookupUrl).GetResponse().GetResponseStream()).ReadToEnd().Trim();
                 // The address is taken as the text between ": " and the next '<'. Any other reply
                 // format throws, and the method returns "".
                 return lastIp = externalip.Split(new char[] { ':' })[1].Substring(1).Split(new char[] { '<' })[0];
@@ -41,7 +53,7 @@ namespace Lorvodex.AudioStream
                 // shows the address of the outgoing interface.
                 using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.IP))
                 {
-                    socket.Connect("8.8.8.8", 65530);
+                    socket.Connect(AudioUtilities.LocalIpProbeAddress, 65530);
                     IPEndPoint endPoint = socket.LocalEndPoint as IPEndPoint;
                     return endPoint.Address.ToString();
                 }

@@ -33,7 +33,7 @@ namespace Lorvodex.AudioStream
             {
                 using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, 0))
                 {
-                    socket.Connect("8.8.8.8", 65530);
+                    socket.Connect(AudioUtilities.LocalIpProbeAddress, 65530);
                     IPEndPoint endPoint = socket.LocalEndPoint as IPEndPoint;
                     ipAddress = endPoint.Address.ToString();
                 }

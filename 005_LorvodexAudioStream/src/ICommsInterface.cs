@@ -77,6 +77,7 @@ namespace Lorvodex.AudioStream
     public enum EAudioResultCode
     {
         OK,
+        REQUEST_SUCCESS = OK, // older spelling
         MAX_CONNECTIONS_REACHED,
         ALREADY_REGISTERED,
         NOT_REGISTERED,

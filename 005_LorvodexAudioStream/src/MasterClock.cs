@@ -47,7 +47,7 @@ namespace Lorvodex.AudioStream
         {
             double arrivedTimestamp =  dateTimeReceived.TimeOfDay.TotalMilliseconds;
 
-            if ((sourceTimestamp <= arrivedTimestamp) || ((arrivedTimestamp - sourceTimestamp) < (3600 * 1000)))
+            if ((sourceTimestamp <= arrivedTimestamp) || ((sourceTimestamp - arrivedTimestamp) < (3600 * 1000)))
             {
                 // Within the Same day
                 return (Math.Round(arrivedTimestamp) - sourceTimestamp); // Millisecond
@@ -59,7 +59,7 @@ namespace Lorvodex.AudioStream
                 DateTime sourceTime = dateTimeReceived.Date.AddDays(-1);
                 sourceTime = sourceTime.AddMilliseconds(sourceTimestamp); // convert to DateTime
 
-                return (sourceTime - dateTimeReceived).TotalMilliseconds;
+                return (dateTimeReceived - sourceTime).TotalMilliseconds;
 
             }
         }

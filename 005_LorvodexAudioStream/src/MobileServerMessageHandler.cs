@@ -59,7 +59,7 @@ namespace Lorvodex.AudioStream
                     // whether or not it was accepted.
                     AudioStreamMessage reply = new AudioStreamMessage();
                     reply.msg_timestamp_mspm = this.masterClock.MillisecondsPastMidnight;
-                    reply.msg_type = (ushort)AudioStreamMessage.EAUDIO_STREAM_MESSAGE.CONNECT_REPLY;
+                    reply.msg_type = (byte)AudioStreamMessage.EAUDIO_STREAM_MESSAGE.CONNECT_REPLY;
                     reply.msg_data = new byte[1];
                     reply.msg_data[0] = (byte)connectResult;
                     reply.msg_data_len = 1;
@@ -81,7 +81,7 @@ namespace Lorvodex.AudioStream
                         // The header timestamp is the server's adjusted time of day, so the client
                         // can compare it with its own echoed timestamp.
                         reply2.msg_timestamp_mspm = (uint)nowDateTime.TimeOfDay.TotalMilliseconds;
-                        reply2.msg_type = (ushort)AudioStreamMessage.EAUDIO_STREAM_MESSAGE.TIME_SYNC_REPLY;
+                        reply2.msg_type = (byte)AudioStreamMessage.EAUDIO_STREAM_MESSAGE.TIME_SYNC_REPLY;
                         reply2.msg_data = data.ToArray();
                         reply2.msg_data_len = (ushort)reply2.msg_data.Length;
                         this.Connection.Send(reply2.ToByteArray());

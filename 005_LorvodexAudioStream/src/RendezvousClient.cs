@@ -5,6 +5,7 @@ using System.Text;
 using System.Net;
 using System.Net.Sockets;
 using System.Diagnostics;
+using Lorvodex.Common.Networking;
 
 namespace Lorvodex.AudioStream
 {
@@ -52,8 +53,8 @@ namespace Lorvodex.AudioStream
         private void BeginRead()
         {
 
-            // The tail resets only here and after a parsed message; partial data otherwise
-            // accumulates at readBuffer[readBufferTail].
+            // The tail resets here; partial data otherwise accumulates at
+            // readBuffer[readBufferTail].
             readBufferTail = 0;
             //Begin the receive by waiting for anything
             this.rondezvousSocket.BeginReceive(readBuffer, readBufferTail, readBuffer.Length - readBufferTail, SocketFlags.None, ReceiveCallback, null);
@@ -90,8 +91,8 @@ namespace Lorvodex.AudioStream
         }
 
         /// <summary>
-        /// Appends received bytes to readBuffer and handles at most one message per call; bytes
-        /// beyond the first message are dropped when the tail resets.
+        /// Appends received bytes to readBuffer and handles every complete message in it; the
+        /// bytes of an incomplete one stay at the front of the buffer.
         /// </summary>
         private void ReceiveCallback(IAsyncResult ar)
         {
@@ -129,8 +130,8 @@ namespace Lorvodex.AudioStream
 
                 readBufferTail += bytesRead;
                 // 26 bytes are needed before ExpectedMessegeLength can read the length from the
-                // buffer.
-                if (readBufferTail >= 26)
+                // buffer; every complete message in the buffer is handled.
+                while (readBufferTail >= 26)
                 {
                     /* Make sure we have enough data to complete a message... before do anything */
                     int expectedMsgLen = RendezvousMessage.ExpectedMessegeLength(readBuffer);
@@ -140,7 +141,9 @@ namespace Lorvodex.AudioStream
                         RendezvousMessage receivedMessage = new RendezvousMessage();
                         if (receivedMessage.FromByteArray(readBuffer, readBufferTail) == true)
                         {
-                            readBufferTail = 0;
+                            // Bytes of the next message are moved to the front of the buffer.
+                            Array.Copy(readBuffer, expectedMsgLen, readBuffer, 0, readBufferTail - expectedMsgLen);
+                            readBufferTail -= expectedMsgLen;
                             if (receivedMessage.MessageType == RendezvousMessage.EAUDIO_RENDEZVOUS_MESSAGE.TRY_CONNECT)
                             {
 
@@ -216,16 +219,14 @@ namespace Lorvodex.AudioStream
                         else
                         {
                             Trace.TraceInformation("No Message");
+                            break;
                         }
                     }
                     else
                     {
                         Trace.TraceInformation("Got " + readBufferTail.ToString() + " expected " + expectedMsgLen.ToString());
+                        break;
                     }
-                }
-                else
-                {
-                    Trace.TraceInformation("Not enough data");
                 }
                 // The next receive continues at the current tail, so a partial message is
                 // completed by later reads.
@@ -281,7 +282,7 @@ namespace Lorvodex.AudioStream
                 string localIP;
                 using (Socket udpClient = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.IP))
                 {
-                    udpClient.Connect("8.8.8.8", 65530);
+                    udpClient.Connect(AudioUtilities.LocalIpProbeAddress, 65530);
                     IPEndPoint endPoint = udpClient.LocalEndPoint as IPEndPoint;
                     localIP = endPoint.Address.ToString();
                 }
@@ -298,13 +299,12 @@ namespace Lorvodex.AudioStream
 
 
         /// <summary>
-        /// localIp is not used; the listener binds the first IPv4 address from DNS on the port the
-        /// rendezvous socket was given, so peers reaching that mapped port arrive here.
+        /// The listener binds localIp on the port the rendezvous socket was given, so peers
+        /// reaching that mapped port arrive here.
         /// </summary>
         private void StartListener(string localIp, int localPort)
         {
-            IPAddress listenIp = Dns.GetHostEntry(Dns.GetHostName())
-                .AddressList.FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork);
+            IPAddress listenIp = IPAddress.Parse(localIp);
             if(listenIp == null)
                 throw new Exception("No IP address to listen on");
             IPEndPoint listenEP = new IPEndPoint(listenIp, localPort);
@@ -512,7 +512,8 @@ namespace Lorvodex.AudioStream
                 this.rondezvousSocket = new Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp); 
                 // Set before connecting so the listener can later bind the same local port.
                 this.rondezvousSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-                
+                // Bound here so its local port is known before the asynchronous connect completes.
+                this.rondezvousSocket.Bind(new IPEndPoint(IPAddress.Parse(localIp), 0));
                 Trace.TraceInformation("Connecting with Rondezvous Server " + RemoteIpAddress.ToString());
                 //Connect to the server..
                 this.rondezvousSocket.BeginConnect(IpEndPoint, ConnectCallback, null);

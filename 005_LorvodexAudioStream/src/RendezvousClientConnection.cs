@@ -204,7 +204,7 @@ namespace Lorvodex.AudioStream
             {
                 using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.IP))
                 {
-                    socket.Connect("8.8.8.8", 65530);
+                    socket.Connect(AudioUtilities.LocalIpProbeAddress, 65530);
                     IPEndPoint endPoint = socket.LocalEndPoint as IPEndPoint;
                     ipAddress = endPoint.Address.ToString();
                 }

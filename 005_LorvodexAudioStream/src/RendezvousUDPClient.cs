@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Diagnostics;
+using Lorvodex.Common.Networking;
 using System.Threading;
 using System.Timers;
 

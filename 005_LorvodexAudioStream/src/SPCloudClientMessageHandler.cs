@@ -59,7 +59,7 @@ namespace Lorvodex.AudioStream
 
                         AudioStreamMessage reply = new AudioStreamMessage();
                         reply.msg_timestamp_mspm = (uint)nowDateTime.TimeOfDay.TotalMilliseconds;
-                        reply.msg_type = (ushort)AudioStreamMessage.EAUDIO_STREAM_MESSAGE.TIME_SYNC_REPLY;
+                        reply.msg_type = (byte)AudioStreamMessage.EAUDIO_STREAM_MESSAGE.TIME_SYNC_REPLY;
                         reply.msg_data = data.ToArray();
                         reply.msg_data_len = (ushort)reply.msg_data.Length;
 
@@ -93,7 +93,7 @@ namespace Lorvodex.AudioStream
         {
             AudioStreamMessage reply = new AudioStreamMessage();
             reply.msg_timestamp_mspm = this.masterClock.MillisecondsPastMidnight;
-            reply.msg_type = (ushort)AudioStreamMessage.EAUDIO_STREAM_MESSAGE.REGISTER_REQUEST;
+            reply.msg_type = (byte)AudioStreamMessage.EAUDIO_STREAM_MESSAGE.REGISTER_REQUEST;
 
             string data = ShowPlayerId;
             reply.msg_data = Encoding.UTF8.GetBytes(data);
