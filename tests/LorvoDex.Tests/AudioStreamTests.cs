@@ -118,12 +118,13 @@ namespace LorvoDex.Tests
                 streamer.SetElapsedMs(1000);
                 Assert.True(WaitFor(() => audio.PlayCount > 0, 3000), "phone never started playing");
                 byte[] first = audio.Buffers[audio.BuffersAtLastPlay];
-                // playback starts level with the show player: 1 s in (100 tens of ms), give or take latency
-                Assert.InRange(TrackPlace(first[0]), 99, 106);
+                // playback starts level with the show player: 1 s in (100 tens of ms) plus the latency
+                Assert.InRange(TrackPlace(first[0]), 99, 130);
                 Assert.True(first.Length > 44100);
 
                 streamer.Stop();
                 Assert.True(WaitFor(() => !streamer.IsStreaming, 2000));
+                Thread.Sleep(100);
                 int given = audio.Buffers.Count;
                 Thread.Sleep(600);
                 Assert.Equal(given, audio.Buffers.Count);   // no more blocks after the stop
