@@ -163,10 +163,10 @@ namespace LorvoDex.DeviceManager
       // order.
       if (ver < 1.1f)
       {
-        AddPixelType(DeviceOutputs.PixelType.WS2811);         // =0
-        AddPixelType(DeviceOutputs.PixelType.WS2801);         // =1
-        AddPixelType(DeviceOutputs.PixelType.LPD8806);        // =2
-        AddPixelType(DeviceOutputs.PixelType.LPPWM8);      // =8
+        AddPixelType(EarlyPixelType.WS2811);         // =0
+        AddPixelType(EarlyPixelType.WS2801);         // =1
+        AddPixelType(EarlyPixelType.LPD8806);        // =2
+        AddPixelType(EarlyPixelType.LPPWM8);      // =8
         cbWaitForAck.Visible = false;
       }
       else
@@ -179,14 +179,14 @@ namespace LorvoDex.DeviceManager
 
         if (ver < 1.12f)
         {
-          AddPixelType(DeviceOutputs.PixelType.WS2811);         // =0
-          AddPixelType(DeviceOutputs.PixelType.WS2801);         // =1
-          AddPixelType(DeviceOutputs.PixelType.LPD8806);        // =2
-          AddPixelType(DeviceOutputs.PixelType.APA102);         // =3
-          AddPixelType(DeviceOutputs.PixelType.APA102_GRB);     // =4
-          AddPixelType(DeviceOutputs.PixelType.WS2811_R);       // =5
-          AddPixelType(DeviceOutputs.PixelType.WS2811_B);       // =6
-          AddPixelType(DeviceOutputs.PixelType.WS2811_G);       // =7
+          AddPixelType(EarlyPixelType.WS2811);         // =0
+          AddPixelType(EarlyPixelType.WS2801);         // =1
+          AddPixelType(EarlyPixelType.LPD8806);        // =2
+          AddPixelType(EarlyPixelType.APA102);         // =3
+          AddPixelType(EarlyPixelType.APA102_GRB);     // =4
+          AddPixelType(EarlyPixelType.WS2811_R);       // =5
+          AddPixelType(EarlyPixelType.WS2811_B);       // =6
+          AddPixelType(EarlyPixelType.WS2811_G);       // =7
         }
         else
         {
@@ -322,7 +322,24 @@ namespace LorvoDex.DeviceManager
 
     }
 
-    private void AddPixelType(DeviceOutputs.PixelType value)
+    /// <summary>
+    /// Pixel chips offered by firmware before 1.12, in the controller's own order (the list index is
+    /// what is saved). DeviceOutputs.PixelType lists the chips of later firmware.
+    /// </summary>
+    private enum EarlyPixelType
+    {
+      [Description("WS 2811")] WS2811 = 0,
+      [Description("WS 2801")] WS2801 = 1,
+      [Description("LPD 8806")] LPD8806 = 2,
+      [Description("APA 102")] APA102 = 3,
+      [Description("APA 102 (GRB)")] APA102_GRB = 4,
+      [Description("WS 2811 (R)")] WS2811_R = 5,
+      [Description("WS 2811 (B)")] WS2811_B = 6,
+      [Description("WS 2811 (G)")] WS2811_G = 7,
+      [Description("LPD PWM 8")] LPPWM8 = 8
+    }
+
+    private void AddPixelType(Enum value)
     {
       supportedPixels.Add(new KeyValuePair<string, Enum>(value.GetDescription(), value));
     }

@@ -34,8 +34,10 @@ namespace LorvoDex.DeviceManager
 
                     string args = Encrypt("SL DevReg V1.0," + controllerType + "," + serialNo.ToString() + "," + firmwareVersion + "," + email,
                         "YOUR-SECURITY-KEY");
-                    var basicHttpBinding = new System.ServiceModel.BasicHttpBinding(System.ServiceModel.BasicHttpSecurityMode.Transport);
-                    var endpointAddress = new System.ServiceModel.EndpointAddress("https://licensing.example/licencing/webservice/Device.asmx");
+                    // The service address is a setting; Transport security is used for an https address.
+                    string serviceUrl = Properties.Settings.Default.LicenceServiceUrl;
+                    var basicHttpBinding = new System.ServiceModel.BasicHttpBinding(serviceUrl.StartsWith("https:") ? System.ServiceModel.BasicHttpSecurityMode.Transport : System.ServiceModel.BasicHttpSecurityMode.None);
+                    var endpointAddress = new System.ServiceModel.EndpointAddress(serviceUrl);
                     DeviceSoapClient webServices = new DeviceSoapClient(basicHttpBinding, endpointAddress);
                     LicenceResponse req = webServices.Validate(args);
                     licenceKey = req.licenceKey;
@@ -156,8 +158,10 @@ namespace LorvoDex.DeviceManager
                 {
                     string args = Encrypt("SL DevReg V1.0," + serialNo.ToString() + "," + nudToAllocate.Value.ToString(),
                         "YOUR-SECURITY-KEY");
-                    var basicHttpBinding = new System.ServiceModel.BasicHttpBinding(System.ServiceModel.BasicHttpSecurityMode.Transport);
-                    var endpointAddress = new System.ServiceModel.EndpointAddress("https://licensing.example/licencing/webservice/Device.asmx");
+                    // The service address is a setting; Transport security is used for an https address.
+                    string serviceUrl = Properties.Settings.Default.LicenceServiceUrl;
+                    var basicHttpBinding = new System.ServiceModel.BasicHttpBinding(serviceUrl.StartsWith("https:") ? System.ServiceModel.BasicHttpSecurityMode.Transport : System.ServiceModel.BasicHttpSecurityMode.None);
+                    var endpointAddress = new System.ServiceModel.EndpointAddress(serviceUrl);
                     DeviceSoapClient webServices = new DeviceSoapClient(basicHttpBinding, endpointAddress);
                     webServices.Activated(args);
                     webServices.Close();

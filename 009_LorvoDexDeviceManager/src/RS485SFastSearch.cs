@@ -104,8 +104,10 @@ namespace LorvoDex.DeviceManager
 
         void network_WhosOnlineResponse(int ControllerId)
         {
-            // Reserves the key with a null placeholder until the identify response arrives.
-            controllers.Add(ControllerId, null);
+            // Reserves the key with a null placeholder until the identify response arrives. A
+            // controller that answers twice keeps its one entry.
+            if (!controllers.ContainsKey(ControllerId))
+                controllers.Add(ControllerId, null);
         }
         public void StartSearch()
         {
@@ -116,7 +118,7 @@ namespace LorvoDex.DeviceManager
             // delayMs is sent in the request and also sets the wait before identify requests
             // start. For example, 20 ms gives 20 × 255 = 5100 ms.
             timeoutTimer.Interval =  (delayMs*255);
-            network.WhosOnlineRequest(LorvoDex_v1.DeviceType.NO_TYPE, (byte)delayMs);
+            network.WhosOnlineRequest(LorvoDex_v1.DeviceType.ANY, (byte)delayMs);
             browseId = 0;
             timeoutTimer.Start();
             // 0 marks the who's online wait. Later progress values are controller ids.

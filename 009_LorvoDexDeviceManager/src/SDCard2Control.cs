@@ -376,8 +376,8 @@ namespace LorvoDex.DeviceManager
                     this.dgvOutputSettings.Rows[i].Cells[0].Value = (data.outputStartIdx + i).ToString();
 
                     // Unknown format codes leave the cell empty instead of indexing past the list.
-                    if (data.rgbFormat[i] < colRGBOrder.Items.Count)
-                        this.dgvOutputSettings.Rows[i].Cells[1].Value = colRGBOrder.Items[data.rgbFormat[i]].ToString();
+                    if ((int)data.rgbFormat[i] < colRGBOrder.Items.Count)
+                        this.dgvOutputSettings.Rows[i].Cells[1].Value = colRGBOrder.Items[(int)data.rgbFormat[i]].ToString();
                     }
                 try
                     {

@@ -9,7 +9,8 @@ namespace DevComponents.DotNetBar.Controls
         public DevComponents.DotNetBar.ElementStyle BackgroundStyle { get; } = new DevComponents.DotNetBar.ElementStyle();
         public DevComponents.DotNetBar.eCheckBoxStyle CheckBoxStyle { get; set; }
         public DevComponents.DotNetBar.eCheckBoxPosition CheckBoxPosition { get; set; }
-        public int CheckSignSize { get; set; }
+        public System.Drawing.Size CheckSignSize { get; set; }
+        public DevComponents.DotNetBar.eDotNetBarStyle Style { get; set; }
         public object CheckValue { get { return Checked ? "Y" : "N"; } set { Checked = "Y".Equals(value) || true.Equals(value); } }
         public object CheckValueChecked { get; set; }
         public object CheckValueUnchecked { get; set; }

@@ -8,6 +8,7 @@ namespace DevComponents.DotNetBar.Controls
         public int MinValue { get; set; }
         public int MaxValue { get; set; } = int.MaxValue;
         public bool ShowUpDown { get; set; }
+        public DevComponents.DotNetBar.ElementStyle BackgroundStyle { get; } = new DevComponents.DotNetBar.ElementStyle();
         public DataGridViewIntegerInputColumn() { ValueType = typeof(int); }
     }
 }
