@@ -420,6 +420,17 @@ namespace LorvoDex.DeviceManager
             ct.ShowDialog();
         }
 
+        private void bnCalibrateTemperature_Click(object sender, EventArgs e)
+        {
+            // The controller is told the temperature measured at the board and corrects its sensor.
+            CalibrateTemperatureForm form = new CalibrateTemperatureForm();
+            form.StartPosition = FormStartPosition.CenterParent;
+            if (form.ShowDialog() == DialogResult.OK)
+            {
+                net.CalibrateTemperature((byte)info.ctrlId, (byte)form.Temperature);
+            }
+        }
+
         private void bnDefaultBrightness_Click(object sender, EventArgs e)
         {
             // Restores limit A to 75 and limit B to 80, and points every row's second column back
