@@ -1,6 +1,6 @@
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using System.Xml.Serialization;
+using System.Runtime.Serialization;
 
 namespace LorvoDex.DeviceManager.LicenceWebService
 {
@@ -8,10 +8,12 @@ namespace LorvoDex.DeviceManager.LicenceWebService
     /// Reply of the device licence service to Validate: the licence key for the device, or the
     /// reason the registration was refused in responseText (empty when it was accepted).
     /// </summary>
-    [XmlType(Namespace = DeviceSoapNames.Namespace)]
+    [DataContract(Namespace = DeviceSoapNames.Namespace)]
     public class LicenceResponse
     {
+        [DataMember]
         public string licenceKey { get; set; }
+        [DataMember]
         public string responseText { get; set; }
     }
 
@@ -19,7 +21,6 @@ namespace LorvoDex.DeviceManager.LicenceWebService
     /// The device licence web service (Device.asmx, SOAP 1.1 document/literal).
     /// </summary>
     [ServiceContract(Namespace = DeviceSoapNames.Namespace, ConfigurationName = "LicenceWebService.DeviceSoap")]
-    [XmlSerializerFormat]
     public interface DeviceSoap
     {
         [OperationContract(Action = DeviceSoapNames.Namespace + "Validate", ReplyAction = "*")]
