@@ -88,9 +88,9 @@ namespace LorvoDex.DeviceManager
                 else if (ib is IdentityBlock_Outputs)
                 {
                     DisplayDetails(ib as IdentityBlock_Outputs);
-                    // The protocol is cast to LorvoDex_v1 without a check, so an outputs block
-                    // reported over a protocol that is not LorvoDex_v1 throws here.
-                    channelControl1.InitControl((LorvoDex_v1)net, info.ctrlId, ib as IdentityBlock_Outputs);
+                    // The channel test drives serial outputs only.
+                    if (net is LorvoDex_v1)
+                        channelControl1.InitControl((LorvoDex_v1)net, info.ctrlId, ib as IdentityBlock_Outputs);
                 }
                 else if (ib is IdentityBlock_SDCardStatus)
                 {
@@ -243,7 +243,7 @@ namespace LorvoDex.DeviceManager
         }
 
         /// <summary>
-        /// Option record layout: id 20, length 3, option id, selected index. It is written only
+        /// Option record layout: id 20, length 2, option id, selected index. It is written only
         /// when the selection differs from the reported one.
         /// </summary>
         private bool AddOptionsChanges(List<byte> config)
@@ -253,7 +253,7 @@ namespace LorvoDex.DeviceManager
             if (identityBlock_Options != null  && identityBlock_Options.SelectedIdx != cbOption1.SelectedIndex )
             {
                 config.Add((byte)20);
-                config.Add((byte)3);
+                config.Add((byte)2);
                 config.Add(identityBlock_Options.OptionId);
                 config.Add((byte)cbOption1.SelectedIndex);
                 valid = true;
@@ -264,8 +264,7 @@ namespace LorvoDex.DeviceManager
         
 
         /// <summary>
-        /// Each port record has id 1. The second byte differs per port (3 for port 1, 4 for port 2)
-        /// and is followed by the port number, device id and baud index.
+        /// Each port record has id 1 and length 3: the port number, device id and baud index.
         /// </summary>
         private bool AddRS485Changes(List<byte> config)
         {
@@ -302,7 +301,7 @@ namespace LorvoDex.DeviceManager
                     if (changes)
                     {
                         config.Add((byte)1);
-                        config.Add(4);
+                        config.Add(3);
                         config.Add((byte)2);
                         config.Add((byte)intDeviceId2.Value);
                         config.Add((byte)cbBaudRate2.SelectedIndex);

@@ -327,7 +327,7 @@ namespace LorvoDex.DeviceManager
 					// Open a folder.
 					//
 					lvSDCardFiles.Items.Clear();
-					((ISDCardDevice)this.net).SDCard_RequestFiles(info.ctrlId.ToString(), selected, "*.*");
+					((ISDCardDevice)this.net).SDCard_RequestFiles(this.deviceId, selected, "*.*");
 				}
 				else
 				{

@@ -77,7 +77,7 @@ namespace LorvoDex.DeviceManager.DeviceScreens {
 
         var now = DateTime.Now;
         cmd.Add(7);
-        cmd.Add(8);
+        cmd.Add(7);
         cmd.Add((byte)now.Day);
         cmd.Add((byte)now.Month);
         cmd.Add((byte)(now.Year - 2000));
