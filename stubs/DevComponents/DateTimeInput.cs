@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace DevComponents.Editors.DateTimeAdv
 {
-    public class DateTimeInput : DateTimePicker
+    public class DateTimeInput : DateTimePicker, System.ComponentModel.ISupportInitialize
     {
         public DevComponents.DotNetBar.ElementStyle BackgroundStyle { get; } = new DevComponents.DotNetBar.ElementStyle();
         public DevComponents.DotNetBar.Controls.InputButtonSettings ButtonDropDown { get; } = new DevComponents.DotNetBar.Controls.InputButtonSettings();
@@ -24,5 +24,8 @@ namespace DevComponents.Editors.DateTimeAdv
             }
         }
         private eDateTimePickerFormat format = eDateTimePickerFormat.Long;
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }

@@ -15,7 +15,7 @@ namespace DevComponents.Instrumentation
         public string LicenseKey { get; set; }
         public event EventHandler<PointerChangedEventArgs> PointerValueChanged;
 
-        public GaugeControl() { DoubleBuffered = true; }
+        public GaugeControl() { DoubleBuffered = true; SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
 
         public void BeginInit() { }
         public void EndInit() { foreach (var s in LinearScales) foreach (var p in s.Pointers) p.Scale = s; }

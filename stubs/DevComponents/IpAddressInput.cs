@@ -3,12 +3,15 @@ using System.Windows.Forms;
 
 namespace DevComponents.Editors
 {
-    public class IpAddressInput : TextBox
+    public class IpAddressInput : TextBox, System.ComponentModel.ISupportInitialize
     {
         public DevComponents.DotNetBar.ElementStyle BackgroundStyle { get; } = new DevComponents.DotNetBar.ElementStyle();
         public DevComponents.DotNetBar.Controls.InputButtonSettings ButtonFreeText { get; } = new DevComponents.DotNetBar.Controls.InputButtonSettings();
         public DevComponents.DotNetBar.eDotNetBarStyle Style { get; set; }
         public bool AutoOverwrite { get; set; }
         public string Value { get { return Text; } set { Text = value ?? ""; } }
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }

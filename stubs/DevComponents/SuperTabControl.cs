@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class SuperTabControl : TabControl
+    public class SuperTabControl : TabControl, System.ComponentModel.ISupportInitialize
     {
         public SubItemsCollection Tabs { get; } = new SubItemsCollection();
         public SuperTabControlBox ControlBox { get; } = new SuperTabControlBox();
@@ -58,5 +58,8 @@ namespace DevComponents.DotNetBar
             if (SelectedTabChanged != null) SelectedTabChanged(this, new SuperTabStripSelectedTabChangedEventArgs(lastSelected, now));
             lastSelected = now;
         }
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }
