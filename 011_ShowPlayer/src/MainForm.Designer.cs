@@ -150,13 +150,13 @@ namespace ShowPlayer
             this.bnRemoveSchedule.Name = "bnRemoveSchedule";
             this.bnRemoveSchedule.Click += new System.EventHandler(this.bnRemoveSchedule_Click);
             this.scheduleControl.Location = new System.Drawing.Point(312, 6);
-            this.scheduleControl.Size = new System.Drawing.Size(472, 172);
+            this.scheduleControl.Size = new System.Drawing.Size(600, 215);
             this.scheduleControl.Name = "scheduleControl";
-            this.lbAction.Location = new System.Drawing.Point(312, 190);
+            this.lbAction.Location = new System.Drawing.Point(312, 230);
             this.lbAction.Size = new System.Drawing.Size(60, 21);
             this.lbAction.Text = "Action :";
             this.cbScheduleAction.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbScheduleAction.Location = new System.Drawing.Point(378, 187);
+            this.cbScheduleAction.Location = new System.Drawing.Point(378, 227);
             this.cbScheduleAction.Size = new System.Drawing.Size(220, 21);
             this.cbScheduleAction.Name = "cbScheduleAction";
             this.cbScheduleAction.Items.AddRange(new object[] {
@@ -165,12 +165,12 @@ namespace ShowPlayer
             "Interactive",
             "Custom Hourly Events",
             "Play Shows Continuously (With Requests)"});
-            this.bnScheduleShows.Location = new System.Drawing.Point(604, 186);
+            this.bnScheduleShows.Location = new System.Drawing.Point(604, 226);
             this.bnScheduleShows.Size = new System.Drawing.Size(90, 23);
             this.bnScheduleShows.Text = "Shows...";
             this.bnScheduleShows.Name = "bnScheduleShows";
             this.bnScheduleShows.Click += new System.EventHandler(this.bnScheduleShows_Click);
-            this.bnApplySchedule.Location = new System.Drawing.Point(700, 186);
+            this.bnApplySchedule.Location = new System.Drawing.Point(700, 226);
             this.bnApplySchedule.Size = new System.Drawing.Size(84, 23);
             this.bnApplySchedule.Text = "Apply";
             this.bnApplySchedule.Name = "bnApplySchedule";
@@ -227,7 +227,7 @@ namespace ShowPlayer
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(820, 560);
+            this.ClientSize = new System.Drawing.Size(930, 600);
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(this.lbAlerts);
             this.Controls.Add(this.statusStrip1);

@@ -32,6 +32,7 @@ namespace ShowPlayer
         private ShowPlayerMqtt showPlayerMqtt;
         private AudioServer audioServer;
         private AudioTrackStreamer audioStreamer;
+        private ShowPlayerMqtt.EStatus mqttStatus = ShowPlayerMqtt.EStatus.DISCONNECTED;
 
         /// <summary>
         /// The broker and the status server's port are settings (appSettings), so a run can point
@@ -84,6 +85,10 @@ namespace ShowPlayer
                 showController.ChangeMode(ModeFactory.Restore(showProject), true);
 
             StartAudioStream();
+
+            // The project's "auto connect" option starts the mobile app link at once.
+            if (showProject.AppAutoStart)
+                appControl_OnStartStopRequest(true);
         }
 
         //-----------------------------------------------
@@ -185,7 +190,8 @@ namespace ShowPlayer
             if (showProject.TcpEnabled)
                 tcpServer = new TcpServer(showController, TcpServerPort);
 
-            showPlayerMqtt.PublishShows(showProject.ShowDetails.ToArray());
+            if (mqttStatus == ShowPlayerMqtt.EStatus.CONNECTED)
+                showPlayerMqtt.PublishShows(showProject.ShowDetails.ToArray());
             UpdateTitle();
         }
 
@@ -408,6 +414,7 @@ namespace ShowPlayer
 
         private void showPlayerMqtt_OnConnectionChanged(ShowPlayerMqtt.EStatus status)
         {
+            mqttStatus = status;
             OnUi(() => appControl.MqttStatusChanged(status));
             if (status == ShowPlayerMqtt.EStatus.CONNECTED)
             {
