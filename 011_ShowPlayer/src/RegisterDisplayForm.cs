@@ -90,7 +90,7 @@ namespace ShowPlayer
         {
             // The LorvoDex folder must already exist; otherwise Save throws and this returns
             // false.
-            string fileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LorvoDex\\registration.xml");
+            string fileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LorvoDex", "registration.xml");
             if (display == null)
             {
                 return false;
@@ -120,7 +120,7 @@ namespace ShowPlayer
 
         public static bool DeserialiseFromFile()
         {
-            string fileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LorvoDex\\registration.xml");
+            string fileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LorvoDex", "registration.xml");
             if (string.IsNullOrEmpty(fileName))
             {
                 return false;
