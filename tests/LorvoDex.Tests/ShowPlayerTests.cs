@@ -169,6 +169,51 @@ namespace LorvoDex.Tests
             }
         }
 
+        [Fact]
+        public void RegistrationFormLooksUpPostcodeAndSavesRegistration()
+        {
+            PostcodeServerStandIn.PostcodeServer lookup = new PostcodeServerStandIn.PostcodeServer();
+            lookup.Start(FreePort());
+            string configured = RegisterDisplayForm.PostcodeLookupUrl;
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LorvoDex");
+            Directory.CreateDirectory(folder);
+            try
+            {
+                RegisterDisplayForm.PostcodeLookupUrl = "http://127.0.0.1:" + lookup.Port + "/postcodes/";
+                using (DialogCloser closer = new DialogCloser())
+                using (RegisterDisplayForm form = new RegisterDisplayForm())
+                {
+                    Func<string, object> field = (name) => typeof(RegisterDisplayForm).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                    Action<string> click = (name) => typeof(RegisterDisplayForm).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                    ((System.Windows.Forms.Control)field("tbDisplayName")).Text = "Test Display";
+                    ((System.Windows.Forms.Control)field("tbPostcode")).Text = "SW1A 1AA";
+                    click("bnLookup_Click");
+                    double lat, lon;
+                    PostcodeServerStandIn.PostcodeServer.Locate("SW1A 1AA", out lat, out lon);
+                    Assert.Equal(lat, double.Parse(((System.Windows.Forms.Control)field("tbLatitude")).Text));
+                    Assert.Equal(lon, double.Parse(((System.Windows.Forms.Control)field("tbLongitude")).Text));
+
+                    ((DevComponents.Editors.DateTimeAdv.DateTimeInput)field("dtiFromDate")).Value = DateTime.Today.AddDays(1);
+                    ((DevComponents.Editors.DateTimeAdv.DateTimeInput)field("dtiToDate")).Value = DateTime.Today.AddDays(30);
+                    ((DevComponents.Editors.DateTimeAdv.DateTimeInput)field("dtiFromTime")).Value = DateTime.Today.AddHours(17);
+                    ((DevComponents.Editors.DateTimeAdv.DateTimeInput)field("dtiToTime")).Value = DateTime.Today.AddHours(22);
+                    ((System.Windows.Forms.CheckBox)field("cbSat")).Checked = true;
+                    click("bnSave_Click");
+                    Assert.Empty(closer.Titles);
+                    Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+                }
+                string xml = File.ReadAllText(Path.Combine(folder, "registration.xml"));
+                Assert.Contains("<DisplayName>Test Display</DisplayName>", xml);
+                Assert.Contains("<DaysOfWeek>32</DaysOfWeek>", xml);
+                Assert.Equal(RegisterDisplayForm.GetDisplayRegistration().ShowPlayerId, System.Xml.Linq.XDocument.Parse(xml).Root.Element("ShowPlayerId").Value);
+            }
+            finally
+            {
+                RegisterDisplayForm.PostcodeLookupUrl = configured;
+                lookup.Stop();
+            }
+        }
+
         static void Run(string file, string args, string dir)
         {
             ProcessStartInfo psi = new ProcessStartInfo(file, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
@@ -234,10 +279,13 @@ namespace LorvoDex.Tests
                 Assert.Equal("1", seen["ShowPlayer/Display/DISPLAY1/Connected"]);
 
                 link.PublishShows(project.ShowDetails.ToArray());
+                phone.Subscribe(new[] { "ShowPlayer/Locator/Register" }, new byte[] { 1 });
+                Thread.Sleep(300);
+                link.PublishRegistration(new RegisterDisplay() { ShowPlayerId = "display1", DisplayName = "Test Display", Latitude = 51.5 });
                 phone.Publish("ShowPlayer/Display/DISPLAY1/Control", Encoding.UTF8.GetBytes("{\"clientId\":\"phone1\",\"show_idx\":1}"), 1, false);
                 phone.Publish("ShowPlayer/Display/DISPLAY1/SubmitTextRequest", Encoding.UTF8.GetBytes("{\"ClientId\":\"phone1\",\"DisplayId\":\"DISPLAY1\",\"Text\":\"Merry Christmas\"}"), 1, false);
                 until = DateTime.Now.AddSeconds(10);
-                while ((!got("ShowPlayer\\Devices\\PHONE1") || text == null || !got("ShowPlayer/Display/DISPLAY1/Shows")) && DateTime.Now < until)
+                while ((!got("ShowPlayer\\Devices\\PHONE1") || text == null || !got("ShowPlayer/Display/DISPLAY1/Shows") || !got("ShowPlayer/Locator/Register")) && DateTime.Now < until)
                     Thread.Sleep(100);
 
                 Assert.Contains("\"ShowName\":\"Show A\"", seen["ShowPlayer/Display/DISPLAY1/Shows"]);
@@ -245,6 +293,7 @@ namespace LorvoDex.Tests
                 // a.shp plays (the mode started it); the request for b.shp is queued to play next.
                 Assert.Contains("Your requested show will play next.", seen["ShowPlayer\\Devices\\PHONE1"]);
                 Assert.Equal("Merry Christmas", text);
+                Assert.Contains("\"DisplayName\":\"Test Display\"", seen["ShowPlayer/Locator/Register"]);
                 phone.Disconnect();
                 controller.Close();
             }
