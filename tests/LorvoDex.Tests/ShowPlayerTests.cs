@@ -214,6 +214,63 @@ namespace LorvoDex.Tests
             }
         }
 
+        /// <summary>
+        /// A network that records what the events send to it.
+        /// </summary>
+        class RecordingNetwork : LorvoDex.Protocols.IProtocol, LorvoDex.Protocols.IProtocolFade
+        {
+            public List<string> Sent = new List<string>();
+            public string NetworkType { get { return "LorvoDex"; } }
+            public string NetworkId { get; set; }
+            public string Description { get { return NetworkId; } }
+            public void Open() { }
+            public void Close() { }
+            public void Brightness(string deviceId, int channelId, byte brightness) { Sent.Add("set " + deviceId + "/" + channelId + " " + brightness); }
+            public void Fade(string deviceId, int channelId, byte startBrightness, byte endBrightness, double durationMs) { Sent.Add("fade " + deviceId + "/" + channelId + " " + startBrightness + ">" + endBrightness + " " + durationMs); }
+            public string toXML() { return ""; }
+        }
+
+        [Fact]
+        public void ChannelEventsSetAndFadeAtTheirTrigger()
+        {
+            RecordingNetwork net = new RecordingNetwork() { NetworkId = "EventNet" };
+            Assert.True(LorvoDex.Protocols.Manager.AddNetwork(net, net.NetworkId));
+            try
+            {
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.LoadXml("<events>" +
+                    "<channelevent type=\"2\" enabled=\"true\" networkid=\"EventNet\" device=\"3\" channel=\"4\" brightness=\"200\" fadeto=\"0\" fade=\"false\" fadeduration=\"0\" minutes=\"0\" />" +
+                    "<channelevent type=\"2\" enabled=\"true\" networkid=\"EventNet\" device=\"3\" channel=\"5\" brightness=\"255\" fadeto=\"10\" fade=\"true\" fadeduration=\"1500\" minutes=\"0\" />" +
+                    "<channelevent type=\"3\" enabled=\"true\" networkid=\"EventNet\" device=\"9\" channel=\"9\" brightness=\"1\" fadeto=\"0\" fade=\"false\" fadeduration=\"0\" minutes=\"0\" />" +
+                    "<channelevent type=\"2\" enabled=\"false\" networkid=\"EventNet\" device=\"8\" channel=\"8\" brightness=\"1\" fadeto=\"0\" fade=\"false\" fadeduration=\"0\" minutes=\"0\" />" +
+                    "</events>");
+                ShowProject project = new ShowProject();
+                foreach (System.Xml.XmlNode node in doc.DocumentElement.ChildNodes)
+                    project.Events.Add(Event.CreateEvent(node));
+                ShowController controller = new ShowController();
+                ShowScheduler scheduler = new ShowScheduler();
+                scheduler.Init(controller, project);
+                controller.Init(project, scheduler);
+
+                controller.PlayEvents(Event.EEventType.PreShow);
+                Assert.Equal(new[] { "set 3/4 200", "fade 3/5 255>10 1500" }, net.Sent);
+                controller.Close();
+            }
+            finally
+            {
+                LorvoDex.Protocols.Manager.RemoveNetwork(net.NetworkId);
+            }
+        }
+
+        [Fact]
+        public void TickerRefusesMessagesWithProfanity()
+        {
+            TextPlayer ticker = new TextPlayer();
+            Assert.True(ticker.LoadWordFilter(null, true) > 0);
+            Assert.False(ticker.AddMessage("what the fuck"));
+            Assert.True(ticker.AddMessage("Merry Christmas"));
+        }
+
         static void Run(string file, string args, string dir)
         {
             ProcessStartInfo psi = new ProcessStartInfo(file, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
