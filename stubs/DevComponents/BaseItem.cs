@@ -1,0 +1,62 @@
+// Stand-in for DevComponents DevComponents.DotNetBar.BaseItem (UI library not served by any registry): the base of all bar, ribbon and tab items, here a ToolStripMenuItem whose sub items drop down.
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    public class BaseItem : ToolStripMenuItem
+    {
+        private string tooltip;
+
+        public BaseItem()
+        {
+        }
+
+        public BaseItem(string name) : this()
+        {
+            Name = name;
+        }
+
+        public BaseItem(string name, string text) : this(name)
+        {
+            Text = text;
+        }
+
+        public ToolStripItemCollection SubItems
+        {
+            get { return DropDownItems; }
+        }
+
+        public new BaseItem Parent
+        {
+            get { return OwnerItem as BaseItem; }
+        }
+
+        public bool Stretch { get; set; }
+        public bool GlobalItem { get; set; }
+        public bool CanCustomize { get; set; }
+        public string KeyTips { get; set; }
+        public eItemAlignment ItemAlignment { get; set; }
+        public eDotNetBarStyle Style { get; set; }
+        public Command Command { get; set; }
+
+        public string Tooltip
+        {
+            get { return tooltip; }
+            set { tooltip = value; ToolTipText = value; }
+        }
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = Markup.ToPlainText(value); }
+        }
+
+        protected override void OnClick(System.EventArgs e)
+        {
+            base.OnClick(e);
+            if (Command != null)
+                Command.Execute();
+        }
+    }
+}

@@ -1,0 +1,72 @@
+// Stand-in for DevComponents DevComponents.DotNetBar.TabControl (UI library not served by any registry): a TabControl whose pages are TabControlPanels, ordered as its Tabs.
+using System.Collections.ObjectModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    public class TabControl : System.Windows.Forms.TabControl
+    {
+        public TabControl()
+        {
+            Tabs = new TabsCollection(this);
+        }
+
+        public TabsCollection Tabs { get; private set; }
+        public bool CanReorderTabs { get; set; }
+        public Font SelectedTabFont { get; set; }
+        public eTabLayoutType TabLayoutType { get; set; }
+        public eTabStripAlignment TabAlignment { get; set; }
+        public TabColorScheme ColorScheme { get; } = new TabColorScheme();
+
+        public int SelectedTabIndex
+        {
+            get { return SelectedIndex; }
+            set { if (value < TabPages.Count) SelectedIndex = value; }
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            SyncOrder();
+        }
+
+        internal void SyncOrder()
+        {
+            int index = 0;
+            foreach (TabItem item in Tabs)
+            {
+                TabPage page = item.AttachedControl as TabPage;
+                if (page == null || !TabPages.Contains(page))
+                    continue;
+                if (TabPages.IndexOf(page) != index)
+                {
+                    TabPages.Remove(page);
+                    TabPages.Insert(index, page);
+                }
+                index++;
+            }
+        }
+
+        public class TabsCollection : Collection<TabItem>
+        {
+            private readonly TabControl owner;
+
+            internal TabsCollection(TabControl owner)
+            {
+                this.owner = owner;
+            }
+
+            protected override void InsertItem(int index, TabItem item)
+            {
+                base.InsertItem(index, item);
+                owner.SyncOrder();
+            }
+        }
+
+        public class TabColorScheme
+        {
+            public Color TabBackground { get; set; }
+        }
+    }
+}
