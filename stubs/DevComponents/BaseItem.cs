@@ -52,6 +52,17 @@ namespace DevComponents.DotNetBar
             set { base.Text = Markup.ToPlainText(value); }
         }
 
+        public void Refresh()
+        {
+            Invalidate();
+        }
+
+        public void RecalcSize()
+        {
+            if (Owner != null)
+                Owner.PerformLayout();
+        }
+
         protected override void OnClick(System.EventArgs e)
         {
             base.OnClick(e);

@@ -32,6 +32,12 @@ namespace DevComponents.DotNetBar
         public int SubItemsExpandWidth { get; set; }
         public bool SplitButton { get; set; }
         public bool AutoExpandOnClick { get; set; }
+
+        public bool AutoCheckOnClick
+        {
+            get { return CheckOnClick; }
+            set { CheckOnClick = value; }
+        }
         public eButtonColor ColorTable { get; set; }
         public ePersonalizedMenus PersonalizedMenus { get; set; }
         public eHotTrackingStyle HotTrackingStyle { get; set; }

@@ -12,5 +12,15 @@ namespace DevComponents.DotNetBar
         {
             return new SchemeColor { Color = color };
         }
+
+        public static bool operator ==(SchemeColor a, Color b)
+        {
+            return !ReferenceEquals(a, null) && a.Color == b;
+        }
+
+        public static bool operator !=(SchemeColor a, Color b)
+        {
+            return !(a == b);
+        }
     }
 }

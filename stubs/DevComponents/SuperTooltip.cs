@@ -20,6 +20,8 @@ namespace DevComponents.DotNetBar
 
         public SuperTooltipInfo DefaultTooltipSettings { get; set; }
         public string LicenseKey { get; set; }
+        public System.Drawing.Font DefaultFont { get; set; }
+        public System.Drawing.Size MinimumTooltipSize { get; set; }
 
         public void SetSuperTooltip(object target, SuperTooltipInfo info)
         {

@@ -25,6 +25,24 @@ namespace DevComponents.DotNetBar
             set { if (value < TabPages.Count) SelectedIndex = value; }
         }
 
+        public TabControlPanel SelectedPanel
+        {
+            get { return SelectedTab as TabControlPanel; }
+        }
+
+        public TabItem CreateTab(string text)
+        {
+            TabControlPanel panel = new TabControlPanel();
+            panel.Padding = new Padding(1);
+            TabItem item = new TabItem();
+            item.Text = text;
+            item.AttachedControl = panel;
+            panel.TabItem = item;
+            Controls.Add(panel);
+            Tabs.Add(item);
+            return item;
+        }
+
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
@@ -61,6 +79,25 @@ namespace DevComponents.DotNetBar
             {
                 base.InsertItem(index, item);
                 owner.SyncOrder();
+            }
+
+            protected override void RemoveItem(int index)
+            {
+                TabPage page = this[index].AttachedControl as TabPage;
+                base.RemoveItem(index);
+                if (page != null)
+                    owner.TabPages.Remove(page);
+            }
+
+            protected override void ClearItems()
+            {
+                foreach (TabItem item in this)
+                {
+                    TabPage page = item.AttachedControl as TabPage;
+                    if (page != null)
+                        owner.TabPages.Remove(page);
+                }
+                base.ClearItems();
             }
         }
 

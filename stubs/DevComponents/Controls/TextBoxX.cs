@@ -10,6 +10,7 @@ namespace DevComponents.DotNetBar.Controls
         public StyleSettings Border { get; } = new StyleSettings();
         public InputButton ButtonCustom { get; } = new InputButton();
         public string WatermarkText { get; set; }
+        public Color DisabledBackColor { get; set; }
         public Color WatermarkColor { get; set; }
         public bool PreventEnterBeep { get; set; }
 

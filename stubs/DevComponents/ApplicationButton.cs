@@ -1,0 +1,42 @@
+// Stand-in for DevComponents DevComponents.DotNetBar.ApplicationButton (UI library not served by any registry): the ribbon's File button; clicking it shows or hides its backstage control.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    public class ApplicationButton : ButtonItem
+    {
+        private bool expanded;
+
+        public Control BackstageTab { get; set; }
+        public bool ShowSubItems { get; set; } = true;
+        public Image Icon { get; set; }
+
+        public bool Expanded
+        {
+            get { return expanded; }
+            set
+            {
+                expanded = value;
+                if (BackstageTab != null)
+                {
+                    BackstageTab.Visible = value;
+                    if (value)
+                        BackstageTab.BringToFront();
+                }
+                else if (!value)
+                {
+                    HideDropDown();
+                }
+            }
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (BackstageTab != null && AutoExpandOnClick)
+                Expanded = !Expanded;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for DevComponents DevComponents.DotNetBar.Bar (UI library not served by any registry): a toolbar or status bar, here a ToolStrip.
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    public class Bar : ToolStrip
+    {
+        public Bar()
+        {
+            GripStyle = ToolStripGripStyle.Hidden;
+        }
+
+        public bool AntiAlias { get; set; }
+        public eBarType BarType { get; set; }
+        public bool IsMaximized { get; set; }
+        public int ItemSpacing { get; set; }
+        public bool Stretch { get; set; }
+        public eDotNetBarStyle Style { get; set; }
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for DevComponents DevComponents.DotNetBar.Controls.Line (UI library not served by any registry): a control drawing a horizontal or vertical line in its ForeColor.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar.Controls
+{
+    public class Line : Control
+    {
+        public Line()
+        {
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
+        }
+
+        public bool VerticalLine { get; set; }
+        public int Thickness { get; set; } = 1;
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            using (Pen pen = new Pen(ForeColor, Thickness))
+            {
+                if (VerticalLine)
+                    e.Graphics.DrawLine(pen, Width / 2, 0, Width / 2, Height);
+                else
+                    e.Graphics.DrawLine(pen, 0, Height / 2, Width, Height / 2);
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for DevComponents DevComponents.DotNetBar.ItemContainer (UI library not served by any registry): a group of items; here its sub items drop down from it.
+namespace DevComponents.DotNetBar
+{
+    public class ItemContainer : BaseItem
+    {
+        public StyleSettings BackgroundStyle { get; } = new StyleSettings();
+        public StyleSettings TitleStyle { get; } = new StyleSettings();
+        public eOrientation LayoutOrientation { get; set; }
+        public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
+        public int ItemSpacing { get; set; }
+        public bool MultiLine { get; set; }
+    }
+}

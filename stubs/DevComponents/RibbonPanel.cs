@@ -1,0 +1,7 @@
+// Stand-in for DevComponents DevComponents.DotNetBar.RibbonPanel (UI library not served by any registry): the panel of a ribbon tab holding its RibbonBars.
+namespace DevComponents.DotNetBar
+{
+    public class RibbonPanel : PanelEx
+    {
+    }
+}

@@ -1,0 +1,33 @@
+// Stand-in for DevComponents DevComponents.DotNetBar.SwitchButtonItem (UI library not served by any registry): an on/off item of a bar, a menu item checked on click.
+using System;
+
+namespace DevComponents.DotNetBar
+{
+    public class SwitchButtonItem : BaseItem
+    {
+        public SwitchButtonItem()
+        {
+            CheckOnClick = true;
+        }
+
+        public event EventHandler ValueChanged;
+
+        public bool TextVisible { get; set; }
+        public string OnText { get; set; }
+        public string OffText { get; set; }
+
+        public bool Value
+        {
+            get { return Checked; }
+            set { Checked = value; }
+        }
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            base.OnCheckedChanged(e);
+            EventHandler handler = ValueChanged;
+            if (handler != null)
+                handler(this, e);
+        }
+    }
+}
