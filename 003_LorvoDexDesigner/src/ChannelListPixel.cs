@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar.Rendering;
-using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.Instrumentation;
 using LorvoDex;
 using LorvoDex.Designer.Properties;

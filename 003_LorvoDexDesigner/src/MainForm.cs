@@ -214,7 +214,7 @@ namespace LorvoDex.Designer
         private RibbonBar rbPixelEffects;
         private RibbonTabItem rtPixelEffectsTab;
         private LabelItem labelItem4;
-        private Bar bar1;
+        private DevComponents.DotNetBar.Bar bar1;
         private ItemContainer icStatusBarBuildingEvents;
         private LabelItem labelItem7;
         private ProgressBarItem pbBuildingEvents;

@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using LorvoDex.Show;
 using System.IO;
 using System.Security.Cryptography;
-using DevComponents.DotNetBar.Tree;
 using LorvoDex.Protocols;
 using System.Diagnostics;
 using LorvoDex.Generic;

@@ -11,7 +11,7 @@ namespace DevComponents.DotNetBar
 
         public Control BackstageTab { get; set; }
         public bool ShowSubItems { get; set; } = true;
-        public Image Icon { get; set; }
+        public Icon Icon { get; set; }
 
         public bool Expanded
         {

@@ -18,6 +18,7 @@ namespace DevComponents.DotNetBar
         public ItemCollection Items { get; private set; }
         public int DropDownHeight { get; set; }
         public int ComboWidth { get; set; }
+        public int DropDownWidth { get; set; }
         public ComboBoxStyle DropDownStyle { get; set; }
 
         public event EventHandler SelectedIndexChanged;

@@ -9,5 +9,7 @@ namespace DevComponents.DotNetBar
         public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
         public int ItemSpacing { get; set; }
         public bool MultiLine { get; set; }
+        public System.Drawing.Size FixedSize { get; set; }
+        public System.Drawing.Size MinimumSize { get; set; }
     }
 }

@@ -21,6 +21,17 @@ namespace DevComponents.DotNetBar
         public bool MultiLine { get; set; }
         public bool ReserveLeftSpace { get; set; }
         public bool FitButtonsToContainerWidth { get; set; }
+        public bool ResizeItemsToFit { get; set; }
+
+        public event System.EventHandler ItemClick;
+
+        protected override void OnItemClicked(ToolStripItemClickedEventArgs e)
+        {
+            base.OnItemClicked(e);
+            System.EventHandler handler = ItemClick;
+            if (handler != null)
+                handler(e.ClickedItem, System.EventArgs.Empty);
+        }
 
         public eOrientation LayoutOrientation
         {

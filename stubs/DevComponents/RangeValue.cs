@@ -9,6 +9,10 @@ namespace DevComponents.DotNetBar
             Max = max;
         }
 
+        public RangeValue(float min, float max) : this((int)min, (int)max)
+        {
+        }
+
         public int Min { get; set; }
         public int Max { get; set; }
     }

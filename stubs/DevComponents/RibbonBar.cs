@@ -23,5 +23,8 @@ namespace DevComponents.DotNetBar
         public string LicenseKey { get; set; }
         public eDotNetBarStyle Style { get; set; }
         public bool TitleVisible { get; set; }
+        public bool CanCustomize { get; set; }
+        public Image OverflowButtonImage { get; set; }
+        public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
     }
 }

@@ -3,5 +3,6 @@ namespace DevComponents.DotNetBar
 {
     public class RibbonPanel : PanelEx
     {
+        public bool TextDockConstrained { get; set; }
     }
 }

@@ -26,6 +26,14 @@ namespace DevComponents.DotNetBar
         public eSuperTabStyle TabStyle { get; set; }
         public eTabStripAlignment TabAlignment { get; set; }
         public bool CloseButtonOnTabsVisible { get; set; }
+        public ItemPaddingSettings ItemPadding { get; } = new ItemPaddingSettings();
+        public int TabHorizontalSpacing { get; set; }
+        public int TabVerticalSpacing { get; set; }
+
+        public void RecalcLayout()
+        {
+            PerformLayout();
+        }
 
         public event EventHandler<SuperTabStripSelectedTabChangedEventArgs> SelectedTabChanged;
 
@@ -173,6 +181,14 @@ namespace DevComponents.DotNetBar
                 if (owner.commandPages.TryGetValue(item, out page))
                     owner.TabPages.Remove(page);
             }
+        }
+
+        public class ItemPaddingSettings
+        {
+            public int Left { get; set; }
+            public int Right { get; set; }
+            public int Top { get; set; }
+            public int Bottom { get; set; }
         }
 
         public class TabControlBox : BaseItem

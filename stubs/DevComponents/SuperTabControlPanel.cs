@@ -9,6 +9,7 @@ namespace DevComponents.DotNetBar
         private SuperTabItem tabItem;
 
         public Color CanvasColor { get; set; }
+        public DevComponents.DotNetBar.eStyleBackgroundImage BackgroundImagePosition { get; set; }
 
         public SuperTabItem TabItem
         {

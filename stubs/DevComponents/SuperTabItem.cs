@@ -10,6 +10,8 @@ namespace DevComponents.DotNetBar
 
         internal SuperTabControl TabControl { get; set; }
 
+        public eItemAlignment TextAlignment { get; set; }
+
         public Control AttachedControl
         {
             get { return attachedControl; }

@@ -15,6 +15,11 @@ namespace DevComponents.DotNetBar
         public bool TextVisible { get; set; }
         public string OnText { get; set; }
         public string OffText { get; set; }
+        public bool SwitchClickTogglesValue { get; set; }
+        public System.Drawing.Color OnBackColor { get; set; }
+        public System.Drawing.Color OffBackColor { get; set; }
+        public System.Drawing.Color OnTextColor { get; set; }
+        public System.Drawing.Color OffTextColor { get; set; }
 
         public bool Value
         {

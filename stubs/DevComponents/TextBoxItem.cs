@@ -16,6 +16,11 @@ namespace DevComponents.DotNetBar
         }
 
         public Color WatermarkColor { get; set; }
+
+        public TextBox TextBox
+        {
+            get { return textBox.TextBox; }
+        }
         public string WatermarkText { get; set; }
 
         public int MaxLength

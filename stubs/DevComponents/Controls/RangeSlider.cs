@@ -27,6 +27,7 @@ namespace DevComponents.DotNetBar.Controls
         public eDotNetBarStyle Style { get; set; }
         public eTicksPosition TicksPosition { get; set; }
         public int TicksStep { get; set; }
+        public int MinimumAbsoluteRange { get; set; }
         public Color RangeValueColor { get; set; } = Color.Empty;
 
         public int Minimum
