@@ -38,8 +38,19 @@ namespace DevComponents.Editors
 
         public bool ShowUpDown
         {
-            get { return Controls.Count == 0 || Controls[0].Visible; }
-            set { if (Controls.Count > 0) Controls[0].Visible = value; }
+            get
+            {
+                foreach (Control control in Controls)
+                    if (!(control is TextBox))
+                        return control.Visible;
+                return true;
+            }
+            set
+            {
+                foreach (Control control in Controls)
+                    if (!(control is TextBox))
+                        control.Visible = value;
+            }
         }
     }
 }
