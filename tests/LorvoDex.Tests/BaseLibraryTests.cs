@@ -107,3 +107,29 @@ namespace LorvoDex.Tests
         }
     }
 }
+
+namespace LorvoDex.Tests
+{
+    using Lorvodex.ImageLibrary;
+
+    public class ImageLibraryTests
+    {
+        [Fact]
+        public void ListsAndLoadsEmbeddedPicturesAndFiles()
+        {
+            ResourceImageLibrary library = ResourceImageLibrary.Instance();
+            Assert.Contains("Shapes", library.Categories);
+            Assert.Contains("Shapes/Star", library.GetNames());
+            Assert.True(library.GetImages("Shapes").Images.ContainsKey("Star"));
+            Assert.NotNull(library.LoadImage("Shapes/Star"));
+            Assert.Null(library.LoadImage("Shapes/NoSuchPicture"));
+
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            using (Bitmap bmp = new Bitmap(3, 2)) bmp.Save(Path.Combine(dir, "mine.png"));
+            library.DefaultDirectory = dir;
+            Image fromFile = library.LoadImage("mine.png");
+            Assert.Equal(new Size(3, 2), fromFile.Size);
+        }
+    }
+}
