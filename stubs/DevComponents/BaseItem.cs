@@ -1,24 +1,73 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.BaseItem (UI library not served by any registry): a named item with sub-items.
-using System.Collections.Generic;
+// Stand-in for DevComponents DevComponents.DotNetBar.BaseItem (UI library not served by any registry): the base of all bar, ribbon and tab items, here a ToolStripMenuItem whose sub items drop down.
 using System.ComponentModel;
+using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class BaseItem : Component
+    public class BaseItem : ToolStripMenuItem
     {
-        public string Name { get; set; }
-        public virtual string Text { get; set; }
-        public virtual bool Visible { get; set; } = true;
-        public bool GlobalItem { get; set; }
-        public object Tag { get; set; }
-        public SubItemsCollection SubItems { get; } = new SubItemsCollection();
-    }
+        private string tooltip;
 
-    /// <summary>List of items; AddRange is what designer code calls.</summary>
-    public class SubItemsCollection : List<BaseItem>
-    {
-        internal System.Action<BaseItem> Added;
-        public new void Add(BaseItem item) { base.Add(item); if (Added != null) Added(item); }
-        public new void AddRange(IEnumerable<BaseItem> items) { foreach (var i in items) Add(i); }
+        public BaseItem()
+        {
+        }
+
+        public BaseItem(string name) : this()
+        {
+            Name = name;
+        }
+
+        public BaseItem(string name, string text) : this(name)
+        {
+            Text = text;
+        }
+
+        public ToolStripItemCollection SubItems
+        {
+            get { return DropDownItems; }
+        }
+
+        public new BaseItem Parent
+        {
+            get { return OwnerItem as BaseItem; }
+        }
+
+        public bool Stretch { get; set; }
+        public bool GlobalItem { get; set; }
+        public bool CanCustomize { get; set; }
+        public string KeyTips { get; set; }
+        public eItemAlignment ItemAlignment { get; set; }
+        public eDotNetBarStyle Style { get; set; }
+        public Command Command { get; set; }
+
+        public string Tooltip
+        {
+            get { return tooltip; }
+            set { tooltip = value; ToolTipText = value; }
+        }
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = Markup.ToPlainText(value); }
+        }
+
+        public void Refresh()
+        {
+            Invalidate();
+        }
+
+        public void RecalcSize()
+        {
+            if (Owner != null)
+                Owner.PerformLayout();
+        }
+
+        protected override void OnClick(System.EventArgs e)
+        {
+            base.OnClick(e);
+            if (Command != null)
+                Command.Execute();
+        }
     }
 }

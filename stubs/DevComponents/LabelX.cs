@@ -1,4 +1,4 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.LabelX (UI library not served by any registry): a Label with the styling members designer code sets.
+// Stand-in for DevComponents DevComponents.DotNetBar.LabelX (UI library not served by any registry): a Label with the library's alignment and style members.
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -6,34 +6,47 @@ namespace DevComponents.DotNetBar
 {
     public class LabelX : Label
     {
-        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
-        public bool WordWrap { get; set; }
-        public bool SingleLineColor { get; set; }
-        public Color BorderColor { get; set; }
+        private StringAlignment textAlignment = StringAlignment.Near;
+        private StringAlignment textLineAlignment = StringAlignment.Center;
+        private bool wordWrap;
 
-        /// <summary>Horizontal alignment, mapped onto Label.TextAlign.</summary>
+        public LabelX()
+        {
+            AutoSize = false;
+            TextAlign = ContentAlignment.MiddleLeft;
+        }
+
+        public StyleSettings BackgroundStyle { get; } = new StyleSettings();
+
         public StringAlignment TextAlignment
         {
             get { return textAlignment; }
-            set { textAlignment = value; ApplyAlign(); }
+            set { textAlignment = value; UpdateTextAlign(); }
         }
+
         public StringAlignment TextLineAlignment
         {
             get { return textLineAlignment; }
-            set { textLineAlignment = value; ApplyAlign(); }
+            set { textLineAlignment = value; UpdateTextAlign(); }
         }
-        private StringAlignment textAlignment = StringAlignment.Near;
-        private StringAlignment textLineAlignment = StringAlignment.Center;
 
-        private void ApplyAlign()
+        public bool WordWrap
         {
-            int h = textAlignment == StringAlignment.Near ? 0 : textAlignment == StringAlignment.Center ? 1 : 2;
-            int v = textLineAlignment == StringAlignment.Near ? 0 : textLineAlignment == StringAlignment.Center ? 1 : 2;
-            ContentAlignment[] map = {
-                ContentAlignment.TopLeft, ContentAlignment.TopCenter, ContentAlignment.TopRight,
-                ContentAlignment.MiddleLeft, ContentAlignment.MiddleCenter, ContentAlignment.MiddleRight,
-                ContentAlignment.BottomLeft, ContentAlignment.BottomCenter, ContentAlignment.BottomRight };
-            TextAlign = map[v * 3 + h];
+            get { return wordWrap; }
+            set { wordWrap = value; }
+        }
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = Markup.ToPlainText(value); }
+        }
+
+        private void UpdateTextAlign()
+        {
+            int column = textAlignment == StringAlignment.Near ? 0 : textAlignment == StringAlignment.Center ? 1 : 2;
+            int row = textLineAlignment == StringAlignment.Near ? 0 : textLineAlignment == StringAlignment.Center ? 1 : 2;
+            TextAlign = (ContentAlignment)(1 << (row * 4 + column));
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.SuperTooltip (UI library not served by any registry): shows a SuperTooltipInfo as a plain ToolTip.
+// Stand-in for DevComponents DevComponents.DotNetBar.SuperTooltip (UI library not served by any registry): a tooltip component showing the plain text of a SuperTooltipInfo on controls and items.
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -6,17 +6,39 @@ namespace DevComponents.DotNetBar
 {
     public class SuperTooltip : Component
     {
-        private readonly ToolTip tip = new ToolTip();
-        public SuperTooltip() { }
-        public SuperTooltip(IContainer container) { container.Add(this); }
-        public string LicenseKey { get; set; }
-        public SuperTooltipInfo DefaultTooltipSettings { get; set; }
+        private readonly ToolTip toolTip = new ToolTip();
 
-        public void SetSuperTooltip(Control control, SuperTooltipInfo info)
+        public SuperTooltip()
         {
-            tip.SetToolTip(control, info == null ? null : (info.HeaderText + "\n" + info.BodyText).Trim());
         }
 
-        protected override void Dispose(bool disposing) { if (disposing) tip.Dispose(); base.Dispose(disposing); }
+        public SuperTooltip(IContainer container) : this()
+        {
+            if (container != null)
+                container.Add(this);
+        }
+
+        public SuperTooltipInfo DefaultTooltipSettings { get; set; }
+        public string LicenseKey { get; set; }
+        public System.Drawing.Font DefaultFont { get; set; }
+        public System.Drawing.Size MinimumTooltipSize { get; set; }
+
+        public void SetSuperTooltip(object target, SuperTooltipInfo info)
+        {
+            string text = info == null ? null : info.PlainText;
+            Control control = target as Control;
+            if (control != null)
+                toolTip.SetToolTip(control, text);
+            ToolStripItem item = target as ToolStripItem;
+            if (item != null)
+                item.ToolTipText = text;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                toolTip.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

@@ -1,5 +1,11 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.eCheckBoxStyle (UI library not served by any registry): enum with the values the designer code sets.
+// Stand-in for DevComponents DevComponents.DotNetBar.eCheckBoxStyle (UI library not served by any registry): check box or radio button.
+using System;
+
 namespace DevComponents.DotNetBar
 {
-    public enum eCheckBoxStyle { CheckBox, RadioButton }
+    public enum eCheckBoxStyle
+    {
+        CheckBox,
+        RadioButton
+    }
 }

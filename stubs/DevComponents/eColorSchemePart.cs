@@ -1,5 +1,20 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.eColorSchemePart (UI library not served by any registry): enum with the values the designer code sets.
+// Stand-in for DevComponents DevComponents.DotNetBar.eColorSchemePart (UI library not served by any registry): named colour of the colour scheme (look only).
+using System;
+
 namespace DevComponents.DotNetBar
 {
-    public enum eColorSchemePart { None, PanelBackground, PanelBackground2, PanelBorder, PanelText, ItemText, BarBackground, BarBackground2, BarDockedBorder, BarCaptionText, ItemHotBackground }
+    public enum eColorSchemePart
+    {
+        None,
+        BarBackground,
+        BarBackground2,
+        BarDockedBorder,
+        ItemPressedBackground,
+        ItemPressedBackground2,
+        ItemText,
+        PanelBackground,
+        PanelBackground2,
+        PanelBorder,
+        PanelText
+    }
 }

@@ -1,5 +1,13 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.eCornerType (UI library not served by any registry): enum with the values the designer code sets.
+// Stand-in for DevComponents DevComponents.DotNetBar.eCornerType (UI library not served by any registry): corner shape (look only).
+using System;
+
 namespace DevComponents.DotNetBar
 {
-    public enum eCornerType { Inherit, Square, Rounded, Diagonal }
+    public enum eCornerType
+    {
+        Inherit,
+        Square,
+        Rounded,
+        Rectangular
+    }
 }

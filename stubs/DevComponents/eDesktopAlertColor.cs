@@ -1,4 +1,6 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.eDesktopAlertColor (UI library not served by any registry): the colour of a desktop alert.
+// Stand-in for DevComponents DevComponents.DotNetBar.eDesktopAlertColor (UI library not served by any registry): alert colour (look only).
+using System;
+
 namespace DevComponents.DotNetBar
 {
     public enum eDesktopAlertColor

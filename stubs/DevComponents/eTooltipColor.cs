@@ -1,5 +1,18 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.eTooltipColor (UI library not served by any registry): enum with the values the designer code sets.
+// Stand-in for DevComponents DevComponents.DotNetBar.eTooltipColor (UI library not served by any registry): tooltip colour (look only).
+using System;
+
 namespace DevComponents.DotNetBar
 {
-    public enum eTooltipColor { Default, System, Gray, SuperTooltip, Office2007, Yellow }
+    public enum eTooltipColor
+    {
+        System,
+        Gray,
+        Yellow,
+        Magenta,
+        SnowMagenta,
+        Lemon,
+        DarkGreen,
+        Office2007,
+        SuperTooltip
+    }
 }
