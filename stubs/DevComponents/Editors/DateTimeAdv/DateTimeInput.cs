@@ -6,7 +6,7 @@ using DevComponents.DotNetBar;
 
 namespace DevComponents.Editors.DateTimeAdv
 {
-    public class DateTimeInput : DateTimePicker
+    public class DateTimeInput : DateTimePicker, System.ComponentModel.ISupportInitialize
     {
         private eDateTimePickerFormat format = eDateTimePickerFormat.Short;
 
@@ -43,6 +43,30 @@ namespace DevComponents.Editors.DateTimeAdv
                 }
             }
         }
+
+        /// <summary>
+        /// The real control also holds dates outside the picker's range (such as DateTime.MinValue
+        /// for "no date"); such a value is kept and given back until the user picks another.
+        /// </summary>
+        public new DateTime Value
+        {
+            get { return outOfRange ?? base.Value; }
+            set
+            {
+                if (value < MinDate || value > MaxDate) outOfRange = value;
+                else { outOfRange = null; base.Value = value; }
+            }
+        }
+        private DateTime? outOfRange;
+
+        protected override void OnValueChanged(EventArgs e)
+        {
+            outOfRange = null;
+            base.OnValueChanged(e);
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public class CalendarSettings
         {
