@@ -271,6 +271,124 @@ namespace LorvoDex.Tests
             Assert.True(ticker.AddMessage("Merry Christmas"));
         }
 
+        static string WriteShp(string dir, string name, string mediaFile)
+        {
+            string file = Path.Combine(dir, name + ".shp");
+            using (BinaryWriter w = new BinaryWriter(File.Create(file)))
+            {
+                w.Write(Encoding.UTF8.GetBytes("LorvoDex-SLP"));
+                w.Write((byte)1);
+                foreach (string str in new[] { name, mediaFile, "Band" })
+                {
+                    w.Write((byte)Encoding.UTF8.GetByteCount(str));
+                    w.Write(Encoding.UTF8.GetBytes(str));
+                }
+                w.Write(60000);
+                w.Write((byte)0);
+            }
+            return file;
+        }
+
+        /// <summary>
+        /// The main window joins the show controller to the TCP status server and, for a display
+        /// registered with a LAN audio stream, to the audio server: a phone on this machine gets
+        /// the playing show's audio, and a status client gets STATUS: frames as the show starts
+        /// and stops. The show player's callbacks (016) are raised as it raises them.
+        /// </summary>
+        [Fact]
+        public void MainWindowSendsStatusAndStreamsShowAudioToPhone()
+        {
+            string dir = TempDir();
+            int audioPort = FreePort(), tcpPort = FreePort();
+            string wav = Path.Combine(dir, "show.wav");
+            int frames = 26 * 11025;
+            using (BinaryWriter w = new BinaryWriter(File.Create(wav)))
+            {
+                w.Write(Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + frames * 4);
+                w.Write(Encoding.ASCII.GetBytes("WAVEfmt ")); w.Write(16); w.Write((short)1); w.Write((short)2);
+                w.Write(44100); w.Write(44100 * 4); w.Write((short)4); w.Write((short)16);
+                w.Write(Encoding.ASCII.GetBytes("data")); w.Write(frames * 4);
+                w.Write(new byte[frames * 4]);
+            }
+            PlayerFormattedShow shp = new PlayerFormattedShow(WriteShp(dir, "Jingle", wav));
+
+            ShowProject project = new ShowProject() { Filename = Path.Combine(dir, "p.slp"), TcpEnabled = true };
+            project.ShowDetails.Add(new ShowDetails() { Filename = shp.Filename, Title = "Jingle Bells" });
+            Assert.True(project.Save());
+            ShowPlayer.Properties.Settings.Default.LastOpenedProject = project.Filename;
+            ShowPlayer.Properties.Settings.Default.ActivateScheduler = false;
+            ShowPlayer.Properties.Settings.Default.LastModeStr = "";
+            RegisterDisplay display = new RegisterDisplay() { ShowPlayerId = "SP-TEST", AudioStreamMaxConnections = 2 };
+            display.SetAudioStream_LAN("127.0.0.1", audioPort.ToString());
+            typeof(RegisterDisplayForm).GetField("display", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, display);
+            MainForm.TcpServerPort = tcpPort;
+
+            NativeAudio.RecordingAudioControl audio = new NativeAudio.RecordingAudioControl();
+            Lorvodex.AudioStream.AudioPlayer phone = new Lorvodex.AudioStream.AudioPlayer(audio, new Lorvodex.AudioStream.MasterClock());
+            bool streaming = false;
+            phone.DisplayState += (o, e) => { if (e.State == Lorvodex.AudioStream.AudioPlayer.EPlayerState.STREAMING_STARTED) streaming = true; };
+            MainForm form = null;
+            try
+            {
+                form = new MainForm();
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+                using (DialogCloser closer = new DialogCloser())
+                {
+                    ShowController controller = (ShowController)typeof(MainForm).GetField("showController", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                    Action<string, object[]> raise = (name, args) => typeof(ShowController).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(controller, args);
+
+                    phone.Connect("127.0.0.1", audioPort, "SP-TEST", "phone-1");
+                    using (System.Net.Sockets.TcpClient status = new System.Net.Sockets.TcpClient())
+                    {
+                        status.Connect(IPAddress.Loopback, tcpPort);
+                        DateTime until = DateTime.Now.AddSeconds(10);
+                        while (!streaming && DateTime.Now < until)
+                            Thread.Sleep(50);
+                        Assert.True(streaming, "phone not connected to the show player's audio stream");
+                        Thread.Sleep(300);
+
+                        raise("showPlayer_showStartingHandler", new object[] { shp });
+                        raise("showPlayer_showElapsedHandler", new object[] { 1000 });
+                        until = DateTime.Now.AddSeconds(5);
+                        while (audio.PlayCount == 0 && DateTime.Now < until)
+                        {
+                            raise("showPlayer_showElapsedHandler", new object[] { (int)(1000 + (DateTime.Now - until.AddSeconds(-5)).TotalMilliseconds) });
+                            Thread.Sleep(200);
+                        }
+                        Assert.True(audio.PlayCount > 0, "the phone played none of the show's audio");
+
+                        raise("showPlayer_showStoppingHandler", new object[0]);
+                        string text = "";
+                        until = DateTime.Now.AddSeconds(5);
+                        NetworkStream stream = status.GetStream();
+                        while (!text.Contains("STATUS:STOPPED") && DateTime.Now < until)
+                        {
+                            Thread.Sleep(100);
+                            while (stream.DataAvailable)
+                            {
+                                byte[] buf = new byte[256];
+                                text += Encoding.ASCII.GetString(buf, 0, stream.Read(buf, 0, buf.Length));
+                            }
+                        }
+                        Assert.Contains("\u0002STATUS:PLAYING,Jingle Bells\u0003", text);
+                        Assert.Contains("\u0002STATUS:STOPPED,\u0003", text);
+                    }
+                    Assert.Empty(closer.Titles);
+                }
+            }
+            finally
+            {
+                phone.Close();
+                if (form != null)
+                {
+                    typeof(MainForm).GetMethod("MainForm_FormClosing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { form, new System.Windows.Forms.FormClosingEventArgs(System.Windows.Forms.CloseReason.UserClosing, false) });
+                    form.Dispose();
+                }
+                typeof(RegisterDisplayForm).GetField("display", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            }
+        }
+
         static void Run(string file, string args, string dir)
         {
             ProcessStartInfo psi = new ProcessStartInfo(file, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
