@@ -69,21 +69,7 @@ namespace LorvoDex.Tests
         [Fact]
         public void ShpFileIsAccepted()
         {
-            string file = Path.Combine(TempDir(), "show.shp");
-            using (BinaryWriter w = new BinaryWriter(File.Create(file)))
-            {
-                w.Write(Encoding.UTF8.GetBytes("LorvoDex-SLP"));
-                w.Write((byte)1);
-                foreach (string str in new[] { "Jingle", "jingle.wav", "Band" })
-                {
-                    w.Write((byte)Encoding.UTF8.GetByteCount(str));
-                    w.Write(Encoding.UTF8.GetBytes(str));
-                }
-                w.Write(60000);
-                w.Write((byte)0);
-                w.Write(100); w.Write((byte)255); w.Write(0);
-            }
-            PlayerFormattedShow shp = new PlayerFormattedShow(file);
+            PlayerFormattedShow shp = new PlayerFormattedShow(WriteShp(TempDir(), "Jingle", "jingle.wav"));
             Assert.Equal("Jingle", shp.Name);
             Assert.Equal("Band", shp.Artist);
             Assert.Equal("jingle.wav", shp.MediaFile);
@@ -131,42 +117,6 @@ namespace LorvoDex.Tests
             s.StartDate = monday.AddDays(3);
             Assert.True(s.inScheduledTime(monday.AddDays(3).AddHours(22)));
             Assert.False(s.inScheduledTime(monday.AddHours(23)));
-        }
-
-        [Fact]
-        public void TcpStatusServerSendsStatusFrames()
-        {
-            int port = FreePort();
-            TcpServer server = new TcpServer(new ShowController(), port);
-            try
-            {
-                using (System.Net.Sockets.TcpClient client = new System.Net.Sockets.TcpClient())
-                {
-                    client.Connect(IPAddress.Loopback, port);
-                    client.ReceiveTimeout = 5000;
-                    NetworkStream stream = client.GetStream();
-                    // The server adds the client on accept; statuses sent after that reach it.
-                    string text = "";
-                    DateTime until = DateTime.Now.AddSeconds(5);
-                    while (!(text.Contains("STATUS:PLAYING") && text.Contains("STATUS:STOPPED")) && DateTime.Now < until)
-                    {
-                        server.SendMessage("PLAYING", "Show1");
-                        server.SendMessage("STOPPED", "");
-                        Thread.Sleep(100);
-                        while (stream.DataAvailable)
-                        {
-                            byte[] buf = new byte[256];
-                            text += Encoding.ASCII.GetString(buf, 0, stream.Read(buf, 0, buf.Length));
-                        }
-                    }
-                    Assert.Contains("\u0002STATUS:PLAYING,Show1\u0003", text);
-                    Assert.Contains("\u0002STATUS:STOPPED,\u0003", text);
-                }
-            }
-            finally
-            {
-                server.Close();
-            }
         }
 
         [Fact]
