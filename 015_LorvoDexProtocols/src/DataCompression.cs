@@ -82,7 +82,7 @@ namespace LorvoDex.Protocols
                     // away instead of being packed into the encoded stream, with initialSkip
                     // passed as the LED offset.
                     net.BrightnessRGBRaw(strDeviceId, individuals.ToArray(), initialSkip, LorvoDex_v1.CompressionMode.NO_COMPRESSION);
-                    initialSkip = individuals.Count / 3;
+                    initialSkip += individuals.Count / 3;
                 }
                 else if (individuals.Count > 1)
                 {
@@ -102,15 +102,13 @@ namespace LorvoDex.Protocols
                         directUpdate.Add((byte)cnt1);
                     }
                     directUpdate.AddRange(individuals);
-                    initialSkip = individuals.Count / 3;
+                    initialSkip += individuals.Count / 3;
                 }
 
                 if(curPix is RLE_Encoding)
                 {
                     ((RLE_Encoding)curPix).Encoder(ref directUpdate);
-                    // initialSkip is overwritten with the length of the latest run only; it is not
-                    // summed over the runs already emitted.
-                    initialSkip = curPix.NumLeds;
+                    initialSkip += curPix.NumLeds;
                 }
 
                 // Short 2

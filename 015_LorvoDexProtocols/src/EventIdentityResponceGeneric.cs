@@ -802,10 +802,7 @@ namespace LorvoDex.Protocols
             {
                 try
                 {
-                    // The one-byte check does not cover the three reads. A block shorter than
-                    // three bytes throws and is dropped, and the same applies to the two-byte fan
-                    // block.
-                    if (msg.Length >= 1)
+                    if (msg.Length >= 3)
                     {
                         int idx = 0;
 
@@ -830,7 +827,7 @@ namespace LorvoDex.Protocols
             {
                 try
                 {
-                    if (msg.Length >= 1)
+                    if (msg.Length >= 2)
                     {
                         int idx = 0;
 

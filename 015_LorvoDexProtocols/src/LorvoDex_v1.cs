@@ -612,7 +612,7 @@ namespace LorvoDex.Protocols
 
                     case MessageType.Identify_Response:
                         {
-                            if (msg.Length >= 31 && IdentifyResponse != null)
+                            if (msg.Length >= 33 && IdentifyResponse != null)
                             {
                                 if (System.Text.Encoding.UTF8.GetString(msg, 2, 8).Trim().Trim() == "SD4-020")
                                 {
@@ -2925,7 +2925,7 @@ namespace LorvoDex.Protocols
                     {
                         if ((kvp.Key != (i + mask2.Count)) || (mask2.Count >= 10))
                         {
-                            this.BrightnessRGBMulti(rgb.deviceId, rgb.R, rgb.G, rgb.B, mask2.ToArray(), (byte)i);
+                            if (mask2.Count > 0) this.BrightnessRGBMulti(rgb.deviceId, rgb.R, rgb.G, rgb.B, mask2.ToArray(), (byte)i);
                             mask2.Clear();
                             i = kvp.Key;
                          
@@ -2949,7 +2949,7 @@ namespace LorvoDex.Protocols
                     {
                         if ((kvp.Key != (i + mask2.Count)) || (mask2.Count >= 10))
                         {
-                            this.FadeRGBMulti(rgb.deviceId, rgb.R, rgb.G, rgb.B, rgb.lowColour, rgb.durationMS, rgb.fadeUp, mask2.ToArray(), (byte)i);
+                            if (mask2.Count > 0) this.FadeRGBMulti(rgb.deviceId, rgb.R, rgb.G, rgb.B, rgb.lowColour, rgb.durationMS, rgb.fadeUp, mask2.ToArray(), (byte)i);
                             mask2.Clear();
                             i = kvp.Key;
                         }

@@ -190,7 +190,10 @@ namespace LorvoDex.Protocols
                     return;
 
                 // Port 11000 is used both for listening and as the destination port of every send.
-                udpClient = new UdpClient(11000);
+                udpClient = new UdpClient();
+                // Shared with the per-address sockets below (Linux refuses the second bind otherwise).
+                udpClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                udpClient.Client.Bind(new IPEndPoint(IPAddress.Any, 11000));
                 udpClient.DontFragment = true;
                 // The receive loop is started before joining the multicast group so that no
                 // datagram that arrives in between is lost to an unarmed socket.
@@ -204,6 +207,7 @@ namespace LorvoDex.Protocols
                     try
                     {
                         var n = new System.Net.Sockets.UdpClient();
+                        n.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                         n.Client.Bind(new IPEndPoint(i, 11000));
                         n.BeginReceive(new AsyncCallback(udp_multicast_recv), n);
                         udpNicMulticast.Add(n);
@@ -357,8 +361,8 @@ namespace LorvoDex.Protocols
         {
             try
             {
-                // A datagram is dropped only when both the start byte and the end byte are wrong.
-                if (msg[0] != 128 && msg[msg.Length - 1] != 129)
+                // A datagram is dropped when its start byte or its end byte is wrong.
+                if (msg[0] != 128 || msg[msg.Length - 1] != 129)
                     return;
                 if (msg.Length < 4)
                     return;
@@ -518,14 +522,13 @@ namespace LorvoDex.Protocols
                         break;
 
                     case MessageType.Firmware_Ack:
-                        // The first argument is msg[0], the start byte, not the unit id at msg[1].
                         if (FirmwareAck != null && msg.Length >= 3)
-                            FirmwareAck(msg[0], msg[3]);
+                            FirmwareAck(msg[1], msg[3]);
                         break;
 
                     case MessageType.Bright_RGB_Raw_Ack:
                         if (RGBRawAck != null && msg.Length >= 3)
-                            RGBRawAck(msg[0], msg[3]);
+                            RGBRawAck(msg[1], msg[3]);
                         break;
 
                     case MessageType.SDCard_RequestFilesReply:
@@ -535,16 +538,15 @@ namespace LorvoDex.Protocols
                             int i = 3;
                             byte flags = msg[i++];
                             // Size and CRC are little-endian here, unlike the identify reply, for
-                            // example 0x10,0x27,0,0 gives 10000. The filename runs to the end of
-                            // the datagram, so the trailing bytes are included in it.
+                            // example 0x10,0x27,0,0 gives 10000. The filename runs up to the end byte.
                             UInt32 size = (UInt32)(msg[i++] | msg[i++] << 8 | msg[i++] << 16 | msg[i++] << 24);
                             UInt32 crc = (UInt32)(msg[i++] | msg[i++] << 8 | msg[i++] << 16 | msg[i++] << 24);
-                            while (i < msg.Length)
+                            while (i < msg.Length - 1)
                             {
                                 filename += ((char)msg[i++]).ToString();
                             }
                             if (SDCard_RequestFilesResponse != null)
-                                SDCard_RequestFilesResponse(msg[0].ToString(), filename, flags, size, crc);
+                                SDCard_RequestFilesResponse(msg[1].ToString(), filename, flags, size, crc);
                         }
                         break;
                     case MessageType.SDCard_Ack:
@@ -578,7 +580,7 @@ namespace LorvoDex.Protocols
                             }
                             // lastSeqNo advances only when the handler accepts the block (returns
                             // 0), so a rejected block can be sent again with the same number.
-                            byte res = SDCardDataBlock(msg[0].ToString(), data.ToArray(), lastBlock);
+                            byte res = SDCardDataBlock(msg[1].ToString(), data.ToArray(), lastBlock);
                             if (res == 0)
                                 lastSeqNo = seqNo;
                             SDCard_Ack(fromAddress.Address.ToString(), res);
@@ -614,6 +616,8 @@ namespace LorvoDex.Protocols
                     udpClient.Close();
                     udpClient = null;
                 }
+                foreach (var n in udpNicMulticast) n.Close();
+                udpNicMulticast.Clear();
                 if (ioTrace != null)
                 {
                     ioTrace.Close();
@@ -959,13 +963,8 @@ namespace LorvoDex.Protocols
                 BrightnessSingle(strDeviceId, channelId, brightness);
         }
 
-        /// <summary>
-        /// Nothing is sent unless the device id parses as an integer.
-        /// </summary>
         public void BrightnessSingle(string strDeviceId, int channelId, byte brightness)
         {
-            int deviceId = 0;
-            if (int.TryParse(strDeviceId, out deviceId))
             {
                 byte[] msg = new byte[SendCheckSum ? 7 : 6];
                 int i = 0;
@@ -1837,12 +1836,19 @@ namespace LorvoDex.Protocols
         }
 
         /// <summary>
-        /// Only devices whose RGB buffer changed during this phase are sent, each as raw packets
-        /// without an ack request. A failure for one device does not stop the others.
+        /// Brightness, fade and effect calls of this phase go out per 8-channel bank; devices whose
+        /// RGB buffer changed are sent as raw packets without an ack request. A failure for one
+        /// device does not stop the others.
         /// </summary>
         public void EndUpdate()
         {
             updatePhaseStarted = false;
+            foreach (BrightnessData d in brightnessData.Values) foreach (var m in d.channelBitmask.bitmasks) BrightnessMultiByte(d.deviceId, m.Key, m.Value, d.brightness);
+            foreach (FadeData d in fadeData.Values) foreach (var m in d.channelBitmask.bitmasks) FadeMultiByte(d.deviceId, m.Key, m.Value, d.startBrightness, d.endBrightness, d.durationMS);
+            foreach (EffectData d in effectData.Values) foreach (var m in d.channelBitmask.bitmasks) EffectMultiByte(d.deviceId, m.Key, m.Value, d.brightness, d.effect, d.effectSpeed);
+            foreach (FadeEffectData d in fadeEffectData.Values) foreach (var m in d.channelBitmask.bitmasks) for (int b = 0; b < 8; b++) if ((m.Value & (1 << b)) != 0) FadeSingleWithEffect(d.deviceId, m.Key * 8 + b + 1, d.startBrightness, d.endBrightness, d.durationMS, d.effect, d.effectSpeed);
+            foreach (RGBFadeData d in rgbFadeData.Values) foreach (var m in d.channelBitmask.bitmasks) FadeRGBMulti(d.deviceId, d.R, d.G, d.B, d.lowColour, d.durationMS, d.fadeUp, new byte[] { m.Value }, m.Key);
+            brightnessData.Clear(); fadeData.Clear(); effectData.Clear(); fadeEffectData.Clear(); rgbFadeData.Clear();
 
             if (updated.Count == 0)
                 return;
