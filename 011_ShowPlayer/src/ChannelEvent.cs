@@ -25,6 +25,8 @@ namespace ShowPlayer
                 {
                     if (network is IProtocolFade)
                         ((IProtocolFade)network).Fade(DeviceId, ChannelId, (byte)Brightness, (byte)FadeToBrightness, FadeDurationMs);
+                    else if (network is LorvoDex_v1_Ethernet)
+                        ((LorvoDex_v1_Ethernet)network).Fade(DeviceId, ChannelId, (byte)Brightness, (byte)FadeToBrightness, FadeDurationMs);
                     else
                         network.Brightness(DeviceId, ChannelId, (byte)FadeToBrightness);
                 }

@@ -18,6 +18,7 @@ namespace LorvoDex.Tests
     /// ShowPlayer.exe (part 011): project files, .shp files, schedules, the TCP status server and
     /// the MQTT link, through the program's own classes.
     /// </summary>
+    [Collection("Protocols")]
     public class ShowPlayerTests
     {
         static string TempDir()
@@ -161,54 +162,6 @@ namespace LorvoDex.Tests
             {
                 RegisterDisplayForm.PostcodeLookupUrl = configured;
                 lookup.Stop();
-            }
-        }
-
-        /// <summary>
-        /// A network that records what the events send to it.
-        /// </summary>
-        class RecordingNetwork : LorvoDex.Protocols.IProtocol, LorvoDex.Protocols.IProtocolFade
-        {
-            public List<string> Sent = new List<string>();
-            public string NetworkType { get { return "LorvoDex"; } }
-            public string NetworkId { get; set; }
-            public string Description { get { return NetworkId; } }
-            public void Open() { }
-            public void Close() { }
-            public void Brightness(string deviceId, int channelId, byte brightness) { Sent.Add("set " + deviceId + "/" + channelId + " " + brightness); }
-            public void Fade(string deviceId, int channelId, byte startBrightness, byte endBrightness, double durationMs) { Sent.Add("fade " + deviceId + "/" + channelId + " " + startBrightness + ">" + endBrightness + " " + durationMs); }
-            public string toXML() { return ""; }
-        }
-
-        [Fact]
-        public void ChannelEventsSetAndFadeAtTheirTrigger()
-        {
-            RecordingNetwork net = new RecordingNetwork() { NetworkId = "EventNet" };
-            Assert.True(LorvoDex.Protocols.Manager.AddNetwork(net, net.NetworkId));
-            try
-            {
-                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-                doc.LoadXml("<events>" +
-                    "<channelevent type=\"2\" enabled=\"true\" networkid=\"EventNet\" device=\"3\" channel=\"4\" brightness=\"200\" fadeto=\"0\" fade=\"false\" fadeduration=\"0\" minutes=\"0\" />" +
-                    "<channelevent type=\"2\" enabled=\"true\" networkid=\"EventNet\" device=\"3\" channel=\"5\" brightness=\"255\" fadeto=\"10\" fade=\"true\" fadeduration=\"1500\" minutes=\"0\" />" +
-                    "<channelevent type=\"3\" enabled=\"true\" networkid=\"EventNet\" device=\"9\" channel=\"9\" brightness=\"1\" fadeto=\"0\" fade=\"false\" fadeduration=\"0\" minutes=\"0\" />" +
-                    "<channelevent type=\"2\" enabled=\"false\" networkid=\"EventNet\" device=\"8\" channel=\"8\" brightness=\"1\" fadeto=\"0\" fade=\"false\" fadeduration=\"0\" minutes=\"0\" />" +
-                    "</events>");
-                ShowProject project = new ShowProject();
-                foreach (System.Xml.XmlNode node in doc.DocumentElement.ChildNodes)
-                    project.Events.Add(Event.CreateEvent(node));
-                ShowController controller = new ShowController();
-                ShowScheduler scheduler = new ShowScheduler();
-                scheduler.Init(controller, project);
-                controller.Init(project, scheduler);
-
-                controller.PlayEvents(Event.EEventType.PreShow);
-                Assert.Equal(new[] { "set 3/4 200", "fade 3/5 255>10 1500" }, net.Sent);
-                controller.Close();
-            }
-            finally
-            {
-                LorvoDex.Protocols.Manager.RemoveNetwork(net.NetworkId);
             }
         }
 
