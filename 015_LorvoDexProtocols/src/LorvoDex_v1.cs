@@ -359,6 +359,10 @@ namespace LorvoDex.Protocols
                     
 
                     serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(serialPort_DataReceived);
+                    // Mono's SerialPort never raises DataReceived: read the port for it there
+                    SerialPort sp = serialPort;
+                    if (Type.GetType("Mono.Runtime") != null)
+                        new Thread(() => { while (sp.IsOpen) { try { if (sp.BytesToRead > 0) serialPort_DataReceived(sp, null); else Thread.Sleep(2); } catch { Thread.Sleep(2); } } }) { IsBackground = true }.Start();
                 }
             }
             catch

@@ -30,7 +30,11 @@ namespace LorvoDex.Tests
 
         [DllImport("libc", SetLastError = true)]
         private static extern int unshare(int flags);
+        [DllImport("libc")]
+        private static extern int syscall(int number);
         private const int CLONE_NEWNET = 0x40000000;
+        private const int SYS_gettid = 186;
+        private string nsPath;
         private readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
 
         public ControllerStandInProcess()
@@ -46,7 +50,14 @@ namespace LorvoDex.Tests
                 started.WaitOne(1000);
 
             new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); }) { IsBackground = true }.Start();
-            InNamespace(Start);
+            // the namespace thread only leaves the namespace and later opens sockets in it; every
+            // process is started from here and joins the namespace through nsenter
+            InNamespace(() =>
+            {
+                Assert.True(unshare(CLONE_NEWNET) == 0, "a private network namespace needs root (unshare failed: " + Marshal.GetLastWin32Error() + ")");
+                nsPath = "/proc/" + Process.GetCurrentProcess().Id + "/task/" + syscall(SYS_gettid) + "/ns/net";
+            });
+            Start();
             standIn.OutputDataReceived += (s, e) => { if (e.Data != null) lock (lines) { lines.Add(e.Data); Monitor.PulseAll(lines); } };
             standIn.BeginOutputReadLine();
             WaitFor("READY", 10000);
@@ -73,9 +84,8 @@ namespace LorvoDex.Tests
 
         private void Start()
         {
-            Assert.True(unshare(CLONE_NEWNET) == 0, "a private network namespace needs root (unshare failed: " + Marshal.GetLastWin32Error() + ")");
-            Run("ip", "link set lo up");
-            Run("ip", "route add 224.0.0.0/4 dev lo");
+            Run("nsenter", "--net=" + nsPath + " ip link set lo up");
+            Run("nsenter", "--net=" + nsPath + " ip route add 224.0.0.0/4 dev lo");
             Dir = Path.Combine(Path.GetTempPath(), "h015-ctrl-" + Guid.NewGuid().ToString("N"));
             SdDir = Path.Combine(Dir, "sd");
             Directory.CreateDirectory(SdDir);
@@ -86,7 +96,7 @@ namespace LorvoDex.Tests
                 Thread.Sleep(20);
 
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ControllerStandIn.exe");
-            standIn = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --serial " + devPort + " --udp " + Address + " --id " + SerialId + " --sd " + SdDir)
+            standIn = Process.Start(new ProcessStartInfo("nsenter", "--net=" + nsPath + " mono \"" + exe + "\" --serial " + devPort + " --udp " + Address + " --id " + SerialId + " --sd " + SdDir)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,

@@ -52,7 +52,9 @@ namespace LorvoDex.Tests
                 net = new LorvoDex_v1(networkId, baud, port, "not-a-licence-key");
                 Assert.Contains("Error", closer.Titles);
             }
+            // what the constructor sets once the key is valid
             typeof(LorvoDex_v1).GetField("keyValid", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(net, true);
+            typeof(LorvoDex_v1).GetField("showSelectorButtonsEnabled", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(net, true);
             net.NetworkId = networkId;
             net.ComPort = port;
             net.BaudRate = baud;

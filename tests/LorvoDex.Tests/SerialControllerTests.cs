@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using LorvoDex.Protocols;
+using Xunit;
+
+namespace LorvoDex.Tests
+{
+    /// <summary>
+    /// LorvoDex_v1 over RS-485 framing on a pty pair to the stand-in controller (unit 5). The
+    /// app-key check stays in force: each test but the first sets the driver past it itself.
+    /// Mono's SerialPort opens a pty only under the modem-line shim (bin/libptymodem.so), so these
+    /// run in a runner started with it (SerialUnderPtyShimTests does that).
+    /// </summary>
+    [Collection("Protocols")]
+    public class SerialControllerTests : IClassFixture<ControllerStandInProcess>, IDisposable
+    {
+        private const string Unit = "5";
+        private readonly ControllerStandInProcess standIn;
+        private LorvoDex_v1 net;
+
+        public SerialControllerTests(ControllerStandInProcess standIn)
+        {
+            this.standIn = standIn;
+            standIn.Clear();
+        }
+
+        private void OpenBehindKeyCheck()
+        {
+            net = NetworkConfigTests.SerialBehindKeyCheck("Serial", standIn.HostPort, 57600);
+            net.Open();
+            Assert.True(net.isOpen());
+        }
+
+        public void Dispose()
+        {
+            if (net != null)
+                net.Close();
+        }
+
+        [SerialFact]
+        public void AWrongAppKeyShowsTheLicenceErrorAndSendsNothing()
+        {
+            using (var closer = new DialogCloser())
+            {
+                net = new LorvoDex_v1("Serial", 57600, standIn.HostPort, "not-a-licence-key");
+                Assert.Equal(new[] { "Error" }, closer.Titles);
+            }
+            net.ComPort = standIn.HostPort;
+            net.Open();
+            Assert.False(net.isOpen());
+            net.Brightness(Unit, 1, 255);
+            net.IdentificationRequest(5);
+            Thread.Sleep(700);
+            Assert.DoesNotContain(standIn.Lines, l => l.StartsWith("RX"));
+        }
+
+        [SerialFact]
+        public void PingIdentifyAndFindControllers()
+        {
+            OpenBehindKeyCheck();
+            var pings = new ConcurrentQueue<int>();
+            var online = new ConcurrentQueue<int>();
+            var ids = new ConcurrentQueue<LorvoDex_v1.IEventIdentityResponse>();
+            net.PingResponse += id => pings.Enqueue(id);
+            net.WhosOnlineResponse += id => online.Enqueue(id);
+            net.IdentifyResponse += (s, e) => ids.Enqueue(e);
+
+            net.PingRequest(5);
+            Assert.True(Wait.Until(() => pings.Count > 0));
+            Assert.Equal(5, pings.First());
+
+            net.IdentificationRequest(5);
+            Assert.True(Wait.Until(() => ids.Count > 0));
+            var evt = (LorvoDex_v1.EventIdentifyResponse)ids.First();
+            Assert.Equal("DC08A", evt.CtrlType);
+            Assert.Equal("StandIn", evt.CtrlName);
+            Assert.Equal(25, evt.Temperature);
+
+            net.WhosOnlineRequest(LorvoDex_v1.DeviceType.ANY, 3);
+            Assert.True(Wait.Until(() => online.Count > 0));
+            Assert.Equal(new[] { 5 }, online);
+
+            List<byte> found = null;
+            net.StartSearch(id => { }, results => found = results, 8);
+            Assert.True(Wait.Until(() => found != null, 5000));
+            Assert.Equal(new byte[] { 5 }, found);
+        }
+
+        [SerialFact]
+        public void BrightnessFadeAndEffectCommands()
+        {
+            OpenBehindKeyCheck();
+            net.Brightness(Unit, 3, 100);
+            standIn.WaitFor("LEVEL 3 100");
+            net.Fade(Unit, 2, 0, 255, 1000);
+            standIn.WaitFor("RX 48 00 ff 00 32 02");
+            net.Effect(Unit, 4, 200, (byte)EffectType.Twinkle, 5);
+            standIn.WaitFor("RX 32 ff 03 05 04"); // outside an update phase an effect runs at full brightness
+
+            // channels 9 and 10 in one update phase: one RGB multi frame at bank 1, no empty frame
+            net.BeginUpdate();
+            net.RGBBrightness(Unit, 9, 1, 2, 3);
+            net.RGBBrightness(Unit, 10, 1, 2, 3);
+            net.EndUpdate();
+            standIn.WaitFor("RX 26");
+            Thread.Sleep(200);
+            Assert.Equal(1, standIn.Lines.Count(l => l.StartsWith("RX 26")));
+        }
+
+        [SerialFact]
+        public void FirmwareAndSdCardTransfers()
+        {
+            OpenBehindKeyCheck();
+            var acks = new ConcurrentQueue<int>();
+            net.FirmwareAck += (id, err) => acks.Enqueue(err);
+            net.FirmwareUpdateBegin(5);
+            Assert.True(Wait.Until(() => acks.Count == 1));
+            net.FirmwareData(5, new byte[32], 0);
+            net.FirmwareUpdateEnd(5);
+            Assert.True(Wait.Until(() => acks.Count == 3));
+            standIn.WaitFor("FIRMWARE 32");
+            Assert.All(acks, e => Assert.Equal(0, e));
+
+            // 0x7F/0x80/0x81 in the data exercise the escapes both ways
+            string local = Path.Combine(standIn.Dir, "serial.shp");
+            byte[] content = Enumerable.Range(0, 1500).Select(i => (byte)(0x7E + i % 5)).ToArray();
+            File.WriteAllBytes(local, content);
+            bool sent = false;
+            using (var form = new SendFileForm(net, Unit, false))
+            {
+                form.TransferCompleted += (f, name) => sent = true;
+                form.Show();
+                form.SendFile(local);
+                Assert.True(Wait.Until(() => sent, 10000), "upload did not complete");
+            }
+            Assert.Equal(content, File.ReadAllBytes(Path.Combine(standIn.SdDir, "serial.shp")));
+
+            string downloads = Path.Combine(standIn.Dir, "serialdown");
+            Directory.CreateDirectory(downloads);
+            bool got = false;
+            using (var form = new GetFileForm(net, Unit, downloads, false))
+            {
+                form.TransferCompleted += (f, name) => got = true;
+                form.Show();
+                form.GetFile("serial.shp", 1500);
+                Assert.True(Wait.Until(() => got, 10000), "download did not complete");
+            }
+            Assert.Equal(content, File.ReadAllBytes(Path.Combine(downloads, "serial.shp")));
+        }
+
+        [SerialFact]
+        public void ShowSelectorButtonSelectsAShow()
+        {
+            OpenBehindKeyCheck();
+            var shows = new ConcurrentQueue<int>();
+            net.ShowSelection += (dev, show) => shows.Enqueue(dev * 1000 + show);
+            standIn.Command("press 3");
+            Assert.True(Wait.Until(() => shows.Count > 0));
+            Assert.Equal(5003, shows.First());
+
+            // uploading titles to the box is an interactive-shows licence feature: refused here
+            net.ShowSelector_Upload(5, "Show A");
+            Thread.Sleep(300);
+            Assert.DoesNotContain(standIn.Lines, l => l.StartsWith("SSEL"));
+        }
+    }
+}
+
+namespace LorvoDex.Tests
+{
+    /// <summary>A test that needs the pty modem-line shim preloaded; skipped otherwise.</summary>
+    public sealed class SerialFactAttribute : FactAttribute
+    {
+        public static bool ShimLoaded
+        {
+            get { return (Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "").Contains("libptymodem.so"); }
+        }
+
+        public SerialFactAttribute()
+        {
+            if (!ShimLoaded)
+                Skip = "needs LD_PRELOAD=bin/libptymodem.so; SerialUnderPtyShimTests runs it so";
+        }
+    }
+
+    public class SerialUnderPtyShimTests
+    {
+        [Fact]
+        public void SerialControllerTestsPassUnderThePtyShim()
+        {
+            if (SerialFactAttribute.ShimLoaded)
+                return; // this runner runs them itself
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string runner = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName == null ? null : Environment.GetCommandLineArgs()[0];
+            var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + runner + "\" \"" + Path.Combine(bin, "LorvoDex.Tests.dll") + "\" -class LorvoDex.Tests.SerialControllerTests")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            psi.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(bin, "libptymodem.so");
+            using (var p = System.Diagnostics.Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                Assert.True(p.WaitForExit(90000), output);
+                Assert.True(p.ExitCode == 0 && output.Contains("Failed: 0") && output.Contains("Skipped: 0"), output);
+            }
+        }
+    }
+}
