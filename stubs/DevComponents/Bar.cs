@@ -16,5 +16,11 @@ namespace DevComponents.DotNetBar
         public int ItemSpacing { get; set; }
         public bool Stretch { get; set; }
         public eDotNetBarStyle Style { get; set; }
+
+        protected override void OnItemAdded(ToolStripItemEventArgs e)
+        {
+            base.OnItemAdded(e);
+            ItemFlattener.ItemAdded(this, e.Item);
+        }
     }
 }

@@ -10,6 +10,7 @@ namespace DevComponents.DotNetBar
 
         public BaseItem()
         {
+            DropDown.ItemAdded += DropDownItemAdded;
         }
 
         public BaseItem(string name) : this()
@@ -29,7 +30,18 @@ namespace DevComponents.DotNetBar
 
         public new BaseItem Parent
         {
-            get { return OwnerItem as BaseItem; }
+            get { return OwnerItem as BaseItem ?? FlattenedFrom; }
+        }
+
+        internal BaseItem FlattenedFrom { get; set; }
+
+        private void DropDownItemAdded(object sender, ToolStripItemEventArgs e)
+        {
+            ItemContainer container = this as ItemContainer;
+            if (container != null && container.Host != null)
+                ItemFlattener.Place(container, e.Item);
+            else
+                ItemFlattener.ItemAdded(DropDown, e.Item);
         }
 
         public bool Stretch { get; set; }

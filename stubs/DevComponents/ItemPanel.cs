@@ -42,5 +42,11 @@ namespace DevComponents.DotNetBar
                 LayoutStyle = value == eOrientation.Vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.Flow;
             }
         }
+
+        protected override void OnItemAdded(ToolStripItemEventArgs e)
+        {
+            base.OnItemAdded(e);
+            ItemFlattener.ItemAdded(this, e.Item);
+        }
     }
 }

@@ -26,5 +26,11 @@ namespace DevComponents.DotNetBar
         public bool CanCustomize { get; set; }
         public Image OverflowButtonImage { get; set; }
         public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
+
+        protected override void OnItemAdded(ToolStripItemEventArgs e)
+        {
+            base.OnItemAdded(e);
+            ItemFlattener.ItemAdded(this, e.Item);
+        }
     }
 }

@@ -70,6 +70,14 @@ namespace DevComponents.DotNetBar
             return null;
         }
 
+        private int FirstTabIndex()
+        {
+            for (int i = 0; i < TabPages.Count; i++)
+                if (ItemOf(TabPages[i]) is SuperTabItem)
+                    return i;
+            return -1;
+        }
+
         internal void SyncPages()
         {
             if (syncing)
@@ -99,6 +107,9 @@ namespace DevComponents.DotNetBar
                         {
                             page = new TabPage(item.Text);
                             commandPages[item] = page;
+                            BaseItem command = item;
+                            TabPage commandPage = page;
+                            item.TextChanged += delegate { commandPage.Text = command.Text; };
                         }
                         page.Text = item.Text;
                         wanted.Add(page);
@@ -133,8 +144,9 @@ namespace DevComponents.DotNetBar
             BaseItem item = ItemOf(base.SelectedTab);
             if (item != null && !(item is SuperTabItem) && !syncing)
             {
-                if (lastIndex >= 0 && lastIndex < TabPages.Count)
-                    SelectedIndex = lastIndex;
+                int back = lastIndex >= 0 && lastIndex < TabPages.Count ? lastIndex : FirstTabIndex();
+                if (back >= 0)
+                    SelectedIndex = back;
                 item.PerformClick();
                 return;
             }

@@ -7,6 +7,8 @@ namespace DevComponents.DotNetBar
 {
     public class TabControl : System.Windows.Forms.TabControl
     {
+        private bool syncing;
+
         public TabControl()
         {
             Tabs = new TabsCollection(this);
@@ -51,18 +53,28 @@ namespace DevComponents.DotNetBar
 
         internal void SyncOrder()
         {
-            int index = 0;
-            foreach (TabItem item in Tabs)
+            if (syncing)
+                return;
+            syncing = true;
+            try
             {
-                TabPage page = item.AttachedControl as TabPage;
-                if (page == null || !TabPages.Contains(page))
-                    continue;
-                if (TabPages.IndexOf(page) != index)
+                int index = 0;
+                foreach (TabItem item in Tabs)
                 {
-                    TabPages.Remove(page);
-                    TabPages.Insert(index, page);
+                    TabPage page = item.AttachedControl as TabPage;
+                    if (page == null || !TabPages.Contains(page))
+                        continue;
+                    if (TabPages.IndexOf(page) != index)
+                    {
+                        TabPages.Remove(page);
+                        TabPages.Insert(index, page);
+                    }
+                    index++;
                 }
-                index++;
+            }
+            finally
+            {
+                syncing = false;
             }
         }
 
@@ -78,6 +90,7 @@ namespace DevComponents.DotNetBar
             protected override void InsertItem(int index, TabItem item)
             {
                 base.InsertItem(index, item);
+                item.Owner = owner;
                 owner.SyncOrder();
             }
 

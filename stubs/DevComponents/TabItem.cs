@@ -19,6 +19,8 @@ namespace DevComponents.DotNetBar
                 container.Add(this);
         }
 
+        internal TabControl Owner { get; set; }
+
         public string Name { get; set; }
         public object Tag { get; set; }
 
@@ -41,6 +43,8 @@ namespace DevComponents.DotNetBar
                 attachedControl = value;
                 if (value != null && !string.IsNullOrEmpty(text))
                     value.Text = text;
+                if (Owner != null)
+                    Owner.SyncOrder();
             }
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.Controls.GroupPanel (UI library not served by any registry): a Panel with a border and its Text as a caption above its controls.
+// Stand-in for DevComponents DevComponents.DotNetBar.Controls.GroupPanel (UI library not served by any registry): a Panel with a border and its Text as a caption above its controls (children are placed below the caption).
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -31,10 +31,16 @@ namespace DevComponents.DotNetBar.Controls
             get
             {
                 Rectangle r = base.DisplayRectangle;
-                if (string.IsNullOrEmpty(Text))
-                    return r;
                 return new Rectangle(r.X, r.Y + CaptionHeight, r.Width, System.Math.Max(0, r.Height - CaptionHeight));
             }
+        }
+
+        // The designer places children relative to the area below the caption.
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control.Dock == DockStyle.None)
+                e.Control.Top += CaptionHeight;
         }
 
         protected override void OnPaint(PaintEventArgs e)
