@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class AdvPropertyGrid : PropertyGrid
+    public class AdvPropertyGrid : PropertyGrid, System.ComponentModel.ISupportInitialize
     {
         public Color GridLinesColor { get; set; }
 
@@ -27,6 +27,15 @@ namespace DevComponents.DotNetBar
             PropertyChangedEventHandler handler = PropertyValueChanged;
             if (handler != null)
                 handler(this, new PropertyChangedEventArgs(e.ChangedItem == null || e.ChangedItem.PropertyDescriptor == null ? null : e.ChangedItem.PropertyDescriptor.Name));
+        }
+
+        // The designer brackets its settings with BeginInit/EndInit; nothing is deferred here.
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 }

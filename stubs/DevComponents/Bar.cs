@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class Bar : ToolStrip
+    public class Bar : ToolStrip, System.ComponentModel.ISupportInitialize
     {
         public Bar()
         {
@@ -21,6 +21,15 @@ namespace DevComponents.DotNetBar
         {
             base.OnItemAdded(e);
             ItemFlattener.ItemAdded(this, e.Item);
+        }
+
+        // The designer brackets its settings with BeginInit/EndInit; nothing is deferred here.
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 }

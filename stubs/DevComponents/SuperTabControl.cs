@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class SuperTabControl : System.Windows.Forms.TabControl
+    public class SuperTabControl : System.Windows.Forms.TabControl, System.ComponentModel.ISupportInitialize
     {
         private readonly Dictionary<BaseItem, TabPage> commandPages = new Dictionary<BaseItem, TabPage>();
         private bool syncing;
@@ -207,6 +207,15 @@ namespace DevComponents.DotNetBar
         {
             public BaseItem CloseBox { get; } = new BaseItem();
             public BaseItem MenuBox { get; } = new BaseItem();
+        }
+
+        // The designer brackets its settings with BeginInit/EndInit; nothing is deferred here.
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 }

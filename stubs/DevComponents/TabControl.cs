@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class TabControl : System.Windows.Forms.TabControl
+    public class TabControl : System.Windows.Forms.TabControl, System.ComponentModel.ISupportInitialize
     {
         private bool syncing;
 
@@ -117,6 +117,15 @@ namespace DevComponents.DotNetBar
         public class TabColorScheme
         {
             public Color TabBackground { get; set; }
+        }
+
+        // The designer brackets its settings with BeginInit/EndInit; nothing is deferred here.
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 }

@@ -5,7 +5,7 @@ using DevComponents.DotNetBar;
 
 namespace DevComponents.Editors
 {
-    public class IpAddressInput : TextBox
+    public class IpAddressInput : TextBox, System.ComponentModel.ISupportInitialize
     {
         public StyleSettings BackgroundStyle { get; } = new StyleSettings();
         public InputButton ButtonFreeText { get; } = new InputButton();
@@ -26,6 +26,15 @@ namespace DevComponents.Editors
             EventHandler handler = ValueChanged;
             if (handler != null)
                 handler(this, e);
+        }
+
+        // The designer brackets its settings with BeginInit/EndInit; nothing is deferred here.
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 }

@@ -6,7 +6,7 @@ using DevComponents.DotNetBar;
 
 namespace DevComponents.Editors.DateTimeAdv
 {
-    public class DateTimeInput : DateTimePicker
+    public class DateTimeInput : DateTimePicker, System.ComponentModel.ISupportInitialize
     {
         private eDateTimePickerFormat format = eDateTimePickerFormat.Short;
 
@@ -55,6 +55,15 @@ namespace DevComponents.Editors.DateTimeAdv
             public DateTime DisplayMonth { get; set; }
             public DayOfWeek FirstDayOfWeek { get; set; }
             public bool Visible { get; set; }
+        }
+
+        // The designer brackets its settings with BeginInit/EndInit; nothing is deferred here.
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 }
