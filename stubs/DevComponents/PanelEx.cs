@@ -8,7 +8,7 @@ namespace DevComponents.DotNetBar
     {
         public PanelEx()
         {
-            SetStyle(ControlStyles.ResizeRedraw, true);
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
         }
 
         public Color CanvasColor { get; set; }

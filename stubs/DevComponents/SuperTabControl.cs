@@ -15,6 +15,7 @@ namespace DevComponents.DotNetBar
 
         public SuperTabControl()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Tabs = new TabsCollection(this);
         }
 

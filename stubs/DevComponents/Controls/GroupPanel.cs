@@ -10,7 +10,7 @@ namespace DevComponents.DotNetBar.Controls
 
         public GroupPanel()
         {
-            SetStyle(ControlStyles.ResizeRedraw, true);
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
         }
 
         public Color CanvasColor { get; set; }

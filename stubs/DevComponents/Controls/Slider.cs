@@ -8,6 +8,7 @@ namespace DevComponents.DotNetBar.Controls
     {
         public Slider()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             TickStyle = TickStyle.None;
             AutoSize = false;
         }
