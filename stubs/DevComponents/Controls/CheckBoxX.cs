@@ -10,7 +10,24 @@ namespace DevComponents.DotNetBar.Controls
         private eCheckBoxStyle checkBoxStyle = eCheckBoxStyle.CheckBox;
 
         public StyleSettings BackgroundStyle { get; } = new StyleSettings();
-        public eCheckBoxPosition CheckBoxPosition { get; set; }
+        private eCheckBoxPosition checkBoxPosition = eCheckBoxPosition.Left;
+
+        // Above or below the text the check sign needs the designer's size, not the side-by-side auto size.
+        public eCheckBoxPosition CheckBoxPosition
+        {
+            get { return checkBoxPosition; }
+            set
+            {
+                checkBoxPosition = value;
+                switch (value)
+                {
+                    case eCheckBoxPosition.Right: CheckAlign = ContentAlignment.MiddleRight; TextAlign = ContentAlignment.MiddleRight; break;
+                    case eCheckBoxPosition.Top: CheckAlign = ContentAlignment.TopCenter; TextAlign = ContentAlignment.BottomCenter; AutoSize = false; break;
+                    case eCheckBoxPosition.Bottom: CheckAlign = ContentAlignment.BottomCenter; TextAlign = ContentAlignment.TopCenter; AutoSize = false; break;
+                    default: CheckAlign = ContentAlignment.MiddleLeft; TextAlign = ContentAlignment.MiddleLeft; break;
+                }
+            }
+        }
         public Size CheckSignSize { get; set; }
         public eDotNetBarStyle Style { get; set; }
 

@@ -35,12 +35,35 @@ namespace DevComponents.DotNetBar.Controls
             }
         }
 
-        // The designer places children relative to the area below the caption.
+        // The designer places children relative to the area below the caption, and sets their
+        // Location after adding them, so they are moved down once the panel is created (or when
+        // added after that).
+        private readonly System.Collections.Generic.HashSet<Control> placed = new System.Collections.Generic.HashSet<Control>();
+
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
-            if (e.Control.Dock == DockStyle.None)
-                e.Control.Top += CaptionHeight;
+            if (Created)
+                PlaceBelowCaption(e.Control);
+        }
+
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            placed.Remove(e.Control);
+        }
+
+        protected override void OnCreateControl()
+        {
+            foreach (Control control in Controls)
+                PlaceBelowCaption(control);
+            base.OnCreateControl();
+        }
+
+        private void PlaceBelowCaption(Control control)
+        {
+            if (control.Dock == DockStyle.None && placed.Add(control))
+                control.Top += CaptionHeight;
         }
 
         protected override void OnPaint(PaintEventArgs e)
