@@ -11,6 +11,12 @@ namespace DevComponents.DotNetBar
 
         public Control BackstageTab { get; set; }
         public bool ShowSubItems { get; set; } = true;
+
+        // With ShowSubItems off the sub items stay on the backstage and drop nothing down.
+        public override bool HasDropDownItems
+        {
+            get { return ShowSubItems && base.HasDropDownItems; }
+        }
         public Icon Icon { get; set; }
 
         public bool Expanded
