@@ -1,5 +1,15 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.eButtonColor (UI library not served by any registry): enum with the values the designer code sets.
+// Stand-in for DevComponents DevComponents.DotNetBar.eButtonColor (UI library not served by any registry): button colour table (look only).
+using System;
+
 namespace DevComponents.DotNetBar
 {
-    public enum eButtonColor { None, OrangeWithBackground, BlueWithBackground }
+    public enum eButtonColor
+    {
+        Flat,
+        BlueWithBackground,
+        OrangeWithBackground,
+        Office2007WithBackground,
+        BlueOrb,
+        Magenta
+    }
 }
