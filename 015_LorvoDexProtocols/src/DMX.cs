@@ -99,7 +99,6 @@ namespace LorvoDex.Protocols
         {
             // Index 0 carries the start code, so the 512 levels shift up by one.
             byte[] dmxCopyData = new byte[513];
-            DMX_Data[0] = 0x00;
 
             try
             {

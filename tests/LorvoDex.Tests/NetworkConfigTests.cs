@@ -19,6 +19,7 @@ namespace LorvoDex.Tests
     {
         private readonly string appData;
         private readonly string configFile;
+        private readonly string oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 
         public NetworkConfigTests()
         {
@@ -34,6 +35,7 @@ namespace LorvoDex.Tests
         {
             Directory.Delete(appData, true);
             Manager.OpenNetworkConfig("", false);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
         }
 
         // Puts a network into Manager's registry past the licence checks (as only a test may).

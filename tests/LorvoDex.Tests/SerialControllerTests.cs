@@ -153,6 +153,55 @@ namespace LorvoDex.Tests
         }
 
         [SerialFact]
+        public void DmxFramesCarryTheLevelsBehindTheLicenceLimit()
+        {
+            string host = Path.Combine(standIn.Dir, "dmxhost"), dev = Path.Combine(standIn.Dir, "dmxdev");
+            using (var socat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat", "pty,raw,echo=0,link=" + host + " pty,raw,echo=0,link=" + dev) { UseShellExecute = false }))
+            {
+                try
+                {
+                    Assert.True(Wait.Until(() => File.Exists(host) && File.Exists(dev)));
+                    var dmx = new DMX("Dmx", host);
+                    using (var closer = new DialogCloser())
+                    {
+                        dmx.Open();
+                        Assert.Equal(new[] { "Invalid Licence" }, closer.Titles);
+                    }
+                    dmx.Brightness("", 1, 0x55);
+                    dmx.Brightness("", 2, 0xAA);
+                    dmx.Brightness("", 512, 0x33);
+
+                    // behind the licence limit: the test starts the output thread as Open would
+                    var worker = new Thread(() => typeof(DMX).GetMethod("DMX_WorkerThread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dmx, null)) { IsBackground = true };
+                    typeof(DMX).GetField("enabled", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(dmx, true);
+                    typeof(DMX).GetField("DMXThreadHandle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(dmx, worker);
+                    worker.Start();
+
+                    var received = new List<byte>();
+                    int frame = -1;
+                    using (var line = new FileStream(dev, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1))
+                    {
+                        byte[] buf = new byte[4096];
+                        while (frame < 0 && received.Count < 20000)
+                        {
+                            received.AddRange(buf.Take(line.Read(buf, 0, buf.Length)));
+                            for (int i = 0; frame < 0 && i + 513 <= received.Count; i++)
+                                if (received[i] == 0 && received[i + 1] == 0x55 && received[i + 2] == 0xAA && received[i + 512] == 0x33)
+                                    frame = i;
+                        }
+                    }
+                    dmx.Close();
+                    Assert.True(frame >= 0, "no DMX frame with the levels set: " + BitConverter.ToString(received.Take(64).ToArray()));
+                    Assert.All(received.Skip(frame + 3).Take(509), b => Assert.Equal(0, b));
+                }
+                finally
+                {
+                    socat.Kill();
+                }
+            }
+        }
+
+        [SerialFact]
         public void ShowSelectorButtonSelectsAShow()
         {
             OpenBehindKeyCheck();
