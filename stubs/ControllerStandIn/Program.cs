@@ -4,7 +4,7 @@
 // multicast group 224.0.0.0). It keeps what it is told (settings, SD card files in a folder,
 // the last level of each channel and pixel) and prints one line per frame received and per
 // state change on stdout. Commands on stdin: "press N" (show-selector button N, serial),
-// "quit".
+// "identify blocks|long" (the identify reply's layout), "quit".
 //
 // Start: mono ControllerStandIn.exe [--serial PTY] [--udp ADDRESS] [--id N] [--sd DIR]
 //                                   [--identify long|blocks] [--name NAME] [--type TYPE]
@@ -72,6 +72,11 @@ namespace ControllerStandIn
                 string[] cmd = line.Trim().Split(' ');
                 if (cmd[0] == "quit")
                     break;
+                if (cmd[0] == "identify" && cmd.Length > 1)
+                {
+                    state.IdentifyBlocks = cmd[1] == "blocks";
+                    Print("IDENTIFY " + cmd[1]);
+                }
                 if (cmd[0] == "press" && cmd.Length > 1)
                     foreach (var c in controllers.OfType<SerialController>())
                         c.Send(new byte[] { c.Unit, 0x56, byte.Parse(cmd[1]) });

@@ -56,6 +56,32 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void IdentifyBlocksAreParsed()
+        {
+            var found = new ConcurrentQueue<EventIdentityResponceGeneric>();
+            net.IdentifyResponseGeneric += (s, e) => found.Enqueue((EventIdentityResponceGeneric)e);
+            standIn.Command("identify blocks");
+            standIn.WaitFor("IDENTIFY blocks");
+            try
+            {
+                net.IdentificationRequest(Ctrl);
+                Assert.True(Wait.Until(() => found.Count > 0));
+            }
+            finally
+            {
+                standIn.Command("identify long");
+                standIn.WaitFor("IDENTIFY long");
+            }
+            var evt = found.Single();
+            Assert.Equal(Ctrl, evt.ControllerIdString);
+            Assert.Equal("StandIn", evt.CtrlName);
+            Assert.Equal("DC08A", evt.CtrlType);
+            Assert.True(evt.canUpgrade);
+            var temp = evt.dataBlocks.OfType<EventIdentityResponceGeneric.IdentityBlock_Temperature>().Single();
+            Assert.Equal(new int?[] { 25, 10, 40 }, new[] { temp.temperature, temp.minTemperature, temp.maxTemperature });
+        }
+
+        [Fact]
         public void BrightnessRgbAndRawPixelsReachTheController()
         {
             net.Brightness(Ctrl, 3, 200);
