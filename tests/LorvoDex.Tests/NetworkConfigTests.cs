@@ -19,6 +19,7 @@ namespace LorvoDex.Tests
     {
         private readonly string appData;
         private readonly string configFile;
+        private readonly string oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 
         public NetworkConfigTests()
         {
@@ -34,6 +35,7 @@ namespace LorvoDex.Tests
         {
             Directory.Delete(appData, true);
             Manager.OpenNetworkConfig("", false);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
         }
 
         // Puts a network into Manager's registry past the licence checks (as only a test may).
@@ -52,7 +54,9 @@ namespace LorvoDex.Tests
                 net = new LorvoDex_v1(networkId, baud, port, "not-a-licence-key");
                 Assert.Contains("Error", closer.Titles);
             }
+            // what the constructor sets once the key is valid
             typeof(LorvoDex_v1).GetField("keyValid", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(net, true);
+            typeof(LorvoDex_v1).GetField("showSelectorButtonsEnabled", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(net, true);
             net.NetworkId = networkId;
             net.ComPort = port;
             net.BaudRate = baud;

@@ -80,5 +80,14 @@ namespace DevComponents.Editors.DateTimeAdv
             public DayOfWeek FirstDayOfWeek { get; set; }
             public bool Visible { get; set; }
         }
+
+        // The designer brackets its settings with BeginInit/EndInit; nothing is deferred here.
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
     }
 }
