@@ -10,9 +10,6 @@ namespace DevComponents.DotNetBar
     public class SuperTabControl : System.Windows.Forms.TabControl, System.ComponentModel.ISupportInitialize
     {
         private readonly Dictionary<BaseItem, TabPage> commandPages = new Dictionary<BaseItem, TabPage>();
-
-        public void BeginInit() { }
-        public void EndInit() { }
         private bool syncing;
         private int lastIndex = -1;
 

@@ -65,9 +65,6 @@ namespace DevComponents.Editors.DateTimeAdv
             base.OnValueChanged(e);
         }
 
-        public void BeginInit() { }
-        public void EndInit() { }
-
         public class CalendarSettings
         {
             public StyleSettings BackgroundStyle { get; } = new StyleSettings();
