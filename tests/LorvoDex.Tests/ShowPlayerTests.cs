@@ -166,6 +166,55 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void CustomModeTakesTheSoonestEnabledTimedEvent()
+        {
+            Func<short, bool, Event> evt = (minutes, enabled) => new DisplayMessageEvent() { EventType = Event.EEventType.Timed, MinutesPast = minutes, Enabled = enabled, message = minutes.ToString() };
+            List<Event> events = new List<Event>() { evt(59, true), evt(58, true), evt(57, false) };
+            CustomMode mode = new CustomMode(new List<string>(), events, null);
+            int now = DateTime.Now.Minute;
+            Event next = mode.GetNextEvent();
+            // Later this hour the soonest wins (not the first in the list); past them all, the
+            // earliest enabled one of the next hour (never the disabled one).
+            Assert.Equal(now < 58 ? 58 : now == 58 ? 59 : 58, (int)next.MinutesPast);
+        }
+
+        [Fact]
+        public void ModeFormShowsInteractiveModeAsInteractive()
+        {
+            ShowProject project = new ShowProject();
+            ShowController controller = new ShowController();
+            ShowScheduler scheduler = new ShowScheduler();
+            scheduler.Init(controller, project);
+            controller.Init(project, scheduler);
+            controller.ChangeMode(new InteractiveMode(), false);   // behind the licence limit
+            using (ChangeModeForm form = new ChangeModeForm())
+            {
+                form.Init(project, controller);
+                System.Windows.Forms.ComboBox mode = (System.Windows.Forms.ComboBox)typeof(ChangeModeForm).GetField("cbMode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                Assert.Equal("Interactive", mode.SelectedItem);
+            }
+            controller.Close();
+        }
+
+        [Fact]
+        public void IdleSequencesStartWithTheFirstEntry()
+        {
+            string dir = TempDir();
+            ShowProject project = new ShowProject() { InteractiveIdleEnabled = true };
+            project.InteractiveIdleSequences.Add(WriteShp(dir, "Idle1", ""));
+            project.InteractiveIdleSequences.Add(Path.Combine(dir, "missing.shp"));
+            ShowController controller = new ShowController();
+            ShowScheduler scheduler = new ShowScheduler();
+            scheduler.Init(controller, project);
+            controller.Init(project, scheduler);
+            controller.ChangeMode(new InteractiveMode(), false);   // behind the licence limit
+            controller.StartNextIdleSequence();
+            Assert.Equal(ShowController.EPlayState.PLAYING_IDLE, typeof(ShowController).GetField("playState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(controller));
+            controller.StopShow();
+            controller.Close();
+        }
+
+        [Fact]
         public void TickerRefusesMessagesWithProfanity()
         {
             TextPlayer ticker = new TextPlayer();
