@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Xml;
+using LorvoDex.Generic;
+
+namespace LorvoDex.Show
+{
+	/// <summary>
+	/// A show row that stands for a video screen: pixel effects drawn onto it are shown full
+	/// screen by VideoPlayer on screen DefaultScreenId instead of going to LEDs.
+	/// </summary>
+	[Serializable]
+	public class AuxChannel : IPixelLayout, IGridRow
+	{
+		private string name = "Aux Channel";
+		private bool framesStarted = false;
+
+		public AuxChannel()
+		{
+			Width = 320;
+			Height = 240;
+			Layout = PixelLayout.GRID;
+		}
+
+		public int DefaultScreenId { get; set; }
+
+		#region IPixelLayout
+		public int Width { get; set; }
+		public int Height { get; set; }
+		public PixelLayout Layout { get; set; }
+		public bool IsGridLayout { get { return true; } }
+		public int ModelX { get { return 0; } }
+		public int ModelY { get { return 0; } }
+		public int MaxModelX { get { return Width - 1; } }
+		public int MaxModelY { get { return Height - 1; } }
+
+		/// <summary>
+		/// A screen has no LEDs; frames arrive whole through DisplayFrame.
+		/// </summary>
+		public List<IPixel> GetPixels()
+		{
+			return new List<IPixel>();
+		}
+
+		public void AllLedsOff(bool useScreenOnly = false)
+		{
+		}
+
+		public void SetColour(int x, int y, Color colour)
+		{
+		}
+		#endregion
+
+		/// <summary>
+		/// Shows a frame on the screen; null ends the frames (the screen is stopped once frames were
+		/// shown).
+		/// </summary>
+		public void DisplayFrame(Bitmap bmp)
+		{
+			if (bmp == null)
+			{
+				if (framesStarted)
+					VideoPlayer.Stop(DefaultScreenId);
+				framesStarted = false;
+				return;
+			}
+			if (!framesStarted)
+			{
+				VideoPlayer.InitForFrames(DefaultScreenId);
+				framesStarted = true;
+			}
+			VideoPlayer.PlayFrame(bmp, DefaultScreenId);
+		}
+
+		#region IGridRow
+		public string Name
+		{
+			get { return name; }
+			set
+			{
+				try
+				{
+					if (nameChanging != null) nameChanging(this, value);
+					name = value;
+					Modified = true;
+				}
+				catch
+				{
+				}
+			}
+		}
+
+		[NonSerialized]
+		private NameChangingHandler nameChanging;
+		public event NameChangingHandler NameChanging
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { nameChanging += value; }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { nameChanging -= value; }
+		}
+
+		[field: NonSerialized]
+		public event ObjectDeletedHandler OnObjectRemoved;
+
+		public bool Modified { get; set; }
+
+		public IGridDisplay ParentGrid { get; set; }
+
+		private List<IGridObject> objects = new List<IGridObject>();
+
+		public void Add(IGridObject obj)
+		{
+			objects.Add(obj);
+			obj.ParentRow = this;
+			Modified = true;
+		}
+
+		public void Remove(IGridObject obj)
+		{
+			if (objects.Remove(obj))
+			{
+				if (OnObjectRemoved != null) OnObjectRemoved(this, obj);
+				Modified = true;
+			}
+		}
+
+		public List<IGridObject> GetObjects()
+		{
+			return new List<IGridObject>(objects);
+		}
+
+		public List<IGridObject> GetObjectsAt(float startMs, float endMs, bool includeSystemGenerated, bool includeNestedObjects)
+		{
+			return objects.Where(o => o.StartTime < endMs && o.StartTime + o.Duration > startMs).ToList();
+		}
+
+		public IGridObject GetObjectAt(float startMs, float endMs)
+		{
+			return objects.FirstOrDefault(o => o.StartTime == startMs && o.StartTime + o.Duration == endMs);
+		}
+		#endregion
+
+		#region Xml
+		public string toXml()
+		{
+			return "<AuxChannel Name=\"" + Show.HtmlEncode(name) + "\" ScreenId=\"" + DefaultScreenId.ToString() + "\" Width=\"" + Width.ToString() + "\" Height=\"" + Height.ToString() + "\" />\r\n";
+		}
+
+		public void InitialiseFromXml(XmlNode node)
+		{
+			if (node.Name != "AuxChannel")
+				throw new Exception("Invalid file format - AuxChannel Expected");
+			foreach (XmlAttribute attr in node.Attributes)
+			{
+				switch (attr.Name)
+				{
+					case "Name": Name = attr.Value; break;
+					case "ScreenId": DefaultScreenId = Convert.ToInt32(attr.Value); break;
+					case "Width": Width = Convert.ToInt32(attr.Value); break;
+					case "Height": Height = Convert.ToInt32(attr.Value); break;
+				}
+			}
+		}
+		#endregion
+
+		public override string ToString()
+		{
+			return name;
+		}
+	}
+}
