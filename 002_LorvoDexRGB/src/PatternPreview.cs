@@ -11,6 +11,11 @@ namespace LorvoDex.RGB
         Right,
         Center,
         Fill,
+        // The same positions under the names the Pattern animation saves.
+        LEFT = Left,
+        RIGHT = Right,
+        CENTER = Center,
+        CENTERED = Fill,
     }
 
     public enum EffectMovement
@@ -18,6 +23,8 @@ namespace LorvoDex.RGB
         None,
         Left,
         Right,
+        LEFT = Left,
+        RIGHT = Right,
     }
 
     public enum AnimationDirection

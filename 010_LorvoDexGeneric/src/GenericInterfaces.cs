@@ -15,6 +15,19 @@ namespace LorvoDex.Generic
         Right = 1,
         Up = 2,
         Down = 3,
+        // The same directions under the names the 2D animations and pixel effects use (also the
+        // names saved in their settings).
+        N2S = Down,
+        S2N = Up,
+        E2W = Left,
+        W2E = Right,
+        Clockwise = Right,
+        Falling = Down,
+        TopToBottom = Down,
+        BottomToTop = Up,
+        RightToLeft = Left,
+        LeftToRight = Right,
+        LefttoRight = Right,
     }
 
     public interface IAnimation
@@ -59,7 +72,44 @@ namespace LorvoDex.Generic
         SWIPE_DOWN,
         EXPLODE,
         ZOOM_IN,
-        ZOOM_OUT
+        ZOOM_OUT,
+        JUMP,
+        // The same styles under the names the pixel effect transition uses for its in and out
+        // halves.
+        None = NONE,
+        CUT = NONE,
+        FadeIn = FADE,
+        FadeOut = FADE,
+        SlideInFromLeft = LEFT,
+        FadeSlideInFromLeft = LEFT_FADE,
+        WipeInFromLeft = SWIPE_LEFT,
+        SlideInFromRight = RIGHT,
+        FadeSlideInFromRight = RIGHT_FADE,
+        WipeInFromRight = SWIPE_RIGHT,
+        SlideInFromTop = UP,
+        FadeSlideInFromTop = UP_FADE,
+        WipeInFromTop = SWIPE_UP,
+        SlideInFromBottom = DOWN,
+        FadeSlideInFromBottom = DOWN_FADE,
+        WipeInFromBottom = SWIPE_DOWN,
+        SlideOutToLeft = LEFT,
+        FadeSlideOutToLeft = LEFT_FADE,
+        WipeOutToLeft = SWIPE_LEFT,
+        SlideOutToRight = RIGHT,
+        FadeSlideOutToRight = RIGHT_FADE,
+        WipeOutToRight = SWIPE_RIGHT,
+        SlideOutToTop = UP,
+        FadeSlideOutToTop = UP_FADE,
+        WipeOutToTop = SWIPE_UP,
+        SlideOutToBottom = DOWN,
+        FadeSlideOutToBottom = DOWN_FADE,
+        WipeOutToBottom = SWIPE_DOWN,
+        ExplodeIn = EXPLODE,
+        ExplodeOut = EXPLODE,
+        ZoomIn = ZOOM_IN,
+        ZoomOut = ZOOM_OUT,
+        JumpIn = JUMP,
+        JumpOut = JUMP,
     }
 
     public interface ITransition
@@ -182,6 +232,19 @@ namespace LorvoDex.Generic
         /// ALL is widened.
         /// </summary>
         ALL = 0x0F,
+        // The same beats under the names the designer and the effects use.
+        None = NONE,
+        A = BEAT_A,
+        B = BEAT_B,
+        C = BEAT_C,
+        D = BEAT_D,
+        BeatA = BEAT_A,
+        BeatB = BEAT_B,
+        BeatC = BEAT_C,
+        BeatD = BEAT_D,
+        All = ALL,
+        all = ALL,
+        ALL_BEATS = ALL,
     }
 
     public interface IPlayBeat
@@ -248,7 +311,7 @@ namespace LorvoDex.Generic
         int StartTime { get; set; }
         int Duration { get; set; }
 
-        IGridRow ParentRow { get; }
+        IGridRow ParentRow { get; set; }
         string Name { get; }
 
 

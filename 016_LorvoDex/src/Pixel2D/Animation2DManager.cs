@@ -8,8 +8,6 @@ using System.IO;
 using System.Xml;
 using LorvoDex.Protocols;
 using LorvoDex.Generic;
-using LorvoDex.Protocols.LSL.Defaults;
-using LorvoDex.Protocols.LSL;
 using LorvoDex.Show;
 
 namespace LorvoDex.Pixel2D

@@ -26,7 +26,13 @@ namespace LorvoDex.Pixel2D
     {
         None = 0,
         AdvanceAnimation = 1,
-        Finishing = 2
+        Finishing = 2,
+        // Names the animations test: Draw and Update mark the advancing pass, Early the finishing
+        // one; RenderOnly is a pass that draws nothing, which Base2DAnimation never asks for.
+        Draw = AdvanceAnimation,
+        Update = AdvanceAnimation,
+        Early = Finishing,
+        RenderOnly = 4
     }
 
     public enum DrawingStatus

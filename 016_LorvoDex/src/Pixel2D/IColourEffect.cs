@@ -7,21 +7,6 @@ using System.Xml;
 
 namespace LorvoDex.Pixel2D
 {
-    /// <summary>
-    /// Colour source shared by the 2D effects: it maps a grid position to a colour and can scroll
-    /// that mapping over time via AdvanceOrigin.
-    /// </summary>
-    public interface IColourEffect
-    {
-        Color GetShade(float x, float y); //Get next colour in sequence at position X,Y
-        bool AdvanceOrigin(); //Move to the next colour in the sequence
-        void Reset();  //Start at the first colour
-        IColourEffect Clone(); //Duplicate the objeect
-
-        string toXml();
-        void InitialiseFromXml(XmlNode node);
-    }
-
     //Allow blending between an infinit loop of colours
     //i.e Colour A > Colour B > Colour C > Colour A
     [Serializable]

@@ -19,6 +19,9 @@ namespace LorvoDex.Pixel2D
             Encoded = 1,
             RawCompressionV1 = 2,
             EncodedCompressionV1 = 3,
+            // Names the pixel controller forms use.
+            RAW = Raw,
+            RGB = Encoded,
         }
 
         public int channels { get; set; }
@@ -302,14 +305,14 @@ namespace LorvoDex.Pixel2D
                     {
                         net.BrightnessRGBRaw(controllerId,
                             data.Skip(offset).Take(len).ToArray(),
-                            DataMode == Mode.RawCompressionV1 ? LorvoDex_v1.CompressionMode.CompressionV1 : LorvoDex_v1.CompressionMode.None);
+                            DataMode == Mode.RawCompressionV1 ? LorvoDex_v1.CompressionMode.COMPRESSION_V1 : LorvoDex_v1.CompressionMode.NO_COMPRESSION);
                     }
                     else
                     {
                         net.BrightnessRGBRaw(controllerId,
                             data.Skip(offset).Take(len).ToArray(),
                             offset / 3,
-                            DataMode == Mode.RawCompressionV1 ? LorvoDex_v1.CompressionMode.CompressionV1 : LorvoDex_v1.CompressionMode.None);
+                            DataMode == Mode.RawCompressionV1 ? LorvoDex_v1.CompressionMode.COMPRESSION_V1 : LorvoDex_v1.CompressionMode.NO_COMPRESSION);
                     }
                     offset += len;
                 }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Security;
+using LorvoDex.Generic;
 
 
 namespace LorvoDex.Pixel2D

@@ -496,7 +496,7 @@ namespace LorvoDex.Show
 		}
 
         [field: NonSerialized]
-        public event Selection.StartTimeChangingHandler startTimeChanging;
+        public event StartTimeChangingHandler startTimeChanging;
 
 		public virtual void Add(IGridRow row, int position = -1)
 		{

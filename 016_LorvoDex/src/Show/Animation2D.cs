@@ -15,7 +15,7 @@ namespace LorvoDex.Show
                 base.Owner = value;
                 // Only a PixelItem owner gives the manager a pixel grid; any other owner leaves
                 // the previous grid in place.
-                if (value is Generic.PixelItem) animationManager.PixelGrid =  value as Generic.PixelItem;
+                if (value is PixelItem) animationManager.PixelGrid =  value as PixelItem;
             }
         }
    
@@ -34,11 +34,11 @@ namespace LorvoDex.Show
             animationManager.onPixelGridChange += new LorvoDex.Pixel2D.Animation2DManager.PixelGridChange(animationManager_onPixelGridChange);
         }
 
-        void animationManager_onPixelGridChange(LorvoDex.Generic.PixelItem pixelGrid)
+        void animationManager_onPixelGridChange(LorvoDex.Show.PixelItem pixelGrid)
         {
         }
 
-        public Animation2D(IGridDisplay owner, int StartTime, int Duration) : base(owner, StartTime, Duration)
+        public Animation2D(IGridDisplay owner, int StartTime, int Duration) : base(owner, StartTime, Duration, null)
         {
             animationManager.Duration = Duration;
             animationManager.onPixelGridChange += new LorvoDex.Pixel2D.Animation2DManager.PixelGridChange(animationManager_onPixelGridChange);

@@ -72,7 +72,7 @@ namespace LorvoDex.Show
         {
             ColorConverter conv = new ColorConverter();
             string output = base.GetXmlAttributes();
-            output += " Text=\"" + Text.HtmlEncode() + "\"";
+            output += " Text=\"" + Show.HtmlEncode(Text) + "\"";
               output += " AutoFill=\"" + (AutoFillAfterWithClosed ? "1" : "0") + "\"";
             output += " Blink=\"" + (BlinkEyes ? "1" : "0") + "\"";
             output += " UseSpeech=\"" + (UseSpeech ? "1" : "0") + "\"";

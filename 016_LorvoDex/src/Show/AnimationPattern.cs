@@ -85,7 +85,7 @@ namespace LorvoDex.Show
             // its rows.
             if (Owner as PixelItem != null && ((PixelItem)Owner).PixelsForEffects != null)
             {
-                sources = ((PixelItem)Owner).PixelsForEffects.ToList();
+                sources = ((PixelItem)Owner).PixelsForEffects.ToList<IGridRow>();
             }
             else
             {
@@ -360,7 +360,7 @@ namespace LorvoDex.Show
                             Pattern = Pattern.PatternFromXML(n);
                             break;
                         case "Change":
-                            AnimationChange change = new Show.AnimationChange();
+                            AnimationChange change = new AnimationChange();
                             change.InitialiseFromXml(n);
                             // AddChange keeps the loaded changes sorted, whatever order they have
                             // in the file.

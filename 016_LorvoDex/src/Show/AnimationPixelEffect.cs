@@ -39,7 +39,7 @@ namespace LorvoDex.Show
 		}
 
 		// Deep copy constructor.
-		public AnimationPixelEffect( AnimationPixelEffect orig ) : base(orig.Owner, orig.StartTime, orig.duration )
+		public AnimationPixelEffect( AnimationPixelEffect orig ) : base(orig.Owner, orig.StartTime, orig.duration, null )
 		{
 			layers = new List<PixelEffectLayer>();
 			foreach ( PixelEffectLayer s in orig.layers )
@@ -62,7 +62,7 @@ namespace LorvoDex.Show
 		}
 
 		public AnimationPixelEffect( IGridDisplay owner, int StartTime, int Duration )
-			: base( owner, StartTime, Duration )
+			: base( owner, StartTime, Duration, null )
 		{
 			layers = new List<PixelEffectLayer>();
 			AdditionalPixelItems = new List<string>();

@@ -142,7 +142,7 @@ namespace LorvoDex.Show
 
                 // Other objects already in the on window are removed from the row first, so the
                 // new event replaces them and does not stack on top.
-                object[] objs = seg.GetObjectsAt(startMs, startMs + timeOn, false, false);
+                List<IGridObject> objs = seg.GetObjectsAt(startMs, startMs + timeOn, false, false);
                 foreach (IGridObject iObj in objs)
                 {
                     seg.Remove(iObj);
@@ -196,7 +196,7 @@ namespace LorvoDex.Show
                     IGridRow r = seg;
                     // An up fade is skipped when one already covers that window on the row, so
                     // overlapping chase steps do not add duplicate fades.
-                    if (r != null && r.GetObjectsAt(StartTime + timeOffset, StartTime + timeOffset + fadeUpDuration, true).Count == 0)
+                    if (r != null && r.GetObjectsAt(StartTime + timeOffset, StartTime + timeOffset + fadeUpDuration, true, false).Count == 0)
                     {
                         Event even = new EventFade(seg, StartTime + timeOffset, FadeUpDuration, InitialBrightness, Brightness, col, this.effectType, this.effectSpeed);
                         even.SystemGenerated = true;
@@ -209,7 +209,7 @@ namespace LorvoDex.Show
                     //remove any other effects first..
                     int startMs = StartTime + FadeUpDuration + timeOffset;
 
-                    object[] objs = seg.GetObjectsAt(startMs, startMs + timeOn, false, false);
+                    List<IGridObject> objs = seg.GetObjectsAt(startMs, startMs + timeOn, false, false);
                     foreach (IGridObject iObj in objs)
                     {
                         seg.Remove(iObj);
@@ -231,7 +231,7 @@ namespace LorvoDex.Show
                     int startMs = StartTime + FadeUpDuration + timeOn + timeOffset;
 
                     IGridRow r = seg;
-                    if (r != null && r.GetObjectsAt(startMs, startMs + fadeDownDuration, true).Count == 0)
+                    if (r != null && r.GetObjectsAt(startMs, startMs + fadeDownDuration, true, false).Count == 0)
                     {
                         Event even = new EventFade(seg, StartTime + FadeUpDuration + timeOn + timeOffset, FadeDownDuration, Brightness, EndBrightness, col, this.effectType, this.effectSpeed);
                         even.SystemGenerated = true;

@@ -13,25 +13,25 @@ namespace LorvoDex.Show
         public bool IsLocked { get; set; }
         public int TimeMs { get; set; }
 
-        public Beat(int timeMs, EBeatType beatType = EBeatType.Normal, bool locked = false)
+        public Beat(int timeMs, EBeatType beatType = EBeatType.BEAT_A, bool locked = false)
         {
-            // Only one type is kept when several flags are set, checked in the order Normal, Flat,
-            // Quarter; anything else becomes Triple.
-            if (beatType.HasFlag(EBeatType.Normal))
+            // Only one type is kept when several flags are set, checked in the order A, B, C;
+            // anything else becomes D.
+            if (beatType.HasFlag(EBeatType.BEAT_A))
             {
-                BeatType = EBeatType.Normal;
+                BeatType = EBeatType.BEAT_A;
             }
-            else if (beatType.HasFlag(EBeatType.Flat))
+            else if (beatType.HasFlag(EBeatType.BEAT_B))
             {
-                BeatType = EBeatType.Flat;
+                BeatType = EBeatType.BEAT_B;
             }
-            else if (beatType.HasFlag(EBeatType.Quarter))
+            else if (beatType.HasFlag(EBeatType.BEAT_C))
             {
-                BeatType = EBeatType.Quarter;
+                BeatType = EBeatType.BEAT_C;
             }
             else
             {
-                BeatType = EBeatType.Triple;
+                BeatType = EBeatType.BEAT_D;
             }
 
             IsSelected = false;

@@ -156,10 +156,11 @@ namespace LorvoDex.Show
 				return;
 			}
 			CurrentValue = Component(evt.Colour, evt.brightness);
-			if (evt.effectType == EffectType.SolidFill)
-				Device.Brightness(DeviceId, ChannelId, CurrentValue);
+			IProtocol device = Device;
+			if (evt.effectType != EffectType.SolidFill && device is IProtocolEffect)
+				((IProtocolEffect)device).Effect(DeviceId, ChannelId, CurrentValue, (byte)evt.effectType, evt.effectSpeed);
 			else
-				Device.Effect(DeviceId, ChannelId, CurrentValue, (byte)evt.effectType, evt.effectSpeed);
+				device.Brightness(DeviceId, ChannelId, CurrentValue);
 		}
 
 		/// <summary>
@@ -173,7 +174,8 @@ namespace LorvoDex.Show
 		}
 
 		/// <summary>
-		/// Start of a fade: plain outputs fade on the device; an RGB output is stepped by doUpdate.
+		/// Start of a fade: plain outputs fade on a device that can fade; an RGB output, and an
+		/// output whose device cannot fade, is stepped by doUpdate.
 		/// </summary>
 		public void doEvent(EventFade evt)
 		{
@@ -185,10 +187,13 @@ namespace LorvoDex.Show
 			byte from = Component(evt.Colour, evt.StartValue);
 			byte to = Component(evt.Colour, evt.EndValue);
 			CurrentValue = from;
-			if (evt.effectType == EffectType.SolidFill)
-				Device.Fade(DeviceId, ChannelId, from, to, evt.Duration);
+			IProtocol device = Device;
+			if (evt.effectType != EffectType.SolidFill && device is IProtocolFadeEffect)
+				((IProtocolFadeEffect)device).FadeWithEffect(DeviceId, ChannelId, from, to, evt.Duration, (byte)evt.effectType, evt.effectSpeed);
+			else if (device is IProtocolFade)
+				((IProtocolFade)device).Fade(DeviceId, ChannelId, from, to, evt.Duration);
 			else
-				Device.FadeWithEffect(DeviceId, ChannelId, from, to, evt.Duration, (byte)evt.effectType, evt.effectSpeed);
+				device.Brightness(DeviceId, ChannelId, from);
 		}
 
 		/// <summary>
@@ -201,6 +206,9 @@ namespace LorvoDex.Show
 			byte value = Component(evt.Colour, evt.GetBrightness(currentMs));
 			bool changed = value != CurrentValue;
 			CurrentValue = value;
+			IProtocol device = Device;
+			if (changed && !(device is IProtocolFade))
+				device.Brightness(DeviceId, ChannelId, value);
 			return changed;
 		}
 

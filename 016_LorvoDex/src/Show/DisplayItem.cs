@@ -690,12 +690,12 @@ namespace LorvoDex.Show
                             Add(anim_seq);
                             break;
                         case "Animation_Pattern":
-                            Generic.IAnimation anim_pat = new AnimationPattern(this);
+                            Animation anim_pat = new AnimationPattern(this);
                             anim_pat.InitialiseFromXml(child);
                             Add(anim_pat);
                             break;
                         case "AnimationLipSync":
-                            Generic.IAnimation anim_lipsync = new AnimationLipSync(this);
+                            Animation anim_lipsync = new AnimationLipSync(this);
                             anim_lipsync.InitialiseFromXml(child);
                             Add(anim_lipsync);
                             break;

@@ -10,7 +10,6 @@ using LorvoDex.Wave;
 using System.ComponentModel;
 using System.Timers;
 using DevComponents.DotNetBar;
-using WMPLib;
 
 namespace LorvoDex.Show
 {

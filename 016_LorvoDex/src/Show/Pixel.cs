@@ -7,7 +7,7 @@ using System.Xml;
 
 namespace LorvoDex.Show
 {
-    public class Pixel : IPixel
+    public class Pixel : IPixel, IGridRow, IColorSupport, IFilter, IModel
     {
         public event ObjectDeletedHandler OnObjectRemoved;
 

@@ -190,7 +190,7 @@ namespace LorvoDex.Show
             lock (events)
             {
                 // Needs an exact float match on both start and end.
-                return events.Where(e => e.StartTime == startMs && ((e.StartTime + e.Duration) == endMs)).FirstOrDefault();
+                return (IGridObject)events.Where(e => e.StartTime == startMs && ((e.StartTime + e.Duration) == endMs)).FirstOrDefault();
             }
         }
 

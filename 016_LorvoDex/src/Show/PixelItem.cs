@@ -264,8 +264,6 @@ namespace LorvoDex.Show
 			switch (layout)
 			{
 				case PixelLayout.GRID:
-				case PixelLayout.RECTANGLE:
-				case PixelLayout.CIRCLE:
 					SetGridSize(gridWidth, gridHeight, controllers);
 					return;
 

@@ -7,6 +7,7 @@ using LorvoDex.Generic;
 using LorvoDex.Protocols;
 using LorvoDex.RGB;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace LorvoDex.Show
 {
@@ -50,7 +51,7 @@ namespace LorvoDex.Show
         public void PopulateConfiguredNetworks()
         {
             cbPorts.Items.Clear();
-            List<IProtocol> networks = Manager.GetNetworks();
+            List<IProtocol> networks = Manager.GetNetworks().ToList();
 
             foreach (IProtocol proto in networks)
             {

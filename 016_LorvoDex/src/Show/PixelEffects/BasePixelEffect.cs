@@ -41,7 +41,7 @@ namespace LorvoDex.Show.PixelEffects
 				// or runs outside the grid, is dropped without notice and the old value stays.
 				if (!isLoading && ParentRow != null && ParentRow.ParentGrid != null)
 				{
-					foreach (var item in ParentRow.GetObjectsAt(value, value + Duration, exclusive: true))
+					foreach (var item in ParentRow.GetObjectsAt(value, value + Duration, true, false))
 					{
 						if (item != this) return;
 					}
@@ -71,7 +71,7 @@ namespace LorvoDex.Show.PixelEffects
 				// change.
 				if (!isLoading && ParentRow != null && ParentRow.ParentGrid != null)
 				{
-					foreach (var item in ParentRow.GetObjectsAt(StartTime, StartTime + value, exclusive: true))
+					foreach (var item in ParentRow.GetObjectsAt(StartTime, StartTime + value, true, false))
 					{
 						if (item != this) return;
 					}
@@ -198,7 +198,7 @@ namespace LorvoDex.Show.PixelEffects
 						gc.Clear(Color.FromArgb(0, 0, 0, 0));
 					DrawFrame(gc, true);
 					// The first frame calls Mask.Init, while later frames call Mask.Apply.
-					if (Mask != null && Mask.Style != Mask.MaskStyle.DISABLED)
+					if (Mask != null && Mask.Style != Mask.MaskStyle.NONE)
 						Mask.Init(gc, bmp);
 				}
 				// Transition.Apply may return a different bitmap, so bmp is replaced by whatever
@@ -267,7 +267,7 @@ namespace LorvoDex.Show.PixelEffects
 					// ignores the clip region in either order.
 					gc.SetClip(new Rectangle(0, 0, bmp.Width, bmp.Height));
 					DrawFrame(gc, false);
-					if (Mask != null && Mask.Style != Mask.MaskStyle.DISABLED)
+					if (Mask != null && Mask.Style != Mask.MaskStyle.NONE)
 						Mask.Apply(gc, bmp);
 				}
 				// The timed transition runs first. Any manual transitions started by beats on the

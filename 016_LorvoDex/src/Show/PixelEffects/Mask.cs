@@ -20,7 +20,8 @@ namespace LorvoDex.Show.PixelEffects
             RIBBON_DIAGONAL,
             RIBBON_DIAGONAL_TOP,
             RIBBON_DIAGONAL_BOTTOM,
-            CUSTOM
+            CUSTOM,
+            Custom = CUSTOM
         };
 
         public MaskStyle Style { get; set; }

@@ -1,0 +1,10 @@
+// Stand-in for DevComponents DevComponents.DotNetBar.Controls.DataGridViewX (UI library not served by any registry): a DataGridView.
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar.Controls
+{
+    public class DataGridViewX : DataGridView
+    {
+        public bool PaintEnhancedSelection { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for DevComponents DevComponents.Instrumentation.GaugePointer (UI library not served by any registry): a named pointer holding a value on its scale.
+namespace DevComponents.Instrumentation
+{
+    public class GaugePointer
+    {
+        public string Name { get; set; }
+        public double Value { get; set; }
+        public bool AllowUserChange { get; set; }
+        public GradientFillColor CapFillColor { get; set; } = new GradientFillColor();
+        public GradientFillColor FillColor { get; set; } = new GradientFillColor();
+        public GradientFillColor ThermoBackColor { get; set; } = new GradientFillColor();
+        public DisplayPlacement Placement { get; set; }
+        public float ScaleOffset { get; set; }
+        public float Width { get; set; }
+        public PointerStyle Style { get; set; }
+        internal GaugeLinearScale Scale;
+    }
+
+    public enum PointerStyle { Needle, Bar, Marker, Thermometer }
+}
