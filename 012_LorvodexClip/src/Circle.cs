@@ -39,8 +39,8 @@ namespace Lorvodex.Clip
 
             System.Drawing.Drawing2D.GraphicsState State = g.Save();
             g.TranslateTransform(x, y);
-            // Scaling is applied only when both factors differ from 1.
-            if (scaleX != 1.0f && scaleY != 1.0f)
+            // Scaling is applied when either factor differs from 1.
+            if (scaleX != 1.0f || scaleY != 1.0f)
                 g.ScaleTransform(scaleX, scaleY);
 
             // Angles of 0, 360 and anything outside that range skip rotation.

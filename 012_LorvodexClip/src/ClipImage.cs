@@ -3,11 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 using Lorvodex.ImageLibrary;
-using LorvoDex.Generic.Drawing;
 using System.IO;
 using System.Drawing.Imaging;
 using LorvoDex.Generic;
-using LorvoDex.Generic.TagObjects;
 
 namespace Lorvodex.Clip
 {
@@ -152,9 +150,8 @@ namespace Lorvodex.Clip
                 }
                 System.Drawing.Drawing2D.GraphicsState gs = g.Save();
                 g.TranslateTransform(x, y);
-                // Scaling happens only when both factors differ from 1; scaling just one axis is
-                // not applied here.
-                if (scaleX != 1.0f && scaleY != 1.0f)
+                // Scaling happens when either factor differs from 1.
+                if (scaleX != 1.0f || scaleY != 1.0f)
                 {
                     g.ScaleTransform(scaleX, scaleY);
                 }
@@ -177,9 +174,7 @@ namespace Lorvodex.Clip
                     // Width by Height.
                     lock (bitmap)
                     {
-                        // The origin is centred on the unscaled size, but the extent uses the
-                        // scaled size, e.g. Width 100 at scale 2 gives a box from -50 to 150.
-                        RectangleF r = new RectangleF(-Width / 2, -Height / 2, Width * scaleX, Height * scaleY);
+                        RectangleF r = new RectangleF(-Width / 2, -Height / 2, Width, Height);
                         PointF[] destPara = new PointF[3];
                         destPara[0] = new PointF(r.Left, r.Top);
                         destPara[1] = new PointF(r.Right, r.Top);

@@ -47,9 +47,8 @@ namespace Lorvodex.Clip
             }
             set
             {
-                // Zero or negative values are ignored, so the field keeps its previous value.
-                // Assigning 0 never changes anything and only works through the field's default.
-                if (value > 0)
+                // Negative values are ignored, so the field keeps its previous value.
+                if (value >= 0)
                 {
                     _startTime = value;
                     if (ParentRow != null)
@@ -381,8 +380,8 @@ namespace Lorvodex.Clip
                 g.FillRectangle(Brushes.Purple, rect);
                 g.DrawString("Clip", new Font(FontFamily.GenericSerif, 14), Brushes.White, rect.X + rect.Height + 2, 0);
                 g.DrawImage(bmp,
-                    new Rectangle((int)rect.X, 0, (int)rect.Height, (int)rect.Height),
-                    new Rectangle(0, 0, bmp.Width, bmp.Width),
+                    new System.Drawing.Rectangle((int)rect.X, 0, (int)rect.Height, (int)rect.Height),
+                    new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Width),
                     GraphicsUnit.Pixel);
 
             }

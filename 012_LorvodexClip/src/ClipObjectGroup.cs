@@ -28,21 +28,21 @@ namespace Lorvodex.Clip
         {
             get
             {
-                return width;
+                return _width;
             }
             set
             {
                 // Ignores sizes of magnitude 1 or less, which also keeps the ratio passed to
                 // ResizeItems finite and non-zero.
-                if (value != width
+                if (value != _width
                     && Math.Abs(value) > 1
-                    && OnPropertyChanging(width, value, "Width"))
+                    && OnPropertyChanging(_width, value, "Width"))
                 {
                     // Children are scaled by the ratio before the new width is stored, so the old
                     // width is still available as the divisor; for example 200 to 300 gives a
                     // ratio of 1.5.
-                    ResizeItems(value / width, 1);
-                    width = value;
+                    ResizeItems(value / _width, 1);
+                    _width = value;
                 }
             }
         }
@@ -54,16 +54,16 @@ namespace Lorvodex.Clip
         {
             get
             {
-                return height;
+                return _height;
             }
             set
             {
-                if (value != height
+                if (value != _height
                     && Math.Abs(value) > 1
-                    && OnPropertyChanging(height, value, "Height"))
+                    && OnPropertyChanging(_height, value, "Height"))
                 {
-                    ResizeItems(1, value / height);
-                    height = value;
+                    ResizeItems(1, value / _height);
+                    _height = value;
                 }
             }
         }
@@ -113,9 +113,8 @@ namespace Lorvodex.Clip
             GraphicsState state = g.Save();
 
             g.TranslateTransform(x, y);
-            // Scaling is applied only when both factors differ from 1, so a scale along just one
-            // axis is not applied to the graphics here.
-            if (scaleX != 1.0F && scaleY != 1.0F)
+            // Scaling is applied when either factor differs from 1.
+            if (scaleX != 1.0F || scaleY != 1.0F)
             {
                 g.ScaleTransform(scaleX, scaleY);
             }
@@ -178,8 +177,8 @@ namespace Lorvodex.Clip
                     Y = centerY;
                 }
 
-                this.width = itembounds.Width;
-                this.height = itembounds.Height;
+                this._width = itembounds.Width;
+                this._height = itembounds.Height;
             }
 
         }

@@ -70,7 +70,7 @@ namespace Lorvodex.Clip
                                                                              ((IFillColorSuport)obj).FillingColor.Color.G,
                                                                              ((IFillColorSuport)obj).FillingColor.Color.B);
                 if (((IFillColorSuport)obj).FillingColor.BlendToColor != Color.Empty)
-                    ((IFillColorSuport)obj).FillingColor.BlendToColor = Color.FromArgb((int)(OpacityStart + opacityIncrement * percentComplete),
+                    ((IFillColorSuport)obj).FillingColor.BlendToColor = Color.FromArgb(opacity,
                                                                                     ((IFillColorSuport)obj).FillingColor.BlendToColor.R,
                                                                                         ((IFillColorSuport)obj).FillingColor.BlendToColor.G,
                                                                                         ((IFillColorSuport)obj).FillingColor.BlendToColor.B);

@@ -1,4 +1,3 @@
-using Lorvodex.ProgramBackend;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -25,24 +24,24 @@ namespace Lorvodex.Clip
         {
             get
             {
-                return this.width;
+                return this._width;
             }
             set
             {
                 // Unlike the group, this allows any new width, so an old width of zero makes the
                 // scale ratio infinite or NaN.
-                if (value != this.width
-                    && OnPropertyChanging(width, value, "Width"))
+                if (value != this._width
+                    && OnPropertyChanging(_width, value, "Width"))
                 {
-                    float oldWidth = width;
-                    this.width = value;
+                    float oldWidth = _width;
+                    this._width = value;
 
                     if (this.points != null)
                     {
                         Matrix matrix = new Matrix();
                         // Points are scaled about the object's centre, so a change from 100 to 200
                         // doubles every point's X offset, for example from 50 to 100.
-                        matrix.Scale(width / oldWidth, 1, MatrixOrder.Append);
+                        matrix.Scale(_width / oldWidth, 1, MatrixOrder.Append);
                         PointF[] transformPoints = this.points.ToArray();
                         matrix.TransformPoints(transformPoints);
                         this.points = transformPoints.ToList();
@@ -225,9 +224,9 @@ namespace Lorvodex.Clip
             float minx = X + points.Min(p => p.X);
             float maxy = Y + points.Max(p => p.Y);
             float miny = Y + points.Min(p => p.Y);
-            width = maxx - minx;
+            _width = maxx - minx;
             _height = maxy - miny;
-            float newx = minx + width / 2;
+            float newx = minx + _width / 2;
             float newy = miny + _height / 2;
             for (int i = 0; i < points.Count; i++)
             {
@@ -266,7 +265,7 @@ namespace Lorvodex.Clip
                     g.TranslateTransform(-RotationCenter.X, -RotationCenter.Y);
                 }
 
-                if (scaleX != 1 && scaleY != 1)
+                if (scaleX != 1 || scaleY != 1)
                 {
                     g.ScaleTransform(scaleX, scaleY);
                 }
@@ -460,7 +459,7 @@ namespace Lorvodex.Clip
                     }
                     // Size is refreshed on every move, but the points are only recentred when the
                     // drag completes, so X and Y stay fixed during the drag.
-                    width = points.Max(p => p.X) - points.Min(p => p.X);
+                    _width = points.Max(p => p.X) - points.Min(p => p.X);
                     _height = points.Max(p => p.Y) - points.Min(p => p.Y);
                 }
 

@@ -6,8 +6,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using LorvoDex.Generic;
-using LorvoDex.Generic.Drawing;
-using LorvoDex.Generic.TagObjects;
 
 namespace Lorvodex.Clip
 {
@@ -223,7 +221,7 @@ namespace Lorvodex.Clip
                 g.RotateTransform(RotateAngle);
                 g.TranslateTransform(-RotationCenter.X, -RotationCenter.Y);
             }
-            if (scaleX != 1.0f && scaleY != 1.0f)
+            if (scaleX != 1.0f || scaleY != 1.0f)
             {
                 g.ScaleTransform(scaleX, scaleY);
             }

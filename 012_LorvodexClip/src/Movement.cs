@@ -591,12 +591,13 @@ namespace Lorvodex.Clip
 
             xml += "<" + GetType().Name + " ";
             xml += "IsSpline=\"" + (this.IsSpline ? "1" : "0") + "\" ";
+            xml += "FinalState=\"" + this.FinalState + "\" ";
             xml += "Points=\"";
 
             foreach (var point in this.points)
             {
                 // Writes a flat x,y,x,y list with the current culture's number format, and
-                // InitialiseFromXml parses it the same way; FinalState is not written.
+                // InitialiseFromXml parses it the same way.
                 xml += point.X.ToString() + "," + point.Y.ToString() + ",";
             }
             xml = xml.TrimEnd(',');
@@ -616,6 +617,10 @@ namespace Lorvodex.Clip
             {
                 this.IsSpline = (isSplineAttrib.Value.ToString() == "1");
             }
+
+            var finalStateAttrib = node.Attributes["FinalState"];
+            if (finalStateAttrib != null)
+                this.FinalState = (EFinalState)Enum.Parse(typeof(EFinalState), finalStateAttrib.Value);
 
             var pointsAttrib = node.Attributes["Points"];
             if(pointsAttrib != null)

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
-using Lorvodex.Camera_and_Network_Interfaces;
-using Lorvodex.Slideware;
 using System.Xml;
 
 namespace Lorvodex.Clip
@@ -252,9 +250,8 @@ namespace Lorvodex.Clip
             // leak into shapes drawn later.
             GraphicsState state = g.Save();
             g.TranslateTransform(x, y);
-            // Scaling is applied only when both factors differ from 1, so a scale on one axis
-            // alone is not applied.
-            if (scaleX != 1.0 && scaleY!=1.0)
+            // Scaling is applied when either factor differs from 1.
+            if (scaleX != 1.0 || scaleY != 1.0)
                 g.ScaleTransform(scaleX, scaleY);
             if (RotateAngle > 0.0f && RotateAngle < 360)
                 g.RotateTransform(RotateAngle);

@@ -66,8 +66,8 @@ namespace Lorvodex.Clip
             // after this one.
             GraphicsState state = g.Save();
             g.TranslateTransform(x, y);
-            // Scaling applies only when both factors are not 1.
-            if (scaleX != 1.0 && scaleY != 1.0)
+            // Scaling applies when either factor is not 1.
+            if (scaleX != 1.0 || scaleY != 1.0)
                 g.ScaleTransform(scaleX, scaleY);
             // Angles of 0 or below, and 360 or above, are treated as no rotation.
             if (RotateAngle > 0.0f && RotateAngle < 360)

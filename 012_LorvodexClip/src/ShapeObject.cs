@@ -19,6 +19,8 @@ namespace Lorvodex.Clip
         private float _x;
         private float _y;
 
+        protected const double TO_RADIANS = Math.PI / 180;
+
         public abstract void Draw(Graphics g);
         public abstract void Draw(Graphics g, float x, float y, float scaleX, float scaleY);
         public abstract string DisplayName();

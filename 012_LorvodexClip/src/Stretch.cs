@@ -90,6 +90,7 @@ namespace Lorvodex.Clip
             // The default stretches the chosen axis from 10 to 200 units.
             StartSize = 10.0f;
             EndSize = 200.0f;
+            FinalState = EFinalState.FINAL;
         }
         #endregion
 
