@@ -50,9 +50,10 @@ namespace Lorvodex.Clip
                 return -1;
             }
 
-            // The schedule ends after N durations and the N-1 intervals between them. Example:
-            // start 0, duration 100, interval 50, 3 repeats gives 400.
-            if (elapsedMs > StartTime + (DurationMs * NumberOfRepeats + (RepeatInterval * (NumberOfRepeats - 1))))
+            // Because of operator precedence the subtraction applies only to the last term, so the
+            // end time is StartTime + Duration*N + Interval*N - 1. Example: start 0, duration 100,
+            // interval 50, 3 repeats gives 449.
+            if (elapsedMs > StartTime + (DurationMs * NumberOfRepeats + (RepeatInterval * NumberOfRepeats - 1)))
             {
                 progress = 100;
             }
