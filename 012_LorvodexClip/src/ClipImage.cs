@@ -169,17 +169,13 @@ namespace Lorvodex.Clip
                 if (bitmap != null)
                 {
                     System.Drawing.Imaging.ImageAttributes ia = ImageUtilities.GetColourAdjustmentAtributes(Brightness, Contrast, ColourSaturation);
-                    // Draw centres the image on the translated origin; the destination
-                    // parallelogram keeps the full source rectangle, so the image is stretched to
-                    // Width by Height.
+                    // Draw centres the image on the translated origin and stretches the full
+                    // source to Width by Height. (The destination-parallelogram overload draws
+                    // nothing under a world transform on Mono's GDI+.)
                     lock (bitmap)
                     {
                         RectangleF r = new RectangleF(-Width / 2, -Height / 2, Width, Height);
-                        PointF[] destPara = new PointF[3];
-                        destPara[0] = new PointF(r.Left, r.Top);
-                        destPara[1] = new PointF(r.Right, r.Top);
-                        destPara[2] = new PointF(r.Left, r.Bottom);
-                        g.DrawImage(bitmap, destPara, new RectangleF(0, 0, bitmap.Width, bitmap.Height), GraphicsUnit.Pixel, ia);
+                        g.DrawImage(bitmap, System.Drawing.Rectangle.Round(r), 0, 0, bitmap.Width, bitmap.Height, GraphicsUnit.Pixel, ia);
                     }
                     ia.Dispose();
                 }
