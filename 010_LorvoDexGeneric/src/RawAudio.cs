@@ -11,8 +11,20 @@ namespace LorvoDex.Generic
 	/// </summary>
 	public class RawAudio
 	{
-		[DllImport("winmm.dll")]
-		private static extern long mciSendString(string strCommand, StringBuilder strReturn, int iReturnLength, IntPtr hwndCallback);
+		[DllImport("winmm.dll", EntryPoint = "mciSendString")]
+		private static extern long mciSendStringNative(string strCommand, StringBuilder strReturn, int iReturnLength, IntPtr hwndCallback);
+
+		/// <summary>
+		/// False where there is no MCI (Mono on Linux): every command then does nothing and
+		/// replies are empty, so callers keep time themselves.
+		/// </summary>
+		public static bool MciAvailable { get; private set; } = true;
+
+		private static long mciSendString(string strCommand, StringBuilder strReturn, int iReturnLength, IntPtr hwndCallback)
+		{
+			try { return mciSendStringNative(strCommand, strReturn, iReturnLength, hwndCallback); }
+			catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException) { MciAvailable = false; return -1; }
+		}
 
 		private StringBuilder reply;
 

@@ -108,14 +108,15 @@ namespace LorvoDex.Show
 
             if (Position == EffectPosition.RIGHT)
             {
-                // RIGHT and CENTER place the pattern against the end or the middle. If the pattern
-                // has more LEDs than there are rows, this gives a negative index.
+                // RIGHT and CENTER place the pattern against the end or the middle. A pattern
+                // with more LEDs than there are rows starts at the first row.
                 index = numPix - Pattern.NumberOfLEDs;
             }
             else if (Position == EffectPosition.CENTER)
             {
                 index = (numPix - Pattern.NumberOfLEDs) / 2;
             }
+            if (index < 0) index = 0;
 
 
             // A speed of zero or less would mean the time never moves forward, so nothing is

@@ -212,8 +212,8 @@ namespace LorvoDex.Show
 
 		protected static List<Color> ColoursFromString(string value)
 		{
-			TypeConverter conv = TypeDescriptor.GetConverter(typeof(Color));
-			return value.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(s => (Color)conv.ConvertFromInvariantString(s)).ToList();
+			int argb;
+			return value.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(s => int.TryParse(s, out argb) ? Color.FromArgb(argb) : Color.FromName(s)).ToList();
 		}
 
 		/// <summary>

@@ -109,14 +109,20 @@ namespace LorvoDex.Show
                         }
                     }
                     rawAudio.Open(audiofile);
+                    // Without an audio device the show plays on the stopwatch, to the end given
+                    // or its duration.
+                    if (!RawAudio.MciAvailable)
+                    {
+                        if (playEnd <= 0) playEnd = show.Duration;
+                    }
                     // An end of zero or less, or one past the audio's length, is clamped to the
                     // audio length.
-                    if (playEnd <= 0 || playEnd > rawAudio.Totalms())
+                    else if (playEnd <= 0 || playEnd > rawAudio.Totalms())
                     {
                         playEnd = rawAudio.Totalms();
                     }
                     rawAudio.Play(playStart, playEnd);
-                    playaudio = true;
+                    playaudio = RawAudio.MciAvailable;
                 }
 
                 formTimer.Enabled = true;

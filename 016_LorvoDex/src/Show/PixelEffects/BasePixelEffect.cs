@@ -18,7 +18,7 @@ namespace LorvoDex.Show.PixelEffects
 	/// default set and in Settings1 to Settings3.
 	/// </summary>
 	[Serializable]
-	public abstract class BasePixelEffect : IPixelEffect
+	public abstract class BasePixelEffect : IPixelEffect, IGridObject
 	{
 		#region =========Properties=========
 

@@ -44,9 +44,9 @@ namespace LorvoDex.Show.PixelEffects
             // Max throws on an empty list, so callers must pass at least one pixel.
             var maxx = pixels.Max(x => x.X);
             var maxy = pixels.Max(x => x.Y);
-            // The check allows a width equal to the largest X, so a pixel at X == Width still
-            // passes and its read falls one column past the row.
-            if (bmp.Width < maxx || bmp.Height < maxy)
+            // A pixel at X == Width would read one column past the row, so the image must be
+            // wider than the largest X (and taller than the largest Y).
+            if (bmp.Width <= maxx || bmp.Height <= maxy)
                 throw new Exception("ImageToPixels - Image is too small");
 
             // Lock the bitmap's bits.
@@ -361,20 +361,18 @@ namespace LorvoDex.Show.PixelEffects
         }
 
         /// <summary>
-        /// Redraws the image onto a black background, shifted by x,y. The original bitmap is
-        /// changed in place and returned.
+        /// Redraws the image at the given opacity onto a black background, shifted by x,y. The
+        /// original bitmap is changed in place and returned.
         /// </summary>
         public static Bitmap ChangeOpacity2(Bitmap originalImage, double opacity, int x, int y)
         {
             Bitmap bmp = new Bitmap(originalImage);
+            ChangeOpacity2(bmp, opacity);
             using (Graphics g = Graphics.FromImage(originalImage))
             {
                 g.Clear(Color.FromArgb(255, 0, 0, 0));
                 g.DrawImageUnscaled(bmp, new Point(x, y));
             }
-            // The opacity pass runs on the temporary copy, which is then disposed, so only the
-            // shifted redraw reaches the returned image.
-            ChangeOpacity2(bmp, opacity);
             bmp.Dispose();
             return originalImage;
         }

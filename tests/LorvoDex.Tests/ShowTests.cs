@@ -1,0 +1,420 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using LorvoDex.Generic;
+using LorvoDex.Pixel2D;
+using LorvoDex.Protocols;
+using LorvoDex.Show;
+using LorvoDex.Show.PixelEffects;
+using Xunit;
+
+namespace LorvoDex.Tests
+{
+    /// <summary>
+    /// The show model (016): build, save/open, play, pixel effects, exports, licence limits.
+    /// </summary>
+    [Collection("Protocols")]
+    public class ShowTests
+    {
+        /// <summary>
+        /// Records what the show sends to a network, with the show time of each call.
+        /// </summary>
+        class RecordingNetwork : IProtocol, IProtocolRGB, IProtocolFade, IProtocolEffect, IAdvancedProtocol
+        {
+            public List<string> Calls = new List<string>();
+            public Stopwatch Clock = Stopwatch.StartNew();
+            void Log(string s) { lock (Calls) Calls.Add(Clock.ElapsedMilliseconds + " " + s); }
+            public string NetworkType { get { return "Recording"; } }
+            public string NetworkId { get; set; }
+            public string Description { get { return "Recording"; } }
+            public void Open() { }
+            public void Close() { }
+            public void Brightness(string dev, int ch, byte v) { Log("B " + dev + "/" + ch + "=" + v); }
+            public void RGBBrightness(string dev, int ch, byte r, byte g, byte b) { Log("RGB " + dev + "/" + ch + "=" + r + "," + g + "," + b); }
+            public void Fade(string dev, int ch, byte s, byte e, double ms) { Log("F " + dev + "/" + ch + "=" + s + ">" + e + " " + ms); }
+            public void Effect(string dev, int ch, byte b, byte t, byte s) { Log("E " + dev + "/" + ch + "=" + b + " " + t); }
+            public void BeginUpdate(bool clearAll = false) { }
+            public void EndUpdate() { }
+            public string toXML() { return ""; }
+            public List<string> Find(string prefix) { lock (Calls) return Calls.Where(c => c.Split(new[] { ' ' }, 2)[1].StartsWith(prefix)).ToList(); }
+        }
+
+        static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "showtests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>
+        /// As the designer builds one: a display item with a red and an RGB segment, a 4x3 pixel
+        /// grid on one controller, an aux row, beats, an animation of each kind and events.
+        /// </summary>
+        static LorvoDex.Show.Show BuildShow(string dir, string network)
+        {
+            var show = new LorvoDex.Show.Show { Name = "Test & <Show>", Artist = "Band", Duration = 3000, Filename = Path.Combine(dir, "test.sho") };
+            var arch = new DisplayItem(show, "Arch");
+            show.Add(arch);
+            var red = new Segment("Left");
+            arch.Add(red);
+            red.addChannel(new Channel("Left (Red)", "Red", red, network, "1", 1));
+            var rgb = new Segment("Right");
+            arch.Add(rgb);
+            rgb.addChannel(new Channel("Right", "RGB", rgb, network, "1", 2));
+
+            var grid = new PixelItem(show, "Matrix", new List<RGB_Controller> { new RGB_Controller("2", 12, network) }, PixelLayout.GRID, null, 4, 3);
+            show.Add(grid);
+            show.Add(new AuxChannel { Name = "Screen", DefaultScreenId = 1 });
+            show.AddBeat(500, EBeatType.BEAT_A, false);
+            show.AddBeat(1000, EBeatType.BEAT_C, true);
+
+            red.Add(new EventOn(red, 100, 150, 200, Color.Red));
+            red.Add(new EventFade(red, 300, 400, 0, 255, Color.Red));
+            rgb.Add(new BasicEvent(rgb, 500, 200, Color.Blue));
+
+            var anims = new List<Animation>
+            {
+                new Animation_ON(arch, 1000, 200, Color.Red),
+                new AnimationSweep(arch, 1300, 200, Color.Red),
+                new Animation_CYCLE(arch, 1600, 200, new List<Color> { Color.Red, Color.Blue }),
+                new AnimationPattern(arch, 1900, 200) { Pattern = new LorvoDex.RGB.Pattern(new Color[,] { { Color.Red, Color.Lime } }, "P") },
+                new Animation_MorseCode(arch) { Text = "E" },
+                new Animation_Transition(arch),
+                new AnimationPixelEffect(grid, 0, 500),
+                new FrameAnimation(grid, 600, 200),
+                new Animation2D(grid, 900, 200),
+                new AnimationSuperEffects(grid),
+            };
+            anims[4].StartTime = 2200; anims[4].Duration = 200; anims[4].Colours = new List<Color> { Color.Red };
+            anims[5].StartTime = 2500; anims[5].Duration = 300; anims[5].Colours = new List<Color> { Color.Red, Color.Blue };
+            anims[9].StartTime = 1200; anims[9].Duration = 300; anims[9].Colours = new List<Color> { Color.Lime }; anims[9].effectType = EffectType.Sparkle;
+            var layer = new PixelEffectLayer { Name = "Layer 1" };
+            ((AnimationPixelEffect)anims[6]).Add(layer);
+            layer.Add((IGridObject)PixelUtilities.PixelEffectFactory("Bars", layer, 0, 500));
+            foreach (var a in anims)
+            {
+                a.Owner.Add(a);
+                a.BuildEvents();
+            }
+            return show;
+        }
+
+        static List<string> EventsOf(LorvoDex.Show.Show show)
+        {
+            Event.SaveAsCompressed = true;
+            return show.GetRows().OfType<IGridDisplay>().SelectMany(r => r.GetRows())
+                .SelectMany(r => r.GetObjects().OfType<Event>().Select(e => r.Name + e.toXml())).ToList();
+        }
+
+        [Fact]
+        public void ShowSavedAndOpenedAgainIsTheSameShow()
+        {
+            string dir = TempDir();
+            var show = BuildShow(dir, "NET1");
+            Assert.True(show.Save(null));
+
+            var back = new LorvoDex.Show.Show();
+            string err;
+            Assert.True(back.Open(show.Filename, out err), err);
+            Assert.Equal("Test & <Show>", back.Name);
+            Assert.Equal(new[] { "Arch", "Matrix", "Screen" }, back.GetRows().Select(r => r.Name));
+            Assert.Equal(show.CountChannels(), back.CountChannels());
+            Assert.Equal(2, back.GetBeats().Count);
+            Assert.True(back.GetBeats()[1].IsLocked);
+            Assert.Equal(EventsOf(show), EventsOf(back));
+            Assert.Contains(back.GetRow("Arch", "Left").GetObjects(), o => o is EventFade && ((EventFade)o).EndValue == 255);
+            Assert.Equal(10, ((DisplayItem)back.GetRow("Arch")).animation.Count + ((PixelItem)back.GetRow("Matrix")).animation.Count);
+
+            // From then on, opening and saving changes nothing.
+            back.Filename = Path.Combine(dir, "again.sho");
+            back.Save(null);
+            var third = new LorvoDex.Show.Show();
+            Assert.True(third.Open(back.Filename, out err), err);
+            third.Filename = Path.Combine(dir, "third.sho");
+            third.Save(null);
+            Assert.Equal(File.ReadAllText(back.Filename), File.ReadAllText(third.Filename));
+        }
+
+        [Fact]
+        public void OpeningAFileThatIsNotAShowFails()
+        {
+            string file = Path.Combine(TempDir(), "x.sho");
+            File.WriteAllText(file, "<LayoutDefinition />");
+            string err;
+            Assert.False(new LorvoDex.Show.Show().Open(file, out err));
+            Assert.Contains("Show Expected", err);
+            Assert.False(new LorvoDex.Show.Show().Open(file + ".missing", out err));
+        }
+
+        [Fact]
+        public void PlayedShowReachesTheNetworkOnTimeAndPauses()
+        {
+            var net = new RecordingNetwork { NetworkId = "REC" };
+            Manager.RemoveNetwork("REC");
+            Assert.True(Manager.AddNetwork(net, "REC"));
+            try
+            {
+                var show = BuildShow(TempDir(), "REC");
+                show.Duration = 900;
+                var player = new LorvoDex.Show.ShowPlayer();
+                bool stopped = false;
+                player.showStoppingHandler += () => stopped = true;
+                net.Clock.Restart();
+                player.Play(show, 0, 0, 1);
+                var sw = Stopwatch.StartNew();
+                int pausedAt = -1;
+                while (!stopped && sw.ElapsedMilliseconds < 5000)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(2);
+                    if (pausedAt < 0 && player.CurrentTime >= 350)
+                    {
+                        player.Pause();
+                        pausedAt = player.CurrentTime;
+                        var hold = Stopwatch.StartNew();
+                        while (hold.ElapsedMilliseconds < 300) { Application.DoEvents(); Thread.Sleep(2); }
+                        Assert.InRange(player.CurrentTime, pausedAt, pausedAt + 40);
+                        player.Pause();
+                    }
+                }
+                Assert.True(stopped);
+                // on at 100 ms (brightness 200), fade from 300 ms, blue at 500 ms (+300 ms paused)
+                int on = int.Parse(net.Find("B 1/1=200").First().Split(' ')[0]);
+                Assert.InRange(on, 60, 300);
+                Assert.Single(net.Find("F 1/1=0>255 400"));
+                int blue = int.Parse(net.Find("RGB 1/2=0,0,255").First().Split(' ')[0]);
+                Assert.InRange(blue, 750, 1050);
+                Assert.NotEmpty(net.Find("RGB 1/2=0,0,0"));
+            }
+            finally
+            {
+                Manager.RemoveNetwork("REC");
+            }
+        }
+
+        [Fact]
+        public void EveryPixelEffectRendersFramesOntoAPixelItem()
+        {
+            string dir = TempDir();
+            string media = Path.Combine(dir, "clip.bin");
+            File.WriteAllBytes(media, Enumerable.Range(0, 3000).Select(i => (byte)(i * 7)).ToArray());
+            string picture = Path.Combine(dir, "pic.png");
+            using (var pic = new Bitmap(8, 8))
+            {
+                using (Graphics g = Graphics.FromImage(pic)) g.Clear(Color.Orange);
+                pic.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            using (var host = new Form())
+            {
+                host.Show();
+                var show = new LorvoDex.Show.Show { Duration = 10000, Filename = Path.Combine(dir, "fx.sho") };
+                var grid = new PixelItem(show, "Grid", new List<RGB_Controller> { new RGB_Controller("1", 768, "NONE") }, PixelLayout.GRID, null, 32, 24);
+                show.Add(grid);
+                var infos = PixelUtilities.GetPixelEffectsInfo();
+                Assert.Equal(24, infos.Count);
+                foreach (var info in infos)
+                {
+                    var layer = new PixelEffectLayer { Name = info.Tag };
+                    var fx = PixelUtilities.PixelEffectFactory(info.Tag, layer, 0, 2000);
+                    Assert.True(fx != null, info.Tag);
+                    if (fx is Video) ((Video)fx).ImageFileName = media;
+                    if (fx is StaticImage) ((StaticImage)fx).ImageFileName = picture;
+                    if (fx is StaticText) { ((StaticText)fx).Text = "HI"; ((StaticText)fx).Font = new Font(FontFamily.GenericSansSerif, 10); }
+                    if (fx is TickerTape) ((TickerTape)fx).Text = "HI";
+                    if (fx is CountdownEffect) ((CountdownEffect)fx).Font = new Font(FontFamily.GenericSansSerif, 10);
+                    if (fx is ImageRotator) ((ImageRotator)fx).ImageFileName = picture;
+                    if (fx is ShockwaveFlash) ((ShockwaveFlash)fx).ImageFileName = media;
+                    if (fx is LorvoDex.Show.PixelEffects.MeteorShower) { var m = (LorvoDex.Show.PixelEffects.MeteorShower)fx; m.Size = 3; m.TailLength = 3; }
+                    if (fx is Kaleidoscope) { ((Kaleidoscope)fx).NumberOfBeads = 10; ((Kaleidoscope)fx).BeadSize = 5; }
+                    if (fx is Lorvodex.Clip.ClipMaster) { ((Lorvodex.Clip.ClipMaster)fx).ScreenWidth = 32; ((Lorvodex.Clip.ClipMaster)fx).ScreenHeight = 24; }
+                    fx.BeginEffect(new List<IPixelLayout> { grid }, grid.Width, grid.Height);
+                    bool lit = false;
+                    for (int f = 0; f < 100 && !lit; f++)
+                    {
+                        fx.PlayNextFrame();
+                        Bitmap bmp = fx.GetBitmap();
+                        Assert.True(bmp != null, info.Tag);
+                        for (int x = 0; x < bmp.Width && !lit; x++)
+                            for (int y = 0; y < bmp.Height && !lit; y++)
+                                lit = bmp.GetPixel(x, y).ToArgb() != Color.Black.ToArgb() && bmp.GetPixel(x, y).A > 0;
+                    }
+                    fx.EndEffect();
+                    // an empty clip draws nothing
+                    if (info.Tag != "ClipMaster")
+                        Assert.True(lit, info.Tag + " drew nothing");
+                }
+            }
+        }
+
+        [Fact]
+        public void LayerTransitionFadesTheFrameIn()
+        {
+            Factory.classFactory = new ClassFactory();
+            ITransition t = Factory.classFactory.CreateTransition();
+            t.InStyle = TransitionStyle.FadeIn;
+            t.InDuration = 1000;
+            Bitmap frame = new Bitmap(4, 4);
+            using (Graphics g = Graphics.FromImage(frame)) g.Clear(Color.White);
+            Bitmap half = t.Apply(new Bitmap(frame), 500, 2000);
+            Assert.InRange(half.GetPixel(1, 1).A, 100, 160);
+            Assert.Equal(255, t.Apply(new Bitmap(frame), 1500, 2000).GetPixel(1, 1).A);
+        }
+
+        [Fact]
+        public void PixelAnimations2DDrawTextInAnLedFontFromTheFontsFile()
+        {
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LorvoDex"));
+            var font = new LEDFont("Tiny");
+            font.AddCharacter('I', new Character(1, 3, "1,1,1"));
+            Assert.True(LEDFontManager.SaveFonts(new List<LEDFont> { font }));
+            Assert.NotNull(LEDFontManager.GetFont("Tiny"));
+
+            var show = new LorvoDex.Show.Show { Duration = 10000 };
+            var grid = new PixelItem(show, "Grid", new List<RGB_Controller> { new RGB_Controller("1", 24, "NONE") }, PixelLayout.GRID, null, 6, 4);
+            var manager = new Animation2DManager { PixelGrid = grid, ControlLights = false };
+            var blender = new MultiColourBlender(1);
+            blender.AddColour(Color.Lime);
+            manager.Add(new TextAnimation("Tiny", "I", TextAnimation.TextAnimationStyle.Static, false) { Effect = blender });
+            manager.Add(new Chase());
+            manager.Start(false);
+            for (int ms = 0; ms < 2000; ms += 100)
+                manager.PlayEvents(true, false, ms);
+            Assert.Contains(grid.GetPixels(), p => p.colour.ToArgb() == Color.Lime.ToArgb());
+            Assert.Contains(grid.GetPixels(), p => p.colour.ToArgb() == Color.White.ToArgb() || p.colour.R > 0 && p.colour.B > 0);
+        }
+
+        /// <summary>
+        /// Records of an export: .seq = time(4) len(2) data; .shp = time(4) net(1) len(4) data.
+        /// </summary>
+        static List<KeyValuePair<int, byte[]>> Records(byte[] file, int pos, bool showPlayer)
+        {
+            var list = new List<KeyValuePair<int, byte[]>>();
+            while (pos + (showPlayer ? 9 : 6) <= file.Length)
+            {
+                int time = BitConverter.ToInt32(file, pos);
+                if (showPlayer) Assert.Equal(0, file[pos + 4]);
+                int len = showPlayer ? BitConverter.ToInt32(file, pos + 5) : BitConverter.ToUInt16(file, pos + 4);
+                pos += showPlayer ? 9 : 6;
+                list.Add(new KeyValuePair<int, byte[]>(time, file.Skip(pos).Take(len).ToArray()));
+                pos += len;
+            }
+            Assert.Equal(file.Length, pos);
+            return list;
+        }
+
+        [Fact]
+        public void ExportedSequenceAndShowPlayerFilesReadBack()
+        {
+            string dir = TempDir();
+            Manager.RemoveNetwork("SER");
+            NetworkConfigTests.AddBehindLicence(NetworkConfigTests.SerialBehindKeyCheck("SER", "/dev/null", 115200));
+            try
+            {
+                var show = BuildShow(dir, "SER");
+                string seq = Path.Combine(dir, "test.seq"), err;
+                Assert.True(show.ExportToSDCard(seq, out err, null), err);
+                byte[] s = File.ReadAllBytes(seq);
+                Assert.Equal("LorvoDex", Encoding.UTF8.GetString(s, 0, 8));
+                Assert.Equal(3000, BitConverter.ToInt32(s, 10));
+                var seqRecords = Records(s, 20, false);
+                // the on event at 100 ms: device 1, brightness 200, in the frame of that time
+                Assert.Contains(seqRecords, r => r.Key >= 100 && r.Key < 130 && r.Value[0] == 1 && r.Value.Contains((byte)200));
+                Assert.True(seqRecords.Select(r => r.Key).SequenceEqual(seqRecords.Select(r => r.Key).OrderBy(t => t)));
+
+                string shp = Path.Combine(dir, "test.shp");
+                Assert.True(show.CanExport(shp));
+                Assert.True(show.ExportToShowPlayer(shp, null, 30));
+                byte[] p = File.ReadAllBytes(shp);
+                Assert.Equal(LorvoDex.Show.Show.ShowPlayerFormatId, Encoding.UTF8.GetString(p, 0, 12));
+                Assert.Equal(1, p[12]);
+                int pos = 13;
+                Func<string> str = () => { string v = Encoding.UTF8.GetString(p, pos + 1, p[pos]); pos += 1 + p[pos]; return v; };
+                Assert.Equal("Test & <Show>", str());
+                Assert.Equal("", str());
+                Assert.Equal("Band", str());
+                Assert.Equal(3000, BitConverter.ToInt32(p, pos));
+                pos += 4;
+                Assert.Equal(1, p[pos++]);
+                Assert.Equal("SER", str());
+                var shpRecords = Records(p, pos, true);
+                Assert.Equal(seqRecords.Count, shpRecords.Count);
+                Assert.Equal(seqRecords.First(r => r.Key >= 100).Key, shpRecords.First(r => r.Key >= 100).Key);
+            }
+            finally
+            {
+                Manager.RemoveNetwork("SER");
+            }
+        }
+
+        [Fact]
+        public void LicenceLimitsStayInForce()
+        {
+            string dir = TempDir();
+            var show = BuildShow(dir, "LOCK");
+            // the test show stays within the unlicensed limits
+            Assert.Equal(14, show.CountChannels());
+            Assert.True(LicenceManager.ValidateChannels(show.CountChannels()));
+            Assert.True(LicenceManager.ValidateDuration(show.Duration));
+            using (var closer = new DialogCloser())
+            {
+                var seg = (Segment)show.GetRow("Arch", "Left");
+                for (int i = 0; i < 3; i++)
+                    seg.addChannel(new Channel("x" + i, "Red", seg, "LOCK", "1", 3 + i));
+                Assert.False(LicenceManager.ValidateChannels(show.CountChannels()));
+                show.Duration = 2 * 60000 + 1;
+                Assert.False(LicenceManager.ValidateDuration(show.Duration));
+                Assert.False(LicenceManager.ValidateInteractiveShows());
+                Assert.Equal(3, closer.Titles.Count);
+            }
+            // a serial network without a valid app key records (and sends) nothing
+            Manager.RemoveNetwork("LOCK");
+            LorvoDex_v1 locked;
+            using (new DialogCloser())
+                locked = new LorvoDex_v1("LOCK", 115200, "/dev/null", "not-a-licence-key");
+            locked.NetworkId = "LOCK";
+            Assert.True(Manager.AddNetwork(locked, "LOCK"));
+            try
+            {
+                show.Duration = 3000;
+                string seq = Path.Combine(dir, "locked.seq"), err;
+                Assert.True(show.ExportToSDCard(seq, out err, null), err);
+                Assert.Equal(20, new FileInfo(seq).Length);
+            }
+            finally
+            {
+                Manager.RemoveNetwork("LOCK");
+            }
+        }
+
+        [Fact]
+        public void LipSyncBuildsMouthEventsFromText()
+        {
+            var show = new LorvoDex.Show.Show { Duration = 10000 };
+            var face = new DisplayItem(show, "Face");
+            show.Add(face);
+            foreach (string name in new[] { "Closed", "Open", "Wide" })
+            {
+                var seg = new Segment(name);
+                face.Add(seg);
+                seg.addChannel(new Channel(name, "White", seg, "NONE", "1", 1));
+            }
+            show.LipSyncConfig.Settings["Face"] = new List<LipSyncSetting>
+            {
+                new LipSyncSetting(LipSyncSetting.EFaceElement.MOUTH_CLOSED, "Face", "Closed", ""),
+                new LipSyncSetting(LipSyncSetting.EFaceElement.MOUTH_OPEN, "Face", "Open", ""),
+                new LipSyncSetting(LipSyncSetting.EFaceElement.MOUTH_WIDE, "Face", "Wide", ""),
+            };
+            var lip = new AnimationLipSync(face, 0, 2000) { Text = "MAMA" };
+            face.Add(lip);
+            lip.BuildEvents();
+            Assert.NotEmpty(face.GetSegment("Wide").GetAllEvents());
+            Assert.NotEmpty(face.GetSegment("Closed").GetAllEvents());
+        }
+    }
+}
