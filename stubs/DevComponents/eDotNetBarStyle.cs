@@ -1,5 +1,18 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.eDotNetBarStyle (UI library not served by any registry): enum with the values the designer code sets.
+// Stand-in for DevComponents DevComponents.DotNetBar.eDotNetBarStyle (UI library not served by any registry): visual style (look only).
+using System;
+
 namespace DevComponents.DotNetBar
 {
-    public enum eDotNetBarStyle { OfficeXP, Office2003, VS2005, Office2007, StyleManagerControlled, Office2010, Windows7, Metro, Office2013, VS2012 }
+    public enum eDotNetBarStyle
+    {
+        StyleManagerControlled,
+        Office2007,
+        Office2010,
+        Office2013,
+        Office2019,
+        VS2005,
+        VisualStudio2012,
+        VisualStudio2012Light,
+        Metro
+    }
 }

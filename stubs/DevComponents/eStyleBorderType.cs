@@ -1,5 +1,11 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.eStyleBorderType (UI library not served by any registry): enum with the values the designer code sets.
+// Stand-in for DevComponents DevComponents.DotNetBar.eStyleBorderType (UI library not served by any registry): border line kind (look only).
+using System;
+
 namespace DevComponents.DotNetBar
 {
-    public enum eStyleBorderType { None, Solid, Dash, Dot, DashDot, DashDotDot, Double, Etched, Raised, Inset }
+    public enum eStyleBorderType
+    {
+        None,
+        Solid
+    }
 }

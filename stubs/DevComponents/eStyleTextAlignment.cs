@@ -1,5 +1,12 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.eStyleTextAlignment (UI library not served by any registry): enum with the values the designer code sets.
+// Stand-in for DevComponents DevComponents.DotNetBar.eStyleTextAlignment (UI library not served by any registry): text alignment of a style.
+using System;
+
 namespace DevComponents.DotNetBar
 {
-    public enum eStyleTextAlignment { Near, Center, Far }
+    public enum eStyleTextAlignment
+    {
+        Near,
+        Center,
+        Far
+    }
 }

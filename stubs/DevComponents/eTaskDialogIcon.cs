@@ -1,5 +1,14 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.eTaskDialogIcon (UI library not served by any registry): enum with the values the code uses.
+// Stand-in for DevComponents DevComponents.DotNetBar.eTaskDialogIcon (UI library not served by any registry): task dialog icon.
+using System;
+
 namespace DevComponents.DotNetBar
 {
-    public enum eTaskDialogIcon { None, Information, Help, Exclamation, Stop, ShieldStop, ShieldOk, ShieldHelp }
+    public enum eTaskDialogIcon
+    {
+        None,
+        Information,
+        Exclamation,
+        Warning,
+        Stop
+    }
 }
