@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
@@ -22,29 +23,6 @@ namespace LorvoDex.Tests
     [Collection("Protocols")]
     public class ShowTests
     {
-        /// <summary>
-        /// Records what the show sends to a network, with the show time of each call.
-        /// </summary>
-        class RecordingNetwork : IProtocol, IProtocolRGB, IProtocolFade, IProtocolEffect, IAdvancedProtocol
-        {
-            public List<string> Calls = new List<string>();
-            public Stopwatch Clock = Stopwatch.StartNew();
-            void Log(string s) { lock (Calls) Calls.Add(Clock.ElapsedMilliseconds + " " + s); }
-            public string NetworkType { get { return "Recording"; } }
-            public string NetworkId { get; set; }
-            public string Description { get { return "Recording"; } }
-            public void Open() { }
-            public void Close() { }
-            public void Brightness(string dev, int ch, byte v) { Log("B " + dev + "/" + ch + "=" + v); }
-            public void RGBBrightness(string dev, int ch, byte r, byte g, byte b) { Log("RGB " + dev + "/" + ch + "=" + r + "," + g + "," + b); }
-            public void Fade(string dev, int ch, byte s, byte e, double ms) { Log("F " + dev + "/" + ch + "=" + s + ">" + e + " " + ms); }
-            public void Effect(string dev, int ch, byte b, byte t, byte s) { Log("E " + dev + "/" + ch + "=" + b + " " + t); }
-            public void BeginUpdate(bool clearAll = false) { }
-            public void EndUpdate() { }
-            public string toXML() { return ""; }
-            public List<string> Find(string prefix) { lock (Calls) return Calls.Where(c => c.Split(new[] { ' ' }, 2)[1].StartsWith(prefix)).ToList(); }
-        }
-
         static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "showtests", Guid.NewGuid().ToString("N"));
@@ -150,52 +128,6 @@ namespace LorvoDex.Tests
             Assert.False(new LorvoDex.Show.Show().Open(file, out err));
             Assert.Contains("Show Expected", err);
             Assert.False(new LorvoDex.Show.Show().Open(file + ".missing", out err));
-        }
-
-        [Fact]
-        public void PlayedShowReachesTheNetworkOnTimeAndPauses()
-        {
-            var net = new RecordingNetwork { NetworkId = "REC" };
-            Manager.RemoveNetwork("REC");
-            Assert.True(Manager.AddNetwork(net, "REC"));
-            try
-            {
-                var show = BuildShow(TempDir(), "REC");
-                show.Duration = 900;
-                var player = new LorvoDex.Show.ShowPlayer();
-                bool stopped = false;
-                player.showStoppingHandler += () => stopped = true;
-                net.Clock.Restart();
-                player.Play(show, 0, 0, 1);
-                var sw = Stopwatch.StartNew();
-                int pausedAt = -1;
-                while (!stopped && sw.ElapsedMilliseconds < 5000)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(2);
-                    if (pausedAt < 0 && player.CurrentTime >= 350)
-                    {
-                        player.Pause();
-                        pausedAt = player.CurrentTime;
-                        var hold = Stopwatch.StartNew();
-                        while (hold.ElapsedMilliseconds < 300) { Application.DoEvents(); Thread.Sleep(2); }
-                        Assert.InRange(player.CurrentTime, pausedAt, pausedAt + 40);
-                        player.Pause();
-                    }
-                }
-                Assert.True(stopped);
-                // on at 100 ms (brightness 200), fade from 300 ms, blue at 500 ms (+300 ms paused)
-                int on = int.Parse(net.Find("B 1/1=200").First().Split(' ')[0]);
-                Assert.InRange(on, 60, 300);
-                Assert.Single(net.Find("F 1/1=0>255 400"));
-                int blue = int.Parse(net.Find("RGB 1/2=0,0,255").First().Split(' ')[0]);
-                Assert.InRange(blue, 750, 1050);
-                Assert.NotEmpty(net.Find("RGB 1/2=0,0,0"));
-            }
-            finally
-            {
-                Manager.RemoveNetwork("REC");
-            }
         }
 
         [Fact]
@@ -415,6 +347,127 @@ namespace LorvoDex.Tests
             lip.BuildEvents();
             Assert.NotEmpty(face.GetSegment("Wide").GetAllEvents());
             Assert.NotEmpty(face.GetSegment("Closed").GetAllEvents());
+        }
+    }
+}
+
+namespace LorvoDex.Tests
+{
+    /// <summary>
+    /// A show played and validated against the stand-in controller over Ethernet (127.0.0.2).
+    /// </summary>
+    [Collection("Protocols")]
+    public class ShowOnStandInTests : IClassFixture<ControllerStandInProcess>, IDisposable
+    {
+        private const string Ctrl = ControllerStandInProcess.Address;
+        private readonly ControllerStandInProcess standIn;
+        private readonly LorvoDex_v1_Ethernet net = new LorvoDex_v1_Ethernet("EthShow", "");
+
+        public ShowOnStandInTests(ControllerStandInProcess standIn)
+        {
+            this.standIn = standIn;
+            standIn.Clear();
+            standIn.InNamespace(net.Open);
+            Manager.RemoveNetwork("EthShow");
+            Assert.True(Manager.AddNetwork(net, "EthShow"));
+        }
+
+        public void Dispose()
+        {
+            Manager.RemoveNetwork("EthShow");
+        }
+
+        private static LorvoDex.Show.Show SmallShow(out PixelItem grid)
+        {
+            var show = new LorvoDex.Show.Show { Name = "Stand-in", Duration = 1200 };
+            var arch = new DisplayItem(show, "Arch");
+            show.Add(arch);
+            var left = new Segment("Left");
+            arch.Add(left);
+            left.addChannel(new Channel("Left", "White", left, "EthShow", Ctrl, 3));
+            var right = new Segment("Right");
+            arch.Add(right);
+            right.addChannel(new Channel("Right", "RGB", right, "EthShow", Ctrl, 2));
+            grid = new PixelItem(show, "Matrix", new List<RGB_Controller> { new RGB_Controller(Ctrl, 4, "EthShow") }, PixelLayout.GRID, null, 2, 2);
+            show.Add(grid);
+            left.Add(new EventOn(left, 100, 300, 200, Color.White));
+            left.Add(new EventFade(left, 500, 400, 0, 255, Color.White));
+            right.Add(new BasicEvent(right, 300, 300, Color.Blue));
+            IGridRow pixel = grid.GetRows()[0];
+            pixel.Add(new BasicEvent(pixel, 200, 500, Color.Red));
+            return show;
+        }
+
+        private long TimeOf(string prefix, Stopwatch clock, int timeoutMs = 3000)
+        {
+            Assert.True(Wait.Until(() => standIn.Lines.Any(l => l.StartsWith(prefix)), timeoutMs), "never got " + prefix + ": " + string.Join(" / ", standIn.Lines));
+            return clock.ElapsedMilliseconds;
+        }
+
+        [Fact]
+        public void PlayedShowReachesTheControllerPausesAndEndsWithAllOff()
+        {
+            PixelItem grid;
+            var show = SmallShow(out grid);
+            var player = new LorvoDex.Show.ShowPlayer();
+            bool stopped = false;
+            player.showStoppingHandler += () => stopped = true;
+            var clock = Stopwatch.StartNew();
+            player.Play(show, 0, 0, 1);
+            Assert.InRange(TimeOf("LEVEL 3 200", clock), 50, 400);
+            // the RGB output goes out in the frame of all RGB outputs (one update per play pass)
+            Assert.InRange(TimeOf("RX 28 00 00 02 fd 00 00 00 00 00 ff", clock), 250, 650);
+            player.Pause();
+            int pausedAt = player.CurrentTime;
+            standIn.Clear();
+            Thread.Sleep(400);
+            Assert.InRange(player.CurrentTime, pausedAt, pausedAt + 40);
+            Assert.Empty(standIn.Lines.Where(l => l.StartsWith("LEVEL") || l.StartsWith("RAW")));
+            player.Pause();
+            Assert.True(Wait.Until(() => stopped, 3000));
+            // the Ethernet driver has no fade command, so the fade goes out step by step
+            var fade = standIn.Lines.Where(l => l.StartsWith("LEVEL 3 ")).Select(l => int.Parse(l.Substring(8))).SkipWhile(v => v != 0).Where(v => v > 0).ToList();
+            Assert.True(fade.Count >= 5 && fade.Take(fade.Count - 1).SequenceEqual(fade.Take(fade.Count - 1).OrderBy(v => v)), string.Join(",", fade));
+            // everything the show lit is off once it has played through
+            Thread.Sleep(200);
+            Assert.Equal("LEVEL 3 0", standIn.Lines.Last(l => l.StartsWith("LEVEL 3 ")));
+            Assert.StartsWith("RX 28 00 00 02 fd 00 00 00 00 00 00 ", standIn.Lines.Last(l => l.StartsWith("RX 28 00 00 02 fd")));
+            Assert.StartsWith("RX 28 00 00 00 0c 00 00 00 ", standIn.Lines.Last(l => l.StartsWith("RX 28 00 00 00 0c")));
+            Assert.All(grid.GetPixels(), p => Assert.Equal(Color.Black.ToArgb(), p.colour.ToArgb()));
+        }
+
+        [Fact]
+        public void ChannelConfigurationIsValidatedAgainstTheController()
+        {
+            var results = new ConcurrentQueue<ValidationResponse>();
+            ConfigurationValidator.ValidationComplete handler = r => results.Enqueue(r);
+            ConfigurationValidator.OnValidationComplete += handler;
+            standIn.InNamespace(ConfigurationValidator.Start);
+            try
+            {
+                var seg = new Segment("S");
+                var ok = new Channel("ok", "White", seg, "EthShow", Ctrl, 1);
+                var missing = new Channel("missing", "White", seg, "EthShow", "127.0.0.9", 3);
+                var badOutput = new Channel("bad", "White", seg, "EthShow", Ctrl, 99);
+                var noNetwork = new Channel("none", "White", seg, "NoSuchNet", "1", 1);
+                foreach (var c in new[] { ok, missing, badOutput, noNetwork })
+                    standIn.InNamespace(() => ConfigurationValidator.ValidationRequest(new ValidationRequest(c)));
+                Assert.True(Wait.Until(() => results.Count >= 4, 15000), string.Join(" / ", results.Select(r => r.Message)));
+                Action<Channel, ValidationResponse.ResponseCode> expect = (c, code) =>
+                {
+                    ValidationResponse r = results.First(x => x.Item == c);
+                    Assert.True(r.Response == code, c.Name + ": " + r.Message);
+                };
+                expect(ok, ValidationResponse.ResponseCode.VALIDATION_OK);
+                expect(missing, ValidationResponse.ResponseCode.VALIDATION_WARNING);
+                expect(badOutput, ValidationResponse.ResponseCode.VALIDATION_ERROR);
+                expect(noNetwork, ValidationResponse.ResponseCode.VALIDATION_ERROR);
+            }
+            finally
+            {
+                ConfigurationValidator.OnValidationComplete -= handler;
+                ConfigurationValidator.Close();
+            }
         }
     }
 }
