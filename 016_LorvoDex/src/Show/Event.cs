@@ -123,11 +123,6 @@ namespace LorvoDex.Show
 			}
 		}
 
-		public int EndTime
-		{
-			get { return startTime + duration; }
-		}
-
 		/// <summary>
 		/// Moves the event. With checkForClash a move onto another event of the same row is refused
 		/// and the event stays where it was. Negative times are ignored.

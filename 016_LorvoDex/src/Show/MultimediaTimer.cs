@@ -6,7 +6,7 @@ namespace LorvoDex.Show
     /// Periodic timer for the player's high performance mode: the winmm multimedia timer where it
     /// exists, otherwise (Mono) a thread-pool timer with the same Interval and Elapsed.
     /// </summary>
-    public class MultimediaTimer : IDisposable
+    public class MultimediaTimer
     {
         private uint timerId = 0;
         private MultimediaTimerCallback callback;
@@ -25,7 +25,7 @@ namespace LorvoDex.Show
 
         public event EventHandler Elapsed;
 
-        public bool IsRunning
+        private bool IsRunning
         {
             get { return timerId != 0 || fallback != null; }
         }
@@ -69,11 +69,6 @@ namespace LorvoDex.Show
         {
             EventHandler handler = Elapsed;
             if (handler != null) handler(this, EventArgs.Empty);
-        }
-
-        public void Dispose()
-        {
-            Stop();
         }
     }
 }
