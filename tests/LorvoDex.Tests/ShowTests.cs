@@ -379,7 +379,8 @@ namespace LorvoDex.Tests
 
         private static LorvoDex.Show.Show SmallShow(out PixelItem grid)
         {
-            var show = new LorvoDex.Show.Show { Name = "Stand-in", Duration = 1200 };
+            // no audio device here: the show keeps to its own clock
+            var show = new LorvoDex.Show.Show { Name = "Stand-in", Duration = 1200, MediaFile = Path.Combine(Path.GetTempPath(), "music.wav") };
             var arch = new DisplayItem(show, "Arch");
             show.Add(arch);
             var left = new Segment("Left");
