@@ -472,3 +472,103 @@ namespace LorvoDex.Tests
         }
     }
 }
+
+namespace LorvoDex.Tests
+{
+    /// <summary>
+    /// The designer's transfer dialog sends a show to a show player's SD card over RS-485: an
+    /// SL-8000 stand-in controller (unit 5) on a socat pty pair. Runs under the pty modem-line
+    /// shim (TransferShowUnderPtyShimTests starts a runner with it).
+    /// </summary>
+    [Collection("Protocols")]
+    public class TransferShowTests
+    {
+        [SerialFact]
+        public void ShowIsExportedSentToTheSdCardAndStarted()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "h016-transfer-" + Guid.NewGuid().ToString("N"));
+            string sd = Path.Combine(dir, "sd");
+            Directory.CreateDirectory(sd);
+            var lines = new List<string>();
+            var socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + dir + "/host pty,raw,echo=0,link=" + dir + "/dev") { UseShellExecute = false });
+            Assert.True(Wait.Until(() => File.Exists(dir + "/host") && File.Exists(dir + "/dev")));
+            var standIn = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ControllerStandIn.exe") + "\" --serial " + dir + "/dev --id 5 --type SL-8000 --sd " + sd)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardInput = true
+            });
+            standIn.OutputDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
+            standIn.BeginOutputReadLine();
+            Func<string, bool> printed = prefix => { lock (lines) return lines.Any(l => l.StartsWith(prefix)); };
+            Manager.RemoveNetwork("SerialSD");
+            NetworkConfigTests.AddBehindLicence(NetworkConfigTests.SerialBehindKeyCheck("SerialSD", dir + "/host", 57600));
+            try
+            {
+                Assert.True(Wait.Until(() => printed("READY"), 10000));
+                var show = new LorvoDex.Show.Show { Name = "SD", Duration = 1000, Filename = Path.Combine(dir, "sdshow.sho") };
+                var item = new DisplayItem(show, "Tree");
+                show.Add(item);
+                var seg = new Segment("Star");
+                item.Add(seg);
+                seg.addChannel(new Channel("Star", "White", seg, "SerialSD", "5", 1));
+                seg.Add(new EventOn(seg, 100, 500, 255, Color.White));
+
+                using (var form = new TransferShowForm(show))
+                {
+                    form.Show();
+                    var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                    ((NumericUpDown)typeof(TransferShowForm).GetField("nControllerId", flags).GetValue(form)).Value = 5;
+                    var download = (Button)typeof(TransferShowForm).GetField("bnDownload", flags).GetValue(form);
+                    Assert.True(Wait.Until(() => download.Enabled, 5000), "the SL-8000 was not found: " + string.Join(" / ", lines));
+                    // the send dialog stays up until the user presses Close once the sequence runs
+                    new Thread(() =>
+                    {
+                        Wait.Until(() => printed("STARTSEQUENCE"), 30000);
+                        Thread.Sleep(300);
+                        foreach (var f in Application.OpenForms.OfType<SendFileForm>().ToList())
+                            f.BeginInvoke((Action)(() => ((Button)typeof(SendFileForm).GetField("bnCancel", flags).GetValue(f)).PerformClick()));
+                    }) { IsBackground = true }.Start();
+                    download.PerformClick();
+                    Assert.True(form.IsDisposed || !form.Visible, "the transfer dialog did not close after a good transfer");
+                }
+                Assert.True(Wait.Until(() => printed("STARTSEQUENCE sdshow.shp"), 5000), string.Join(" / ", lines));
+                byte[] sent = File.ReadAllBytes(Path.Combine(sd, "sdshow.shp"));
+                Assert.Equal(LorvoDex.Show.Show.ShowPlayerFormatId, Encoding.UTF8.GetString(sent, 0, 12));
+                Assert.True(sent.Length > 40);
+                Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "sdshow.shp")));
+            }
+            finally
+            {
+                Manager.RemoveNetwork("SerialSD");
+                try { standIn.StandardInput.WriteLine("quit"); standIn.WaitForExit(2000); } catch (Exception) { }
+                if (!standIn.HasExited) standIn.Kill();
+                if (!socat.HasExited) socat.Kill();
+                try { Directory.Delete(dir, true); } catch (Exception) { }
+            }
+        }
+    }
+
+    public class TransferShowUnderPtyShimTests
+    {
+        [Fact]
+        public void TransferShowTestsPassUnderThePtyShim()
+        {
+            if (SerialFactAttribute.ShimLoaded)
+                return; // this runner runs them itself
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            var psi = new ProcessStartInfo("mono", "\"" + Environment.GetCommandLineArgs()[0] + "\" \"" + Path.Combine(bin, "LorvoDex.Tests.dll") + "\" -class LorvoDex.Tests.TransferShowTests")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            psi.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(bin, "libptymodem.so");
+            using (var p = Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                Assert.True(p.WaitForExit(90000), output);
+                Assert.True(p.ExitCode == 0 && output.Contains("Failed: 0") && output.Contains("Skipped: 0"), output);
+            }
+        }
+    }
+}
