@@ -484,7 +484,7 @@ namespace LorvoDex.Tests
     public class TransferShowTests
     {
         [SerialFact]
-        public void ShowIsExportedSentToTheSdCardAndStarted()
+        public void ShowIsSentToTheSdCardStartedThenPlayedLiveAndSwitchedOffAtStop()
         {
             string dir = Path.Combine(Path.GetTempPath(), "h016-transfer-" + Guid.NewGuid().ToString("N"));
             string sd = Path.Combine(dir, "sd");
@@ -537,6 +537,13 @@ namespace LorvoDex.Tests
                 Assert.Equal(LorvoDex.Show.Show.ShowPlayerFormatId, Encoding.UTF8.GetString(sent, 0, 12));
                 Assert.True(sent.Length > 40);
                 Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "sdshow.shp")));
+
+                // played live and stopped with no stop handler: every output goes off
+                var player = new LorvoDex.Show.ShowPlayer();
+                player.Play(show, 0, 0, 1);
+                Assert.True(Wait.Until(() => printed("LEVEL 1 255"), 3000), string.Join(" / ", lines));
+                player.Stop();
+                Assert.True(Wait.Until(() => printed("ALL 0"), 3000), string.Join(" / ", lines));
             }
             finally
             {
