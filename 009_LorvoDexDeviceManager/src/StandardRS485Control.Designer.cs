@@ -220,8 +220,8 @@ namespace LorvoDex.DeviceManager
             pointer.FillColor.Color1 = Color.Red;
             pointer.Name = "Pointer1";
             scale.Name = "Scale1";
-            scale.MinValue = 0;
-            scale.MaxValue = 100;
+            scale.MinLimit = 0;
+            scale.MaxLimit = 100;
             scale.Pointers.AddRange(new DevComponents.Instrumentation.GaugePointer[] { pointer });
             this.gaugeControl1.LinearScales.AddRange(new DevComponents.Instrumentation.GaugeLinearScale[] { scale });
             this.gaugeControl1.Location = new Point(4, 16);

@@ -1,29 +1,50 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.SuperTabItem (UI library not served by any registry): a tab of a SuperTabControl; its page is the attached SuperTabControlPanel.
+// Stand-in for DevComponents DevComponents.DotNetBar.SuperTabItem (UI library not served by any registry): a tab of a SuperTabControl; its Text and Visible drive its attached page.
+using System.Windows.Forms;
+
 namespace DevComponents.DotNetBar
 {
     public class SuperTabItem : BaseItem
     {
-        internal SuperTabControl Owner;
-        private SuperTabControlPanel attached;
+        private Control attachedControl;
         private bool visible = true;
 
-        public SuperTabControlPanel AttachedControl
+        internal SuperTabControl TabControl { get; set; }
+
+        public eItemAlignment TextAlignment { get; set; }
+
+        public Control AttachedControl
         {
-            get { return attached; }
-            set { attached = value; if (attached != null && Text != null) attached.Text = Text; }
+            get { return attachedControl; }
+            set
+            {
+                attachedControl = value;
+                if (value != null && !string.IsNullOrEmpty(Text))
+                    value.Text = Text;
+                if (TabControl != null)
+                    TabControl.SyncPages();
+            }
         }
 
         public override string Text
         {
             get { return base.Text; }
-            set { base.Text = value; if (attached != null) attached.Text = value; }
+            set
+            {
+                base.Text = value;
+                if (attachedControl != null)
+                    attachedControl.Text = base.Text;
+            }
         }
 
-        /// <summary>Hiding a tab takes its page out of the tab control; showing puts it back in order.</summary>
-        public override bool Visible
+        public new bool Visible
         {
             get { return visible; }
-            set { visible = value; if (Owner != null) Owner.UpdateTabVisibility(this); }
+            set
+            {
+                visible = value;
+                if (TabControl != null)
+                    TabControl.SyncPages();
+            }
         }
     }
 }

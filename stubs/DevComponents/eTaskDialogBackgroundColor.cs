@@ -1,5 +1,11 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.eTaskDialogBackgroundColor (UI library not served by any registry): enum with the values the code uses.
+// Stand-in for DevComponents DevComponents.DotNetBar.eTaskDialogBackgroundColor (UI library not served by any registry): task dialog background (look only).
+using System;
+
 namespace DevComponents.DotNetBar
 {
-    public enum eTaskDialogBackgroundColor { Default, Silver, Tan, DarkBlue, Blue, Red, OliveGreen }
+    public enum eTaskDialogBackgroundColor
+    {
+        Default,
+        Blue
+    }
 }
