@@ -7,8 +7,11 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class SuperTabControl : System.Windows.Forms.TabControl
+    public class SuperTabControl : System.Windows.Forms.TabControl, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         private readonly Dictionary<BaseItem, TabPage> commandPages = new Dictionary<BaseItem, TabPage>();
         private bool syncing;
         private int lastIndex = -1;
