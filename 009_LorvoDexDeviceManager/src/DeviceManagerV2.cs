@@ -217,6 +217,14 @@ namespace LorvoDex.DeviceManager
             nudMaxId.Enabled = cbSearchType.SelectedIndex == 3;
         }
 
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            // Ethernet controllers are looked for at once, not only when their tab is opened.
+            if (ethernetControl.Network != null)
+                ethernetControl.SearchNetwork();
+        }
+
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             CloseDetails();

@@ -319,7 +319,7 @@ namespace LorvoDex.Protocols
             {
                 ioTrace = new System.IO.StreamWriter("LorvoDex_" + this.ComPort + ".txt", false);
             }
-            if (this.ComPort.Trim().Length == 0)
+            if (this.ComPort == null || this.ComPort.Trim().Length == 0)
             {                
                 return;
             }            

@@ -12,8 +12,9 @@ using Settings = LorvoDex.DeviceManager.Properties.Settings;
 namespace LorvoDex.Tests
 {
     /// <summary>
-    /// DeviceManager (009) jobs: device registration against the licence-server stand-in, the
-    /// firmware update check against the firmware-service stand-in.
+    /// DeviceManager (009) jobs: opening a serial network (refused by the app-key check), device
+    /// registration against the licence-server stand-in, the firmware update check against the
+    /// firmware-service stand-in.
     /// </summary>
     public class DeviceManagerTests : IDisposable
     {
@@ -53,6 +54,24 @@ namespace LorvoDex.Tests
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
+            }
+        }
+
+        [Fact]
+        public void SerialNetworkIsRefusedByTheAppKeyCheckAndSaysSo()
+        {
+            using (DialogCloser closer = new DialogCloser())
+            using (DeviceManagerV2 form = new DeviceManagerV2(true))
+            {
+                form.Show();
+                ComboBox ports = Find<ComboBox>(form, "cbPorts");
+                Assert.Contains(ports.Items.Cast<string>(), p => p.StartsWith("/dev/tty"));
+                Find<ComboBox>(form, "cbPortBaud").SelectedItem = "57600";
+                ports.SelectedIndex = 0;
+
+                PumpUntil(() => closer.Titles.Contains("Error"), 5000);
+                Assert.Contains("Error", closer.Titles);
+                Assert.Null(form.SerialPanel.Network);
             }
         }
 
