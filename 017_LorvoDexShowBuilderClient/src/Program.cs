@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using LorvoDex.Show;
-using Show;
 
 namespace LorvoDex.ShowBuilderClient
 {

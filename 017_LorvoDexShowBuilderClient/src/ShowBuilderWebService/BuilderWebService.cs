@@ -58,7 +58,6 @@ namespace LorvoDex.ShowBuilderClient.ShowBuilderWebService {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1038.0")]
     [System.SerializableAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://lorvodex.example/")]
     public enum ResponseCode {
         
@@ -137,7 +136,7 @@ namespace LorvoDex.ShowBuilderClient.ShowBuilderWebService {
     public partial class ShowInterface {
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public Guid id;
         
         /// <remarks/>
