@@ -59,7 +59,17 @@ namespace LorvoDex.ShowBuilderClient
         {
             ToolStripButton b = new ToolStripButton(text);
             b.Name = "bn" + text.Replace(" ", "").Replace("&", "");
-            b.Click += click;
+            b.Click += delegate(object sender, EventArgs e)
+            {
+                try
+                {
+                    click(sender, e);
+                }
+                catch (Exception x)
+                {
+                    MessageBox.Show("The Show Builder service could not be reached.\n" + x.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            };
             toolStrip.Items.Add(b);
         }
 
