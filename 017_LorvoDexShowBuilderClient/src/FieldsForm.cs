@@ -65,7 +65,17 @@ namespace LorvoDex.ShowBuilderClient
             LinkLabel l = new LinkLabel();
             l.Text = text;
             l.AutoSize = true;
-            l.LinkClicked += delegate { click(this, EventArgs.Empty); };
+            l.LinkClicked += delegate
+            {
+                try
+                {
+                    click(this, EventArgs.Empty);
+                }
+                catch (Exception x)
+                {
+                    MessageBox.Show("The Show Builder service could not be reached.\n" + x.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            };
             links.Controls.Add(l);
         }
 
