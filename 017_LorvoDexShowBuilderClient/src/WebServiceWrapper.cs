@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.ServiceModel;
+using System.Threading;
 using System.Windows.Forms;
 using LorvoDex.ShowBuilderClient.ShowBuilderWebService;
 
@@ -26,6 +27,25 @@ namespace LorvoDex.ShowBuilderClient
         public WebServiceWrapper(string address)
         {
             client = new BuilderServiceSoapClient(new BasicHttpBinding(), new EndpointAddress(address));
+        }
+
+        /// <summary>
+        /// Makes a service call without the caller's synchronization context: Mono's channel
+        /// otherwise may post its completion to the window's message loop, which is blocked waiting
+        /// for the call, and the call never ends.
+        /// </summary>
+        private static T Call<T>(Func<T> call)
+        {
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                return call();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
         }
 
         public static string ClientVersion
@@ -53,13 +73,13 @@ namespace LorvoDex.ShowBuilderClient
         /// </summary>
         public ResponseCode Connect(string username, string password, Func<bool> acceptTerms = null)
         {
-            Guid? sid;
-            ResponseCode rc = client.Connect(username, password, ClientVersion, out sid);
+            Guid? sid = null;
+            ResponseCode rc = Call(() => client.Connect(username, password, ClientVersion, out sid));
             if (rc == ResponseCode.BadTerms && sid.HasValue && acceptTerms != null && acceptTerms())
             {
-                rc = client.AcceptedTerms(ClientVersion, sid.Value);
+                rc = Call(() => client.AcceptedTerms(ClientVersion, sid.Value));
                 if (rc == ResponseCode.OK)
-                    rc = client.Connect(username, password, ClientVersion, out sid);
+                    rc = Call(() => client.Connect(username, password, ClientVersion, out sid));
             }
             if (rc == ResponseCode.OK && sid.HasValue)
             {
@@ -71,22 +91,22 @@ namespace LorvoDex.ShowBuilderClient
 
         public ResponseCode CreateAccount(string email, string password, string firstname, string lastname, string securityKey)
         {
-            return client.CreateAccount(email, password, firstname, lastname, ClientVersion, securityKey);
+            return Call(() => client.CreateAccount(email, password, firstname, lastname, ClientVersion, securityKey));
         }
 
         public ResponseCode ResetPassword(string email, string lastname)
         {
-            return client.ResetPassword(email, lastname);
+            return Call(() => client.ResetPassword(email, lastname));
         }
 
         public ResponseCode ChangePassword(string oldPassword, string newPassword)
         {
-            return client.ChangePassword(sessionID.GetValueOrDefault(), oldPassword, newPassword);
+            return Call(() => client.ChangePassword(sessionID.GetValueOrDefault(), oldPassword, newPassword));
         }
 
         public ShowInterface[] GetAvailableShows(out ResponseCode rc)
         {
-            GetShowsResponse r = client.GetAvailableShows(sessionID.GetValueOrDefault());
+            GetShowsResponse r = Call(() => client.GetAvailableShows(sessionID.GetValueOrDefault()));
             rc = r.GetAvailableShowsResult;
             return r.shows ?? new ShowInterface[0];
         }
@@ -96,19 +116,19 @@ namespace LorvoDex.ShowBuilderClient
         /// </summary>
         public string GetDefinition(out ResponseCode rc)
         {
-            DefinitionResponse r = client.GetDefinition(sessionID.GetValueOrDefault());
+            DefinitionResponse r = Call(() => client.GetDefinition(sessionID.GetValueOrDefault()));
             rc = r.GetDefinitionResult;
             return r.definition;
         }
 
         public ResponseCode UploadDefinition(string filename, string definition)
         {
-            return client.UploadDefinition(sessionID.GetValueOrDefault(), filename, definition);
+            return Call(() => client.UploadDefinition(sessionID.GetValueOrDefault(), filename, definition));
         }
 
         public ResponseCode BuildRequest(Guid showID)
         {
-            return client.BuildRequest(sessionID.GetValueOrDefault(), showID);
+            return Call(() => client.BuildRequest(sessionID.GetValueOrDefault(), showID));
         }
 
         /// <summary>
@@ -120,7 +140,7 @@ namespace LorvoDex.ShowBuilderClient
             List<Guid> ids = new List<Guid>();
             foreach (ShowInterface s in shows)
                 ids.Add(s.id);
-            CheckoutResponse r = client.Checkout(sessionID.GetValueOrDefault(), ids.ToArray());
+            CheckoutResponse r = Call(() => client.Checkout(sessionID.GetValueOrDefault(), ids.ToArray()));
             rc = r.CheckoutResult;
             List<string> paths = new List<string>();
             if (rc != ResponseCode.OK || r.files == null)
@@ -141,7 +161,7 @@ namespace LorvoDex.ShowBuilderClient
             {
                 try
                 {
-                    client.Disconnect(sessionID.Value);
+                    Call(() => client.Disconnect(sessionID.Value));
                 }
                 catch (Exception)
                 {
