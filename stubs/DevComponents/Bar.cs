@@ -14,7 +14,6 @@ namespace DevComponents.DotNetBar
         public eBarType BarType { get; set; }
         public bool IsMaximized { get; set; }
         public int ItemSpacing { get; set; }
-        public bool Stretch { get; set; }
         public eDotNetBarStyle Style { get; set; }
 
         protected override void OnItemAdded(ToolStripItemEventArgs e)

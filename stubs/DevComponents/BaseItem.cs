@@ -49,7 +49,6 @@ namespace DevComponents.DotNetBar
         public bool CanCustomize { get; set; }
         public string KeyTips { get; set; }
         public eItemAlignment ItemAlignment { get; set; }
-        public eDotNetBarStyle Style { get; set; }
         public Command Command { get; set; }
 
         public string Tooltip

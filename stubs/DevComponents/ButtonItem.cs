@@ -41,8 +41,6 @@ namespace DevComponents.DotNetBar
         public eButtonColor ColorTable { get; set; }
         public ePersonalizedMenus PersonalizedMenus { get; set; }
         public eHotTrackingStyle HotTrackingStyle { get; set; }
-        public eMenuVisibility MenuVisibility { get; set; }
-        public SuperTooltipInfo SuperTooltip { get; set; }
 
         public eButtonStyle ButtonStyle
         {

@@ -17,7 +17,6 @@ namespace DevComponents.DotNetBar
         public object Shape { get; set; }
         public Size ImageFixedSize { get; set; }
         public int ImageTextSpacing { get; set; }
-        public SuperTooltipInfo SuperTooltip { get; set; }
 
         public bool Checked
         {

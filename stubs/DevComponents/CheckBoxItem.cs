@@ -11,7 +11,6 @@ namespace DevComponents.DotNetBar
         }
 
         public eCheckBoxPosition CheckBoxPosition { get; set; }
-        public eCheckBoxStyle CheckBoxStyle { get; set; }
 
         public new event CheckBoxChangeEventHandler CheckedChanged;
 

@@ -19,7 +19,6 @@ namespace DevComponents.DotNetBar
         public int DropDownHeight { get; set; }
         public int ComboWidth { get; set; }
         public int DropDownWidth { get; set; }
-        public ComboBoxStyle DropDownStyle { get; set; }
 
         public event EventHandler SelectedIndexChanged;
 

@@ -17,8 +17,6 @@ namespace DevComponents.DotNetBar
             SetStyle(ControlStyles.ResizeRedraw, true);
         }
 
-        public event EventHandler ExpandedChanged;
-
         public Color CanvasColor { get; set; }
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
         public Color DisabledBackColor { get; set; }
@@ -32,7 +30,7 @@ namespace DevComponents.DotNetBar
             set { titleText = value; Invalidate(); }
         }
 
-        public bool Expanded
+        private bool Expanded
         {
             get { return expanded; }
             set
@@ -54,9 +52,6 @@ namespace DevComponents.DotNetBar
                 }
                 foreach (Control control in Controls)
                     control.Visible = value || !HideControlsWhenCollapsed;
-                EventHandler handler = ExpandedChanged;
-                if (handler != null)
-                    handler(this, EventArgs.Empty);
             }
         }
 

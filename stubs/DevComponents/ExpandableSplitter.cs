@@ -35,7 +35,7 @@ namespace DevComponents.DotNetBar
         public Color HotGripLightColor { get; set; }
         public eColorSchemePart HotGripLightColorSchemePart { get; set; }
 
-        public bool Expanded
+        private bool Expanded
         {
             get { return expanded; }
             set

@@ -7,7 +7,6 @@ namespace DevComponents.DotNetBar
     {
         public bool Visible { get; set; }
         public string Text { get; set; }
-        public Image Image { get; set; }
         public eShortcut Shortcut { get; set; }
     }
 }

@@ -9,9 +9,7 @@ namespace DevComponents.DotNetBar
         public StyleSettings BackgroundStyle { get; } = new StyleSettings();
         public StyleSettings TitleStyle { get; } = new StyleSettings();
         public eOrientation LayoutOrientation { get; set; }
-        public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
         public int ItemSpacing { get; set; }
-        public bool MultiLine { get; set; }
         public System.Drawing.Size FixedSize { get; set; }
         public System.Drawing.Size MinimumSize { get; set; }
     }

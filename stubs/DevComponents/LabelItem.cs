@@ -16,7 +16,6 @@ namespace DevComponents.DotNetBar
         }
 
         public StringAlignment TextAlignment { get; set; }
-        public StringAlignment TextLineAlignment { get; set; }
         public bool WordWrap { get; set; }
         public eImagePosition ImagePosition { get; set; }
         public eBorderType BorderType { get; set; }

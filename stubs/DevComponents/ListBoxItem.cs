@@ -8,7 +8,6 @@ namespace DevComponents.DotNetBar
         public string Text { get; set; }
         public Image Image { get; set; }
         public object Tag { get; set; }
-        public string Name { get; set; }
 
         public override string ToString()
         {

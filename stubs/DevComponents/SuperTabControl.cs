@@ -26,7 +26,6 @@ namespace DevComponents.DotNetBar
         public Font SelectedTabFont { get; set; }
         public eSuperTabStyle TabStyle { get; set; }
         public eTabStripAlignment TabAlignment { get; set; }
-        public bool CloseButtonOnTabsVisible { get; set; }
         public ItemPaddingSettings ItemPadding { get; } = new ItemPaddingSettings();
         public int TabHorizontalSpacing { get; set; }
         public int TabVerticalSpacing { get; set; }

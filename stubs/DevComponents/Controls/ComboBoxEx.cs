@@ -7,8 +7,6 @@ namespace DevComponents.DotNetBar.Controls
     public class ComboBoxEx : ComboBox
     {
         public eDotNetBarStyle Style { get; set; }
-        public string WatermarkText { get; set; }
-        public bool FocusHighlightEnabled { get; set; }
 
         protected override void OnDrawItem(DrawItemEventArgs e)
         {

@@ -12,7 +12,6 @@ namespace DevComponents.DotNetBar.Controls
 
         public int MinValue { get; set; } = int.MinValue;
         public int MaxValue { get; set; } = int.MaxValue;
-        public bool ShowUpDown { get; set; }
         public StyleSettings BackgroundStyle { get; } = new StyleSettings();
     }
 }

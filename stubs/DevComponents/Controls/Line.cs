@@ -1,4 +1,4 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.Controls.Line (UI library not served by any registry): a control drawing a horizontal or vertical line in its ForeColor.
+// Stand-in for DevComponents DevComponents.DotNetBar.Controls.Line (UI library not served by any registry): a control drawing a line in its ForeColor across its longer side.
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -11,15 +11,12 @@ namespace DevComponents.DotNetBar.Controls
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
         }
 
-        public bool VerticalLine { get; set; }
-        public int Thickness { get; set; } = 1;
-
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            using (Pen pen = new Pen(ForeColor, Thickness))
+            using (Pen pen = new Pen(ForeColor))
             {
-                if (VerticalLine)
+                if (Height > Width)
                     e.Graphics.DrawLine(pen, Width / 2, 0, Width / 2, Height);
                 else
                     e.Graphics.DrawLine(pen, 0, Height / 2, Width, Height / 2);

@@ -11,7 +11,6 @@ namespace DevComponents.DotNetBar.Controls
         public InputButton ButtonCustom { get; } = new InputButton();
         public string WatermarkText { get; set; }
         public Color DisabledBackColor { get; set; }
-        public Color WatermarkColor { get; set; }
         public bool PreventEnterBeep { get; set; }
 
         public event EventHandler ButtonCustomClick;

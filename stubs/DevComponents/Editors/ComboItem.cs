@@ -16,9 +16,6 @@ namespace DevComponents.Editors
         }
 
         public string Text { get; set; }
-        public object Value { get; set; }
-        public Image Image { get; set; }
-        public string Name { get; set; }
 
         public override string ToString()
         {

@@ -15,8 +15,6 @@ namespace DevComponents.Editors
 
         public StyleSettings BackgroundStyle { get; } = new StyleSettings();
         public InputButton ButtonFreeText { get; } = new InputButton();
-        public eDotNetBarStyle Style { get; set; }
-        public string WatermarkText { get; set; }
 
         public new int Value
         {

@@ -29,7 +29,7 @@ namespace DevComponents.Instrumentation
             Invalidate();
         }
 
-        public GaugePointer GetPointer(string name)
+        private GaugePointer GetPointer(string name)
         {
             foreach (GaugeLinearScale scale in LinearScales)
                 foreach (GaugePointer pointer in scale.Pointers)
@@ -42,13 +42,6 @@ namespace DevComponents.Instrumentation
         {
             GaugePointer pointer = GetPointer(name);
             return pointer == null ? 0 : pointer.Value;
-        }
-
-        public void SetPointerValue(string name, double value)
-        {
-            GaugePointer pointer = GetPointer(name);
-            if (pointer != null)
-                SetValue(pointer, value);
         }
 
         private void SetValue(GaugePointer pointer, double value)
