@@ -9,7 +9,19 @@ namespace DevComponents.DotNetBar
     {
         private bool expanded;
 
-        public Control BackstageTab { get; set; }
+        private Control backstageTab;
+
+        // The backstage shows only while the button is expanded.
+        public Control BackstageTab
+        {
+            get { return backstageTab; }
+            set
+            {
+                backstageTab = value;
+                if (value != null)
+                    value.Visible = expanded;
+            }
+        }
         public bool ShowSubItems { get; set; } = true;
 
         // With ShowSubItems off the sub items stay on the backstage and drop nothing down.
@@ -25,11 +37,11 @@ namespace DevComponents.DotNetBar
             set
             {
                 expanded = value;
-                if (BackstageTab != null)
+                if (backstageTab != null)
                 {
-                    BackstageTab.Visible = value;
+                    backstageTab.Visible = value;
                     if (value)
-                        BackstageTab.BringToFront();
+                        backstageTab.BringToFront();
                 }
                 else if (!value)
                 {
