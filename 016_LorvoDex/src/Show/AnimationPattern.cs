@@ -85,7 +85,7 @@ namespace LorvoDex.Show
             // its rows.
             if (Owner as PixelItem != null && ((PixelItem)Owner).PixelsForEffects != null)
             {
-                sources = ((PixelItem)Owner).PixelsForEffects.ToList();
+                sources = ((PixelItem)Owner).PixelsForEffects.ToList<IGridRow>();
             }
             else
             {
@@ -108,14 +108,15 @@ namespace LorvoDex.Show
 
             if (Position == EffectPosition.RIGHT)
             {
-                // RIGHT and CENTER place the pattern against the end or the middle. If the pattern
-                // has more LEDs than there are rows, this gives a negative index.
+                // RIGHT and CENTER place the pattern against the end or the middle. A pattern
+                // with more LEDs than there are rows starts at the first row.
                 index = numPix - Pattern.NumberOfLEDs;
             }
             else if (Position == EffectPosition.CENTER)
             {
                 index = (numPix - Pattern.NumberOfLEDs) / 2;
             }
+            if (index < 0) index = 0;
 
 
             // A speed of zero or less would mean the time never moves forward, so nothing is
@@ -360,7 +361,7 @@ namespace LorvoDex.Show
                             Pattern = Pattern.PatternFromXML(n);
                             break;
                         case "Change":
-                            AnimationChange change = new Show.AnimationChange();
+                            AnimationChange change = new AnimationChange();
                             change.InitialiseFromXml(n);
                             // AddChange keeps the loaded changes sorted, whatever order they have
                             // in the file.
