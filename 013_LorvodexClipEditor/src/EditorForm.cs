@@ -1133,11 +1133,11 @@ namespace Lorvodex.Clip.Editor
                 }
 
 
-                // In ByRatioAndMapping mode, subscribers receive the full clip-resolution frame.
+                // In CLIP mode, subscribers receive the full clip-resolution frame.
                 // Otherwise the frame is first scaled into sizedBmp at the viewer's pixel size.
                 // For example, a 500x500 clip on a 50x25 layout has each LED covering a 10x20
                 // block.
-                if (master.PixelDisplayMode == ClipMaster.EPixelDisplayMode.ByRatioAndMapping)
+                if (master.PixelDisplayMode == ClipMaster.EPixelDisplayMode.CLIP)
                 {
                     if (OnNewBitmapForPixels != null)
                     {

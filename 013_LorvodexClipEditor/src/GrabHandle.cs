@@ -45,7 +45,7 @@ namespace Lorvodex.Clip.Editor
 
             if (!rectF.IsEmpty)
             {
-                if (info.GrabPointType == GrabPointInfo.EGrabPointType.Rotate)
+                if (info.GrabPointType == GrabPointInfo.EGrabPointType.ANGLE)
                 {
                     var whiteBrush = Brushes.Green;
                     var points = new PointF[] 
@@ -61,7 +61,7 @@ namespace Lorvodex.Clip.Editor
                     e.Graphics.DrawPolygon(Pens.Black, points);
                     return;
                 }
-                else if (info.GrabPointType == GrabPointInfo.EGrabPointType.Destination)
+                else if (info.GrabPointType == GrabPointInfo.EGrabPointType.MOVE_OBJECT)
                 {
                     // The black border is a fifth of the handle width on each side. Vertex handles
                     // use two fifths, so they stand out.
@@ -71,7 +71,7 @@ namespace Lorvodex.Clip.Editor
                     e.Graphics.FillRectangle(Brushes.Green, rectF);
                     return;
                 }
-                else if (info.GrabPointType == GrabPointInfo.EGrabPointType.Vertex)
+                else if (info.GrabPointType == GrabPointInfo.EGrabPointType.ROTATE_CENTER)
                 {
                     float outlineWidth = rectF.Width / 5f * 2f;
                     e.Graphics.FillRectangle(Brushes.Black, new RectangleF(rectF.X - outlineWidth, rectF.Y - outlineWidth,
@@ -119,7 +119,7 @@ namespace Lorvodex.Clip.Editor
             }
             else
             {
-                if (info.GrabPointType == GrabPointInfo.EGrabPointType.Rotate)
+                if (info.GrabPointType == GrabPointInfo.EGrabPointType.ANGLE)
                 {
                     return new RectangleF(loc.X - (float)(GrabHandleSize / 2), loc.Y - (float)(GrabHandleSize * 2 / 2), GrabHandleSize, GrabHandleSize * 2);
                 }

@@ -163,7 +163,7 @@ namespace Lorvodex.Clip.Editor
 
             // Tree layouts return before the matrix branch, so they never get an overlay or
             // mBitmap.
-            if (pixelItem.Layout == PixelLayout.TreeFull360 || pixelItem.Layout == PixelLayout.TreeFlat180)
+            if (pixelItem.Layout == PixelLayout.MEGATREE || pixelItem.Layout == PixelLayout.HALF_MEGATREE)
             {
                 megaTree = new MegaTreeImage();
                 megaTree.UseScreenOnly = false;
@@ -171,7 +171,7 @@ namespace Lorvodex.Clip.Editor
                 return;
             }
 
-            if (pixelItem.Layout == PixelLayout.Matrix)
+            if (pixelItem.Layout == PixelLayout.GRID)
             {
                 mBitmap = new MBitmap(PixelScreenWidth, PixelScreenHeight);
                 mBitmap.Clear(Color.Black);
@@ -231,7 +231,7 @@ namespace Lorvodex.Clip.Editor
             }
 
             var pixels = pixelItem.GetPixels();
-            if (pixelItem.Layout == PixelLayout.List)
+            if (pixelItem.Layout == PixelLayout.SHAPE)
             {
                 int scale = 1;  // Don't change this variable... set shapeSize below
                 // The dot size comes from the average spacing, for example 2*((100+50)/30) = 10.
@@ -261,7 +261,7 @@ namespace Lorvodex.Clip.Editor
                             {
                                 using (var brush = new SolidBrush(p.colour))
                                 {
-                                    gra.FillEllipse(brush, new Rectangle(p.X * scale, p.Y * scale, shapeSize, shapeSize));
+                                    gra.FillEllipse(brush, new System.Drawing.Rectangle(p.X * scale, p.Y * scale, shapeSize, shapeSize));
                                 }
                             }
                         }

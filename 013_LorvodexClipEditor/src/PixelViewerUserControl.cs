@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using LorvoDex.Generic;
 using System.Drawing.Imaging;
-using LorvoDex.ImageLibrary;
 
 namespace Lorvodex.Clip.Editor
 {
@@ -39,14 +38,14 @@ namespace Lorvodex.Clip.Editor
             pixelViewer1.OnShowOutlineChanged += PixelViewer1_OnShowOutlineChanged;
             bnOutline.Checked = pixelViewer1.ShowLedOutline;
 
-            if (this.pixelItem.Layout == PixelLayout.Tree360 || this.pixelItem.Layout == PixelLayout.Tree) // tree
+            if (this.pixelItem.Layout == PixelLayout.MEGATREE || this.pixelItem.Layout == PixelLayout.HALF_MEGATREE) // tree
             {
                 slRotate.Visible = true;
                 // slRotate_ValueChanged has no isLoading guard, so this 90 reaches TreeRotate even
                 // during loading.
                 slRotate.Value = 90;
             }
-            else if (this.pixelItem.Layout == PixelLayout.Single)
+            else if (this.pixelItem.Layout == PixelLayout.STRING)
             {
                 this.bnOutline.Visible = true;
             }
