@@ -17,9 +17,11 @@ namespace Lorvodex.Clip
         public string ClipObjectName { get; set; }
 
         [Category("Animation"), Description("Animation applied to the object"), DisplayName("Animation")]
+        [TypeConverter(typeof(ExpandableObjectConverter))]
         public ITransformation Transform { get; set; }
 
         [Category("Trigger"), Description("When the animation runs"), DisplayName("Trigger")]
+        [TypeConverter(typeof(ExpandableObjectConverter))]
         public ITrigger Trigger { get; set; }
 
         /// <summary>
