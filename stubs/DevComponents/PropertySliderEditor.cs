@@ -1,4 +1,4 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.PropertySliderEditor (UI library not served by any registry): the attribute only carries the slider range; the property grid edits the value as text.
+// Stand-in for DevComponents DevComponents.DotNetBar.PropertySliderEditor (UI library not served by any registry): attribute asking a property grid for a slider between two values (the plain grid edits the number).
 using System;
 
 namespace DevComponents.DotNetBar
@@ -6,17 +6,17 @@ namespace DevComponents.DotNetBar
     [AttributeUsage(AttributeTargets.Property)]
     public class PropertySliderEditor : Attribute
     {
-        public int Minimum { get; private set; }
-        public int Maximum { get; private set; }
-        public bool ShowValue { get; private set; }
-        public int SliderWidth { get; private set; }
-
-        public PropertySliderEditor(int minimum, int maximum, bool showValue, int sliderWidth)
+        public PropertySliderEditor(int minValue, int maxValue, bool labelVisible, int labelWidth)
         {
-            Minimum = minimum;
-            Maximum = maximum;
-            ShowValue = showValue;
-            SliderWidth = sliderWidth;
+            MinValue = minValue;
+            MaxValue = maxValue;
+            LabelVisible = labelVisible;
+            LabelWidth = labelWidth;
         }
+
+        public int MinValue { get; private set; }
+        public int MaxValue { get; private set; }
+        public bool LabelVisible { get; private set; }
+        public int LabelWidth { get; private set; }
     }
 }
