@@ -16,11 +16,11 @@ namespace Lorvodex.Clip
         [ReadOnly(true)]
         public string ClipObjectName { get; set; }
 
-        [Category("Animation"), Description("Animation applied to the object"), DisplayName("Animation")]
+        [Category("Animation"), Description("Animation applied to the object"), DisplayName("Transform")]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         public ITransformation Transform { get; set; }
 
-        [Category("Trigger"), Description("When the animation runs"), DisplayName("Trigger")]
+        [Category("Trigger"), Description("When the animation runs"), DisplayName("Trigger Settings")]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         public ITrigger Trigger { get; set; }
 

@@ -16,7 +16,7 @@ namespace Lorvodex.Clip
         private string _caption;
         private Font _font;
 
-        [Category("Text"), Description("Text to display"), DisplayName("Text")]
+        [Category("Text"), Description("Text to display"), DisplayName("Caption")]
         public string Caption
         {
             get { return _caption; }
