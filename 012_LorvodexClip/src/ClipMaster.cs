@@ -628,7 +628,7 @@ namespace Lorvodex.Clip
                     Transition.InStyle.ToString() + "," +
                     Transition.OutDuration.ToString() + "," +
                     Transition.OutStyle.ToString() + "," +
-                    Transition.StepOnBeat.ToString() + "," +
+                    ((int)Transition.StepOnBeat).ToString() + "," +
                     Transition.StepsIn.ToString() + "," +
                     Transition.StepsOut.ToString() + "\" ";
 

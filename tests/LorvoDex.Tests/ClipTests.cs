@@ -7,6 +7,10 @@ using System.Windows.Forms;
 using System.Xml;
 using Lorvodex.Clip;
 using LorvoDex.Generic;
+using PixelItem = LorvoDex.Show.PixelItem;
+using RGB_Controller = LorvoDex.Pixel2D.RGB_Controller;
+using ClassFactory = LorvoDex.Show.PixelEffects.ClassFactory;
+using Transition = LorvoDex.Show.PixelEffects.Transition;
 using Xunit;
 
 namespace LorvoDex.Tests
@@ -16,25 +20,6 @@ namespace LorvoDex.Tests
     /// </summary>
     public class ClipTests
     {
-        /// <summary>
-        /// A plain pixel grid standing in for a show's pixel item: the clip only reads its size.
-        /// </summary>
-        private class TestLayout : IPixelLayout
-        {
-            public TestLayout(int w, int h) { Width = w; Height = h; }
-            public int Width { get; private set; }
-            public int Height { get; private set; }
-            public void AllLedsOff(bool useScreenOnly = false) { }
-            public void SetColour(int x, int y, Color colour) { }
-            public List<IPixel> GetPixels() { return new List<IPixel>(); }
-            public bool IsGridLayout { get { return true; } }
-            public int ModelX { get { return 0; } }
-            public int ModelY { get { return 0; } }
-            public int MaxModelX { get { return Width; } }
-            public int MaxModelY { get { return Height; } }
-            public PixelLayout Layout { get; set; }
-        }
-
         private static Animation Animate(ClipMaster clip, IClipObject obj, ITransformation transform, ITrigger trigger = null)
         {
             var anim = new Animation(obj.Name, transform, clip.Duration);
@@ -57,9 +42,12 @@ namespace LorvoDex.Tests
             return new Bitmap(clip.GetBitmap());
         }
 
+        /// <summary>Begins the clip as a show does, on a pixel grid item of the clip's screen size.</summary>
         private static void Begin(ClipMaster clip)
         {
-            clip.BeginEffect(new List<IPixelLayout> { new TestLayout(clip.ScreenWidth, clip.ScreenHeight) }, clip.ScreenWidth, clip.ScreenHeight);
+            var grid = new PixelItem(new LorvoDex.Show.Show(), "Grid", new List<RGB_Controller> { new RGB_Controller("1", clip.ScreenWidth * clip.ScreenHeight, "NONE") },
+                PixelLayout.GRID, null, clip.ScreenWidth, clip.ScreenHeight);
+            clip.BeginEffect(new List<IPixelLayout> { grid }, grid.Width, grid.Height);
         }
 
         private static bool IsColour(Bitmap bmp, int x, int y, Color c)
@@ -76,37 +64,37 @@ namespace LorvoDex.Tests
         [Fact]
         public void PlayedClipMovesFadesRotatesAndResizesShapes()
         {
-            var clip = new ClipMaster(null, 200, 200, 1000);
-            var moving = Add(clip, new Lorvodex.Clip.Rectangle(20, 20, 10, 10, Color.Empty, Color.Red));
-            Animate(clip, moving, new Movement(20, 20, 180, 20));
-            var fading = Add(clip, new Circle(50, 100, 20, 20, Color.Empty, Color.Blue));
+            var clip = new ClipMaster(null, 100, 100, 1000);
+            var moving = Add(clip, new Lorvodex.Clip.Rectangle(10, 10, 6, 6, Color.Empty, Color.Red));
+            Animate(clip, moving, new Movement(10, 10, 90, 10));
+            var fading = Add(clip, new Circle(25, 50, 10, 10, Color.Empty, Color.Blue));
             Animate(clip, fading, new Fade(255, 0));
-            var turning = Add(clip, new Lorvodex.Clip.Rectangle(150, 100, 60, 6, Color.Empty, Color.Lime));
+            var turning = Add(clip, new Lorvodex.Clip.Rectangle(75, 50, 30, 4, Color.Empty, Color.Lime));
             Animate(clip, turning, new Rotator(1, 0));
-            var growing = Add(clip, new Circle(100, 170, 10, 10, Color.Empty, Color.Yellow));
+            var growing = Add(clip, new Circle(50, 85, 6, 6, Color.Empty, Color.Yellow));
             Animate(clip, growing, new Resize() { Factor = 1 });
 
             Begin(clip);
             using (var start = Frame(clip, 0))
             {
-                Assert.True(IsColour(start, 20, 20, Color.Red));
-                Assert.True(IsColour(start, 50, 100, Color.Blue));
-                Assert.True(IsColour(start, 175, 100, Color.Lime));
-                Assert.False(IsColour(start, 100, 162, Color.Yellow));
+                Assert.True(IsColour(start, 10, 10, Color.Red));
+                Assert.True(IsColour(start, 25, 50, Color.Blue));
+                Assert.True(IsColour(start, 87, 50, Color.Lime));
+                Assert.False(IsColour(start, 50, 81, Color.Yellow));
             }
             using (var quarter = Frame(clip, 250))
             {
-                Assert.True(IsColour(quarter, 60, 20, Color.Red));
-                Assert.False(IsColour(quarter, 20, 20, Color.Red));
-                Assert.InRange(quarter.GetPixel(50, 100).A, 170, 210);
-                Assert.True(IsColour(quarter, 150, 125, Color.Lime));
-                Assert.False(IsColour(quarter, 175, 100, Color.Lime));
+                Assert.True(IsColour(quarter, 30, 10, Color.Red));
+                Assert.False(IsColour(quarter, 10, 10, Color.Red));
+                Assert.InRange(quarter.GetPixel(25, 50).A, 170, 210);
+                Assert.True(IsColour(quarter, 75, 62, Color.Lime));
+                Assert.False(IsColour(quarter, 87, 50, Color.Lime));
             }
             using (var end = Frame(clip, 1000))
             {
-                Assert.True(IsColour(end, 180, 20, Color.Red));
-                Assert.Equal(0, end.GetPixel(50, 100).A);
-                Assert.True(IsColour(end, 100, 162, Color.Yellow));
+                Assert.True(IsColour(end, 90, 10, Color.Red));
+                Assert.Equal(0, end.GetPixel(25, 50).A);
+                Assert.True(IsColour(end, 50, 81, Color.Yellow));
             }
             clip.EndEffect();
         }
@@ -114,25 +102,25 @@ namespace LorvoDex.Tests
         [Fact]
         public void RepeatersDrawCopiesOfTheShape()
         {
-            var clip = new ClipMaster(null, 200, 200, 1000);
-            var dot = Add(clip, new Circle(20, 20, 10, 10, Color.Empty, Color.Red));
-            Animate(clip, dot, new Multiply() { Columns = 3, Rows = 2, GapX = 10, GapY = 10 });
-            var star = Add(clip, new Star(100, 100, 5, 5, Color.Empty, Color.Lime));
+            var clip = new ClipMaster(null, 100, 100, 1000);
+            var star = Add(clip, new Star(50, 50, 5, 3, Color.Empty, Color.Lime));
             Animate(clip, star, new Starfield() { NumberOfStars = 10 });
-            var flake = Add(clip, new Circle(50, 50, 6, 6, Color.Empty, Color.Blue));
+            var flake = Add(clip, new Circle(25, 25, 4, 4, Color.Empty, Color.Blue));
             Animate(clip, flake, new Snowing() { NumberOfFlakes = 10, MinScale = 1 });
+            var dot = Add(clip, new Circle(10, 10, 6, 6, Color.Empty, Color.Red));
+            Animate(clip, dot, new Multiply() { Columns = 3, Rows = 2, GapX = 4, GapY = 4 });
 
             Begin(clip);
             using (var frame = Frame(clip, 500))
             {
-                foreach (var p in new[] { new Point(20, 20), new Point(40, 20), new Point(60, 20), new Point(20, 40), new Point(60, 40) })
+                foreach (var p in new[] { new Point(10, 10), new Point(20, 10), new Point(30, 10), new Point(10, 20), new Point(30, 20) })
                     Assert.True(IsColour(frame, p.X, p.Y, Color.Red));
-                Assert.False(IsColour(frame, 80, 20, Color.Red));
+                Assert.False(IsColour(frame, 40, 10, Color.Red));
             }
-            var starPattern = ((IReapeater)clip.GetChains().First(a => a.Transform is Starfield).Transform).Pattern(star, 200, 200);
-            var flakesEarly = ((IReapeater)clip.GetChains().First(a => a.Transform is Snowing).Transform).Pattern(flake, 200, 200);
+            var starPattern = ((IReapeater)clip.GetChains().First(a => a.Transform is Starfield).Transform).Pattern(star, 100, 100);
+            var flakesEarly = ((IReapeater)clip.GetChains().First(a => a.Transform is Snowing).Transform).Pattern(flake, 100, 100);
             Frame(clip, 600).Dispose();
-            var flakesLater = ((IReapeater)clip.GetChains().First(a => a.Transform is Snowing).Transform).Pattern(flake, 200, 200);
+            var flakesLater = ((IReapeater)clip.GetChains().First(a => a.Transform is Snowing).Transform).Pattern(flake, 100, 100);
             Assert.Equal(10, starPattern.Count);
             Assert.True(flakesEarly.Zip(flakesLater, (a, b) => b.Y > a.Y || b.Y < 0).All(x => x));
             clip.EndEffect();
@@ -141,7 +129,7 @@ namespace LorvoDex.Tests
         [Fact]
         public void TriggersRunOnceRepeatOnBeatsAndOnAChannelColour()
         {
-            var clip = new ClipMaster(null, 200, 100, 2000);
+            var clip = new ClipMaster(null, 100, 80, 2000);
             var once = Add(clip, new Circle(0, 10, 4, 4, Color.Empty, Color.Red));
             Animate(clip, once, new Movement(0, 10, 100, 10), new TriggerOnce() { StartTime = 500, DurationMs = 100 });
             var repeat = Add(clip, new Circle(0, 30, 4, 4, Color.Empty, Color.Red));
@@ -181,7 +169,9 @@ namespace LorvoDex.Tests
         [Fact]
         public void EveryKindOfShapeAndAnimationSurvivesExportAndImport()
         {
+            Factory.classFactory = new ClassFactory();
             var clip = new ClipMaster(null, 300, 200, 3000) { StartTime = 1000 };
+            clip.Transition = new Transition() { InStyle = TransitionStyle.FadeIn, InDuration = 500, StepOnBeat = EBeatType.BEAT_B, StepsIn = 3 };
             var shapes = new IClipObject[]
             {
                 new Lorvodex.Clip.Rectangle(10, 10, 20, 10, Color.Green, Color.Yellow),
@@ -221,6 +211,7 @@ namespace LorvoDex.Tests
                 Assert.NotNull(imported);
                 Assert.Equal(clip.toXml(), imported.toXml());
                 Assert.Equal(1000, imported.StartTime);
+                Assert.Equal(TransitionStyle.FadeIn, imported.Transition.InStyle);
                 Assert.Equal(EFinalState.ORIGINAL, ((Movement)imported.GetChains().First(a => a.Transform is Movement).Transform).FinalState);
                 Assert.Equal(11, imported.GetChains().Count());
                 Assert.Equal(10, imported.ClipManager.GetClips().Count());
