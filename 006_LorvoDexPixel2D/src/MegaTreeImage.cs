@@ -113,7 +113,7 @@ namespace LorvoDex.Pixel2D
             double TWO_PI = (2 * Math.PI);
             double FROM_ANGLE = 0;
             double theta2Rotate = (Math.PI * rotateAngle) / 180.0;
-            if (pixelItem.Layout == PixelLayout.REV_TRI)
+            if (pixelItem.Layout == PixelLayout.HALF_MEGATREE)
             {
                 delAngle = delAngle / 2;
                 FROM_ANGLE = TWO_PI / 2;

@@ -383,37 +383,37 @@ namespace LorvoDex.Pixel2D
             get
             {
                 if (bnString.Checked)
-                    return PixelLayout.Line;
+                    return PixelLayout.STRING;
                 if (bnGrid.Checked)
-                    return PixelLayout.Grid;
+                    return PixelLayout.GRID;
                 if (bnFullTree.Checked)
-                    return PixelLayout.Tree;
+                    return PixelLayout.MEGATREE;
                 if (bnPartTree.Checked)
-                    return PixelLayout.Tree2;
+                    return PixelLayout.HALF_MEGATREE;
                 // Reached when shape is checked, since bnLayoutButton_Click always checks one of
                 // the five.
-                return PixelLayout.Matrix;
+                return PixelLayout.SHAPE;
             }
             set
             {
                 switch (value)
                 {
-                    case PixelLayout.Line:
+                    case PixelLayout.STRING:
                         bnString.Enabled = true;
                         bnLayoutButton_Click(bnString, null);
                         break;
-                    case PixelLayout.Grid:
+                    case PixelLayout.GRID:
                         bnGrid.Enabled = true;
                         bnLayoutButton_Click(bnGrid, null);
                         break;
-                    case PixelLayout.Tree2:
+                    case PixelLayout.HALF_MEGATREE:
                         // The chosen button is re-enabled because AllowEditName(false) disables
                         // every layout button. Set PixelLayout after AllowEditName so the selected
                         // one stays usable.
                         bnPartTree.Enabled = true;
                         bnLayoutButton_Click(bnPartTree, null);
                         break;
-                    case PixelLayout.Tree:
+                    case PixelLayout.MEGATREE:
                         bnFullTree.Enabled = true;
                         bnLayoutButton_Click(bnFullTree, null);
                         break;
@@ -465,7 +465,7 @@ namespace LorvoDex.Pixel2D
                     // A matrix import has no width, so its pixel count goes into the height input,
                     // which serves as the pixel count for shape. A count outside 1 to 7000 is
                     // rejected by the input, and the old value stays.
-                    if (pixelItemNew.Layout == PixelLayout.Matrix)
+                    if (pixelItemNew.Layout == PixelLayout.SHAPE)
                     {
                         try
                         {

@@ -97,7 +97,7 @@ namespace LorvoDex.Pixel2D
             this.controllerListControl1.Modified = false;
             this.controllerListControl1.Name = "controllerListControl1";
             this.controllerListControl1.PixelItemName = "My Pixel Grid";
-            this.controllerListControl1.PixelLayout = LorvoDex.Generic.PixelLayout.BottomLeftVertical;
+            this.controllerListControl1.PixelLayout = LorvoDex.Generic.PixelLayout.STRING;
             this.controllerListControl1.Size = new System.Drawing.Size(773, 561);
             this.controllerListControl1.TabIndex = 5;
             this.controllerListControl1.Load += new System.EventHandler(this.controllerListControl1_Load);

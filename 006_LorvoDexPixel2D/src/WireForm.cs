@@ -179,7 +179,7 @@ namespace LorvoDex.Pixel2D
             {
                 // Only the three grid layouts refresh ledWidth and ledHeight. Other layouts keep
                 // the earlier values, which GridWidth and GridHeight report.
-                if (pixelItem.Layout == PixelLayout.GRID || pixelItem.Layout == PixelLayout.MirroredSerpentineGrid || pixelItem.Layout == PixelLayout.MirroredStraightGrid)
+                if (pixelItem.Layout == PixelLayout.GRID || pixelItem.Layout == PixelLayout.MEGATREE || pixelItem.Layout == PixelLayout.HALF_MEGATREE)
                 {
                     this.ledWidth = pixelItem.Width;
                     this.ledHeight = pixelItem.Height;
@@ -201,7 +201,7 @@ namespace LorvoDex.Pixel2D
             PixelItemPropertiesForm frm = new PixelItemPropertiesForm(false);
             frm.Controllers = pixelItem.controllers;
 
-            if (pixelItem.IsGridLayout && pixelItem.Layout != PixelLayout.LIGHT_TO_CONTROLLER)
+            if (pixelItem.IsGridLayout && pixelItem.Layout != PixelLayout.STRING)
             {
                 if (gridwidth >= 0)
                     frm.GridWidth = gridwidth;
@@ -228,7 +228,7 @@ namespace LorvoDex.Pixel2D
                 // save these changes etc
                 pixelItem.Name = frm.GridName;
 
-                if (pixelItem.Layout == PixelLayout.GRID || pixelItem.Layout == PixelLayout.MirroredSerpentineGrid || pixelItem.Layout == PixelLayout.MirroredStraightGrid)
+                if (pixelItem.Layout == PixelLayout.GRID || pixelItem.Layout == PixelLayout.MEGATREE || pixelItem.Layout == PixelLayout.HALF_MEGATREE)
                 {
                     // update controls
                     // although we set these values, they are width and height of the PixelGrid, not the LED's attached as we
@@ -236,13 +236,13 @@ namespace LorvoDex.Pixel2D
                     pixelItem.SetGridSize(frm.GridWidth, frm.GridHeight, frm.Controllers);
                     return result;
                 }
-                else if (pixelItem.Layout == PixelLayout.CHANNEL)
+                else if (pixelItem.Layout == PixelLayout.SHAPE)
                 {
                     // we need to reconfigure how controllers map to lights etc
                     pixelItem.ControllerConfigChanged(frm.Controllers);
                     return result;
                 }
-                else if (pixelItem.Layout == PixelLayout.LIGHT_TO_CONTROLLER)
+                else if (pixelItem.Layout == PixelLayout.STRING)
                 {
                     // There is one pixel per channel in a single row. For example, controllers of
                     // 170 and 50 channels give a 220 x 1 grid.

@@ -95,7 +95,7 @@ namespace LorvoDex.Pixel2D.WebCamMapping
                 var network = Protocols.Manager.GetNetwork(rgb.networkId);
                 if ((network == null) || (network is Protocols.DummyDevice))
                 {
-                    MessageBox.Show("Network " + pixelItem.controllers[0].networkId + " was not found.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("Network " + rgb.networkId + " was not found.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
             }

@@ -102,10 +102,10 @@ namespace Lorvodex.Library
                 // Each ticked fixture box ORs its flag into one mask; an entry passes when it
                 // shares at least one flag with it. With every fixture box clear the mask is 0, so
                 // no entry passes.
-                LibraryItem.ESuitability suitability = (cbxStrings.Checked ? LibraryItem.ESuitability.PIXEL_STRING : 0) |
-                                                       (cbxGrids.Checked ? LibraryItem.ESuitability.PIXEL_GRID : 0) |
-                                                       (cbxMegaTrees.Checked ? LibraryItem.ESuitability.PIXEL_MEGA_TREE : 0) |
-                                                       (cbxMultiple.Checked ? LibraryItem.ESuitability.ACROSS_MULTIPLE : 0);
+                LibraryItem.ESuitability suitability = (cbxStrings.Checked ? LibraryItem.ESuitability.PIXEL_STRINGS : 0) |
+                                                       (cbxGrids.Checked ? LibraryItem.ESuitability.PIXEL_GRIDS : 0) |
+                                                       (cbxMegaTrees.Checked ? LibraryItem.ESuitability.PIXEL_MEGATREE : 0) |
+                                                       (cbxMultiple.Checked ? LibraryItem.ESuitability.PIXEL_MULTIPLE : 0);
 
                 foreach (var lib in library.Entries)
                 {

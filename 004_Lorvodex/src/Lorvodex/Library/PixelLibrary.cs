@@ -24,7 +24,7 @@ namespace Lorvodex.Library
         public PixelLibrary()
         {
 
-            Filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LorvoDex\\PixelEffects.library");
+            Filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LorvoDex", "PixelEffects.library");
             // Each construction replaces the static Instance, so the most recently created library
             // is the one reached through it.
             Instance = this;
