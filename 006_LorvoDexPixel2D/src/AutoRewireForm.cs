@@ -173,7 +173,7 @@ namespace LorvoDex.Pixel2D
             this.chkZigZag.Name = "chkZigZag";
             this.chkZigZag.Size = new System.Drawing.Size(230, 22);
             this.chkZigZag.TabIndex = 2;
-            this.chkZigZag.Text = "Zig-zag (each run back the other way)";
+            this.chkZigZag.Text = "Zig-zag (runs alternate)";
             // 
             // lblSize
             // 
@@ -204,6 +204,8 @@ namespace LorvoDex.Pixel2D
             // 
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(274, 222);
             this.Controls.Add(this.lblSize);
             this.Controls.Add(this.grpStart);

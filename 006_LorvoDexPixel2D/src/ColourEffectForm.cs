@@ -35,13 +35,13 @@ namespace LorvoDex.Pixel2D
             // 
             this.colourEffectControl.Location = new System.Drawing.Point(4, 4);
             this.colourEffectControl.Name = "colourEffectControl";
-            this.colourEffectControl.Size = new System.Drawing.Size(475, 169);
+            this.colourEffectControl.Size = new System.Drawing.Size(560, 190);
             this.colourEffectControl.TabIndex = 0;
             // 
             // btnOK
             // 
             this.btnOK.DialogResult = DialogResult.OK;
-            this.btnOK.Location = new System.Drawing.Point(323, 180);
+            this.btnOK.Location = new System.Drawing.Point(408, 200);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 1;
@@ -50,7 +50,7 @@ namespace LorvoDex.Pixel2D
             // btnCancel
             // 
             this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(404, 180);
+            this.btnCancel.Location = new System.Drawing.Point(489, 200);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 2;
@@ -60,7 +60,9 @@ namespace LorvoDex.Pixel2D
             // 
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(484, 212);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(568, 232);
             this.Controls.Add(this.colourEffectControl);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.btnCancel);

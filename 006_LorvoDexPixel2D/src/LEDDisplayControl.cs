@@ -290,6 +290,9 @@ namespace LorvoDex.Pixel2D
                 int height = (int)formatter.Deserialize(stream);
                 int count = (int)formatter.Deserialize(stream);
                 AnimMgr.Deserialize(stream);
+                // The file keeps only the grid size, so the grid is rebuilt from the header.
+                LedDisplay.SetGridSize(width, height, new System.Collections.Generic.List<RGB_Controller>());
+                AnimMgr.PixelGrid = LedDisplay;
 
                 // Reset has to run before Start so that the buffer matches the loaded grid.
                 Reset();

@@ -11,7 +11,7 @@ namespace LorvoDex.Pixel2D
     /// Scrollable canvas that draws the pixels of a PixelItem at their X, Y positions, with their
     /// channel numbers, the wiring order and their colours. Pixels are selected by click (Ctrl adds)
     /// or by dragging a rectangle, and selected pixels can be dragged to new positions.
-    /// Grid-like items (pixels 1 unit apart) are drawn 20 screen pixels per unit; items with larger
+    /// Grid-like items (pixels 1 unit apart) are drawn 30 screen pixels per unit; items with larger
     /// coordinates, such as webcam scans, are drawn 1 screen pixel per unit.
     /// </summary>
     public class PixelLayoutControl : ScrollableControl
@@ -25,7 +25,7 @@ namespace LorvoDex.Pixel2D
         /// </summary>
         public event PixelClicked OnPixel_Click;
 
-        private const int GridSpacing = 20;
+        private const int GridSpacing = 30;
         private const int Border = 20;
 
         private PixelItem pixelItem;

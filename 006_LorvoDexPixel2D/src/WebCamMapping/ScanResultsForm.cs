@@ -132,6 +132,8 @@ namespace LorvoDex.Pixel2D.WebCamMapping
             // 
             this.AcceptButton = this.bnApply;
             this.CancelButton = this.bnCancel;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(672, 390);
             this.Controls.Add(this.lblSummary);
             this.Controls.Add(this.lsvResults);

@@ -92,6 +92,8 @@ namespace LorvoDex.Pixel2D.WebCamMapping
             // 
             this.AcceptButton = this.bnOK;
             this.CancelButton = this.bnCancel;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(334, 82);
             this.Controls.Add(this.lblCamera);
             this.Controls.Add(this.cbCamera);

@@ -98,6 +98,9 @@ namespace LorvoDex.Pixel2D
             return colours;
         }
 
+        // Left out of saved files: Mono's Random is not serializable. A loaded blender makes a
+        // new one when it first needs it.
+        [NonSerialized]
         Random random = new Random();
         //Generate a Colour between the colours in the list depending on where we are in the MaxSteps
         //Steps greater than MaxSteps cycles to 0
@@ -160,7 +163,7 @@ namespace LorvoDex.Pixel2D
             if (Direction == ColourEffectStyle.Mosaic)
             {
                 if (CycleSpeed > 0)
-                    return GetShade(random.Next(0, MaxSteps)); //Random
+                    return GetShade((random ?? (random = new Random())).Next(0, MaxSteps)); //Random
                 else
                     return GetShade((int)(Math.Abs(((Math.Cos(xpos)) + (Math.Sin(ypos))) * MaxSteps)));
             }
