@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class Bar : ToolStrip
+    public class Bar : ToolStrip, System.ComponentModel.ISupportInitialize
     {
         public Bar()
         {
@@ -16,5 +16,20 @@ namespace DevComponents.DotNetBar
         public int ItemSpacing { get; set; }
         public bool Stretch { get; set; }
         public eDotNetBarStyle Style { get; set; }
+
+        protected override void OnItemAdded(ToolStripItemEventArgs e)
+        {
+            base.OnItemAdded(e);
+            ItemFlattener.ItemAdded(this, e.Item);
+        }
+
+        // The designer brackets its settings with BeginInit/EndInit; nothing is deferred here.
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
     }
 }

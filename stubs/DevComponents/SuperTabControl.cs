@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class SuperTabControl : System.Windows.Forms.TabControl
+    public class SuperTabControl : System.Windows.Forms.TabControl, System.ComponentModel.ISupportInitialize
     {
         private readonly Dictionary<BaseItem, TabPage> commandPages = new Dictionary<BaseItem, TabPage>();
         private bool syncing;
@@ -15,6 +15,7 @@ namespace DevComponents.DotNetBar
 
         public SuperTabControl()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Tabs = new TabsCollection(this);
         }
 
@@ -70,6 +71,14 @@ namespace DevComponents.DotNetBar
             return null;
         }
 
+        private int FirstTabIndex()
+        {
+            for (int i = 0; i < TabPages.Count; i++)
+                if (ItemOf(TabPages[i]) is SuperTabItem)
+                    return i;
+            return -1;
+        }
+
         internal void SyncPages()
         {
             if (syncing)
@@ -99,6 +108,9 @@ namespace DevComponents.DotNetBar
                         {
                             page = new TabPage(item.Text);
                             commandPages[item] = page;
+                            BaseItem command = item;
+                            TabPage commandPage = page;
+                            item.TextChanged += delegate { commandPage.Text = command.Text; };
                         }
                         page.Text = item.Text;
                         wanted.Add(page);
@@ -133,8 +145,9 @@ namespace DevComponents.DotNetBar
             BaseItem item = ItemOf(base.SelectedTab);
             if (item != null && !(item is SuperTabItem) && !syncing)
             {
-                if (lastIndex >= 0 && lastIndex < TabPages.Count)
-                    SelectedIndex = lastIndex;
+                int back = lastIndex >= 0 && lastIndex < TabPages.Count ? lastIndex : FirstTabIndex();
+                if (back >= 0)
+                    SelectedIndex = back;
                 item.PerformClick();
                 return;
             }
@@ -195,6 +208,15 @@ namespace DevComponents.DotNetBar
         {
             public BaseItem CloseBox { get; } = new BaseItem();
             public BaseItem MenuBox { get; } = new BaseItem();
+        }
+
+        // The designer brackets its settings with BeginInit/EndInit; nothing is deferred here.
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 }

@@ -5,10 +5,13 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class TabControl : System.Windows.Forms.TabControl
+    public class TabControl : System.Windows.Forms.TabControl, System.ComponentModel.ISupportInitialize
     {
+        private bool syncing;
+
         public TabControl()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Tabs = new TabsCollection(this);
         }
 
@@ -51,18 +54,28 @@ namespace DevComponents.DotNetBar
 
         internal void SyncOrder()
         {
-            int index = 0;
-            foreach (TabItem item in Tabs)
+            if (syncing)
+                return;
+            syncing = true;
+            try
             {
-                TabPage page = item.AttachedControl as TabPage;
-                if (page == null || !TabPages.Contains(page))
-                    continue;
-                if (TabPages.IndexOf(page) != index)
+                int index = 0;
+                foreach (TabItem item in Tabs)
                 {
-                    TabPages.Remove(page);
-                    TabPages.Insert(index, page);
+                    TabPage page = item.AttachedControl as TabPage;
+                    if (page == null || !TabPages.Contains(page))
+                        continue;
+                    if (TabPages.IndexOf(page) != index)
+                    {
+                        TabPages.Remove(page);
+                        TabPages.Insert(index, page);
+                    }
+                    index++;
                 }
-                index++;
+            }
+            finally
+            {
+                syncing = false;
             }
         }
 
@@ -78,6 +91,7 @@ namespace DevComponents.DotNetBar
             protected override void InsertItem(int index, TabItem item)
             {
                 base.InsertItem(index, item);
+                item.Owner = owner;
                 owner.SyncOrder();
             }
 
@@ -104,6 +118,15 @@ namespace DevComponents.DotNetBar
         public class TabColorScheme
         {
             public Color TabBackground { get; set; }
+        }
+
+        // The designer brackets its settings with BeginInit/EndInit; nothing is deferred here.
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 }

@@ -173,6 +173,16 @@ namespace LorvoDex.Tests
             return null;
         }
 
+        /// <summary>
+        /// A left-button mouse event (MouseDown, MouseUp, MouseMove, MouseDoubleClick) at a point
+        /// of the control, as the window system would raise it.
+        /// </summary>
+        public static void Mouse(Control control, string what, System.Drawing.Point pt)
+        {
+            typeof(Control).GetMethod("On" + what, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, what == "MouseDoubleClick" ? 2 : 1, pt.X, pt.Y, 0) });
+        }
+
         public static object Field(object owner, string name)
         {
             return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);

@@ -59,12 +59,6 @@ namespace LorvoDex.Tests
             return item.Pixels.Single(p => p.X == x && p.Y == y);
         }
 
-        private static void Mouse(Control control, string what, Point pt)
-        {
-            typeof(Control).GetMethod("On" + what, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, pt.X, pt.Y, 0) });
-        }
-
         private static Point ScreenOf(PixelLayoutControl control, Pixel pixel)
         {
             PointF pt = (PointF)typeof(PixelLayoutControl).GetMethod("ToScreen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { pixel });
@@ -74,8 +68,8 @@ namespace LorvoDex.Tests
         private static void Click(PixelLayoutControl control, Pixel pixel)
         {
             Point pt = ScreenOf(control, pixel);
-            Mouse(control, "MouseDown", pt);
-            Mouse(control, "MouseUp", pt);
+            FormScript.Mouse(control, "MouseDown", pt);
+            FormScript.Mouse(control, "MouseUp", pt);
         }
 
         private static void Click(Form form, string button)
@@ -150,6 +144,49 @@ namespace LorvoDex.Tests
             Assert.Equal(80, item.NumberOfPixels);
             Assert.Equal(new[] { 1, 20 }, new[] { item.Pixels[60].ctrlIdx, item.Pixels[60].channelId });
             Assert.Equal(new[] { 1, 1 }, new[] { item.Pixels[79].ctrlIdx, item.Pixels[79].channelId });
+        }
+
+        /// <summary>
+        /// The properties dialog of the wiring editor rebuilds a string item as one row of one
+        /// pixel per channel, and gives a shape item one new pixel per added channel.
+        /// </summary>
+        [Fact]
+        public void WiringEditorPropertiesRebuildStringAndShapeItems()
+        {
+            AddEthernet("PixEth");
+            PixelItem line = new PixelItem(null, "Line", new List<RGB_Controller> { new RGB_Controller("1", 10, "PixEth") }, PixelLayout.STRING);
+            PixelItem shape = new PixelItem(null, "Shape", new List<RGB_Controller> { new RGB_Controller("1", 4, "PixEth") }, PixelLayout.SHAPE);
+            int shownCount = -1;
+            using (var script = new FormScript())
+            {
+                foreach (PixelItem item in new[] { line, shape })
+                {
+                    script.On<PixelItemPropertiesForm>(f =>
+                        {
+                            shownCount = f.GridHeight;
+                            Click(f, "bnAdd");
+                        })
+                        .On<AddControllerForm>(f =>
+                        {
+                            f.NetworkId = "PixEth";
+                            f.ControllerId = "127.0.0.1#2";
+                            f.NoOfLEDs = 6;
+                            Click(f, "bntOk");
+                        })
+                        .On<PixelItemPropertiesForm>(f =>
+                        {
+                            f.GridHeight = item.NumberOfPixels + 6;
+                            Click(f, "bnOk");
+                        });
+                    Assert.Equal(DialogResult.OK, WireForm.DisplayPixelItemProperties(item));
+                    Assert.Equal(item.NumberOfPixels - 6, shownCount);
+                }
+            }
+
+            Assert.Equal(new[] { 16, 1 }, new[] { line.Width, line.Height });
+            Assert.Equal(new[] { 1, 6 }, new[] { line.Pixels[15].ctrlIdx, line.Pixels[15].channelId });
+            Assert.Equal(10, shape.NumberOfPixels);
+            Assert.Equal(new[] { 1, 6 }, new[] { shape.Pixels[9].ctrlIdx, shape.Pixels[9].channelId });
         }
 
         [Fact]
@@ -232,11 +269,11 @@ namespace LorvoDex.Tests
                         auto = all();
                         // drag a rectangle round every pixel, align them on the top row, then
                         // space them out twice
-                        Mouse(layout, "MouseDown", new Point(2, 2));
+                        FormScript.Mouse(layout, "MouseDown", new Point(2, 2));
                         Point end = ScreenOf(layout, At(item, 2, 1));
                         end.Offset(10, 10);
-                        Mouse(layout, "MouseMove", end);
-                        Mouse(layout, "MouseUp", end);
+                        FormScript.Mouse(layout, "MouseMove", end);
+                        FormScript.Mouse(layout, "MouseUp", end);
                         Assert.Equal(6, layout.SelectedLEDs.Count);
                         Click(f, "bnAlignVertical");
                         Click(f, "bnSpaceHorizontal");
@@ -455,7 +492,7 @@ namespace LorvoDex.Tests
                         box.Refresh();
                         int w = box.Width / 3, h = box.Height / 5;
                         foreach (Point cell in new[] { new Point(0, 0), new Point(1, 2), new Point(2, 4) })
-                            Mouse(box, "MouseDown", new Point(cell.X * w + w / 2, cell.Y * h + h / 2));
+                            FormScript.Mouse(box, "MouseDown", new Point(cell.X * w + w / 2, cell.Y * h + h / 2));
                         Click(f, "btnSave");
                         f.Close();
                     })

@@ -1,4 +1,4 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.Controls.GroupPanel (UI library not served by any registry): a Panel with a border and its Text as a caption above its controls.
+// Stand-in for DevComponents DevComponents.DotNetBar.Controls.GroupPanel (UI library not served by any registry): a Panel with a border and its Text as a caption above its controls (children are placed below the caption).
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -10,7 +10,7 @@ namespace DevComponents.DotNetBar.Controls
 
         public GroupPanel()
         {
-            SetStyle(ControlStyles.ResizeRedraw, true);
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
         }
 
         public Color CanvasColor { get; set; }
@@ -31,10 +31,39 @@ namespace DevComponents.DotNetBar.Controls
             get
             {
                 Rectangle r = base.DisplayRectangle;
-                if (string.IsNullOrEmpty(Text))
-                    return r;
                 return new Rectangle(r.X, r.Y + CaptionHeight, r.Width, System.Math.Max(0, r.Height - CaptionHeight));
             }
+        }
+
+        // The designer places children relative to the area below the caption, and sets their
+        // Location after adding them, so they are moved down once the panel is created (or when
+        // added after that).
+        private readonly System.Collections.Generic.HashSet<Control> placed = new System.Collections.Generic.HashSet<Control>();
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (Created)
+                PlaceBelowCaption(e.Control);
+        }
+
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            placed.Remove(e.Control);
+        }
+
+        protected override void OnCreateControl()
+        {
+            foreach (Control control in Controls)
+                PlaceBelowCaption(control);
+            base.OnCreateControl();
+        }
+
+        private void PlaceBelowCaption(Control control)
+        {
+            if (control.Dock == DockStyle.None && placed.Add(control))
+                control.Top += CaptionHeight;
         }
 
         protected override void OnPaint(PaintEventArgs e)
