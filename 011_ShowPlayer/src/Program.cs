@@ -15,6 +15,8 @@ namespace ShowPlayer
             // MainForm.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Clips in the shows get their transitions from the show library.
+            LorvoDex.Generic.Factory.classFactory = new LorvoDex.Show.PixelEffects.ClassFactory();
             Application.Run(new MainForm());
         }
     }
