@@ -27,13 +27,13 @@ namespace LorvoDex.Designer
 		{
 			get
 			{
-                // Starts empty so the result is EBeatType.None when every marker box is cleared;
+                // Starts empty so the result is EBeatType.NONE when every marker box is cleared;
                 // each checked box ORs in its own flag, and all four start checked.
-                EBeatType bt= EBeatType.None;
-                if (rbBM1.Checked) bt |= EBeatType.A;
-                if (rbBM2.Checked) bt |= EBeatType.B;
-                if (rbBM3.Checked) bt |= EBeatType.C;
-                if (rbBM4.Checked) bt |= EBeatType.D;
+                EBeatType bt= EBeatType.NONE;
+                if (rbBM1.Checked) bt |= EBeatType.BEAT_A;
+                if (rbBM2.Checked) bt |= EBeatType.BEAT_B;
+                if (rbBM3.Checked) bt |= EBeatType.BEAT_C;
+                if (rbBM4.Checked) bt |= EBeatType.BEAT_D;
                 return bt;
 			}
 		}

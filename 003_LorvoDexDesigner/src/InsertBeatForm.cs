@@ -125,19 +125,19 @@ namespace LorvoDex.Designer
 
             if (cbInsertType.SelectedIndex == 0)
             {
-                this.show.AddBeat(position, EBeatType.A, false);
+                this.show.AddBeat(position, EBeatType.BEAT_A, false);
             }
             else if (cbInsertType.SelectedIndex == 1)
             {
-                this.show.AddBeat(position, EBeatType.B, false);
+                this.show.AddBeat(position, EBeatType.BEAT_B, false);
             }
             else if (cbInsertType.SelectedIndex == 2)
             {
-                this.show.AddBeat(position, EBeatType.C, false);
+                this.show.AddBeat(position, EBeatType.BEAT_C, false);
             }
             else if (cbInsertType.SelectedIndex == 3)
             {
-                this.show.AddBeat(position, EBeatType.D, false);
+                this.show.AddBeat(position, EBeatType.BEAT_D, false);
             }
             else
             {
@@ -264,7 +264,7 @@ namespace LorvoDex.Designer
         {
             if (mainForm != null)
             {
-                mainForm.ClearBeats("CLEAR ALL", EBeatType.All);
+                mainForm.ClearBeats("CLEAR ALL", EBeatType.ALL);
             }
         }
 
@@ -273,7 +273,7 @@ namespace LorvoDex.Designer
             if (mainForm != null)
             {
                 // This passes the same beat type as Clear All. Only the label argument differs.
-                mainForm.ClearBeats("CLEAR SCREEN", EBeatType.All);
+                mainForm.ClearBeats("CLEAR SCREEN", EBeatType.ALL);
             }
         }
 

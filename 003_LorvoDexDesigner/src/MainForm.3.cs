@@ -31,7 +31,7 @@ namespace LorvoDex.Designer
         /// Clears the given range on the active show. All beat types are cleared unless a caller
         /// narrows them, and nothing happens without an active show.
         /// </summary>
-        internal void ClearBeats(string range, LorvoDex.Generic.EBeatType beatTypes = Generic.EBeatType.ALL_BEATS)
+        internal void ClearBeats(string range, LorvoDex.Generic.EBeatType beatTypes = Generic.EBeatType.ALL)
         {
             ShowForm showForm = GetActiveShowForm();
             if (showForm != null)

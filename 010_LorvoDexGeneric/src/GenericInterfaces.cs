@@ -231,20 +231,7 @@ namespace LorvoDex.Generic
         /// ALL equals the four beats together (1 + 2 + 4 + 8). A new beat bit is left out unless
         /// ALL is widened.
         /// </summary>
-        ALL = 0x0F,
-        // The same beats under the names the designer and the effects use.
-        None = NONE,
-        A = BEAT_A,
-        B = BEAT_B,
-        C = BEAT_C,
-        D = BEAT_D,
-        BeatA = BEAT_A,
-        BeatB = BEAT_B,
-        BeatC = BEAT_C,
-        BeatD = BEAT_D,
-        All = ALL,
-        all = ALL,
-        ALL_BEATS = ALL,
+        ALL = 0x0F
     }
 
     public interface IPlayBeat

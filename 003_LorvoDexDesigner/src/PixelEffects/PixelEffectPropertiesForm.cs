@@ -1018,13 +1018,13 @@ namespace LorvoDex.Designer.PixelEffects
             if (pixelEffectPreview != null)
             {
                 if (sender == bnTestBeatA)
-                    pixelEffectPreview.PlayBeat(EBeatType.BeatA, 0);
+                    pixelEffectPreview.PlayBeat(EBeatType.BEAT_A, 0);
                 else if (sender == bnTestBeatB)
-                    pixelEffectPreview.PlayBeat(EBeatType.BeatB, 0);
+                    pixelEffectPreview.PlayBeat(EBeatType.BEAT_B, 0);
                 else if (sender == bnTestBeatC)
-                    pixelEffectPreview.PlayBeat(EBeatType.BeatC, 0);
+                    pixelEffectPreview.PlayBeat(EBeatType.BEAT_C, 0);
                 else if (sender == bnTestBeatD)
-                    pixelEffectPreview.PlayBeat(EBeatType.BeatD, 0);
+                    pixelEffectPreview.PlayBeat(EBeatType.BEAT_D, 0);
             }
         }
         #endregion

@@ -490,10 +490,10 @@ namespace LorvoDex.Generic
         private List<Beat> oldBeats;
 
         /// <summary>
-        /// The defaults of -1 mean no time range, and EBeatType.all matches every beat type through
+        /// The defaults of -1 mean no time range, and EBeatType.ALL matches every beat type through
         /// the bitwise AND.
         /// </summary>
-        public DeleteBeats_Cmd(Show.Show show, int startTime = -1, int endTime = -1, EBeatType beatTypes = EBeatType.all)
+        public DeleteBeats_Cmd(Show.Show show, int startTime = -1, int endTime = -1, EBeatType beatTypes = EBeatType.ALL)
         {
             this.startTime = startTime;
             this.endTime = endTime;
@@ -547,7 +547,7 @@ namespace LorvoDex.Generic
         private List<Beat> beatsLocked;
 
 
-        public LockBeats_Cmd(Show.Show show, int startTime = -1, int endTime = -1, EBeatType beatTypes = EBeatType.all,bool lockBeats = true)
+        public LockBeats_Cmd(Show.Show show, int startTime = -1, int endTime = -1, EBeatType beatTypes = EBeatType.ALL,bool lockBeats = true)
         {
             this.startTime = startTime;
             this.endTime = endTime;

@@ -799,19 +799,19 @@ namespace LorvoDex.Show.PixelEffects
 				{
 					Transition.PlayBeat(beatType, currentMs - StartTime, Duration);
 				}
-				if (beatType == EBeatType.A)
+				if (beatType == EBeatType.BEAT_A)
 				{
 					DoBeat(BeatMarkerA);
 				}
-				else if (beatType == EBeatType.B)
+				else if (beatType == EBeatType.BEAT_B)
 				{
 					DoBeat(BeatMarkerB);
 				}
-				else if (beatType == EBeatType.C)
+				else if (beatType == EBeatType.BEAT_C)
 				{
 					DoBeat(BeatMarkerC);
 				}
-				else if (beatType == EBeatType.D)
+				else if (beatType == EBeatType.BEAT_D)
 				{
 					DoBeat(BeatMarkerD);
 				}

@@ -49,7 +49,7 @@ namespace LorvoDex.Show.PixelEffects
             OutDuration = 0;
             InStyle = TransitionStyle.None;
             OutStyle = TransitionStyle.None;
-            StepOnBeat = EBeatType.None;
+            StepOnBeat = EBeatType.NONE;
             StepsIn = 0;
             StepsOut = 0;
             step = 0;
@@ -100,7 +100,7 @@ namespace LorvoDex.Show.PixelEffects
                 // unchanged.
                 if (OutDuration > 10)
                 {
-                    if (StepOnBeat != EBeatType.None && StepsOut > 0)
+                    if (StepOnBeat != EBeatType.NONE && StepsOut > 0)
                     {
                         float percent = 100;
                         // Out progress reaches 100% once the step count is met. For example, 2 of
@@ -121,7 +121,7 @@ namespace LorvoDex.Show.PixelEffects
             {
                 if (InDuration > 10)
                 {
-                    if (StepOnBeat != EBeatType.None && StepsIn > 0)
+                    if (StepOnBeat != EBeatType.NONE && StepsIn > 0)
                     {
                         float percent = (float)step / (float)StepsIn * 100;
                         return DoInTransition(bmp, percent);
