@@ -462,7 +462,7 @@ namespace LorvoDex.Pixel2D
 
                 if (pixelItemNew.ImportLayout(dlgImport.FileName))
                 {
-                    // A matrix import has no width, so its pixel count goes into the height input,
+                    // A shape import has no width, so its pixel count goes into the height input,
                     // which serves as the pixel count for shape. A count outside 1 to 7000 is
                     // rejected by the input, and the old value stays.
                     if (pixelItemNew.Layout == PixelLayout.SHAPE)

@@ -192,7 +192,7 @@ namespace LorvoDex.Pixel2D
 
         /// <summary>
         /// A gridwidth or gridHeight of 0 or more overrides the item's own size, and -1 keeps it.
-        /// For non-grid and LIGHT_TO_CONTROLLER layouts, GridHeight carries the pixel count and
+        /// For non-grid and STRING layouts, GridHeight carries the pixel count and
         /// GridWidth is not set.
         /// </summary>
         public static DialogResult DisplayPixelItemProperties(PixelItem pixelItem, int gridwidth = -1, int gridHeight = -1)
