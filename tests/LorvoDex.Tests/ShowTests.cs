@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
@@ -22,29 +23,6 @@ namespace LorvoDex.Tests
     [Collection("Protocols")]
     public class ShowTests
     {
-        /// <summary>
-        /// Records what the show sends to a network, with the show time of each call.
-        /// </summary>
-        class RecordingNetwork : IProtocol, IProtocolRGB, IProtocolFade, IProtocolEffect, IAdvancedProtocol
-        {
-            public List<string> Calls = new List<string>();
-            public Stopwatch Clock = Stopwatch.StartNew();
-            void Log(string s) { lock (Calls) Calls.Add(Clock.ElapsedMilliseconds + " " + s); }
-            public string NetworkType { get { return "Recording"; } }
-            public string NetworkId { get; set; }
-            public string Description { get { return "Recording"; } }
-            public void Open() { }
-            public void Close() { }
-            public void Brightness(string dev, int ch, byte v) { Log("B " + dev + "/" + ch + "=" + v); }
-            public void RGBBrightness(string dev, int ch, byte r, byte g, byte b) { Log("RGB " + dev + "/" + ch + "=" + r + "," + g + "," + b); }
-            public void Fade(string dev, int ch, byte s, byte e, double ms) { Log("F " + dev + "/" + ch + "=" + s + ">" + e + " " + ms); }
-            public void Effect(string dev, int ch, byte b, byte t, byte s) { Log("E " + dev + "/" + ch + "=" + b + " " + t); }
-            public void BeginUpdate(bool clearAll = false) { }
-            public void EndUpdate() { }
-            public string toXML() { return ""; }
-            public List<string> Find(string prefix) { lock (Calls) return Calls.Where(c => c.Split(new[] { ' ' }, 2)[1].StartsWith(prefix)).ToList(); }
-        }
-
         static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "showtests", Guid.NewGuid().ToString("N"));
@@ -150,52 +128,6 @@ namespace LorvoDex.Tests
             Assert.False(new LorvoDex.Show.Show().Open(file, out err));
             Assert.Contains("Show Expected", err);
             Assert.False(new LorvoDex.Show.Show().Open(file + ".missing", out err));
-        }
-
-        [Fact]
-        public void PlayedShowReachesTheNetworkOnTimeAndPauses()
-        {
-            var net = new RecordingNetwork { NetworkId = "REC" };
-            Manager.RemoveNetwork("REC");
-            Assert.True(Manager.AddNetwork(net, "REC"));
-            try
-            {
-                var show = BuildShow(TempDir(), "REC");
-                show.Duration = 900;
-                var player = new LorvoDex.Show.ShowPlayer();
-                bool stopped = false;
-                player.showStoppingHandler += () => stopped = true;
-                net.Clock.Restart();
-                player.Play(show, 0, 0, 1);
-                var sw = Stopwatch.StartNew();
-                int pausedAt = -1;
-                while (!stopped && sw.ElapsedMilliseconds < 5000)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(2);
-                    if (pausedAt < 0 && player.CurrentTime >= 350)
-                    {
-                        player.Pause();
-                        pausedAt = player.CurrentTime;
-                        var hold = Stopwatch.StartNew();
-                        while (hold.ElapsedMilliseconds < 300) { Application.DoEvents(); Thread.Sleep(2); }
-                        Assert.InRange(player.CurrentTime, pausedAt, pausedAt + 40);
-                        player.Pause();
-                    }
-                }
-                Assert.True(stopped);
-                // on at 100 ms (brightness 200), fade from 300 ms, blue at 500 ms (+300 ms paused)
-                int on = int.Parse(net.Find("B 1/1=200").First().Split(' ')[0]);
-                Assert.InRange(on, 60, 300);
-                Assert.Single(net.Find("F 1/1=0>255 400"));
-                int blue = int.Parse(net.Find("RGB 1/2=0,0,255").First().Split(' ')[0]);
-                Assert.InRange(blue, 750, 1050);
-                Assert.NotEmpty(net.Find("RGB 1/2=0,0,0"));
-            }
-            finally
-            {
-                Manager.RemoveNetwork("REC");
-            }
         }
 
         [Fact]
@@ -415,6 +347,235 @@ namespace LorvoDex.Tests
             lip.BuildEvents();
             Assert.NotEmpty(face.GetSegment("Wide").GetAllEvents());
             Assert.NotEmpty(face.GetSegment("Closed").GetAllEvents());
+        }
+    }
+}
+
+namespace LorvoDex.Tests
+{
+    /// <summary>
+    /// A show played and validated against the stand-in controller over Ethernet (127.0.0.2).
+    /// </summary>
+    [Collection("Protocols")]
+    public class ShowOnStandInTests : IClassFixture<ControllerStandInProcess>, IDisposable
+    {
+        private const string Ctrl = ControllerStandInProcess.Address;
+        private readonly ControllerStandInProcess standIn;
+        private readonly LorvoDex_v1_Ethernet net = new LorvoDex_v1_Ethernet("EthShow", "");
+
+        public ShowOnStandInTests(ControllerStandInProcess standIn)
+        {
+            this.standIn = standIn;
+            standIn.Clear();
+            standIn.InNamespace(net.Open);
+            Manager.RemoveNetwork("EthShow");
+            Assert.True(Manager.AddNetwork(net, "EthShow"));
+        }
+
+        public void Dispose()
+        {
+            Manager.RemoveNetwork("EthShow");
+        }
+
+        private static LorvoDex.Show.Show SmallShow(out PixelItem grid)
+        {
+            // no audio device here: the show keeps to its own clock
+            var show = new LorvoDex.Show.Show { Name = "Stand-in", Duration = 1200, MediaFile = Path.Combine(Path.GetTempPath(), "music.wav") };
+            var arch = new DisplayItem(show, "Arch");
+            show.Add(arch);
+            var left = new Segment("Left");
+            arch.Add(left);
+            left.addChannel(new Channel("Left", "White", left, "EthShow", Ctrl, 3));
+            var right = new Segment("Right");
+            arch.Add(right);
+            right.addChannel(new Channel("Right", "RGB", right, "EthShow", Ctrl, 2));
+            grid = new PixelItem(show, "Matrix", new List<RGB_Controller> { new RGB_Controller(Ctrl, 4, "EthShow") }, PixelLayout.GRID, null, 2, 2);
+            show.Add(grid);
+            left.Add(new EventOn(left, 100, 300, 200, Color.White));
+            left.Add(new EventFade(left, 500, 400, 0, 255, Color.White));
+            right.Add(new BasicEvent(right, 300, 300, Color.Blue));
+            IGridRow pixel = grid.GetRows()[0];
+            pixel.Add(new BasicEvent(pixel, 200, 500, Color.Red));
+            return show;
+        }
+
+        private long TimeOf(string prefix, Stopwatch clock, int timeoutMs = 3000)
+        {
+            Assert.True(Wait.Until(() => standIn.Lines.Any(l => l.StartsWith(prefix)), timeoutMs), "never got " + prefix + ": " + string.Join(" / ", standIn.Lines));
+            return clock.ElapsedMilliseconds;
+        }
+
+        [Fact]
+        public void PlayedShowReachesTheControllerPausesAndEndsWithAllOff()
+        {
+            PixelItem grid;
+            var show = SmallShow(out grid);
+            var player = new LorvoDex.Show.ShowPlayer();
+            bool stopped = false;
+            player.showStoppingHandler += () => stopped = true;
+            var clock = Stopwatch.StartNew();
+            player.Play(show, 0, 0, 1);
+            Assert.InRange(TimeOf("LEVEL 3 200", clock), 50, 400);
+            // the RGB output goes out in the frame of all RGB outputs (one update per play pass)
+            Assert.InRange(TimeOf("RX 28 00 00 02 fd 00 00 00 00 00 ff", clock), 250, 650);
+            player.Pause();
+            int pausedAt = player.CurrentTime;
+            standIn.Clear();
+            Thread.Sleep(400);
+            Assert.InRange(player.CurrentTime, pausedAt, pausedAt + 40);
+            Assert.Empty(standIn.Lines.Where(l => l.StartsWith("LEVEL") || l.StartsWith("RAW")));
+            player.Pause();
+            Assert.True(Wait.Until(() => stopped, 3000));
+            // the Ethernet driver has no fade command, so the fade goes out step by step
+            var fade = standIn.Lines.Where(l => l.StartsWith("LEVEL 3 ")).Select(l => int.Parse(l.Substring(8))).SkipWhile(v => v != 0).Where(v => v > 0).ToList();
+            Assert.True(fade.Count >= 5 && fade.Take(fade.Count - 1).SequenceEqual(fade.Take(fade.Count - 1).OrderBy(v => v)), string.Join(",", fade));
+            // everything the show lit is off once it has played through
+            Thread.Sleep(200);
+            Assert.Equal("LEVEL 3 0", standIn.Lines.Last(l => l.StartsWith("LEVEL 3 ")));
+            Assert.StartsWith("RX 28 00 00 02 fd 00 00 00 00 00 00 ", standIn.Lines.Last(l => l.StartsWith("RX 28 00 00 02 fd")));
+            Assert.StartsWith("RX 28 00 00 00 0c 00 00 00 ", standIn.Lines.Last(l => l.StartsWith("RX 28 00 00 00 0c")));
+            Assert.All(grid.GetPixels(), p => Assert.Equal(Color.Black.ToArgb(), p.colour.ToArgb()));
+        }
+
+        [Fact]
+        public void ChannelConfigurationIsValidatedAgainstTheController()
+        {
+            var results = new ConcurrentQueue<ValidationResponse>();
+            ConfigurationValidator.ValidationComplete handler = r => results.Enqueue(r);
+            ConfigurationValidator.OnValidationComplete += handler;
+            standIn.InNamespace(ConfigurationValidator.Start);
+            try
+            {
+                var seg = new Segment("S");
+                var ok = new Channel("ok", "White", seg, "EthShow", Ctrl, 1);
+                var missing = new Channel("missing", "White", seg, "EthShow", "127.0.0.9", 3);
+                var badOutput = new Channel("bad", "White", seg, "EthShow", Ctrl, 99);
+                var noNetwork = new Channel("none", "White", seg, "NoSuchNet", "1", 1);
+                foreach (var c in new[] { ok, missing, badOutput, noNetwork })
+                    standIn.InNamespace(() => ConfigurationValidator.ValidationRequest(new ValidationRequest(c)));
+                Assert.True(Wait.Until(() => results.Count >= 4, 15000), string.Join(" / ", results.Select(r => r.Message)));
+                Action<Channel, ValidationResponse.ResponseCode> expect = (c, code) =>
+                {
+                    ValidationResponse r = results.First(x => x.Item == c);
+                    Assert.True(r.Response == code, c.Name + ": " + r.Message);
+                };
+                expect(ok, ValidationResponse.ResponseCode.VALIDATION_OK);
+                expect(missing, ValidationResponse.ResponseCode.VALIDATION_WARNING);
+                expect(badOutput, ValidationResponse.ResponseCode.VALIDATION_ERROR);
+                expect(noNetwork, ValidationResponse.ResponseCode.VALIDATION_ERROR);
+            }
+            finally
+            {
+                ConfigurationValidator.OnValidationComplete -= handler;
+                ConfigurationValidator.Close();
+            }
+        }
+    }
+}
+
+namespace LorvoDex.Tests
+{
+    /// <summary>
+    /// The designer's transfer dialog sends a show to a show player's SD card over RS-485: an
+    /// SL-8000 stand-in controller (unit 5) on a socat pty pair. Runs under the pty modem-line
+    /// shim (TransferShowUnderPtyShimTests starts a runner with it).
+    /// </summary>
+    [Collection("Protocols")]
+    public class TransferShowTests
+    {
+        [SerialFact]
+        public void ShowIsSentToTheSdCardStartedThenPlayedLiveAndSwitchedOffAtStop()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "h016-transfer-" + Guid.NewGuid().ToString("N"));
+            string sd = Path.Combine(dir, "sd");
+            Directory.CreateDirectory(sd);
+            var lines = new List<string>();
+            var socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + dir + "/host pty,raw,echo=0,link=" + dir + "/dev") { UseShellExecute = false });
+            Assert.True(Wait.Until(() => File.Exists(dir + "/host") && File.Exists(dir + "/dev")));
+            var standIn = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ControllerStandIn.exe") + "\" --serial " + dir + "/dev --id 5 --type SL-8000 --sd " + sd)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardInput = true
+            });
+            standIn.OutputDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
+            standIn.BeginOutputReadLine();
+            Func<string, bool> printed = prefix => { lock (lines) return lines.Any(l => l.StartsWith(prefix)); };
+            Manager.RemoveNetwork("SerialSD");
+            NetworkConfigTests.AddBehindLicence(NetworkConfigTests.SerialBehindKeyCheck("SerialSD", dir + "/host", 57600));
+            try
+            {
+                Assert.True(Wait.Until(() => printed("READY"), 10000));
+                var show = new LorvoDex.Show.Show { Name = "SD", Duration = 1000, Filename = Path.Combine(dir, "sdshow.sho") };
+                var item = new DisplayItem(show, "Tree");
+                show.Add(item);
+                var seg = new Segment("Star");
+                item.Add(seg);
+                seg.addChannel(new Channel("Star", "White", seg, "SerialSD", "5", 1));
+                seg.Add(new EventOn(seg, 100, 500, 255, Color.White));
+
+                using (var form = new TransferShowForm(show))
+                {
+                    form.Show();
+                    var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                    ((NumericUpDown)typeof(TransferShowForm).GetField("nControllerId", flags).GetValue(form)).Value = 5;
+                    var download = (Button)typeof(TransferShowForm).GetField("bnDownload", flags).GetValue(form);
+                    Assert.True(Wait.Until(() => download.Enabled, 5000), "the SL-8000 was not found: " + string.Join(" / ", lines));
+                    // the send dialog stays up until the user presses Close once the sequence runs
+                    new Thread(() =>
+                    {
+                        Wait.Until(() => printed("STARTSEQUENCE"), 30000);
+                        Thread.Sleep(300);
+                        foreach (var f in Application.OpenForms.OfType<SendFileForm>().ToList())
+                            f.BeginInvoke((Action)(() => ((Button)typeof(SendFileForm).GetField("bnCancel", flags).GetValue(f)).PerformClick()));
+                    }) { IsBackground = true }.Start();
+                    download.PerformClick();
+                    Assert.True(form.IsDisposed || !form.Visible, "the transfer dialog did not close after a good transfer");
+                }
+                Assert.True(Wait.Until(() => printed("STARTSEQUENCE sdshow.shp"), 5000), string.Join(" / ", lines));
+                byte[] sent = File.ReadAllBytes(Path.Combine(sd, "sdshow.shp"));
+                Assert.Equal(LorvoDex.Show.Show.ShowPlayerFormatId, Encoding.UTF8.GetString(sent, 0, 12));
+                Assert.True(sent.Length > 40);
+                Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "sdshow.shp")));
+
+                // played live and stopped with no stop handler: every output goes off
+                var player = new LorvoDex.Show.ShowPlayer();
+                player.Play(show, 0, 0, 1);
+                Assert.True(Wait.Until(() => printed("LEVEL 1 255"), 3000), string.Join(" / ", lines));
+                player.Stop();
+                Assert.True(Wait.Until(() => printed("ALL 0"), 3000), string.Join(" / ", lines));
+            }
+            finally
+            {
+                Manager.RemoveNetwork("SerialSD");
+                try { standIn.StandardInput.WriteLine("quit"); standIn.WaitForExit(2000); } catch (Exception) { }
+                if (!standIn.HasExited) standIn.Kill();
+                if (!socat.HasExited) socat.Kill();
+                try { Directory.Delete(dir, true); } catch (Exception) { }
+            }
+        }
+    }
+
+    public class TransferShowUnderPtyShimTests
+    {
+        [Fact]
+        public void TransferShowTestsPassUnderThePtyShim()
+        {
+            if (SerialFactAttribute.ShimLoaded)
+                return; // this runner runs them itself
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            var psi = new ProcessStartInfo("mono", "\"" + Environment.GetCommandLineArgs()[0] + "\" \"" + Path.Combine(bin, "LorvoDex.Tests.dll") + "\" -class LorvoDex.Tests.TransferShowTests")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            psi.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(bin, "libptymodem.so");
+            using (var p = Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                Assert.True(p.WaitForExit(90000), output);
+                Assert.True(p.ExitCode == 0 && output.Contains("Failed: 0") && output.Contains("Skipped: 0"), output);
+            }
         }
     }
 }
