@@ -1,16 +1,15 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using LorvoDex.DeviceManager;
+using LorvoDex.Protocols;
 using Xunit;
 
 namespace LorvoDex.Tests
 {
     /// <summary>
-    /// DeviceManager's main window against the stand-in controller on the Ethernet side: discovery,
-    /// the controller's screen, saving its settings, the RGB test pattern.
+    /// DeviceManager's main window, opened on a configured Ethernet network, against the stand-in
+    /// controller: discovery, the controller's screen, saving its settings, the RGB test pattern.
     /// </summary>
     [Collection("Protocols")]
     public class DeviceManagerWindowTests : IClassFixture<ControllerStandInProcess>, IDisposable
@@ -19,28 +18,17 @@ namespace LorvoDex.Tests
         private readonly ControllerStandInProcess standIn;
         private readonly DialogCloser closer;
         private readonly DeviceManagerV2 form;
-        private readonly int ownNamespace;
-
-        [DllImport("libc", SetLastError = true)]
-        private static extern int open(string path, int flags);
-        [DllImport("libc", SetLastError = true)]
-        private static extern int setns(int fd, int nstype);
-        [DllImport("libc")]
-        private static extern int close(int fd);
-        private const int CLONE_NEWNET = 0x40000000;
 
         public DeviceManagerWindowTests(ControllerStandInProcess standIn)
         {
             this.standIn = standIn;
             standIn.Clear();
-            // The window lives on this thread, which joins the stand-in's private network namespace
-            // while the test runs, so the window's sockets reach only the stand-in.
-            int pid = ((Process)typeof(ControllerStandInProcess).GetField("standIn", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(standIn)).Id;
-            ownNamespace = open("/proc/thread-self/ns/net", 0);
-            int target = open("/proc/" + pid + "/ns/net", 0);
-            Assert.True(setns(target, CLONE_NEWNET) == 0, "setns failed: " + Marshal.GetLastWin32Error());
-            close(target);
-            form = new DeviceManagerV2(true);
+            // Opened the way the designer and the show player open it: on the networks configured
+            // in Manager, here an Ethernet network whose sockets live in the stand-in's namespace.
+            LorvoDex_v1_Ethernet net = new LorvoDex_v1_Ethernet("DmEth", "");
+            standIn.InNamespace(net.Open);
+            Manager.AddNetwork(net, "DmEth");
+            form = new DeviceManagerV2(false);
             form.Show();
             closer = new DialogCloser();
         }
@@ -50,8 +38,7 @@ namespace LorvoDex.Tests
             form.Close();
             form.Dispose();
             closer.Dispose();
-            setns(ownNamespace, CLONE_NEWNET);
-            close(ownNamespace);
+            Manager.RemoveNetwork("DmEth");
         }
 
         private static T Find<T>(Control parent, string name) where T : Control
