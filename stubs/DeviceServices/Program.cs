@@ -102,6 +102,7 @@ namespace DeviceServices
 
         private static void Send(HttpListenerContext ctx, string contentType, byte[] data)
         {
+            ctx.Response.KeepAlive = false;
             ctx.Response.ContentType = contentType;
             ctx.Response.ContentLength64 = data.Length;
             ctx.Response.OutputStream.Write(data, 0, data.Length);

@@ -19,6 +19,14 @@ namespace LorvoDex.Tests
         private readonly DialogCloser closer;
         private readonly DeviceManagerV2 form;
 
+        static DeviceManagerWindowTests()
+        {
+            // Pool threads made on demand by work queued inside the stand-in's namespace would stay
+            // in it; enough idle ones made here first keep later tests' HTTP off that namespace.
+            System.Threading.ThreadPool.SetMinThreads(16, 16);
+            System.Threading.Tasks.Task.WaitAll(Enumerable.Range(0, 16).Select(i => System.Threading.Tasks.Task.Factory.StartNew(() => System.Threading.Thread.Sleep(200))).ToArray());
+        }
+
         public DeviceManagerWindowTests(ControllerStandInProcess standIn)
         {
             this.standIn = standIn;
@@ -27,6 +35,7 @@ namespace LorvoDex.Tests
             // in Manager, here an Ethernet network whose sockets live in the stand-in's namespace.
             LorvoDex_v1_Ethernet net = new LorvoDex_v1_Ethernet("DmEth", "");
             standIn.InNamespace(net.Open);
+            Manager.RemoveNetwork("DmEth");
             Manager.AddNetwork(net, "DmEth");
             form = new DeviceManagerV2(false);
             form.Show();
