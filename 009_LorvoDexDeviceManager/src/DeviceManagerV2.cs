@@ -73,6 +73,8 @@ namespace LorvoDex.DeviceManager
                 stiEthernetList.Visible = false;
             }
             cbSearchType.SelectedIndex = 0;
+            if (!stiSerial.Visible && !stiEthernet.Visible)
+                lbStatus.Text = "No controller networks are configured.";
         }
 
         /// <summary>The screen shown for the selected controller, or null.</summary>
