@@ -143,8 +143,7 @@ namespace LorvoDex.Visualisation
             // palette take the show colours.
             image.ImageBmp.Palette = SetPallette(image.ImageBmp.Palette, cols.ToArray());
 
-            // Rotation is only applied for a non-zero angle within one full turn either way;
-            // larger accumulated angles draw unrotated.
+            // Rotation is only applied for a non-zero angle; Rotate keeps it within one full turn.
             if (RotateAngle != 0 && RotateAngle >= -360 && RotateAngle <= 360)
             {
                 try
@@ -193,7 +192,7 @@ namespace LorvoDex.Visualisation
                 right = AbsoluteRect.Left;
             }
 
-            Rectangle rectBnd = new Rectangle(left, top, AbsoluteRect.Width, AbsoluteRect.Height);
+            Rectangle rectBnd = Rectangle.FromLTRB(left, top, right, bottom);
             if (rect.IntersectsWith(rectBnd))
             {
                 return true;
@@ -259,8 +258,8 @@ namespace LorvoDex.Visualisation
 
         public void Rotate(int degrees, DrawingPanel panel)
         {
-            // Angles accumulate without wrapping; past 360 either way the image paints unrotated.
-            this.RotateAngle += degrees;
+            // Angles wrap at a full turn either way, so the image keeps rotating.
+            this.RotateAngle = (this.RotateAngle + degrees) % 360;
             panel.Invalidate();
         }
 

@@ -26,6 +26,13 @@ namespace LorvoDex.Visualisation
         [NonSerialized]
         protected bool visible = true;
 
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            needsRepainting = true;
+            visible = true;
+        }
+
         public abstract void Paint(
                  PaintEventArgs e,
                  DrawingPanel panel);

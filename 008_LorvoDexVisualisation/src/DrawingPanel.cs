@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
-using ST = LorvoDex.Generic.SyncroTime;
 using LorvoDex.Generic;
 using LorvoDex.Visualisation.Properties;
 using DevComponents.DotNetBar;
@@ -634,6 +633,7 @@ namespace LorvoDex.Visualisation
             foreach (DrawingObject o in GetSelected())
                 data.Items.Remove(o);
             Invalidate();
+            modified = true;
         }
 
         private void alwaysOnTop_CheckStateChanged(object sender, EventArgs e)
@@ -773,7 +773,7 @@ namespace LorvoDex.Visualisation
 
             if (l.Count < 2)
                 return;
-            for (int x = 1; x < l.Count; x++)
+            for (int x = 0; x < l.Count; x++)
             {
                 l[x].Size = l[lastSelected].Size;
                 l[x].NeedsRepaiting = true;
@@ -1011,17 +1011,9 @@ namespace LorvoDex.Visualisation
                     data.Segments.Remove(di);
                 else
                 {
-                    string s = data.Segments[di];
-                    int i = s.IndexOf(seg + ",");
-                    if (i >= 0)
-                        s = s.Remove(i, seg.Length + 1); // remove ,# as well
-                    else
-                    {
-                        i = s.IndexOf(seg);
-                        if (i >= 0)
-                            s = s.Remove(i, seg.Length);
-                    }
-                    data.Segments[di] = s;
+                    List<string> s = data.Segments[di].Split(',').ToList();
+                    s.Remove(seg);
+                    data.Segments[di] = string.Join(",", s);
                 }
             }
         }

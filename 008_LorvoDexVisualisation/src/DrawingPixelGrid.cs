@@ -219,7 +219,7 @@ namespace LorvoDex.Visualisation
             }
 
 
-            Rectangle rect2 = new Rectangle(xLeft, yTop, AbsoluteRect.Width, this.AbsoluteRect.Height);
+            Rectangle rect2 = Rectangle.FromLTRB(xLeft, yTop, xRight, yBottom);
 
 
             if (rect.IntersectsWith(rect2))

@@ -267,11 +267,13 @@ namespace LorvoDex.Show
 		}
 
 		/// <summary>
-		/// Current colours of a segment for the visualiser.
+		/// Current colours of a segment (or the colour of a pixel) for the visualiser.
 		/// </summary>
 		public List<Color> GetColour(string item, string segment)
 		{
-			Segment seg = GetRow(item, segment) as Segment;
+			IGridRow row = GetRow(item, segment);
+			if (row is IPixel) return new List<Color> { ((IPixel)row).colour };
+			Segment seg = row as Segment;
 			return seg == null ? new List<Color>() : seg.GetCurrentValues(this);
 		}
 
