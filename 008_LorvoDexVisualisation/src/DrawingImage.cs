@@ -141,7 +141,8 @@ namespace LorvoDex.Visualisation
 
             // Palette entries are reassigned on every paint, so only images with an indexed
             // palette take the show colours.
-            image.ImageBmp.Palette = SetPallette(image.ImageBmp.Palette, cols.ToArray());
+            if (image.ImageBmp.Palette.Entries.Length > 0)
+                image.ImageBmp.Palette = SetPallette(image.ImageBmp.Palette, cols.ToArray());
 
             // Rotation is only applied for a non-zero angle; Rotate keeps it within one full turn.
             if (RotateAngle != 0 && RotateAngle >= -360 && RotateAngle <= 360)

@@ -599,7 +599,11 @@ namespace LorvoDex.Visualisation
             {
                 // A bare line has no area, so it is widened by the pen width first to give the
                 // Region something to intersect.
+                int pointCount = tempPath.PointCount;
                 tempPath.Widen(Pens.DarkOrange);
+                // Mono's GDI+ has no Widen and leaves the path as it was: the line's bounds stand in.
+                if (tempPath.PointCount == pointCount)
+                    return rect.IntersectsWith(ClientRectangle());
                 Region reg = new Region(tempPath);
                 if (reg.IsVisible(rect))
                     return true;

@@ -401,14 +401,15 @@ namespace LorvoDex.Visualisation
 
         /// <summary>
         /// Moves the selected objects so that their left (or top) edges meet the first selected
-        /// object's.
+        /// object's (the first in the drawing when they were selected with a box), as MakeSameSize
+        /// picks its size.
         /// </summary>
         private void Align(bool left)
         {
             List<DrawingObject> l = drawingPanel.GetSelected();
-            DrawingObject first = l.FirstOrDefault(o => o.SelectedFirst);
-            if (first == null || l.Count < 2)
+            if (l.Count < 2)
                 return;
+            DrawingObject first = l.FirstOrDefault(o => o.SelectedFirst) ?? l[0];
             foreach (DrawingObject o in l)
             {
                 Rectangle r = o.ClientRectangle();
