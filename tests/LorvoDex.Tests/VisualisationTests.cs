@@ -312,5 +312,76 @@ namespace LorvoDex.Tests
             Assert.True(PumpUntil(() => redPixels() == 0, 1500), "the arch stayed red after its event");
             Assert.True(PumpUntil(() => !DrawingPanel.playing, 2000));
         }
+
+        static List<DrawingObject> Items(DrawingPanel p)
+        {
+            object data = typeof(DrawingPanel).GetField("data", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(p);
+            return (List<DrawingObject>)data.GetType().GetField("Items").GetValue(data);
+        }
+
+        [Fact]
+        public void EditsActOnEverySelectedObjectAndMarkTheDrawingChanged()
+        {
+            VisualisationForm vis = Create();
+            DrawingPanel p = vis.drawingPanel;
+            PlaceArch(vis, 100, 100);
+            Tool(vis, "tsbPixelGrid");
+            Mouse(p, "OnMouseMove", MouseButtons.None, 400, 400);
+            Mouse(p, "OnMouseDown", MouseButtons.Left, 400, 400);
+            Mouse(p, "OnMouseDown", MouseButtons.Right, 400, 400);
+            var arch = Items(p)[0];
+            var grid = Items(p)[1];
+
+            // the size comes from the object clicked first, also when it is not first in the drawing
+            Drag(p, 450, 450, 450, 450);
+            Drag(p, 600, 500, 650, 550);
+            arch.Selected = true;
+            Tool(vis, "tsbSameSize");
+            Assert.Equal(new Size(250, 150), arch.Size);
+
+            // a grid flipped upside down by its top handle is still caught by a selection box
+            Drag(p, 900, 900, 900, 900);
+            Drag(p, 450, 450, 450, 450);
+            Drag(p, 525, 400, 525, 700);
+            Assert.True(grid.Size.Height < 0);
+            Drag(p, 380, 600, 420, 620);
+            Assert.Same(grid, p.GetSelected().Single());
+
+            // deleting from the context menu marks the drawing changed
+            p.Save();
+            typeof(DrawingPanel).GetMethod("delMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, new object[] { null, EventArgs.Empty });
+            Assert.True(p.IsModified());
+            Assert.Equal(new[] { arch }, Items(p));
+
+            // an image keeps turning with the wheel past a full turn
+            string png = Path.Combine(dir, "star.png");
+            using (var b = new Bitmap(40, 30))
+                b.Save(png);
+            var image = new DrawingImage(0, 0, png, p);
+            for (int i = 0; i < 370; i++)
+                image.Rotate(1, p);
+            Assert.Equal(10, typeof(DrawingImage).GetField("RotateAngle", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(image));
+        }
+
+        [Fact]
+        public void SegmentMapAndLoadedObjectsStayRight()
+        {
+            var p = new DrawingPanel();
+            p.SetSegments(new Dictionary<string, string> { { "Arch", "A1,B,1" }, { "Tree", "T1,T2" } });
+            p.RemoveSegment("Arch", "1");
+            p.RemoveSegment("Tree", "T2");
+            Assert.Equal("A1,B", p.GetSegments("Arch"));
+            Assert.Equal("T1", p.GetSegments("Tree"));
+
+            // bound objects loaded from a file are shown, also before the window sorts out its items
+            var arch = new DrawingArch(10, 10, p) { DisplayItem = "Arch", Segment = "B" };
+            Items(p).Add(arch);
+            string file = Path.Combine(dir, "map.shv");
+            p.SaveAs(file);
+            var back = new DrawingPanel();
+            Assert.True(back.Load(file));
+            Assert.True(Items(back).Single().Visible);
+            Assert.True(Items(back).Single().NeedsRepaiting);
+        }
     }
 }
