@@ -172,6 +172,8 @@ namespace LorvoDex.Visualisation
                     drawingPanel.Clear();
                     drawingPanel.EditorBitmapWidth = 1000;
                     drawingPanel.EditorBitmapHeight = 1000;
+                    if (drawingPanel.AutoScaleToScreen)
+                        drawingPanel.AutoScale();
                     if (filename != null)
                         drawingPanel.SaveAs(filename);
                     return true;
