@@ -261,6 +261,17 @@ namespace LorvoDex.Tests
             Bind(vis, "Arch", "Right");
             Assert.Equal("Arch", p.GetSelected().Single().DisplayItem);
             Assert.Equal("Right", p.GetSelected().Single().Segment);
+            string photo = Path.Combine(dir, "house.png");
+            using (var b = new Bitmap(500, 400))
+                b.Save(photo);
+            WhenOpen<BackgroundProperties>(d =>
+            {
+                d.ImageFilename = photo;
+                d.Brightness = 100;
+                Click(d, "bnOK");
+            });
+            Tool(vis, "tsbBackground");
+            Assert.NotNull(p.background);
             Tool(vis, "tsbSave");
             Assert.False(p.IsModified());
             vis.Close();
@@ -271,6 +282,8 @@ namespace LorvoDex.Tests
             Assert.Equal(2, all.Count);
             Assert.Equal(new[] { "Right", null }, all.Select(o => o.Segment));
             Assert.True(all.All(o => o.Visible));
+            Assert.Equal(photo, vis.drawingPanel.BackgroundFilename);
+            Assert.Equal(100, vis.drawingPanel.BackgroundBrightness);
         }
 
         [Fact]
