@@ -18,7 +18,7 @@ namespace LorvoDex.Tests
     /// the mouse, edited, bound to rows, saved and opened again, and lit while the show plays.
     /// Needs a display (xvfb-run).
     /// </summary>
-    [Collection("Visualisation")]
+    [Collection("Protocols")]
     public class VisualisationTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "vistests", Guid.NewGuid().ToString("N"));
