@@ -44,6 +44,27 @@ namespace DevComponents.Editors.DateTimeAdv
             }
         }
 
+        /// <summary>
+        /// The real control also holds dates outside the picker's range (such as DateTime.MinValue
+        /// for "no date"); such a value is kept and given back until the user picks another.
+        /// </summary>
+        public new DateTime Value
+        {
+            get { return outOfRange ?? base.Value; }
+            set
+            {
+                if (value < MinDate || value > MaxDate) outOfRange = value;
+                else { outOfRange = null; base.Value = value; }
+            }
+        }
+        private DateTime? outOfRange;
+
+        protected override void OnValueChanged(EventArgs e)
+        {
+            outOfRange = null;
+            base.OnValueChanged(e);
+        }
+
         public class CalendarSettings
         {
             public StyleSettings BackgroundStyle { get; } = new StyleSettings();
