@@ -314,7 +314,7 @@ namespace LorvoDex.Tests
             };
 
             // the designer's player tells the visualisation when it starts and stops
-            var player = new ShowPlayer();
+            var player = new LorvoDex.Show.ShowPlayer();
             player.showStartingHandler += vis.PlayBegin;
             player.showStoppingHandler += vis.PlayEnd;
             player.Play(show, 0, 0, 1);
