@@ -12,15 +12,30 @@ if [ $status -ne 0 ]; then echo "build failed"; echo "0 passed, 1 failed"; exit 
 
 export MONO_IOMAP=all
 export HOME="$(mktemp -d)"      # the tests' own HOME (%APPDATA% is $HOME/.config under Mono)
-timeout 1500 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/LorvoDex.Tests.dll -noshadow -parallel none > test.log 2>&1
-status=$?
-cat test.log | tail -60
-line=$(grep -E "Total: [0-9]+" test.log | tail -1)
-total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
-failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
-errors=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
-skipped=$(echo "$line" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
-if [ -z "$line" ]; then echo "0 passed, 1 failed"; exit 1; fi
-failed=$((failed + errors))
+# The classes that open sockets in a private network namespace (ControllerStandInProcess) run in
+# a process of their own: threads the runtime starts from inside the namespace stay in it, and
+# another test's sockets must not land there. The counts of both runs are added up.
+namespaced="DeviceManagerWindowTests EthernetControllerTests SerialControllerTests ShowPlayerControllerTests ShowPlayerSerialTests ShowOnStandInTests"
+exclude=""; include=""
+for c in $namespaced; do exclude="$exclude -noclass LorvoDex.Tests.$c"; include="$include -class LorvoDex.Tests.$c"; done
+: > test.log
+: > totals.log
+status=0
+run() {
+  timeout 1500 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/LorvoDex.Tests.dll -noshadow -parallel none "$@" > run.log 2>&1 || status=1
+  cat run.log >> test.log
+  grep -E "Total: [0-9]+" run.log | tail -1 >> totals.log
+}
+run $exclude
+run $include
+tail -60 test.log
+total=0; failed=0; skipped=0
+while read -r line; do
+  total=$((total + $(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')))
+  failed=$((failed + $(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/') + $(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')))
+  skipped=$((skipped + $(echo "$line" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')))
+done < totals.log
+runs=2
+if [ "$(wc -l < totals.log)" -ne "$runs" ]; then echo "0 passed, 1 failed"; exit 1; fi
 echo "$((total - failed - skipped)) passed, $failed failed, $skipped skipped"
 [ $status -eq 0 ] && [ $failed -eq 0 ]
