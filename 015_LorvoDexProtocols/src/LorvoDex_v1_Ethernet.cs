@@ -2216,10 +2216,10 @@ namespace LorvoDex.Protocols
                             result.MacAddress[j] = byte.Parse(mac[j], System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture);
 
                         result.OutputConfig = new List<DeviceOutputs>();
-                        // Exactly 8 output lines and then 20 virtual output lines are required. A
-                        // file with fewer lines fails, because ReadLine returns null and Split
-                        // then throws.
-                        for (int j = 0; j < 8; j++)
+                        // One line per output and per virtual output follows, as Export writes
+                        // them for this controller (its counts are kept, as above). A file with
+                        // fewer lines fails, because ReadLine returns null and Split then throws.
+                        for (int j = 0; j < Outputs; j++)
                         {
                             string[] fields = reader.ReadLine().Split(new char[] { ',' });
                             if (fields.Length != 5)
@@ -2237,7 +2237,7 @@ namespace LorvoDex.Protocols
                         }
 
                         result.VirtualOutputConfig = new List<VirtualOutputs>();
-                        for (int j = 0; j < 20; j++)
+                        for (int j = 0; j < VirtualOutputConfig.Count; j++)
                         {
                             string[] fields = reader.ReadLine().Split(new char[] { ',' });
                             if (fields.Length != 5)

@@ -4,7 +4,9 @@
 // multicast group 224.0.0.0). It keeps what it is told (settings, SD card files in a folder,
 // the last level of each channel and pixel) and prints one line per frame received and per
 // state change on stdout. Commands on stdin: "press N" (show-selector button N, serial),
-// "identify blocks|long" (the identify reply's layout), "quit".
+// "identify blocks|long" (the identify reply's layout), "rgb on|off" (an RGB or a plain channel
+// controller), "type TYPE" (the controller type, e.g. DC24C has fade curves), "virtual N" (the
+// virtual outputs an Ethernet controller reports), "quit".
 //
 // Start: mono ControllerStandIn.exe [--serial PTY] [--udp ADDRESS] [--id N] [--sd DIR]
 //                                   [--identify long|blocks] [--name NAME] [--type TYPE]
@@ -77,6 +79,12 @@ namespace ControllerStandIn
                     state.IdentifyBlocks = cmd[1] == "blocks";
                     Print("IDENTIFY " + cmd[1]);
                 }
+                if (cmd[0] == "rgb" && cmd.Length > 1)
+                    state.Rgb = cmd[1] == "on";
+                if (cmd[0] == "type" && cmd.Length > 1)
+                    state.Type = cmd[1];
+                if (cmd[0] == "virtual" && cmd.Length > 1)
+                    state.VirtualOutputs = int.Parse(cmd[1]);
                 if (cmd[0] == "press" && cmd.Length > 1)
                     foreach (var c in controllers.OfType<SerialController>())
                         c.Send(new byte[] { c.Unit, 0x56, byte.Parse(cmd[1]) });
@@ -93,7 +101,16 @@ namespace ControllerStandIn
         public string Firmware = "1.00";
         public string SdDir;
         public bool IdentifyBlocks;
+        public bool Rgb = true;
+        public int VirtualOutputs = 20;
         public byte[] Config = new byte[10];
+        // blocks layout: the clock as set (an offset from this machine's time) and the schedules
+        public TimeSpan ClockOffset = TimeSpan.FromMinutes(-90);
+        public byte[] Schedules = { 1, 2, 18, 0, 23, 0, 0x7f, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0 };
+        // fade curves 1-4 (256 points each) and the 24-output curve mapping (0 = linear)
+        public readonly byte[][] Curves = Enumerable.Range(0, 4).Select(c => Enumerable.Range(0, 256).Select(i => (byte)(c % 2 == 0 ? i : 255 - i)).ToArray()).ToArray();
+        public byte[] CurveMapping = Enumerable.Range(0, 24).Select(i => (byte)(i % 5)).ToArray();
+        public int LcdItem;
         public readonly Dictionary<int, byte> Levels = new Dictionary<int, byte>();
         public readonly Dictionary<int, byte[]> Pixels = new Dictionary<int, byte[]>();
     }
@@ -191,6 +208,11 @@ namespace ControllerStandIn
                     SendIdentify();
                     break;
                 case 9: // reconfigure
+                    if (state.IdentifyBlocks)
+                    {
+                        Records(m);
+                        break;
+                    }
                     Array.Copy(m, 2, state.Config, 0, Math.Min(10, m.Length - 2));
                     Program.Print("RECONFIGURE " + Hex(state.Config, 0));
                     break;
@@ -284,8 +306,8 @@ namespace ControllerStandIn
                 case 115:
                     Program.Print("STOP");
                     break;
-                case 128:
-                    ListFiles(Text(m, 4 + m[2], m[3 + m[2]]));
+                case 128: // path length, path, filter length, filter
+                    ListFiles(Text(m, 3, m[2]), Text(m, 4 + m[2], m[3 + m[2]]));
                     break;
                 case 130:
                     CreateFile(Text(m, 3, m[2]));
@@ -306,11 +328,61 @@ namespace ControllerStandIn
                 case 134:
                     {
                         string name = Text(m, 3, m[2]);
-                        File.Delete(Path.Combine(state.SdDir, Path.GetFileName(name)));
+                        File.Delete(Path.Combine(state.SdDir, name.TrimStart('/')));
                         Program.Print("SDDELETE " + name);
                         Send(new byte[] { Unit, 0x83, 0 });
                         break;
                     }
+                case 0x90: // WiFi scan: each access point as ssid ',' security separator
+                    Send(Reply(0x91, Encoding.ASCII.GetBytes("HomeNet,"), new byte[] { 3, (byte)';' }, Encoding.ASCII.GetBytes("Cafe,"), new byte[] { 0, (byte)';' }));
+                    break;
+                case 0xA0: // curve n
+                    Send(Reply(0xA1, new[] { m[2] }, state.Curves[(m[2] - 1) & 3]));
+                    break;
+                case 0xA2:
+                    state.Curves[(m[2] - 1) & 3] = m.Skip(3).Take(m.Length - 3).ToArray();
+                    Program.Print("CURVE " + m[2] + " " + (m.Length - 3));
+                    Send(new byte[] { Unit, 0xA3, m[2] });
+                    break;
+                case 0xA4:
+                    Send(Reply(0xA5, state.CurveMapping));
+                    break;
+                case 0xA6:
+                    state.CurveMapping = m.Skip(2).Take(24).ToArray();
+                    Program.Print("CURVEMAPPING " + Hex(state.CurveMapping, 0));
+                    Send(new byte[] { Unit, 0xA7 });
+                    break;
+                case 0xC0: // LCD settings menu: the controller shows its first item
+                case 0xC2: // button: 1 up, 2 down
+                    if (type == 0xC2)
+                        state.LcdItem = (state.LcdItem + (m[2] == 2 ? 1 : m[2] == 1 ? 2 : 0)) % 3;
+                    {
+                        string[] items = { "Brightness", "Show Mode", "Clock" };
+                        byte[] l1 = Encoding.ASCII.GetBytes("Settings"), l2 = Encoding.ASCII.GetBytes(items[state.LcdItem]);
+                        Send(Reply(0xC1, new[] { (byte)l1.Length }, l1, new[] { (byte)l2.Length }, l2));
+                    }
+                    break;
+            }
+        }
+
+        byte[] Reply(byte type, params byte[][] parts)
+        {
+            return new[] { Unit, type }.Concat(parts.SelectMany(x => x)).ToArray();
+        }
+
+        /// <summary>Settings records of the blocks layout: type, length, data.</summary>
+        void Records(byte[] m)
+        {
+            for (int i = 2; i + 1 < m.Length; i += 2 + m[i + 1])
+            {
+                byte[] data = m.Skip(i + 2).Take(m[i + 1]).ToArray();
+                Program.Print("RECORD " + m[i] + " " + Hex(data, 0));
+                if (m[i] == 7 && data.Length >= 7)
+                    state.ClockOffset = new DateTime(2000 + data[2], data[1], data[0], data[4], data[5], data[6]) - DateTime.Now;
+                if (m[i] == 8)
+                    state.Schedules = data;
+                if (m[i] == 0 && data.Length >= 21)
+                    state.Name = Text(data, 1, 20).Trim();
             }
         }
 
@@ -327,6 +399,27 @@ namespace ControllerStandIn
                 r.AddRange(Fixed(state.Type, 8));
                 r.AddRange(Fixed(state.Firmware, 8));
                 r.AddRange(new byte[] { 9, 3, 25, 10, 40 }); // Temperature: now, min, max
+                if (ethernet)
+                {
+                    r.AddRange(new byte[] { 17, 27, 0 }); // Ethernet: DHCP, address, mask, gateway, MAC, DNS, multicast
+                    r.AddRange(((IPEndPoint)LocalEndPoint).Address.GetAddressBytes());
+                    r.AddRange(new byte[] { 255, 0, 0, 0, 0, 0, 0, 0, 0x02, 0, 0, 0, 0, 1, 0, 0, 0, 0, 239, 255, 0, 1 });
+                    r.AddRange(new byte[] { 18, 1, 1 }); // SD card status: inserted
+                    r.AddRange(new byte[] { 3, 2, 0x30, 0x39 }); // Registration: serial 12345
+                    DateTime clock = DateTime.Now + state.ClockOffset;
+                    r.AddRange(new byte[] { 7, 7, (byte)clock.Day, (byte)clock.Month, (byte)(clock.Year - 2000), (byte)clock.DayOfWeek, (byte)clock.Hour, (byte)clock.Minute, (byte)clock.Second });
+                    r.Add(8);
+                    r.Add((byte)state.Schedules.Length);
+                    r.AddRange(state.Schedules);
+                    byte[] types = Encoding.ASCII.GetBytes("WS2811,WS2801");
+                    r.Add(10);
+                    r.Add((byte)types.Length);
+                    r.AddRange(types);
+                    // Parallel pixel outputs: type, pixels per output, outputs, LEDs per pixel,
+                    // RGB order and brightness of each, start index, licensed, maximum, max LEDs,
+                    // max outputs, refresh rate, min, max
+                    r.AddRange(new byte[] { 11, 23, 0, 0, 50, 4, 3, 0, 0, 0, 0, 100, 100, 100, 100, 1, 0x02, 0xA8, 0x04, 0x00, 4, 8, 40, 20, 50 });
+                }
                 // serial: no checksum (a stray trailing byte is read as a block); Ethernet: one is needed
                 Send(r.ToArray(), ethernet);
                 return;
@@ -343,8 +436,8 @@ namespace ControllerStandIn
                 for (int o = 0; o < 8; o++)
                     r.AddRange(new byte[] { 0x01, 0x54, 0, 1, 0, 6, 0 }); // channels, per channel, type, RGB order, source
                 r.AddRange(new byte[] { 0x30, 0x39, 0x02, 0xA8 }); // serial 12345, licensed pixels 680
-                r.Add(20); // virtual outputs: id, mapped output, start, per channel, channels
-                for (int o = 0; o < 20; o++)
+                r.Add((byte)state.VirtualOutputs); // virtual outputs: id, mapped output, start, per channel, channels
+                for (int o = 0; o < state.VirtualOutputs; o++)
                     r.AddRange(new byte[] { (byte)(o + 1), (byte)(o % 8 + 1), 0, 0, 0, 1, 0, 0 });
                 r.AddRange(new byte[] { 40, 20, 50 }); // frame rate, min, max
                 r.AddRange(new byte[] { 25, 10, 40, 45, 70 }); // temperatures
@@ -355,7 +448,7 @@ namespace ControllerStandIn
             r.Add(4);
             r.AddRange(Fixed(state.Type, 8));
             r.AddRange(Fixed(state.Firmware, 8));
-            r.AddRange(new byte[] { 1, 8, 0, 0, 0 }); // flags (RGB), outputs, checksum/framing/overrun errors
+            r.AddRange(new byte[] { (byte)(state.Rgb ? 1 : 0), 8, 0, 0, 0 }); // flags (RGB), outputs, checksum/framing/overrun errors
             r.AddRange(state.Config);
             r.Add(0);
             r.AddRange(Fixed(state.Name, 10));
@@ -365,14 +458,19 @@ namespace ControllerStandIn
 
         protected virtual EndPoint LocalEndPoint { get { return null; } }
 
-        void ListFiles(string filter)
+        void ListFiles(string folder, string filter)
         {
             string pattern = string.IsNullOrEmpty(filter) ? "*.*" : filter;
-            foreach (string f in Directory.GetFiles(state.SdDir, pattern).OrderBy(x => x))
+            string dir = Path.Combine(state.SdDir, folder.Trim('/'));
+            if (!Directory.Exists(dir))
+                return;
+            // folders first (attribute 0x10), then files
+            foreach (string f in Directory.GetDirectories(dir).OrderBy(x => x).Concat(Directory.GetFiles(dir, pattern).OrderBy(x => x)))
             {
                 var info = new FileInfo(f);
-                List<byte> r = new List<byte> { Unit, 0x81, 0 };
-                r.AddRange(BitConverter.GetBytes((uint)info.Length));
+                bool folderEntry = Directory.Exists(f);
+                List<byte> r = new List<byte> { Unit, 0x81, (byte)(folderEntry ? 0x10 : 0) };
+                r.AddRange(BitConverter.GetBytes((uint)(folderEntry ? 0 : info.Length)));
                 r.AddRange(BitConverter.GetBytes((uint)0));
                 r.AddRange(Encoding.ASCII.GetBytes(info.Name));
                 Send(r.ToArray());

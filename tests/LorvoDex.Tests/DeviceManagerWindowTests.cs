@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using LorvoDex.DeviceManager;
@@ -9,7 +10,9 @@ namespace LorvoDex.Tests
 {
     /// <summary>
     /// DeviceManager's main window, opened on a configured Ethernet network, against the stand-in
-    /// controller: discovery, the controller's screen, saving its settings, the RGB test pattern.
+    /// controller: discovery, the controller's screen, saving its settings, the RGB test pattern,
+    /// export and import of its settings; for a controller that answers with identity blocks, its
+    /// SD card, clock, schedules and pixel test.
     /// </summary>
     [Collection("Protocols")]
     public class DeviceManagerWindowTests : IClassFixture<ControllerStandInProcess>, IDisposable
@@ -18,6 +21,7 @@ namespace LorvoDex.Tests
         private readonly ControllerStandInProcess standIn;
         private readonly DialogCloser closer;
         private readonly DeviceManagerV2 form;
+        private bool blocks;
 
         static DeviceManagerWindowTests()
         {
@@ -48,6 +52,12 @@ namespace LorvoDex.Tests
             form.Dispose();
             closer.Dispose();
             Manager.RemoveNetwork("DmEth");
+            standIn.Command("virtual 20");
+            if (blocks)
+            {
+                standIn.Command("identify long");
+                standIn.WaitFor("IDENTIFY long");
+            }
         }
 
         private static T Find<T>(Control parent, string name) where T : Control
@@ -64,6 +74,46 @@ namespace LorvoDex.Tests
             found.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == Ctrl).Selected = true;
             Wait.Until(() => form.DetailsControl != null);
             return Assert.IsType<Eth08Details>(form.DetailsControl);
+        }
+
+        /// <summary>
+        /// Has the stand-in answer with identity blocks, refreshes the Ethernet list and opens the
+        /// screen that fits the new reply.
+        /// </summary>
+        private SDCard2Control OpenBlocksController()
+        {
+            OpenController();
+            standIn.Command("identify blocks");
+            standIn.WaitFor("IDENTIFY blocks");
+            blocks = true;
+            Press(form.EthernetPanel, "bnRefresh");
+            ListView found = Find<ListView>(form, "lvControllers");
+            Assert.True(Wait.Until(() => found.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == Ctrl && i.Tag is EventIdentityResponceGeneric), 5000));
+            found.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == Ctrl).Selected = true;
+            Wait.Until(() => form.DetailsControl is SDCard2Control);
+            return Assert.IsType<SDCard2Control>(form.DetailsControl);
+        }
+
+        /// <summary>A transfer form has ended once its button reads Close.</summary>
+        private static bool Done(Form transfer)
+        {
+            return FormScript.Find<Button>(transfer, "bnCancel").Text == "Close";
+        }
+
+        private static void CloseTransfer(Form transfer)
+        {
+            FormScript.Find<Button>(transfer, "bnCancel").PerformClick();
+        }
+
+        private static string[] Names(ListView files)
+        {
+            return files.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+        }
+
+        private static void Select(ListView files, string name)
+        {
+            files.SelectedItems.Clear();
+            files.Items.Cast<ListViewItem>().First(i => i.Text == name).Selected = true;
         }
 
         /// <summary>Brings the tab holding the control to the front.</summary>
@@ -131,6 +181,142 @@ namespace LorvoDex.Tests
             string[] second = frames[1].Split(' ').Skip(4).ToArray();
             Assert.Equal(first.Skip(3).Take(30), second.Take(30));
             Assert.Equal(first.Take(3), second.Skip(second.Length - 3));
+        }
+    
+        [Fact]
+        public void ExportedSettingsImportBackIntoTheScreen()
+        {
+            // a controller that reports 10 virtual outputs: the file holds what it reports
+            closer.Dispose();
+            standIn.Command("virtual 10");
+            standIn.Command("identify long");
+            standIn.WaitFor("IDENTIFY long");
+            Press(form.EthernetPanel, "bnRefresh");
+            ListView found = Find<ListView>(form, "lvControllers");
+            Assert.True(Wait.Until(() => found.Items.Cast<ListViewItem>().Any(i => i.Tag is LorvoDex_v1_Ethernet.EventIdentifyResponse
+                && ((LorvoDex_v1_Ethernet.EventIdentifyResponse)i.Tag).VirtualOutputConfig.Count == 10), 5000));
+            Eth08Details screen = OpenController();
+            string file = Path.Combine(standIn.Dir, "porch.exp");
+            using (var script = new FormScript())
+            {
+                script.OnTitle("Save As", d => FormScript.AnswerFileDialog(d, file));
+                Press(screen, "bnExport");
+            }
+            File.WriteAllLines(file, File.ReadAllLines(file).Select(l => l == "StandIn" ? "Garage" : l));
+
+            using (var script = new FormScript())
+            {
+                script.OnTitle("Open", d => FormScript.AnswerFileDialog(d, file))
+                    .Answer("Import", "OK");
+                Press(screen, "bnImport");
+            }
+            Assert.Equal("Garage", Find<TextBox>(screen, "tbName").Text);
+        }
+
+        [Fact]
+        public void SdCardListsOpensFoldersUploadsDownloadsDeletesAndPlays()
+        {
+            closer.Dispose();
+            string sd = standIn.SdDir;
+            Directory.CreateDirectory(Path.Combine(sd, "shows"));
+            File.WriteAllText(Path.Combine(sd, "shows", "xmas.seq"), "seq");
+            byte[] song = Enumerable.Range(0, 3000).Select(i => (byte)i).ToArray();
+            File.WriteAllBytes(Path.Combine(sd, "song.wav"), song);
+            string upload = Path.Combine(standIn.Dir, "upload.shp");
+            File.WriteAllText(upload, "show data");
+            // the folder dialog offers the folders under the desktop
+            string target = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "dm-download-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(target);
+            try
+            {
+                SDCard2Control screen = OpenBlocksController();
+                ListView files = Show<ListView>(screen, "lvSDCardFiles");
+                Press(screen, "bnOpenSDCard");
+                Assert.True(Wait.Until(() => files.Items.Count == 2), "listed: " + string.Join(",", Names(files)));
+                Assert.Equal(new[] { "shows", "song.wav" }, Names(files));
+                Assert.Equal(0, files.Items[0].ImageIndex); // a folder
+
+                // a folder opens on a double click, and a sequence in it plays on another
+                Select(files, "shows");
+                FormScript.Mouse(files, "MouseDoubleClick", files.Items[0].Position);
+                Assert.True(Wait.Until(() => Names(files).SequenceEqual(new[] { "xmas.seq" })), "listed: " + string.Join(",", Names(files)));
+                Select(files, "xmas.seq");
+                FormScript.Mouse(files, "MouseDoubleClick", files.Items[0].Position);
+                standIn.WaitFor("STARTSEQUENCE xmas.seq");
+
+                Press(screen, "bnOpenSDCard");
+                Assert.True(Wait.Until(() => files.Items.Count == 2), "listed again: " + string.Join(",", Names(files)));
+                using (var script = new FormScript())
+                {
+                    script.OnTitle("Open", d => FormScript.AnswerFileDialog(d, upload))
+                        .On<SendFileForm>(CloseTransfer, Done);
+                    Press(screen, "bnSendToSDCard");
+                }
+                standIn.WaitFor("SDFILE upload.shp 9", 5000);
+
+                Select(files, "song.wav");
+                using (var script = new FormScript())
+                {
+                    script.On<Form>(d =>
+                    {
+                        TreeView tree = FormScript.Find<TreeView>(d, t => t.GetType().Name == "FolderBrowserTreeView");
+                        tree.GetType().GetProperty("SelectedPath", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(tree, target);
+                        FormScript.Find<Button>(d, b => b.Text == "OK").PerformClick();
+                    }, d => FormScript.Find<TreeView>(d, t => t.GetType().Name == "FolderBrowserTreeView") != null)
+                        .On<GetFileForm>(CloseTransfer, Done);
+                    Press(screen, "bnGetFromSDCard");
+                }
+                Assert.True(Wait.Until(() => File.Exists(Path.Combine(target, "song.wav")) && new FileInfo(Path.Combine(target, "song.wav")).Length == song.Length, 5000),
+                    "downloaded: " + string.Join(",", Directory.GetFiles(target)) + "; stand-in: " + string.Join(" / ", standIn.Lines.Where(l => l.StartsWith("SD"))));
+                Assert.Equal(song, File.ReadAllBytes(Path.Combine(target, "song.wav")));
+
+                Select(files, "song.wav");
+                using (var script = new FormScript())
+                {
+                    script.Answer("Confirm Delete", "Yes");
+                    Press(screen, "bnDelete");
+                }
+                standIn.WaitFor("SDDELETE song.wav");
+                Assert.False(File.Exists(Path.Combine(sd, "song.wav")));
+            }
+            finally
+            {
+                Directory.Delete(target, true);
+                foreach (string f in Directory.GetFileSystemEntries(sd))
+                {
+                    if (Directory.Exists(f)) Directory.Delete(f, true); else File.Delete(f);
+                }
+            }
+        }
+
+        [Fact]
+        public void ClockSchedulesAndPixelTestOfABlocksController()
+        {
+            SDCard2Control screen = OpenBlocksController();
+            // the stand-in's clock runs 90 minutes behind until it is set
+            Assert.Equal("Time is incorrect - Please set time.", Show<Control>(screen, "lbDiffers").Text);
+            DateTime now = DateTime.Now;
+            Press(screen, "bnSetClock");
+            string clock = standIn.WaitFor("RECORD 7 ");
+            Assert.StartsWith("RECORD 7 " + now.Day.ToString("x2") + " " + now.Month.ToString("x2") + " " + (now.Year - 2000).ToString("x2"), clock);
+            Assert.Equal("", Find<Control>(screen, "lbDiffers").Text);
+
+            // the first schedule as reported, then the scheduler switched off and saved
+            DataGridView grid = Show<DataGridView>(screen, "dgvSchedules");
+            Assert.Equal("18:00 - 23:00", grid.Rows[0].Cells[1].Value);
+            Assert.Equal("Everyday", grid.Rows[0].Cells[2].Value);
+            Assert.Equal("Play Continuous", grid.Rows[0].Cells[3].Value);
+            Find<CheckBox>(screen, "cbEnableScheduler").Checked = false;
+            Press(screen, "bnSaveConfig");
+            Assert.StartsWith("RECORD 8 00 02 12 00 17 00 7f 01 00 00 01", standIn.WaitFor("RECORD 8 "));
+
+            // pixel test: the third of 50 pixels of output 2 lit white, the others black
+            Show<NumericUpDown>(screen, "nudOutput").Value = 2;
+            Find<NumericUpDown>(screen, "nudPixel").Value = 3;
+            Press(screen, "bnSetPixel");
+            string raw = standIn.WaitFor("RX 28 ");
+            Assert.StartsWith("RX 28 00 00 00 96 00 00 00 00 00 00 ff ff ff 00 00 00", raw);
+            Assert.Equal(4 + 150, raw.Substring(6).Split(' ').Length);
         }
     }
 }
