@@ -354,8 +354,7 @@ namespace ControllerStandIn
                     break;
                 case 0xC0: // LCD settings menu: the controller shows its first item
                 case 0xC2: // button: 1 up, 2 down
-                    if (type == 0xC2)
-                        state.LcdItem = (state.LcdItem + (m[2] == 2 ? 1 : m[2] == 1 ? 2 : 0)) % 3;
+                    state.LcdItem = type == 0xC0 ? 0 : (state.LcdItem + (m[2] == 2 ? 1 : m[2] == 1 ? 2 : 0)) % 3;
                     {
                         string[] items = { "Brightness", "Show Mode", "Clock" };
                         byte[] l1 = Encoding.ASCII.GetBytes("Settings"), l2 = Encoding.ASCII.GetBytes(items[state.LcdItem]);

@@ -245,7 +245,7 @@ namespace LorvoDex.Tests
                 return; // this runner runs them itself
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             string runner = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName == null ? null : Environment.GetCommandLineArgs()[0];
-            var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + runner + "\" \"" + Path.Combine(bin, "LorvoDex.Tests.dll") + "\" -class LorvoDex.Tests.SerialControllerTests -class LorvoDex.Tests.ShowPlayerSerialTests")
+            var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + runner + "\" \"" + Path.Combine(bin, "LorvoDex.Tests.dll") + "\" -class LorvoDex.Tests.SerialControllerTests -class LorvoDex.Tests.ShowPlayerSerialTests -class LorvoDex.Tests.DeviceManagerSerialWindowTests")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
