@@ -6,9 +6,9 @@ namespace DevComponents.Editors.DateTimeAdv
 {
     public class MonthCalendarAdv
     {
-        public DevComponents.DotNetBar.ElementStyle BackgroundStyle { get; } = new DevComponents.DotNetBar.ElementStyle();
-        public DevComponents.DotNetBar.ElementStyle CommandsBackgroundStyle { get; } = new DevComponents.DotNetBar.ElementStyle();
-        public DevComponents.DotNetBar.ElementStyle NavigationBackgroundStyle { get; } = new DevComponents.DotNetBar.ElementStyle();
+        public DevComponents.DotNetBar.StyleSettings BackgroundStyle { get; } = new DevComponents.DotNetBar.StyleSettings();
+        public DevComponents.DotNetBar.StyleSettings CommandsBackgroundStyle { get; } = new DevComponents.DotNetBar.StyleSettings();
+        public DevComponents.DotNetBar.StyleSettings NavigationBackgroundStyle { get; } = new DevComponents.DotNetBar.StyleSettings();
         public Size CalendarDimensions { get; set; }
         public bool ClearButtonVisible { get; set; }
         public bool TodayButtonVisible { get; set; }

@@ -9,9 +9,6 @@ namespace DevComponents.DotNetBar
 {
     public class SuperTabControl : System.Windows.Forms.TabControl, System.ComponentModel.ISupportInitialize
     {
-        public void BeginInit() { }
-        public void EndInit() { }
-
         private readonly Dictionary<BaseItem, TabPage> commandPages = new Dictionary<BaseItem, TabPage>();
         private bool syncing;
         private int lastIndex = -1;

@@ -7,9 +7,6 @@ namespace DevComponents.Editors
 {
     public class IpAddressInput : TextBox, System.ComponentModel.ISupportInitialize
     {
-        public void BeginInit() { }
-        public void EndInit() { }
-
         public StyleSettings BackgroundStyle { get; } = new StyleSettings();
         public InputButton ButtonFreeText { get; } = new InputButton();
         public eDotNetBarStyle Style { get; set; }

@@ -8,9 +8,6 @@ namespace DevComponents.Editors.DateTimeAdv
 {
     public class DateTimeInput : DateTimePicker, System.ComponentModel.ISupportInitialize
     {
-        public void BeginInit() { }
-        public void EndInit() { }
-
         private eDateTimePickerFormat format = eDateTimePickerFormat.Short;
 
         public StyleSettings BackgroundStyle { get; } = new StyleSettings();
