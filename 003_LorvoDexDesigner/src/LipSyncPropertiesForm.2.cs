@@ -7,15 +7,10 @@ using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using Lorvodex.Clip.Editor;
-using Lorvodex.Clip.Tracks;
-using LorvoDex.Designer.Managers;
 using LorvoDex.Generic;
-using LorvoDex.ImageLibrary;
 using LorvoDex.RGB;
 using LorvoDex.Show;
-using SyncroVisualisation;
 using System.Speech.Synthesis;
-using LorvoDex.ImageLibrary.Pictures;
 
 namespace LorvoDex.Designer
 {

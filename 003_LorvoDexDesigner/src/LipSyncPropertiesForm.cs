@@ -15,7 +15,7 @@ using System.Windows.Forms;
 public partial class LipSyncPropertiesForm : Form
 {
     private IGridRow parentRow;
-    private Show show;
+    private Show.Show show;
     private bool configChanged;
     private IContainer components;
     private PanelEx panelEx1;

@@ -11,12 +11,9 @@ using DevComponents.DotNetBar;
 using LorvoDex.Generic;
 using LorvoDex.Show;
 using LorvoDex.Visualisation;
-using Lorvodex.Base.Base;
-using Clip.Editor;
 using System.Data.Common;
 using System.Data.OleDb;
 using System.Diagnostics;
-using SyncroVisualisation;
 using System.Windows;
 using LorvoDex.Protocols;
 using System.Threading;
@@ -32,7 +29,6 @@ using System.Numerics;
 using System.Security.Policy;
 using System.Security.Cryptography.X509Certificates;
 using LorvoDex;
-using LorvoDex.Controls;
 using System.Management;
 using Button = DevComponents.DotNetBar.ButtonX;
 using DevComponents.DotNetBar.Rendering;
@@ -351,8 +347,8 @@ namespace LorvoDex.Designer
                 // is active.
                 insertBeatForm.ActiveShow(form == null ? null : form.show);
             }
-            rcbShowTopWaveform.Checked = form == null ? false : form.TopGridWaveGraphType != ShowForm.WaveGraphType.NO_GRAPH;
-            rcbShowBottomWaveform.Checked = form == null ? false : form.BottomGridGraphType != ShowForm.WaveGraphType.NO_GRAPH;
+            rcbShowTopWaveform.Checked = form == null ? false : form.TopGridWaveGraphType != LorvoDex.Wave.WaveGraphType.NONE;
+            rcbShowBottomWaveform.Checked = form == null ? false : form.BottomGridGraphType != LorvoDex.Wave.WaveGraphType.NONE;
         }
         private void SetMenus()
         {

@@ -1,7 +1,5 @@
 using DevComponents.DotNetBar;
 using LorvoDex;
-using LorvoDex.Clip;
-using LorvoDex.Clip.Editor;
 using LorvoDex.Protocols;
 using LorvoDex.RGB;
 using LorvoDex.Show;

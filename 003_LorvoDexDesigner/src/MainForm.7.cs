@@ -4,13 +4,11 @@ namespace LorvoDex.Designer
     using DevComponents.DotNetBar.Controls;
     using DeviceManager;
     using Microsoft.Win32;
-    using NAudio;
     using Lorvodex.Clip.Editor;
     using LorvoDex.Generic;
     using LorvoDex.Show;
     using LorvoDex.ShowBuilderClient;
     using LorvoDex.Wave;
-    using SyncroVisualisation;
     using System;
     using System.Configuration;
     using System.Drawing;

@@ -21,7 +21,6 @@ namespace LorvoDex.Designer
         List<string> MRUlist;
         private SplashScreen splashScreen;
         private Generic.VersionChecker versionChecker;
-        private InsertBeatForm insertBeatForm;
 
         /// <summary>
         /// Win32 device-change notification values from Dbt.h. WM_DEVICECHANGE carries
@@ -37,7 +36,6 @@ namespace LorvoDex.Designer
 
         private static LipSyncGlobalForm lipSyncGlobalForm;
 
-        private IContainer components;
         private RibbonControl ribbonControl1;
         private RibbonPanel ribbonPanel1;
         private RibbonBar ribbonBar2;

@@ -239,14 +239,14 @@ namespace LorvoDex.Designer
 			// Mouth Open and Mouth Wide also name Top Lip.
 			List<LipSyncSetting> settings = new List<LipSyncSetting>();
 
-			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.FaceOutline, di.Name, "Face Outline", null));
-			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.EyeOpen, 	 di.Name, "Eyes Open",    null));
-			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.EyeClosed,   di.Name, "Eyes Closed",  null));
-			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.TopLip, di.Name, "Top Lip",null));				
-			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.MouthOOH, di.Name, "Mouth OOH", null));
-			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.MouthRounded, di.Name, "Mouth Rounded", null));
-			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.MouthOpen, di.Name, "Mouth Open", "Top Lip"));
-			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.MouthWide, di.Name, "Mouth Wide", "Top Lip"));
+			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.FACE_OUTLINE, di.Name, "Face Outline", null));
+			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.EYES_OPEN, 	 di.Name, "Eyes Open",    null));
+			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.EYES_CLOSED,   di.Name, "Eyes Closed",  null));
+			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.MOUTH_CLOSED, di.Name, "Top Lip",null));				
+			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.MOUTH_OOH, di.Name, "Mouth OOH", null));
+			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.MOUTH_ROUNDED, di.Name, "Mouth Rounded", null));
+			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.MOUTH_OPEN, di.Name, "Mouth Open", "Top Lip"));
+			settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.MOUTH_WIDE, di.Name, "Mouth Wide", "Top Lip"));
 
 			// Replaces any settings already stored under this name instead of adding a second
 			// entry.
