@@ -144,7 +144,7 @@ namespace LorvoDex.Designer
                 // is declined or the load fails.
                 Properties.Settings.Default.FirstUse = false;
                 Properties.Settings.Default.Save();
-                string sampleShow = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Sample Shows\\Musical\\Sugarplum.sho");
+                string sampleShow = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Sample Shows\\Musical\\SugarPlum.sho");
                 if (File.Exists(sampleShow))
                 {
                     DialogResult response = MessageBoxEx.Show("Welcome to LorvoDex.\r\nWould you like to open one of the sample shows ?", "Open Sample Show", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
@@ -655,7 +655,7 @@ namespace LorvoDex.Designer
                     if (show.SavedWithSoftwareVersion > 0.0)
                     {
                         Version softwareVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-                        float softwareVersionFloat = float.Parse(softwareVersion.Major.ToString() + "." + softwareVersion.Minor.ToString());
+                        float softwareVersionFloat = float.Parse(softwareVersion.Major.ToString() + "." + softwareVersion.Minor.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                         if (show.SavedWithSoftwareVersion > softwareVersionFloat)
                         {
                             MessageBoxEx.Show("You are opening a file that was saved with a newer version of the software.\r\r\n The show was saved with version " + show.SavedWithSoftwareVersion.ToString() + " but you are running version " + softwareVersionFloat.ToString(), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -124,9 +124,9 @@ namespace LorvoDex.Designer
             if (showForm != null)
             {
                 int startms = showForm.GetScreenStartMs();
-                // Plays from the top screen's start for the whole show length. For example, a
-                // screen starting at 10000 ms in a 60000 ms show ends at 70000 ms.
-                int endMs = startms + showForm.show.Duration;
+                // Plays from the top screen's start to the end of the show. For example, a screen
+                // starting at 10000 ms in a 60000 ms show plays 10000 to 60000 ms.
+                int endMs = showForm.show.StartTime + showForm.show.Duration;
                 Play(showForm, startms, endMs);
             }
         }
@@ -434,12 +434,11 @@ namespace LorvoDex.Designer
         }
 
         /// <summary>
-        /// Plays on whichever show form is active at the moment of the call, and does nothing when
-        /// none is.
+        /// Plays on the given show form, and does nothing when there is none.
         /// </summary>
         private void Play(ShowForm showForm, int startms, int endMs)
         {
-            ShowForm showForm1 = GetActiveShowForm();
+            ShowForm showForm1 = showForm;
             if (showForm1 != null)
             {
                 showForm1.Play(startms, endMs);

@@ -140,7 +140,7 @@ namespace LorvoDex.Designer
             ShowForm form = GetActiveShowForm();
             if (form != null)
             {
-                form.InsertActionUseRightClick = !form.InsertActionUseRightClick;
+                form.InsertActionUseRightClick = rcbUseRightClick.Checked;
             }
         }
 

@@ -36,7 +36,8 @@ namespace LorvoDex.Generic
                     if (startupDelay > 0)
                         Thread.Sleep(startupDelay);
 
-                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://updates.example/swcheck.aspx?AppKey=YOUR_APP_KEY");
+                    // The program's VersionCheckUrl setting points the check at another server.
+                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["VersionCheckUrl"] ?? "https://updates.example/swcheck.aspx?AppKey=YOUR_APP_KEY");
 
                     Stream response = request.GetResponse().GetResponseStream();
 

@@ -9,7 +9,19 @@ namespace DevComponents.DotNetBar
     {
         private bool expanded;
 
-        public Control BackstageTab { get; set; }
+        private Control backstageTab;
+
+        // The backstage starts collapsed, as the File button shows it only once clicked.
+        public Control BackstageTab
+        {
+            get { return backstageTab; }
+            set
+            {
+                backstageTab = value;
+                if (backstageTab != null)
+                    backstageTab.Visible = expanded;
+            }
+        }
         public bool ShowSubItems { get; set; } = true;
 
         // With ShowSubItems off the sub items stay on the backstage and drop nothing down.
