@@ -501,7 +501,7 @@ namespace LorvoDex.Designer
             // Runs after the ribbon has been fully set up and the development tab removed.
             ribbonControl1.SelectFirstVisibleRibbonTab();
 
-            lblVersion.Text = Assembly.GetEntryAssembly().GetName().Version.ToString();
+            lblVersion.Text = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Version.ToString();
 
             // Called after OpenNetworkConfig, so it sees the configuration loaded above.
             CheckNetworkDefined();

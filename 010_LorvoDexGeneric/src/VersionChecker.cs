@@ -66,7 +66,7 @@ namespace LorvoDex.Generic
                     response.Dispose();
 
 
-                    Assembly aAssemb = Assembly.GetEntryAssembly();
+                    Assembly aAssemb = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
 
                     AssemblyName aName = aAssemb.GetName();
 

@@ -1,0 +1,357 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using LorvoDex.Designer;
+using LorvoDex.Generic;
+using LorvoDex.Protocols;
+using LorvoDex.Show;
+using Xunit;
+
+namespace LorvoDex.Tests
+{
+    /// <summary>
+    /// The Show Designer (003) as the program joins it: the main window with its show windows,
+    /// driven through the ribbon's own handlers.
+    /// </summary>
+    [Collection("Protocols")]
+    public class ShowDesignerTests
+    {
+        static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "designertests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        static string SampleShow(string rel)
+        {
+            return Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "Sample Shows", rel);
+        }
+
+        /// <summary>
+        /// A started designer with no splash and no first-use prompt.
+        /// </summary>
+        static MainForm Start()
+        {
+            LorvoDex.Generic.Factory.classFactory = new LorvoDex.Show.PixelEffects.ClassFactory();
+            LorvoDex.Designer.Properties.Settings.Default.ShowSplash = false;
+            LorvoDex.Designer.Properties.Settings.Default.FirstUse = false;
+            MainForm main = new MainForm();
+            main.Show();
+            Pump(200);
+            return main;
+        }
+
+        static void Close(MainForm main)
+        {
+            foreach (ShowForm f in main.MdiChildren.OfType<ShowForm>())
+            {
+                f.show.Modified = false;
+                foreach (IGridRow r in f.show.GetRows()) r.Modified = false;
+            }
+            main.Close();
+            main.Dispose();
+            Pump(100);
+        }
+
+        static void Pump(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        static bool PumpUntil(Func<bool> condition, int timeoutMs)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!condition())
+            {
+                if (DateTime.Now > end) return false;
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return true;
+        }
+
+        static object Call(object o, string method, params object[] args)
+        {
+            MethodInfo m = o.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).First(x => x.Name == method && x.GetParameters().Length == args.Length);
+            return m.Invoke(o, args);
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        static ShowForm Active(MainForm main)
+        {
+            return (ShowForm)main.ActiveMdiChild;
+        }
+
+        static MyGrid Grid(ShowForm f, string name)
+        {
+            return Field<MyGrid>(f, name);
+        }
+
+        /// <summary>
+        /// Selects a span of one row of the bottom grid, as a sweep of the mouse across it.
+        /// </summary>
+        static void Sweep(ShowForm form, string rowName, int startMs, int endMs)
+        {
+            MyGrid grid = Grid(form, "bottomGrid");
+            int row = grid.Rows.FindIndex(r => r.Row.Name == rowName);
+            grid.StartMs = 0;
+            int y = grid.TimelineHeight + (row - grid.TopRow) * grid.RowHeight + grid.RowHeight / 2;
+            FormScript.Mouse(grid, "MouseDown", new Point((int)grid.XOf(startMs), y));
+            FormScript.Mouse(grid, "MouseUp", new Point((int)grid.XOf(endMs), y));
+        }
+
+        static LorvoDex.Show.Show TwoSegmentShow(string dir, int channels, string network = "Net 1", string device = "1")
+        {
+            var show = new LorvoDex.Show.Show { Name = "Test", Duration = 4000, Filename = Path.Combine(dir, "test.sho"), ShowType = LorvoDex.Show.Show.EShowType.TWO_SCREEN };
+            var house = new DisplayItem(show, "House");
+            show.Add(house);
+            var seg = new Segment("Roof");
+            house.Add(seg);
+            for (int i = 1; i <= channels; i++)
+                seg.addChannel(new Channel("Roof " + i, "White", seg, network, device, i));
+            var door = new Segment("Door");
+            house.Add(door);
+            show.Save(null);
+            return show;
+        }
+
+        [Fact]
+        public void StartShowsTheBasicLicenceAndAShowOpensAsAtStartUp()
+        {
+            MainForm main = Start();
+            try
+            {
+                Assert.Equal("Show Designer", main.Text);
+                Assert.Contains("Basic", Field<DevComponents.DotNetBar.LabelItem>(main, "lbStatusLicenceType").Text);
+                // the command-line path: LoadShow with the splash screen as the wait form
+                string file = SampleShow("Non-Musical/Basic/SixTrees.sho");
+                Assert.True((bool)Call(main, "LoadShow", file, true));
+                ShowForm form = Active(main);
+                Assert.Equal(file, form.show.Filename);
+                Assert.Equal("Tree 1", Grid(form, "bottomGrid").Rows[0].Row.Name);
+                Assert.Equal(6 * 3, Grid(form, "bottomGrid").Rows.Count);
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void NewShowIsMadeInItsPropertiesDialog()
+        {
+            MainForm main = Start();
+            try
+            {
+                using (var script = new FormScript())
+                {
+                    script.On<CreateShowForm>(f =>
+                    {
+                        f.Controls.OfType<TextBox>().First().Text = "Made Here";
+                        FormScript.Find<Button>(f, "bnOk").PerformClick();
+                    });
+                    Call(main, "file_new_Click", main, EventArgs.Empty);
+                }
+                ShowForm form = Active(main);
+                Assert.Equal("Made Here", form.show.Name);
+                Assert.Equal(60000, form.show.Duration);
+                Assert.Empty(form.show.GetRows());
+                // an aux row from the ribbon shows on the grid
+                Call(main, "bnAddAuxRow_Click", main, EventArgs.Empty);
+                Assert.Equal("Aux 1", Assert.Single(Grid(form, "bottomGrid").Rows).Row.Name);
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void SaveAsWritesTheShowAndTheBasicLicenceRefusesMoreThan16Channels()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", TwoSegmentShow(dir, 16).Filename, false));
+                ShowForm form = Active(main);
+                string copy = Path.Combine(dir, "copy.sho");
+                using (var script = new FormScript())
+                {
+                    script.OnTitle("Save As", d => FormScript.AnswerFileDialog(d, copy));
+                    Assert.True(main.SaveShow(form, true));
+                }
+                Assert.True(File.Exists(copy));
+                Assert.Equal(copy, form.show.Filename);
+                var back = new LorvoDex.Show.Show();
+                string err;
+                Assert.True(back.Open(copy, out err), err);
+                Assert.Equal(16, back.CountChannels());
+
+                // a 17th channel: saving is refused, under the old name and a new one
+                ((Segment)form.show.GetRow("House", "Door")).addChannel(new Channel("Door", "White", null, "Net 1", "1", 17));
+                using (var closer = new DialogCloser())
+                {
+                    Assert.False(main.SaveShow(form, false));
+                    Assert.False(main.SaveShow(form, true));
+                }
+                var again = new LorvoDex.Show.Show();
+                Assert.True(again.Open(copy, out err), err);
+                Assert.Equal(16, again.CountChannels());
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void EventsAreInsertedInInsertModeUndoneRedoneCutAndPasted()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", TwoSegmentShow(dir, 2).Filename, false));
+                ShowForm form = Active(main);
+                IGridRow roof = form.show.GetRow("House", "Roof");
+
+                Call(main, "tsbEditMode_Click", Field<object>(main, "rbnInsertMode"), EventArgs.Empty);
+                Assert.Equal(ShowForm.EditingMode.INSERT, form.EditMode);
+                Call(main, "tsbInsert_Click", Field<object>(main, "rbnFadeUp"), EventArgs.Empty);
+                Assert.Equal(ShowForm.InsertingAction.FADE_UP, form.InsertAction);
+                Sweep(form, "Roof", 1000, 2000);
+                EventFade fade = Assert.IsType<EventFade>(Assert.Single(roof.GetObjects()));
+                Assert.InRange(fade.StartTime, 950, 1050);
+                Assert.Equal(255, fade.EndValue);
+
+                Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.Empty(roof.GetObjects());
+                Call(main, "redoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.Single(roof.GetObjects());
+
+                // select it, cut it, paste it at 3 s on the door
+                Call(main, "tsbEditMode_Click", Field<object>(main, "rbnSelectionMode"), EventArgs.Empty);
+                Sweep(form, "Roof", 900, 2100);
+                Call(main, "cutToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.Empty(roof.GetObjects());
+                Sweep(form, "Door", 3000, 3000 + 2 * (int)Grid(form, "bottomGrid").MsPerPixel);
+                Grid(form, "bottomGrid").CursorMs = 3000;
+                Call(main, "pasteToolStripMenuItem_Click", main, EventArgs.Empty);
+                IGridObject pasted = Assert.Single(form.show.GetRow("House", "Door").GetObjects());
+                Assert.Equal(3000, pasted.StartTime);
+                Assert.IsType<EventFade>(pasted);
+
+                // the insert buttons outside insert mode insert at once over the selection
+                Sweep(form, "Roof", 0, 500);
+                Call(main, "tsbInsert_Click", Field<object>(main, "bnBrightness50"), EventArgs.Empty);
+                EventOn on = Assert.IsType<EventOn>(Assert.Single(roof.GetObjects()));
+                Assert.Equal(128, on.brightness);
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void BeatsAreInsertedAtTheCursorAndClearedButLockedOnesStay()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", TwoSegmentShow(dir, 1).Filename, false));
+                ShowForm form = Active(main);
+                MyGrid grid = Grid(form, "bottomGrid");
+                foreach (int t in new[] { 500, 1000, 1500 })
+                {
+                    grid.CursorMs = t;
+                    Call(main, "insertBeatToolStripMenuItem_Click", main, EventArgs.Empty);
+                }
+                Assert.Equal(new[] { 500, 1000, 1500 }, form.show.GetBeats().Select(b => b.TimeMs));
+                form.ClearBeats("LOCK SELECTION", EBeatType.ALL);   // no selection: nothing
+                Sweep(form, "Roof", 900, 1100);
+                form.ClearBeats("LOCK SELECTION", EBeatType.ALL);
+                Call(main, "ClearBeats", "CLEAR ALL", EBeatType.ALL);
+                Assert.Equal(new[] { 1000 }, form.show.GetBeats().Select(b => b.TimeMs));
+
+                // events at the beat markers of the selected row
+                form.show.AddBeat(2000, EBeatType.BEAT_A, false);
+                Sweep(form, "Roof", 0, 3000);
+                form.AddEventsAtBeatMarkers("ON");
+                Assert.Equal(new[] { 1000, 2000 }, form.show.GetRow("House", "Roof").GetObjects().Select(o => o.StartTime).OrderBy(t => t));
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void ExportsWriteAnSdCardSequenceAndAShowPlayerFile()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", SampleShow("Non-Musical/Basic/TwoColourHouse.sho"), false));
+                ShowForm form = Active(main);
+                string seq = Path.Combine(dir, "house.seq"), shp = Path.Combine(dir, "house.shp");
+                Assert.True((bool)Call(main, "ExportToSDCard", form.show, seq));
+                Assert.True((bool)Call(main, "ExportToShowPlayer", form.show, shp));
+                Assert.True(new FileInfo(seq).Length > 0);
+                Assert.Contains(LorvoDex.Show.Show.ShowPlayerFormatId, File.ReadAllText(shp).Substring(0, 200));
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void TheUpgradeAlertShowsWhatTheUpdateServerStandInAnswers()
+        {
+            var server = new UpdateServerStandIn.UpdateServer();
+            server.Start(11031, new Version(98, 7, 6));
+            MainForm main = Start();
+            try
+            {
+                Assert.True(PumpUntil(() => Application.OpenForms.OfType<AlertCustom>().Any(), 10000), "no upgrade alert");
+                AlertCustom alert = Application.OpenForms.OfType<AlertCustom>().First();
+                Assert.Contains(alert.Controls.OfType<Label>(), l => l.Text.Contains("Version 98.7.6"));
+                alert.Close();
+            }
+            finally
+            {
+                Close(main);
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void GridSettingsAreSavedAndKeptForTheNextStart()
+        {
+            MainForm main = Start();
+            try
+            {
+                Field<NumericUpDown>(main, "nTopGridRowHeight").Value = 31;
+                Field<NumericUpDown>(main, "nudMaxRows").Value = 77;
+                Call(main, "bnSaveSettings_Click", main, EventArgs.Empty);
+            }
+            finally { Close(main); }
+            LorvoDex.Designer.Properties.Settings.Default.Reload();
+            Assert.Equal(31, LorvoDex.Designer.Properties.Settings.Default.Grid1Height);
+            Assert.Equal(77, LorvoDex.Designer.Properties.Settings.Default.GridRowLimit);
+            MainForm next = Start();
+            try
+            {
+                Assert.Equal(31, Field<NumericUpDown>(next, "nTopGridRowHeight").Value);
+            }
+            finally
+            {
+                Close(next);
+                LorvoDex.Designer.Properties.Settings.Default.Grid1Height = 20;
+                LorvoDex.Designer.Properties.Settings.Default.GridRowLimit = 100;
+                LorvoDex.Designer.Properties.Settings.Default.Save();
+            }
+        }
+    }
+}
