@@ -295,15 +295,23 @@ namespace LorvoDex.Tests
             MainForm main = Start();
             try
             {
+                // the sample's channels are on the serial network "Net 1"
+                Manager.RemoveNetwork("Net 1");
+                NetworkConfigTests.AddBehindLicence(NetworkConfigTests.SerialBehindKeyCheck("Net 1", "/dev/null", 115200));
                 Assert.True((bool)Call(main, "LoadShow", SampleShow("Non-Musical/Basic/TwoColourHouse.sho"), false));
                 ShowForm form = Active(main);
                 string seq = Path.Combine(dir, "house.seq"), shp = Path.Combine(dir, "house.shp");
                 Assert.True((bool)Call(main, "ExportToSDCard", form.show, seq));
                 Assert.True((bool)Call(main, "ExportToShowPlayer", form.show, shp));
                 Assert.True(new FileInfo(seq).Length > 0);
-                Assert.Contains(LorvoDex.Show.Show.ShowPlayerFormatId, File.ReadAllText(shp).Substring(0, 200));
+                Assert.Contains(LorvoDex.Show.Show.ShowPlayerFormatId, System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(shp), 0, 64));
             }
-            finally { Close(main); }
+            finally
+            {
+                // removed first, so the network config saved as the designer closes leaves it out
+                Manager.RemoveNetwork("Net 1");
+                Close(main);
+            }
         }
 
         [Fact]
@@ -351,6 +359,95 @@ namespace LorvoDex.Tests
                 LorvoDex.Designer.Properties.Settings.Default.Grid1Height = 20;
                 LorvoDex.Designer.Properties.Settings.Default.GridRowLimit = 100;
                 LorvoDex.Designer.Properties.Settings.Default.Save();
+            }
+        }
+
+        [Fact]
+        public void PlayFromTheScreenEndsAtTheEndOfTheShow()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", TwoSegmentShow(dir, 1).Filename, false));
+                ShowForm form = Active(main);
+                Grid(form, "bottomGrid").StartMs = 1000;
+                Grid(form, "topGrid").StartMs = 1000;
+                Call(main, "playFromScreenToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.True(ShowForm.Player.isPlaying());
+                Assert.Equal(4000, Field<int>(ShowForm.Player, "playEnd"));
+                Call(main, "stopToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.False(ShowForm.Player.isPlaying());
+            }
+            finally { Close(main); }
+        }
+    }
+
+    /// <summary>
+    /// The designer playing a show to the stand-in controller over Ethernet (127.0.0.2).
+    /// </summary>
+    [Collection("Protocols")]
+    public class ShowDesignerPlayTests : IClassFixture<ControllerStandInProcess>
+    {
+        private readonly ControllerStandInProcess standIn;
+
+        public ShowDesignerPlayTests(ControllerStandInProcess standIn)
+        {
+            this.standIn = standIn;
+        }
+
+        [Fact]
+        public void PlayedShowReachesTheControllerAndEndsWithItsLightsOff()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "designertests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var show = new LorvoDex.Show.Show { Name = "Play", Duration = 1000, Filename = Path.Combine(dir, "play.sho") };
+            var house = new DisplayItem(show, "House");
+            show.Add(house);
+            var roof = new Segment("Roof");
+            house.Add(roof);
+            roof.addChannel(new Channel("Roof", "White", roof, "EthPlay", ControllerStandInProcess.Address, 3));
+            roof.Add(new EventOn(roof, 100, 300, 200, Color.White));
+            show.Save(null);
+
+            LorvoDex.Designer.Properties.Settings.Default.ShowSplash = false;
+            LorvoDex.Designer.Properties.Settings.Default.FirstUse = false;
+            MainForm main = new MainForm();
+            main.Show();
+            var net = new LorvoDex_v1_Ethernet("EthPlay", "");
+            try
+            {
+                standIn.Clear();
+                standIn.InNamespace(net.Open);
+                Manager.RemoveNetwork("EthPlay");
+                Assert.True(Manager.AddNetwork(net, "EthPlay"));
+                Assert.True((bool)main.GetType().GetMethod("LoadShow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { show.Filename, false }));
+                main.GetType().GetMethod("playButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty });
+                DateTime end = DateTime.Now.AddSeconds(3);
+                while (!standIn.Lines.Any(l => l == "LEVEL 3 200") && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.Contains("LEVEL 3 200", standIn.Lines);
+                Assert.True(ShowForm.Player.isPlaying());
+                // played to its end, the show leaves the channel off
+                end = DateTime.Now.AddSeconds(3);
+                while (ShowForm.Player.isPlaying() && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.False(ShowForm.Player.isPlaying());
+                Assert.True(Wait.Until(() => standIn.Lines.Last(l => l.StartsWith("LEVEL 3 ")) == "LEVEL 3 0", 2000), string.Join(" / ", standIn.Lines));
+            }
+            finally
+            {
+                Manager.RemoveNetwork("EthPlay");
+                net.Close();
+                foreach (ShowForm f in main.MdiChildren.OfType<ShowForm>()) f.show.Modified = false;
+                main.Close();
+                main.Dispose();
             }
         }
     }
