@@ -363,6 +363,70 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void ASampleShowButtonOpensTheShowWithItsVisualisationAndPlaysIt()
+        {
+            MainForm main = Start();
+            try
+            {
+                using (var script = new FormScript())
+                {
+                    script.OnTitle("Visualisation Setup", f => FormScript.Find<Button>(f, b => b.Text == "Create New").PerformClick());
+                    // the button's Tag is the path as the code names it (backslashes)
+                    Call(main, "SampleShowToolStripMenuItem_Click", Field<object>(main, "buttonItem28"), EventArgs.Empty);
+                }
+                ShowForm form = Active(main);
+                Assert.EndsWith("SixTrees.sho", form.show.Filename);
+                Assert.NotNull(LorvoDex.Visualisation.VisualisationForm.Instance());
+                Assert.True(ShowForm.Player.isPlaying());
+                Assert.Same(form.show, ShowForm.Player.Show);
+                Call(main, "stopToolStripMenuItem_Click", main, EventArgs.Empty);
+            }
+            finally
+            {
+                if (LorvoDex.Visualisation.VisualisationForm.Instance() != null)
+                {
+                    using (new DialogCloser())
+                        LorvoDex.Visualisation.VisualisationForm.Instance().Close();
+                }
+                Close(main);
+            }
+        }
+
+        [Fact]
+        public void TheConfigurationEditorListsTheChannelsAndAnotherShowsConfigurationIsImported()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", TwoSegmentShow(dir, 3).Filename, false));
+                ShowForm form = Active(main);
+                int listed = -1;
+                using (var script = new FormScript())
+                {
+                    script.On<ChannelCongif>(f =>
+                    {
+                        listed = FormScript.Find<ChannelList>(f, "channelList").Grid.Rows.Count;
+                        FormScript.Find<Button>(f, "bnClose").PerformClick();
+                    });
+                    Call(main, "channelConfigurationToolStripMenuItem_Click", main, EventArgs.Empty);
+                }
+                Assert.Equal(3, listed);
+
+                using (var script = new FormScript())
+                {
+                    script.OnTitle("Import Configuration from existing Show", d => FormScript.AnswerFileDialog(d, SampleShow("Non-Musical/Basic/TwoColourHouse.sho")));
+                    Call(main, "importConfigurationToolStripMenuItem_Click", main, EventArgs.Empty);
+                }
+                // the other show's items come in without their events
+                Assert.Equal(new[] { "House", "Tree" }, form.show.GetRows().Select(r => r.Name));
+                Assert.Empty(form.show.GetRow("Tree", "Left").GetObjects());
+                Assert.Contains(Grid(form, "bottomGrid").Rows, r => r.Row.Name == "Tree");
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
         public void PlayFromTheScreenEndsAtTheEndOfTheShow()
         {
             string dir = TempDir();
