@@ -362,15 +362,56 @@ namespace LorvoDex.Tests
             }
         }
 
+        static void AnswerVisualisationSetup()
+        {
+            try
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Visualisation Setup" && f.Visible).ToList())
+                    f.BeginInvoke((MethodInvoker)(() => FormScript.Find<Button>(f, b => b.Text == "Create New").PerformClick()));
+            }
+            catch (Exception) { }
+        }
+
+        [Fact]
+        public void TheRibbonOpensTheDeviceManagerAndTheShowBuilderClient()
+        {
+            MainForm main = Start();
+            var net = new LorvoDex_v1_Ethernet("EthRibbon", "");
+            try
+            {
+                Manager.RemoveNetwork("EthRibbon");
+                Assert.True(Manager.AddNetwork(net, "EthRibbon"));
+                bool deviceManager = false;
+                using (var script = new FormScript())
+                {
+                    script.On<LorvoDex.DeviceManager.DeviceManagerV2>(f => { deviceManager = true; f.Close(); });
+                    Call(main, "deviceManagerToolStripMenuItem_Click", main, EventArgs.Empty);
+                }
+                Assert.True(deviceManager);
+                string client = null;
+                using (var script = new FormScript())
+                {
+                    script.On<Form>(f => { client = f.GetType().FullName; f.Close(); }, f => f.GetType().Assembly.GetName().Name == "ShowBuilderClient");
+                    Call(main, "showBuilderToolStripMenuItem_Click_1", main, EventArgs.Empty);
+                }
+                Assert.StartsWith("LorvoDex.ShowBuilderClient.", client);
+            }
+            finally
+            {
+                Manager.RemoveNetwork("EthRibbon");
+                Close(main);
+            }
+        }
+
         [Fact]
         public void ASampleShowButtonOpensTheShowWithItsVisualisationAndPlaysIt()
         {
             MainForm main = Start();
             try
             {
-                using (var script = new FormScript())
+                // a show with no visualisation file yet asks for one (unless an earlier one is still open)
+                using (new System.Threading.Timer(_ => AnswerVisualisationSetup(), null, 200, 200))
                 {
-                    script.OnTitle("Visualisation Setup", f => FormScript.Find<Button>(f, b => b.Text == "Create New").PerformClick());
                     // the button's Tag is the path as the code names it (backslashes)
                     Call(main, "SampleShowToolStripMenuItem_Click", Field<object>(main, "buttonItem28"), EventArgs.Empty);
                 }
