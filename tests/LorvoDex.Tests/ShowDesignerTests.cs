@@ -258,6 +258,41 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void ARowIsDeletedAfterConfirmationAndComesBackOnUndoAndTheGridsZoom()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", SampleShow("Non-Musical/Basic/TwoColourHouse.sho"), false));
+                ShowForm form = Active(main);
+                MyGrid grid = Grid(form, "bottomGrid");
+                int tree = grid.Rows.FindIndex(r => r.Row.Name == "Tree");
+                FormScript.Mouse(grid, "MouseDown", new Point(10, grid.TimelineHeight + (tree - grid.TopRow) * grid.RowHeight + 2));
+                FormScript.Mouse(grid, "MouseUp", new Point(10, grid.TimelineHeight + (tree - grid.TopRow) * grid.RowHeight + 2));
+                Assert.Equal("Tree", Assert.Single(form.GetSelectedRows()).RowName);
+                using (var script = new FormScript())
+                {
+                    script.Answer("Confirm Deletion", "Yes");
+                    Call(main, "bnDeleteItem_Click", Field<object>(main, "bnDeleteItem"), EventArgs.Empty);
+                }
+                Assert.Null(form.show.GetRow("Tree"));
+                Assert.DoesNotContain(grid.Rows, r => r.Row.Name == "Tree");
+                Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.NotNull(form.show.GetRow("Tree"));
+                Assert.Contains(grid.Rows, r => r.Row.Name == "Tree");
+
+                int wide = form.GetBottomScreenDurationMs();
+                Call(main, "zoomToolStripMenuItem2_Click_1", main, EventArgs.Empty);
+                Assert.InRange(form.GetBottomScreenDurationMs(), wide / 2 - 10, wide / 2 + 10);
+                int top = form.GetScreenDurationMs();
+                Call(main, "zoomOutToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.InRange(form.GetScreenDurationMs(), top * 2 - 20, top * 2 + 20);
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
         public void BeatsAreInsertedAtTheCursorAndClearedButLockedOnesStay()
         {
             string dir = TempDir();
