@@ -324,6 +324,32 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void BeatsTappedInTheBeatWindowWhilePlayingLandAtThePlayPosition()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", TwoSegmentShow(dir, 1).Filename, false));
+                ShowForm form = Active(main);
+                Call(main, "beatInsertionWindowToolStripMenuItem_Click", main, EventArgs.Empty);
+                InsertBeatForm beats = Field<InsertBeatForm>(main, "insertBeatForm");
+                // stopped: a tap has no time
+                Call(beats, "bnInsert_Click", beats, EventArgs.Empty);
+                Assert.Empty(form.show.GetBeats());
+                Call(main, "playAllToolStripMenuItem_Click", main, EventArgs.Empty);
+                Pump(500);
+                Call(beats, "bnInsert_Click", beats, EventArgs.Empty);
+                int at = ShowForm.Player.CurrentTime;
+                Call(main, "stopToolStripMenuItem_Click", main, EventArgs.Empty);
+                Beat beat = Assert.Single(form.show.GetBeats());
+                Assert.InRange(beat.TimeMs, 200, at);
+                Call(main, "beatInsertionWindowToolStripMenuItem_Click", main, EventArgs.Empty);
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
         public void ExportsWriteAnSdCardSequenceAndAShowPlayerFile()
         {
             string dir = TempDir();
