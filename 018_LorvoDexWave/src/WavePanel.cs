@@ -101,6 +101,7 @@ namespace LorvoDex.Wave
                     {
                         switch(GraphType)
                         {
+                            case WaveGraphType.SOLID:
                             case WaveGraphType.VOLUME:
                                 currentDrawPos = halfWave + (int)Math.Round(((waveMin[i] - WaveAverage) * scale));
                                 currentDrawPos2 = halfWave + (int)Math.Round(((waveMax[i] - WaveAverage) * scale));

@@ -350,6 +350,44 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void TheShowsAudioIsDrawnAboveTheGridsWhenItsWaveformIsShown()
+        {
+            string dir = TempDir();
+            // 4 s of a 16-bit mono tone at 8 kHz
+            string wav = Path.Combine(dir, "tone.wav");
+            using (var w = new BinaryWriter(File.Create(wav)))
+            {
+                int n = 32000;
+                w.Write(System.Text.Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + n * 2); w.Write(System.Text.Encoding.ASCII.GetBytes("WAVEfmt "));
+                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(16000); w.Write((short)2); w.Write((short)16);
+                w.Write(System.Text.Encoding.ASCII.GetBytes("data")); w.Write(n * 2);
+                for (int i = 0; i < n; i++) w.Write((short)(Math.Sin(i * 0.3) * 8000 * (i % 8000) / 8000));
+            }
+            var show = TwoSegmentShow(dir, 1);
+            show.MediaFile = "tone.wav";
+            show.Save(null);
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", show.Filename, false));
+                ShowForm form = Active(main);
+                var check = Field<DevComponents.DotNetBar.ButtonItem>(main, "rcbShowBottomWaveform");
+                check.Checked = true;
+                Call(main, "waveFormToolStripMenuItem_CheckStateChanged", check, EventArgs.Empty);
+                Assert.Equal(LorvoDex.Wave.WaveGraphType.SOLID, form.BottomGridGraphType);
+                var wave = Field<LorvoDex.Wave.WavePanel>(form, "bottomWave");
+                Assert.True(wave.Visible && wave.Initialised);
+                Pump(300);
+                using (var bmp = new Bitmap(wave.Width, wave.Height))
+                {
+                    wave.DrawToBitmap(bmp, new Rectangle(0, 0, wave.Width, wave.Height));
+                    Assert.Contains(Enumerable.Range(0, Math.Min(bmp.Width, 400)), x => bmp.GetPixel(x, bmp.Height / 2).ToArgb() == Color.Lime.ToArgb());
+                }
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
         public void ExportsWriteAnSdCardSequenceAndAShowPlayerFile()
         {
             string dir = TempDir();
