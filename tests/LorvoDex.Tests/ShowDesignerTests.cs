@@ -293,6 +293,34 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void ADisplayItemAddedFromTheRibbonShowsOnTheGridAndGoesOnUndo()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", TwoSegmentShow(dir, 1).Filename, false));
+                ShowForm form = Active(main);
+                using (var script = new FormScript())
+                {
+                    script.On<AddGroupSegmentsForm>(f =>
+                    {
+                        FormScript.Find<Control>(f, "tbItemName").Text = "Porch";
+                        ((CheckBox)FormScript.Find<Control>(f, "cbAddSegments")).Checked = false;
+                        ((Button)FormScript.Find<Control>(f, "bnOk")).PerformClick();
+                    });
+                    Call(main, "bnAddDisplayItem_Click", Field<object>(main, "bnAddDisplayItem"), EventArgs.Empty);
+                }
+                Assert.IsType<DisplayItem>(form.show.GetRow("Porch"));
+                Assert.Contains(Grid(form, "bottomGrid").Rows, r => r.Row.Name == "Porch");
+                Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.Null(form.show.GetRow("Porch"));
+                Assert.DoesNotContain(Grid(form, "bottomGrid").Rows, r => r.Row.Name == "Porch");
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
         public void BeatsAreInsertedAtTheCursorAndClearedButLockedOnesStay()
         {
             string dir = TempDir();
