@@ -23,6 +23,8 @@ namespace UpdateServerStandIn
         {
             version = latest;
             listener = new TcpListener(IPAddress.Loopback, port);
+            // a restart right after a stop finds the port in TIME_WAIT
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener.Start();
             new Thread(AcceptLoop) { IsBackground = true }.Start();
         }
