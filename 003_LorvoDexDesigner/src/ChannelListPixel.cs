@@ -51,7 +51,7 @@ namespace LorvoDex.Designer
             this.InitializeComponent();
 
             // Each control instance adds its own handler for validation results.
-            Show.ConfigurationValidator.OnValidationComplete += ConfigurationValidator_OnValidationComplete;
+            LorvoDex.Show.ConfigurationValidator.OnValidationComplete += ConfigurationValidator_OnValidationComplete;
         }
 
         public void Initialise(LorvoDex.Show.Show show)

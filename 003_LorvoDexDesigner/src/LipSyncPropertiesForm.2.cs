@@ -7,15 +7,10 @@ using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using Lorvodex.Clip.Editor;
-using Lorvodex.Clip.Tracks;
-using LorvoDex.Designer.Managers;
 using LorvoDex.Generic;
-using LorvoDex.ImageLibrary;
 using LorvoDex.RGB;
 using LorvoDex.Show;
-using SyncroVisualisation;
 using System.Speech.Synthesis;
-using LorvoDex.ImageLibrary.Pictures;
 
 namespace LorvoDex.Designer
 {
@@ -162,42 +157,42 @@ namespace LorvoDex.Designer
             // are switched on.
             if (cbItemClosed.SelectedValue != null && cbSegmentClosed.SelectedValue != null)
             {
-                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.Closed, cbItemClosed.SelectedValue.ToString(), cbSegmentClosed.SelectedValue.ToString() , ""));
+                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.MOUTH_CLOSED, cbItemClosed.SelectedValue.ToString(), cbSegmentClosed.SelectedValue.ToString() , ""));
             }
 
             if (cbItemOpen.SelectedValue != null && cbSegmentOpen.SelectedValue != null)
             {
-                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.Open, cbItemOpen.SelectedValue.ToString(), cbSegmentOpen.SelectedValue.ToString(), this.cbxTwoSegments.Checked ? cbSegmentOpen2.SelectedValue.ToString() : ""));
+                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.MOUTH_OPEN, cbItemOpen.SelectedValue.ToString(), cbSegmentOpen.SelectedValue.ToString(), this.cbxTwoSegments.Checked ? cbSegmentOpen2.SelectedValue.ToString() : ""));
             }
 
             if (cbItemWide.SelectedValue != null && cbSegmentWide.SelectedValue != null)
             {
-                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.Wide, cbItemWide.SelectedValue.ToString(), cbSegmentWide.SelectedValue.ToString(), this.cbxTwoSegments.Checked ? cbSegmentWide2.SelectedValue.ToString() : ""));
+                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.MOUTH_WIDE, cbItemWide.SelectedValue.ToString(), cbSegmentWide.SelectedValue.ToString(), this.cbxTwoSegments.Checked ? cbSegmentWide2.SelectedValue.ToString() : ""));
             }
 
             if (cbItemRounded.SelectedValue != null && cbSegmentRounded.SelectedValue != null)
             {
-                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.Rounded, cbItemRounded.SelectedValue.ToString(), cbSegmentRounded.SelectedValue.ToString(), this.cbxTwoSegments.Checked ? cbSegmentRounded2.SelectedValue.ToString() : ""));
+                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.MOUTH_ROUNDED, cbItemRounded.SelectedValue.ToString(), cbSegmentRounded.SelectedValue.ToString(), this.cbxTwoSegments.Checked ? cbSegmentRounded2.SelectedValue.ToString() : ""));
             }
 
             if (cbItemOOH.SelectedValue != null && cbSegmentOOH.SelectedValue != null)
             {
-                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.OOH, cbItemOOH.SelectedValue.ToString(), cbSegmentOOH.SelectedValue.ToString(), this.cbxTwoSegments.Checked ? cbSegmentOOH2.SelectedValue.ToString() : ""));
+                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.MOUTH_OOH, cbItemOOH.SelectedValue.ToString(), cbSegmentOOH.SelectedValue.ToString(), this.cbxTwoSegments.Checked ? cbSegmentOOH2.SelectedValue.ToString() : ""));
             }
 
             if (cbItemOutline.SelectedValue != null && cbSegmentOutline1.SelectedValue != null)
             {
-                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.Outline, cbItemOutline.SelectedValue.ToString(), cbSegmentOutline1.SelectedValue.ToString(), this.cbxTwoSegments.Checked ? cbSegmentOutline2.SelectedValue.ToString() : ""));
+                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.FACE_OUTLINE, cbItemOutline.SelectedValue.ToString(), cbSegmentOutline1.SelectedValue.ToString(), this.cbxTwoSegments.Checked ? cbSegmentOutline2.SelectedValue.ToString() : ""));
             }
 
             if (cbItemEyesOpen.SelectedValue != null && cbSegmentEyesOpen1.SelectedValue != null)
             {
-                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.EyesOpen, cbItemEyesOpen.SelectedValue.ToString(), cbSegmentEyesOpen1.SelectedValue.ToString(), this.cbxTwoSegments.Checked ? cbSegmentEyesOpen2.SelectedValue.ToString() : ""));
+                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.EYES_OPEN, cbItemEyesOpen.SelectedValue.ToString(), cbSegmentEyesOpen1.SelectedValue.ToString(), this.cbxTwoSegments.Checked ? cbSegmentEyesOpen2.SelectedValue.ToString() : ""));
             }
 
             if (cbItemEyesClosed.SelectedValue != null && cbSegmentEyesClosed1.SelectedValue != null)
             {
-                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.EyesClosed, cbItemEyesClosed.SelectedValue.ToString(), cbSegmentEyesClosed1.SelectedValue.ToString(), this.cbxTwoSegments.Checked ? cbSegmentEyesClosed2.SelectedValue.ToString() : ""));
+                settings.Add(new LipSyncSetting(LipSyncSetting.EFaceElement.EYES_CLOSED, cbItemEyesClosed.SelectedValue.ToString(), cbSegmentEyesClosed1.SelectedValue.ToString(), this.cbxTwoSegments.Checked ? cbSegmentEyesClosed2.SelectedValue.ToString() : ""));
             }
 
             // The new list replaces the whole earlier list for this row. Any DefaultColor held on
@@ -379,49 +374,49 @@ namespace LorvoDex.Designer
                 {
                     defaultColour = this.cbClosedDefault;
                     colour = this.cbClosedColour;
-                    faceElement = LipSyncSetting.EFaceElement.Closed;
+                    faceElement = LipSyncSetting.EFaceElement.MOUTH_CLOSED;
                 }
                 else if (combo == cbItemOpen)
                 {
                     defaultColour = this.cbOpenDefault;
                     colour = this.cbOpenColour;
-                    faceElement = LipSyncSetting.EFaceElement.Open;
+                    faceElement = LipSyncSetting.EFaceElement.MOUTH_OPEN;
                 }
                 else if (combo == cbItemWide)
                 {
                     defaultColour = this.cbWideDefault;
                     colour = this.cbWideColour;
-                    faceElement = LipSyncSetting.EFaceElement.Wide;
+                    faceElement = LipSyncSetting.EFaceElement.MOUTH_WIDE;
                 }
                 else if (combo == cbItemRounded)
                 {
                     defaultColour = this.cbRoundedDefault;
                     colour = this.cbRoundedColour;
-                    faceElement = LipSyncSetting.EFaceElement.Rounded;
+                    faceElement = LipSyncSetting.EFaceElement.MOUTH_ROUNDED;
                 }
                 else if (combo == cbItemOutline)
                 {
                     defaultColour = this.cbOutlineDefault;
                     colour = this.cbOutlineColour;
-                    faceElement = LipSyncSetting.EFaceElement.Outline;
+                    faceElement = LipSyncSetting.EFaceElement.FACE_OUTLINE;
                 }
                 else if (combo == cbItemEyesOpen)
                 {
                     defaultColour = this.cbEyesOpenDefault;
                     colour = this.cbEyesOpenColour;
-                    faceElement = LipSyncSetting.EFaceElement.EyesOpen;
+                    faceElement = LipSyncSetting.EFaceElement.EYES_OPEN;
                 }
                 else if (combo == cbItemEyesClosed)
                 {
                     defaultColour = this.cbEyesClosedDefault;
                     colour = this.cbEyesClosedColour;
-                    faceElement = LipSyncSetting.EFaceElement.EyesClosed;
+                    faceElement = LipSyncSetting.EFaceElement.EYES_CLOSED;
                 }
                 else
                 {
                     defaultColour = this.cbOohDefault;
                     colour = this.cbOOhColour;
-                    faceElement = LipSyncSetting.EFaceElement.OOH;
+                    faceElement = LipSyncSetting.EFaceElement.MOUTH_OOH;
                 }
 
                 if (defaultColour == null || colour == null)
@@ -512,14 +507,14 @@ namespace LorvoDex.Designer
         /// </summary>
         private void SaveColours()
         {
-            SaveColours(cbClosedDefault, cbClosedColour, LipSyncSetting.EFaceElement.Closed);
-            SaveColours(cbEyesClosedDefault, cbEyesClosedColour, LipSyncSetting.EFaceElement.EyesClosed);
-            SaveColours(cbEyesOpenDefault, cbEyesOpenColour, LipSyncSetting.EFaceElement.EyesOpen);
-            SaveColours(cbOpenDefault, cbOpenColour, LipSyncSetting.EFaceElement.Open);
-            SaveColours(cbWideDefault, cbWideColour, LipSyncSetting.EFaceElement.Wide);
-            SaveColours(cbOohDefault, cbOOhColour, LipSyncSetting.EFaceElement.OOH);
-            SaveColours(cbRoundedDefault, cbRoundedColour, LipSyncSetting.EFaceElement.Rounded);
-            SaveColours(cbOutlineDefault, cbOutlineColour, LipSyncSetting.EFaceElement.Outline);
+            SaveColours(cbClosedDefault, cbClosedColour, LipSyncSetting.EFaceElement.MOUTH_CLOSED);
+            SaveColours(cbEyesClosedDefault, cbEyesClosedColour, LipSyncSetting.EFaceElement.EYES_CLOSED);
+            SaveColours(cbEyesOpenDefault, cbEyesOpenColour, LipSyncSetting.EFaceElement.EYES_OPEN);
+            SaveColours(cbOpenDefault, cbOpenColour, LipSyncSetting.EFaceElement.MOUTH_OPEN);
+            SaveColours(cbWideDefault, cbWideColour, LipSyncSetting.EFaceElement.MOUTH_WIDE);
+            SaveColours(cbOohDefault, cbOOhColour, LipSyncSetting.EFaceElement.MOUTH_OOH);
+            SaveColours(cbRoundedDefault, cbRoundedColour, LipSyncSetting.EFaceElement.MOUTH_ROUNDED);
+            SaveColours(cbOutlineDefault, cbOutlineColour, LipSyncSetting.EFaceElement.FACE_OUTLINE);
         }
 
         /// <summary>

@@ -171,7 +171,7 @@ public partial class LipSyncPropertiesForm : Form
         this.cbxAutoFillClosed.Checked = anim.AutoFillAfterWithClosed;
         this.cbxBlink.Checked = anim.BlinkEyes;
         this.cbxUseSpeech.Checked = anim.UseSpeech;
-        this.cbxFinalised.Checked = anim.FinalisedState != AnimationLipSync.EFinalisedState.NotFinalised;
+        this.cbxFinalised.Checked = anim.FinalisedState != AnimationLipSync.EFinalisedState.UNFINALISED;
         this.superTabControl1.SelectedTab = this.superTabItem1;
         this.superTabControlPanel1.Select();
         this.ActiveControl = this.tbText;
@@ -249,7 +249,7 @@ public partial class LipSyncPropertiesForm : Form
         }
 
         // Every state other than NotFinalised counts as finalised here.
-        count = anims.Where(a => a.FinalisedState != AnimationLipSync.EFinalisedState.NotFinalised).Count();
+        count = anims.Where(a => a.FinalisedState != AnimationLipSync.EFinalisedState.UNFINALISED).Count();
         if(count == total)
             this.cbxFinalised.CheckState = CheckState.Checked;
         else if(count == 0)
@@ -361,15 +361,15 @@ public partial class LipSyncPropertiesForm : Form
         // state already present is kept. Unchecking resets any finalised state to NotFinalised.
         if(this.cbxFinalised.CheckState != CheckState.Indeterminate)
         {
-            if(ls.FinalisedState == AnimationLipSync.EFinalisedState.NotFinalised)
+            if(ls.FinalisedState == AnimationLipSync.EFinalisedState.UNFINALISED)
             {
                 if(this.cbxFinalised.Checked)
-                    this.commandController.Execute(new PropertyChange_Cmd(ls, nameof(AnimationLipSync.FinalisedState), AnimationLipSync.EFinalisedState.Finalised, ls.FinalisedState), trans);
+                    this.commandController.Execute(new PropertyChange_Cmd(ls, nameof(AnimationLipSync.FinalisedState), AnimationLipSync.EFinalisedState.FINALIZED, ls.FinalisedState), trans);
             }
             else
             {
                 if(!this.cbxFinalised.Checked)
-                    this.commandController.Execute(new PropertyChange_Cmd(ls, nameof(AnimationLipSync.FinalisedState), AnimationLipSync.EFinalisedState.NotFinalised, ls.FinalisedState), trans);
+                    this.commandController.Execute(new PropertyChange_Cmd(ls, nameof(AnimationLipSync.FinalisedState), AnimationLipSync.EFinalisedState.UNFINALISED, ls.FinalisedState), trans);
             }
         }
     }
@@ -409,11 +409,11 @@ public partial class LipSyncPropertiesForm : Form
                         switch(setting.MouthPosition)
                         {
                             // Closed has no second segment, so it never turns on cbxTwoSegments.
-                            case LipSyncSetting.EFaceElement.Closed:
+                            case LipSyncSetting.EFaceElement.MOUTH_CLOSED:
                                 this.cbItemClosed.SelectedItem = setting.DisplayItemName;
                                 this.cbSegmentClosed.SelectedItem = setting.SegmentName;
                                 break;
-                            case LipSyncSetting.EFaceElement.Open:
+                            case LipSyncSetting.EFaceElement.MOUTH_OPEN:
                                 this.cbItemOpen.SelectedItem = setting.DisplayItemName;
                                 this.cbSegmentOpen.SelectedItem = setting.SegmentName;
                                 // The two-segment box is checked if any element has a second
@@ -424,7 +424,7 @@ public partial class LipSyncPropertiesForm : Form
                                     this.cbxTwoSegments.Checked = true;
                                 }
                                 break;
-                            case LipSyncSetting.EFaceElement.Wide:
+                            case LipSyncSetting.EFaceElement.MOUTH_WIDE:
                                 this.cbItemWide.SelectedItem = setting.DisplayItemName;
                                 this.cbSegmentWide.SelectedItem = setting.SegmentName;
                                 if(!string.IsNullOrEmpty(setting.SegmentName2))
@@ -433,7 +433,7 @@ public partial class LipSyncPropertiesForm : Form
                                     this.cbxTwoSegments.Checked = true;
                                 }
                                 break;
-                            case LipSyncSetting.EFaceElement.Rounded:
+                            case LipSyncSetting.EFaceElement.MOUTH_ROUNDED:
                                 this.cbItemRounded.SelectedItem = setting.DisplayItemName;
                                 this.cbSegmentRounded.SelectedItem = setting.SegmentName;
                                 if(!string.IsNullOrEmpty(setting.SegmentName2))
@@ -442,7 +442,7 @@ public partial class LipSyncPropertiesForm : Form
                                     this.cbxTwoSegments.Checked = true;
                                 }
                                 break;
-                            case LipSyncSetting.EFaceElement.OohTongue:
+                            case LipSyncSetting.EFaceElement.MOUTH_OOH:
                                 this.cbItemOOH.SelectedItem = setting.DisplayItemName;
                                 this.cbSegmentOOH.SelectedItem = setting.SegmentName;
                                 if(!string.IsNullOrEmpty(setting.SegmentName2))
@@ -451,7 +451,7 @@ public partial class LipSyncPropertiesForm : Form
                                     this.cbxTwoSegments.Checked = true;
                                 }
                                 break;
-                            case LipSyncSetting.EFaceElement.EyesOpen:
+                            case LipSyncSetting.EFaceElement.EYES_OPEN:
                                 this.cbItemEyesOpen.SelectedItem = setting.DisplayItemName;
                                 this.cbSegmentEyesOpen1.SelectedItem = setting.SegmentName;
                                 if(!string.IsNullOrEmpty(setting.SegmentName2))
@@ -460,7 +460,7 @@ public partial class LipSyncPropertiesForm : Form
                                     this.cbxTwoSegments.Checked = true;
                                 }
                                 break;
-                            case LipSyncSetting.EFaceElement.EyesClosed:
+                            case LipSyncSetting.EFaceElement.EYES_CLOSED:
                                 this.cbItemEyesClosed.SelectedItem = setting.DisplayItemName;
                                 this.cbSegmentEyesClosed1.SelectedItem = setting.SegmentName;
                                 if(!string.IsNullOrEmpty(setting.SegmentName2))
@@ -469,7 +469,7 @@ public partial class LipSyncPropertiesForm : Form
                                     this.cbxTwoSegments.Checked = true;
                                 }
                                 break;
-                            case LipSyncSetting.EFaceElement.Outline:
+                            case LipSyncSetting.EFaceElement.FACE_OUTLINE:
                                 this.cbItemOutline.SelectedItem = setting.DisplayItemName;
                                 this.cbSegmentOutline1.SelectedItem = setting.SegmentName;
                                 if(!string.IsNullOrEmpty(setting.SegmentName2))

@@ -475,11 +475,11 @@ namespace LorvoDex
                     switch (change.changeType)
                     {
                         // These change types carry no value, so only their time can be edited.
-                        case AnimationChange.ChangeType.ChangeSpeedDown:
-                        case AnimationChange.ChangeType.ChangeSpeedUp:
-                        case AnimationChange.ChangeType.ChangeInvetFade:
-                        case AnimationChange.ChangeType.ChangePosition:
-                        case AnimationChange.ChangeType.ChangeMovement:
+                        case AnimationChange.ChangeType.CHANGE_DIRECTION:
+                        case AnimationChange.ChangeType.FADE_IN:
+                        case AnimationChange.ChangeType.FADE_OUT:
+                        case AnimationChange.ChangeType.PAUSE:
+                        case AnimationChange.ChangeType.STEP:
                             var changeTime = new ChangeTimeForm();
                             changeTime.StartPosition = FormStartPosition.CenterParent;
                             changeTime.Time = change.StartMs;
@@ -496,7 +496,7 @@ namespace LorvoDex
                             }
                             break;
                         // For this type, Value holds an int speed.
-                        case AnimationChange.ChangeType.ChangeSpeed:
+                        case AnimationChange.ChangeType.CHANGE_SPEED:
 
                             var changeSpeed = new ChangeSpeedForm();
                             changeSpeed.StartPosition = FormStartPosition.CenterParent;
@@ -518,7 +518,7 @@ namespace LorvoDex
                             break;
                         // For this type, Value holds a Pattern; the comparison below is by
                         // reference.
-                        case AnimationChange.ChangeType.ChangePattern:
+                        case AnimationChange.ChangeType.CHANGE_PATTERN:
                             var changePattern = new ChangePatternForm();
                             changePattern.StartPosition = FormStartPosition.CenterParent;
                             changePattern.Pattern = (Pattern)change.Value;
@@ -606,15 +606,15 @@ namespace LorvoDex
                 // adds nothing.
                 switch (anim.changeType)
                 {
-                    case AnimationChange.ChangeType.ChangeSpeedDown:
-                    case AnimationChange.ChangeType.ChangeSpeedUp:
-                    case AnimationChange.ChangeType.ChangeInvetFade:
-                    case AnimationChange.ChangeType.ChangePosition:
-                    case AnimationChange.ChangeType.ChangeMovement:
+                    case AnimationChange.ChangeType.CHANGE_DIRECTION:
+                    case AnimationChange.ChangeType.FADE_IN:
+                    case AnimationChange.ChangeType.FADE_OUT:
+                    case AnimationChange.ChangeType.PAUSE:
+                    case AnimationChange.ChangeType.STEP:
 
                         
                         break;
-                    case AnimationChange.ChangeType.ChangePattern:
+                    case AnimationChange.ChangeType.CHANGE_PATTERN:
                         var changePattern = new ChangePatternForm();
                         changePattern.Time = change.Time;
                         changePattern.StartPosition = FormStartPosition.CenterParent;
@@ -625,7 +625,7 @@ namespace LorvoDex
                         anim.StartMs = changePattern.Time;
                         anim.Value = (object)changePattern.Pattern;
                         break;
-                    case AnimationChange.ChangeType.ChangeSpeed:                        
+                    case AnimationChange.ChangeType.CHANGE_SPEED:                        
                         var changeSpeed = new ChangeSpeedForm();
                         changeSpeed.Time = change.Time;
                         changeSpeed.StartPosition = FormStartPosition.CenterParent;

@@ -29,7 +29,7 @@ namespace LorvoDex.Designer.PixelEffects
         private void InitializeComponent()
         {
             this.panelEx1 = new DevComponents.DotNetBar.PanelEx();
-            this.colourListControl1 = new global::LorvoDex.Designer.PixelEffects.ColourListControl();
+            this.colourListControl1 = new global::LorvoDex.Designer.ColourListControl();
             this.groupPanel2 = new DevComponents.DotNetBar.Controls.GroupPanel();
             this.rbRandomAngles = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.rbRandom = new DevComponents.DotNetBar.Controls.CheckBoxX();

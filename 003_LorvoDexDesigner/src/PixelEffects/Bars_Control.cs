@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using LorvoDex.Generic;
-using LorvoDex.Show.Extensions;
 using LorvoDex.Show.PixelEffects;
 
 namespace LorvoDex.Designer.PixelEffects

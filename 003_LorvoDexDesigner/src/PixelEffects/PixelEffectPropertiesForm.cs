@@ -376,9 +376,9 @@ namespace LorvoDex.Designer.PixelEffects
                             if (this.pixelItem is PixelItem
                                && this.megaTreeViewer != null)
                             {
-                                // Angle is 90 for the MegaTree layout and 0 for Stacked.
+                                // Angle is 90 for the MegaTree layout and 0 for HALF_MEGATREE.
                                 int tAngle = 0;
-                                if (((PixelItem)pixelItem).Layout == PixelLayout.MegaTree)
+                                if (((PixelItem)pixelItem).Layout == PixelLayout.MEGATREE)
                                     tAngle = 90;
                                 // The tree is drawn at 60% of the preview's width and 90% of its
                                 // height; a 400x495 box gives 240x445. The layout is recalculated
@@ -601,7 +601,7 @@ namespace LorvoDex.Designer.PixelEffects
         #region GUI Controls
 
         /// <summary>
-        /// "Pixels" uses the tree view for Stacked and MegaTree layouts and the grid for other
+        /// "Pixels" uses the tree view for HALF_MEGATREE and MEGATREE layouts and the grid for other
         /// layouts. Non-PixelItem items keep the current mode.
         /// </summary>
         private void switchButton1_ValueChanged(object sender, EventArgs e)
@@ -610,8 +610,8 @@ namespace LorvoDex.Designer.PixelEffects
             {
                 if (this.pixelItem is PixelItem)
                 {
-                    if (((PixelItem)this.pixelItem).Layout == PixelLayout.Stacked
-                        || ((PixelItem)this.pixelItem).Layout == PixelLayout.MegaTree)
+                    if (((PixelItem)this.pixelItem).Layout == PixelLayout.HALF_MEGATREE
+                        || ((PixelItem)this.pixelItem).Layout == PixelLayout.MEGATREE)
                     {
                         this.InitMegaTreeView();
                     }
@@ -727,7 +727,7 @@ namespace LorvoDex.Designer.PixelEffects
             AnimationPixelEffect animation = effect.ParentRow.ParentGrid as AnimationPixelEffect;
             if (pixelItem != null)
             {
-                LorvoDex.Show.Show show = pixelItem.ParentGrid as LorvoDex.Show.Show;
+                LorvoDex.Show.Show show = ((IGridRow)pixelItem).ParentGrid as LorvoDex.Show.Show;
                 if (show != null)
                 {
                     foreach (var row in show.GetRows())
@@ -737,7 +737,7 @@ namespace LorvoDex.Designer.PixelEffects
 
                             string shortTitle = ((PixelItem)row).Name;
                             // The item being edited is never offered as an additional item.
-                            if (shortTitle != pixelItem.Name)
+                            if (shortTitle != ((IGridRow)pixelItem).Name)
                             {
                                 // An item is listed only if one of its pixels and one of its child
                                 // models have a positive model coordinate.

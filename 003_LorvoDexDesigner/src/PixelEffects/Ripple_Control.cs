@@ -61,7 +61,7 @@ namespace LorvoDex.Designer.PixelEffects {
 
             // Any style other than Circle shows as Square, matching the else branches when values
             // are written back.
-            if (effect.Style == LorvoDex.Show.PixelEffects.Ripple.RippleStyle.Circle) {
+            if (effect.Style == LorvoDex.Show.PixelEffects.Ripple.RippleStyle.CIRCLE) {
                 this.rbCircle.Checked = true;
             }
             else {
@@ -94,10 +94,10 @@ namespace LorvoDex.Designer.PixelEffects {
             // Square is saved whenever Circle is unchecked, including when neither option is
             // checked.
             if (rbCircle.Checked) {
-                effect.Style = LorvoDex.Show.PixelEffects.Ripple.RippleStyle.Circle;
+                effect.Style = LorvoDex.Show.PixelEffects.Ripple.RippleStyle.CIRCLE;
             }
             else {
-                effect.Style = LorvoDex.Show.PixelEffects.Ripple.RippleStyle.Square;
+                effect.Style = LorvoDex.Show.PixelEffects.Ripple.RippleStyle.SQUARE;
             }
 
             effect.SizeToFit = this.cbSizeToFit.Checked;
@@ -150,10 +150,10 @@ namespace LorvoDex.Designer.PixelEffects {
             // to the click handler.
             if (!this.isLoading) {
                 if (rbCircle.Checked) {
-                    effect.Style = LorvoDex.Show.PixelEffects.Ripple.RippleStyle.Circle;
+                    effect.Style = LorvoDex.Show.PixelEffects.Ripple.RippleStyle.CIRCLE;
                 }
                 else {
-                    effect.Style = LorvoDex.Show.PixelEffects.Ripple.RippleStyle.Square;
+                    effect.Style = LorvoDex.Show.PixelEffects.Ripple.RippleStyle.SQUARE;
                 }
 
                 effect.SizeToFit = this.cbSizeToFit.Checked;

@@ -46,7 +46,7 @@ namespace LorvoDex.Designer.PixelEffects
             this.labelX2 = new DevComponents.DotNetBar.LabelX();
             this.labelX1 = new DevComponents.DotNetBar.LabelX();
             this.nudLightWidth = new System.Windows.Forms.NumericUpDown();
-            this.colourListControl1 = new LorvoDex.Designer.PixelEffects.ColourListControl();
+            this.colourListControl1 = new LorvoDex.Designer.ColourListControl();
             this.cbAutoSize = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.panelEx1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nudYLimit)).BeginInit();

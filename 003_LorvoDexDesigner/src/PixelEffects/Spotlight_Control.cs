@@ -174,13 +174,13 @@ namespace LorvoDex.Designer.PixelEffects
                     OnValuesChanged(this, null);
             }
 
-            // This runs outside the guard, so the Fixed style's disabled range and hidden movement
+            // This runs outside the guard, so the Searchlight style's disabled range and hidden movement
             // options also apply while loading.
-            nudXLimit.Enabled = effect.Style != SpotlightEffect.EStyle.Fixed;
-            nudYLimit.Enabled = effect.Style != SpotlightEffect.EStyle.Fixed;
+            nudXLimit.Enabled = effect.Style != SpotlightEffect.EStyle.Searchlight;
+            nudYLimit.Enabled = effect.Style != SpotlightEffect.EStyle.Searchlight;
 
-            cbRandomMovement.Visible = effect.Style != SpotlightEffect.EStyle.Fixed;
-            cbMoveOnBeat.Visible = effect.Style != SpotlightEffect.EStyle.Fixed;
+            cbRandomMovement.Visible = effect.Style != SpotlightEffect.EStyle.Searchlight;
+            cbMoveOnBeat.Visible = effect.Style != SpotlightEffect.EStyle.Searchlight;
         }
 
         /// <summary>
