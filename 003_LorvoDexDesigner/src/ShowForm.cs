@@ -72,6 +72,7 @@ namespace LorvoDex.Designer
 
             topGrid = new MyGrid { Dock = DockStyle.Fill, Name = "topGrid" };
             bottomGrid = new MyGrid { Dock = DockStyle.Fill, Name = "bottomGrid" };
+            topGrid.ObjectDoubleClicked += Grid_ObjectDoubleClicked; bottomGrid.ObjectDoubleClicked += Grid_ObjectDoubleClicked;
             topWave = new WavePanel { Dock = DockStyle.Top, Height = 40, Visible = false };
             bottomWave = new WavePanel { Dock = DockStyle.Top, Height = 40, Visible = false };
             split = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
@@ -478,6 +479,7 @@ namespace LorvoDex.Designer
             control.Execute(new AddAnimation_Cmd(show, item.Name, anim), null);
             BackgroundBuilder.AddItemForRebuild(anim);
             InvalidateGrids();
+            if (template == null) EditObject(anim);
             return anim;
         }
 
@@ -503,12 +505,14 @@ namespace LorvoDex.Designer
                 layer.Add((IGridObject)effect);
                 control.Execute(new AddAnimation_Cmd(show, row.Name, anim), null);
                 BackgroundBuilder.AddItemForRebuild(anim);
+                EditObject(anim);
             }
             else
             {
                 IPlayPixelEffect effect = PixelUtilities.PixelEffectFactory(tag, row, start, duration);
                 if (effect == null) return;
                 control.Execute(new AddEvent_Cmd(row, (IGridObject)effect), null);
+                EditObject((IGridObject)effect);
             }
             InvalidateGrids();
         }

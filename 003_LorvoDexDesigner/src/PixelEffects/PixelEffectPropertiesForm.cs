@@ -63,6 +63,29 @@ namespace LorvoDex.Designer.PixelEffects
             this.swLiveOutput.Enabled = (this.pixelItem is PixelItem) && ((PixelItem)this.pixelItem).CanTransmit();
         }
 
+        /// <summary>
+        /// Opens the editor for a pixel effect: the clip editor (013) for a ClipMaster, which
+        /// edits the clip in place (Cancel puts the copy taken before back), and this form for
+        /// every other effect.
+        /// </summary>
+        public static DialogResult Edit(IPlayPixelEffect effect, IPixelLayout pixelItem, Command_Controller cmd_controller, ShowForm showForm, int startTime = -1, int duration = -1)
+        {
+            if (effect is Lorvodex.Clip.ClipMaster)
+            {
+                Lorvodex.Clip.ClipMaster clip = (Lorvodex.Clip.ClipMaster)effect;
+                Lorvodex.Clip.ClipMaster backup = (Lorvodex.Clip.ClipMaster)clip.Clone();
+                using (Lorvodex.Clip.Editor.EditorForm editor = new Lorvodex.Clip.Editor.EditorForm(pixelItem, clip))
+                {
+                    DialogResult result = editor.ShowDialog();
+                    if (result != DialogResult.OK)
+                        clip.CopyFrom(backup);
+                    return result;
+                }
+            }
+            using (PixelEffectPropertiesForm form = new PixelEffectPropertiesForm((IPixelEffect)effect, pixelItem, cmd_controller, showForm, startTime, duration))
+                return form.ShowDialog();
+        }
+
         #region Properties
         private void InitPropertiesTab(int startTime, int duration)
         {

@@ -1,0 +1,117 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using LorvoDex.Designer.PixelEffects;
+using LorvoDex.Generic;
+using LorvoDex.Show;
+
+namespace LorvoDex.Designer
+{
+    /// <summary>
+    /// The editors of the show window: each kind of animation or pixel effect opens its own
+    /// editor, after an insert and on a double-click of the object.
+    /// </summary>
+    public partial class ShowForm
+    {
+        private void Grid_ObjectDoubleClicked(GridRowEntry entry, IGridObject obj)
+        {
+            EditObject(obj);
+        }
+
+        /// <summary>
+        /// Opens the editor for the object's kind: pixel effects (of a pixel animation or on a
+        /// row) in PixelEffectPropertiesForm or the clip editor, lip-sync and sweep animations in
+        /// their forms, pattern and frame animations in their editor controls, and the other
+        /// animations (whose settings carry Category/Description attributes) in a property grid.
+        /// OK marks the show modified and repaints the grids.
+        /// </summary>
+        public DialogResult EditObject(IGridObject obj)
+        {
+            DialogResult result = DialogResult.None;
+            if (obj is AnimationPixelEffect)
+            {
+                AnimationPixelEffect anim = (AnimationPixelEffect)obj;
+                IPlayPixelEffect effect = anim.GetRows().SelectMany(l => l.GetObjectsAt(0, float.MaxValue, false, false)).OfType<IPlayPixelEffect>().FirstOrDefault();
+                if (effect != null)
+                    result = PixelEffectPropertiesForm.Edit(effect, anim.Owner as IPixelLayout, control, this, anim.StartTime, anim.Duration);
+            }
+            else if (obj is IPlayPixelEffect)
+            {
+                IGridRow row = obj.ParentRow;
+                Animation parent = row == null ? null : row.ParentGrid as Animation;
+                IPixelLayout pixels = row as IPixelLayout ?? (parent == null ? null : parent.Owner as IPixelLayout);
+                result = PixelEffectPropertiesForm.Edit((IPlayPixelEffect)obj, pixels, control, this);
+            }
+            else if (obj is AnimationLipSync)
+            {
+                using (LipSyncPropertiesForm form = new LipSyncPropertiesForm())
+                {
+                    form.Initialise((AnimationLipSync)obj, this);
+                    result = form.ShowDialog(this);
+                }
+            }
+            else if (obj is AnimationSweep)
+            {
+                using (AnimationSweepForm form = new AnimationSweepForm())
+                {
+                    form.Initialise((AnimationSweep)obj, this);
+                    result = form.ShowDialog(this);
+                }
+            }
+            else if (obj is AnimationPattern)
+            {
+                AnimationPatternControl editor = new AnimationPatternControl();
+                editor.commandController = control;
+                editor.Initialise(obj);
+                result = ShowEditorControl(editor, "Pattern Animation");
+                if (result == DialogResult.OK)
+                    editor.Save();
+            }
+            else if (obj is FrameAnimation && ((FrameAnimation)obj).Owner is PixelItem)
+            {
+                // The frame editor writes the frame being edited back when it is hidden.
+                FrameEditor editor = new FrameEditor();
+                editor.Init((FrameAnimation)obj, (PixelItem)((FrameAnimation)obj).Owner);
+                result = ShowEditorControl(editor, "Frame Animation");
+            }
+            else if (obj is Animation)
+            {
+                result = ShowEditorControl(new PropertyGrid() { SelectedObject = obj }, obj.ToString());
+            }
+            if (result == DialogResult.OK)
+            {
+                show.Modified = true;
+                if (obj is Animation)
+                    BackgroundBuilder.AddItemForRebuild((Animation)obj);
+                InvalidateGrids();
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// An editor control in a dialog of its own with OK and Cancel.
+        /// </summary>
+        private DialogResult ShowEditorControl(Control editor, string title)
+        {
+            using (Form host = new Form())
+            {
+                FlowLayoutPanel buttons = new FlowLayoutPanel() { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
+                Button bnCancel = new Button() { Text = "Cancel", DialogResult = DialogResult.Cancel };
+                Button bnOK = new Button() { Text = "OK", DialogResult = DialogResult.OK };
+                buttons.Controls.Add(bnCancel);
+                buttons.Controls.Add(bnOK);
+                editor.Dock = DockStyle.Fill;
+                host.ClientSize = new Size(Math.Max(editor.Width, 400), Math.Max(editor.Height, 300) + buttons.Height);
+                host.Controls.Add(editor);
+                host.Controls.Add(buttons);
+                host.AcceptButton = bnOK;
+                host.CancelButton = bnCancel;
+                host.Text = title;
+                host.StartPosition = FormStartPosition.CenterParent;
+                host.ShowInTaskbar = false;
+                return host.ShowDialog(this);
+            }
+        }
+    }
+}
