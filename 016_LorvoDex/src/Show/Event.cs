@@ -16,7 +16,7 @@ namespace LorvoDex.Show
 	/// as the attributes of its own element.
 	/// </summary>
 	[Serializable]
-	public abstract class Event : IGridObject, IEvent
+	public abstract class Event : IGridObject, IEvent, ISetableColour
 	{
 		/// <summary>
 		/// Rows write their events into one Data attribute, so the compressed form is the default.

@@ -1,0 +1,337 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using LorvoDex.Designer;
+using LorvoDex.Designer.PixelEffects;
+using LorvoDex.Generic;
+using LorvoDex.Show;
+using LorvoDex.Show.PixelEffects;
+using RGB_Controller = LorvoDex.Pixel2D.RGB_Controller;
+using Xunit;
+
+namespace LorvoDex.Tests
+{
+    /// <summary>
+    /// The designer's (003) animation and effect editors and dialogs, driven through their own
+    /// controls. Needs a display (xvfb-run).
+    /// </summary>
+    public class DesignerEditorTests
+    {
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Click(Form form, string button)
+        {
+            form.Show();
+            Field<Button>(form, button).PerformClick();
+        }
+
+        private static PixelItem Grid(LorvoDex.Show.Show show)
+        {
+            var grid = new PixelItem(show, "Grid", new List<RGB_Controller> { new RGB_Controller("1", 48, "NONE") }, PixelLayout.GRID, null, 8, 6);
+            show.Add(grid);
+            return grid;
+        }
+
+        [Fact]
+        public void EveryPixelEffectOpensInThePropertiesFormWithItsEditorAndSavesOnOk()
+        {
+            var show = new LorvoDex.Show.Show { Duration = 10000 };
+            var grid = Grid(show);
+            foreach (var info in PixelUtilities.GetPixelEffectsInfo().Where(i => i.Tag != "ClipMaster"))
+            {
+                var anim = new AnimationPixelEffect(grid, 0, 2000);
+                var layer = new PixelEffectLayer { Name = "Layer 1" };
+                anim.Add(layer);
+                var effect = (IPixelEffect)PixelUtilities.PixelEffectFactory(info.Tag, layer, 0, 2000);
+                layer.Add((IGridObject)effect);
+                grid.Add((IGridObject)anim);
+                using (var form = new PixelEffectPropertiesForm(effect, grid, new Command_Controller(), null, 0, 2000))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    var editor = Field<UserControl>(form, "userControl");
+                    Assert.True(editor is ISaveProperties, info.Tag + " has no editor");
+                    Assert.True(((ISaveProperties)editor).Save(), info.Tag);
+                    form.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void NewEffectEditorsLoadTheEffectAndWriteChangesBack()
+        {
+            var layer = new PixelEffectLayer { Name = "Layer 1" };
+            int notified = 0;
+            EventHandler<EventArgs> count = (s, e) => notified++;
+
+            var text = new StaticText(layer) { Text = "HI" };
+            var textEditor = new StaticText_Control(text);
+            Assert.Equal("HI", Field<Control>(textEditor, "tbText").Text);
+            textEditor.OnValuesChanged += count;
+            Field<Control>(textEditor, "tbText").Text = "HELLO";
+            Assert.Equal("HELLO", text.Text);
+
+            var meteors = new MeteorShower(layer) { Quantity = 7 };
+            var meteorEditor = new MeteorShower_Control(meteors);
+            Assert.Equal(7, (int)Field<NumericUpDown>(meteorEditor, "nudQuantity").Value);
+            meteorEditor.OnValuesChanged += count;
+            Field<NumericUpDown>(meteorEditor, "nudQuantity").Value = 12;
+            Assert.Equal(12, meteors.Quantity);
+
+            var gradient = new ColourGradient(layer);
+            var gradientEditor = new ColourGradient_Control(gradient);
+            Field<ComboBox>(gradientEditor, "cbStyle").SelectedItem = ColourGradient.EStyle.STRIPED_50;
+            Field<NumericUpDown>(gradientEditor, "nudSplits").Value = 4;
+            gradient.Colours = new List<Color>();
+            gradientEditor.Save();
+            Assert.Equal(ColourGradient.EStyle.STRIPED_50, gradient.Style);
+            Assert.Equal(4, gradient.Splits);
+            Assert.Equal(6, gradient.Colours.Count);
+
+            var wheel = new PinWheel(layer);
+            var wheelEditor = new PinWheel_Control(wheel);
+            Field<NumericUpDown>(wheelEditor, "nudSpokes").Value = 9;
+            Field<Button>(wheelEditor, "bnColour2").BackColor = Color.Blue;
+            wheelEditor.Save();
+            Assert.Equal(9, wheel.NumberOfSpokes);
+            Assert.Equal(Color.Blue.ToArgb(), wheel.Color2.ToArgb());
+
+            var eq = new GraphicEqualiser(layer);
+            var eqEditor = new GraphicEqualiser_Control(eq);
+            Field<ComboBox>(eqEditor, "cbDirection").SelectedItem = Direction.Left;
+            Field<CheckBox>(eqEditor, "cbxRandomData").Checked = true;
+            Assert.Equal(Direction.Left, eq.Direction);
+            Assert.True(eq.RandomData);
+
+            var countdown = new CountdownEffect(layer);
+            var countdownEditor = new Countdown_Control(countdown);
+            Field<NumericUpDown>(countdownEditor, "nudRotate").Value = 90;
+            countdownEditor.Save();
+            Assert.Equal(90, countdown.RotateAngle);
+
+            var clock = new LorvoDex.Show.PixelEffects.Clock(layer);
+            var clockEditor = new Clock_Control(clock);
+            Field<Button>(clockEditor, "bnBackColour").BackColor = Color.Red;
+            clockEditor.Save();
+            Assert.Equal(Color.Red.ToArgb(), clock.BackColor.ToArgb());
+
+            var flash = new ShockwaveFlash(layer);
+            var flashEditor = new ShockwaveFlash_Control(flash);
+            Field<Control>(flashEditor, "tbFileName").Text = "movie.swf";
+            Field<CheckBox>(flashEditor, "cbxCaptureFrames").Checked = true;
+            Assert.Equal("movie.swf", flash.ImageFileName);
+            Assert.True(flash.CaptureFrames);
+
+            // Loading raised nothing; each of the two watched edits raised one notification.
+            Assert.Equal(2, notified);
+        }
+
+        [Fact]
+        public void GlobalColourChangeRecoloursOnlyTheSelectedRowsAndUndoes()
+        {
+            var show = new LorvoDex.Show.Show { Duration = 5000 };
+            var arch = new DisplayItem(show, "Arch");
+            show.Add(arch);
+            var left = new Segment("Left");
+            var right = new Segment("Right");
+            arch.Add(left);
+            arch.Add(right);
+            var leftOn = new EventOn(left, 100, 200, 255, Color.Red);
+            var rightOn = new EventOn(right, 100, 200, 255, Color.Red);
+            left.Add(leftOn);
+            right.Add(rightOn);
+            var cycle = new Animation_CYCLE(arch, 1000, 500, new List<Color> { Color.Red, Color.Lime });
+            arch.Add(cycle);
+            var control = new Command_Controller();
+            var rows = new List<ShowForm.SelectedRow> { new ShowForm.SelectedRow { RowType = typeof(Segment).ToString(), RowName = "Left" } };
+            using (var form = new GlobalColourChange(show, control, rows))
+            {
+                form.FromColour = Color.Red;
+                form.ToColour = Color.Blue;
+                Assert.Equal(1, form.ApplyChange());
+            }
+            Assert.Equal(Color.Blue.ToArgb(), leftOn.Colour.ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), rightOn.Colour.ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), cycle.Colours[0].ToArgb());
+
+            // The item row takes its animations and its segments' events, other colours kept.
+            rows[0] = new ShowForm.SelectedRow { RowType = typeof(DisplayItem).ToString(), RowName = "Arch" };
+            using (var form = new GlobalColourChange(show, control, rows))
+            {
+                form.FromColour = Color.Red;
+                form.ToColour = Color.Yellow;
+                Assert.Equal(2, form.ApplyChange());
+            }
+            Assert.Equal(new[] { Color.Yellow.ToArgb(), Color.Lime.ToArgb() }, cycle.Colours.Select(c => c.ToArgb()));
+            control.Undo();
+            Assert.Equal(Color.Red.ToArgb(), rightOn.Colour.ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), cycle.Colours[0].ToArgb());
+        }
+
+        [Fact]
+        public void ReorderItemsMovesRowsAndCancelKeepsTheOrder()
+        {
+            var show = new LorvoDex.Show.Show();
+            foreach (var name in new[] { "A", "B", "C" })
+                show.Add(new DisplayItem(show, name));
+            using (var form = new ReorderItemsForm(show))
+            {
+                form.MoveSelected(1);
+                form.MoveSelected(1);
+                form.MoveSelected(1);
+                Click(form, "bnCancel");
+            }
+            Assert.Equal(new[] { "A", "B", "C" }, show.GetRows().Select(r => r.Name));
+            using (var form = new ReorderItemsForm(show))
+            {
+                form.MoveSelected(1);
+                form.MoveSelected(1);
+                Click(form, "bnOK");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Assert.Equal(new[] { "B", "C", "A" }, show.GetRows().Select(r => r.Name));
+        }
+
+        [Fact]
+        public void ValidationResultsListsOnlyTheClickedItemsResponses()
+        {
+            var a = new Channel { Name = "A" };
+            var b = new Channel { Name = "B" };
+            var results = new List<ValidationResponse>
+            {
+                new ValidationResponse(ValidationResponse.ResponseCode.Error, "no such controller", new ValidationRequest(a)),
+                new ValidationResponse(ValidationResponse.ResponseCode.Ok, "ok", new ValidationRequest(b)),
+                new ValidationResponse(ValidationResponse.ResponseCode.Warning, "channel out of range", new ValidationRequest(a)),
+            };
+            using (var form = new ValidationResultsForm(results, a))
+            {
+                var list = Field<ListView>(form, "lvResults");
+                Assert.Equal(new[] { "no such controller", "channel out of range" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                Assert.Equal(Color.Red, list.Items[0].ForeColor);
+            }
+        }
+
+        [Fact]
+        public void AddChannelsAddsNumberedChannelsToTheChosenSegment()
+        {
+            var show = new LorvoDex.Show.Show();
+            var arch = new DisplayItem(show, "Arch");
+            show.Add(arch);
+            arch.Add(new Segment("Left"));
+            arch.Add(new Segment("Right"));
+            using (var form = new AddChannelsForm(show))
+            {
+                form.Group = "Arch";
+                form.Segment = "Right";
+                form.NetworkId = "Net 1";
+                form.DeviceId = "3";
+                form.FirstChannel = 5;
+                form.ChannelCount = 3;
+                form.ColourName = "RGB";
+                Click(form, "bnOK");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            var channels = arch.GetSegment("Right").channels;
+            Assert.Equal(new[] { 5, 6, 7 }, channels.Select(c => c.ChannelId));
+            Assert.All(channels, c => Assert.Equal("Net 1#3#", c.NetworkDescription.Substring(0, 8)));
+            Assert.All(channels, c => Assert.Equal(Channel.EChannelType.RGB, c.ChannelType));
+            Assert.Empty(arch.GetSegment("Left").channels);
+        }
+
+        [Fact]
+        public void CopyFrameOverwritesOrInsertsAfterTheChosenFrame()
+        {
+            var show = new LorvoDex.Show.Show();
+            var grid = Grid(show);
+            var frames = new FrameAnimation(grid, 0, 1000);
+            frames.NoOfLEDs = 2;
+            frames.InsertFrame(1);
+            frames.InsertFrame(2);
+            Assert.Equal(3, frames.NoOfFrames);
+            frames.frameData[0, 0] = 0xFF0000;
+            frames.frameData[1, 0] = 0x00FF00;
+            using (var popup = new CopyFramePopup(frames, grid, 1))
+            {
+                Field<NumericUpDown>(popup, "nudFrame").Value = 3;
+                Assert.Equal(3, popup.PerformCopy());
+            }
+            Assert.Equal(0xFF0000, frames.frameData[0, 2]);
+            Assert.Equal(0x00FF00, frames.frameData[1, 2]);
+            using (var popup = new CopyFramePopup(frames, grid, 3))
+            {
+                Field<NumericUpDown>(popup, "nudFrame").Value = 1;
+                Field<RadioButton>(popup, "rbInsert").Checked = true;
+                Assert.Equal(2, popup.PerformCopy());
+            }
+            Assert.Equal(4, frames.NoOfFrames);
+            Assert.Equal(0xFF0000, frames.frameData[0, 1]);
+            Assert.Equal(0xFF0000, frames.frameData[0, 3]);
+        }
+
+        [Fact]
+        public void PatternChangeDialogsKeepTheTimeInsideTheAnimationAndGiveTheirValues()
+        {
+            using (var form = new LorvoDex.AddPatternChangeEventForm(1000, 2000))
+            {
+                form.Time = 5000;
+                Assert.Equal(3000, form.Time);
+                form.Time = 0;
+                Assert.Equal(1000, form.Time);
+                form.SelectedType = (int)AnimationChange.ChangeType.CHANGE_PATTERN;
+                Assert.Equal(AnimationChange.ChangeType.CHANGE_PATTERN, (AnimationChange.ChangeType)form.SelectedType);
+            }
+            using (var form = new LorvoDex.ChangeSpeedForm())
+            {
+                form.Speed = 40;
+                form.Time = 1500;
+                Assert.Equal(40, form.Speed);
+                Assert.Equal(1500, form.Time);
+            }
+            var pattern = new LorvoDex.RGB.Pattern(new Color[,] { { Color.Red, Color.Lime } }, "Mine");
+            // (a test home holds no pattern library: its "missing" message box is closed)
+            using (new DialogCloser())
+            using (var form = new LorvoDex.ChangePatternForm())
+            {
+                form.Pattern = pattern;
+                Assert.Same(pattern, form.Pattern);
+            }
+            using (var form = new LorvoDex.GetPatternNameForm())
+            {
+                form.PatternName = "  ";
+                Assert.False(Field<Button>(form, "bnOK").Enabled);
+                form.PatternName = " Waves ";
+                Assert.Equal("Waves", form.PatternName);
+                Assert.True(Field<Button>(form, "bnOK").Enabled);
+            }
+        }
+
+        [Fact]
+        public void LipSyncGlobalSettingsApplyToTheSharedLetterTable()
+        {
+            var saved = new Dictionary<string, LipSyncSetting.EFaceElement>(LipSyncGlobal.LipSyncData);
+            try
+            {
+                using (var form = new LipSyncGlobalForm())
+                {
+                    var grid = Field<DataGridView>(form, "dgvLetters");
+                    Assert.Equal(saved.Count, grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                    grid.Rows.Add("th", LipSyncSetting.EFaceElement.MOUTH_WIDE);
+                    form.Apply();
+                }
+                Assert.Equal(LipSyncSetting.EFaceElement.MOUTH_WIDE, LipSyncGlobal.LipSyncData["TH"]);
+                Assert.Equal(saved.Count + 1, LipSyncGlobal.LipSyncData.Count);
+            }
+            finally
+            {
+                LipSyncGlobal.LipSyncData.Clear();
+                foreach (var kv in saved) LipSyncGlobal.LipSyncData.Add(kv.Key, kv.Value);
+            }
+        }
+    }
+}
