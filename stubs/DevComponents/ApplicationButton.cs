@@ -11,15 +11,15 @@ namespace DevComponents.DotNetBar
 
         private Control backstageTab;
 
-        // The backstage shows only while the button is expanded.
+        // The backstage starts collapsed, as the File button shows it only once clicked.
         public Control BackstageTab
         {
             get { return backstageTab; }
             set
             {
                 backstageTab = value;
-                if (value != null)
-                    value.Visible = expanded;
+                if (backstageTab != null)
+                    backstageTab.Visible = expanded;
             }
         }
         public bool ShowSubItems { get; set; } = true;
@@ -37,11 +37,11 @@ namespace DevComponents.DotNetBar
             set
             {
                 expanded = value;
-                if (backstageTab != null)
+                if (BackstageTab != null)
                 {
-                    backstageTab.Visible = value;
+                    BackstageTab.Visible = value;
                     if (value)
-                        backstageTab.BringToFront();
+                        BackstageTab.BringToFront();
                 }
                 else if (!value)
                 {
