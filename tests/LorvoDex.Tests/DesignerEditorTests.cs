@@ -333,5 +333,74 @@ namespace LorvoDex.Tests
                 foreach (var kv in saved) LipSyncGlobal.LipSyncData.Add(kv.Key, kv.Value);
             }
         }
+
+        [Fact]
+        public void ShowWindowOpensTheEditorOfEachKindOfObject()
+        {
+            LorvoDex.Generic.Factory.classFactory = new LorvoDex.Show.PixelEffects.ClassFactory();
+            // (a test home holds no pattern library: its "missing" message box is closed first)
+            using (new DialogCloser())
+                Assert.NotNull(LorvoDex.RGB.PatternLibrary.Patterns);
+            var show = new LorvoDex.Show.Show { Duration = 10000 };
+            var face = new DisplayItem(show, "Face");
+            show.Add(face);
+            face.Add(new Segment("Mouth"));
+            var lip = new AnimationLipSync(face, 0, 1000) { Text = "MAMA" };
+            var sweep = new AnimationSweep(face, 1000, 500, Color.Red);
+            var pattern = new AnimationPattern(face, 2000, 500);
+            var cycle = new Animation_CYCLE(face, 3000, 500, new List<Color> { Color.Red, Color.Blue });
+            foreach (var a in new Animation[] { lip, sweep, pattern, cycle })
+                face.Add(a);
+            var grid = Grid(show);
+            var frames = new FrameAnimation(grid, 4000, 500);
+            var bars = new AnimationPixelEffect(grid, 0, 2000);
+            var clipAnim = new AnimationPixelEffect(grid, 2000, 2000);
+            var clip = new Lorvodex.Clip.ClipMaster(null, 8, 6, 2000);
+            foreach (var pair in new[] { Tuple.Create(bars, (IGridObject)new Bars(null, 0, 2000)), Tuple.Create(clipAnim, (IGridObject)clip) })
+            {
+                var layer = new PixelEffectLayer { Name = "Layer 1" };
+                pair.Item1.Add(layer);
+                pair.Item2.ParentRow = layer;
+                layer.Add(pair.Item2);
+            }
+            foreach (var a in new Animation[] { frames, bars, clipAnim })
+                grid.Add((IGridObject)a);
+
+            using (var form = new ShowForm(show))
+            {
+                form.Show();
+                Application.DoEvents();
+                using (var script = new FormScript(60))
+                {
+                    script.On<LipSyncPropertiesForm>(f => { FormScript.Find<Control>(f, "tbText").Text = "OH"; FormScript.Find<Button>(f, "bnOk").PerformClick(); });
+                    script.On<AnimationSweepForm>(f => f.Close());
+                    script.OnTitle("Pattern Animation", f => { Assert.NotNull(FormScript.Find<AnimationPatternControl>(f, c => true)); f.Close(); });
+                    script.OnTitle("Frame Animation", f => { Assert.NotNull(FormScript.Find<FrameEditor>(f, c => true)); f.Close(); });
+                    script.On<PixelEffectPropertiesForm>(f => { Assert.IsType<Bars_Control>(Field<UserControl>(f, "userControl")); f.Close(); });
+                    script.On<Lorvodex.Clip.Editor.EditorForm>(f => { Field<ToolStripItem>(f, "btiAddRectangle").PerformClick(); Field<ToolStripItem>(f, "btiQuit").PerformClick(); });
+                    script.Answer("Exit", "Yes");
+                    script.On<Form>(f => { Assert.Same(cycle, FormScript.Find<PropertyGrid>(f, c => true).SelectedObject); f.Close(); }, f => f.Controls.OfType<PropertyGrid>().Any());
+                    Assert.Equal(DialogResult.OK, form.EditObject(lip));
+                    foreach (var obj in new IGridObject[] { sweep, pattern, frames, bars, clipAnim, cycle })
+                        Assert.Equal(DialogResult.Cancel, form.EditObject(obj));
+                }
+                Assert.Equal("OH", lip.Text);
+                // the clip editor works on the clip itself, so Cancel puts the copy back
+                Assert.Empty(clip.ClipManager.GetClips());
+
+                // a double-click on an object in the grid opens its editor too
+                var bottom = Field<MyGrid>(form, "bottomGrid");
+                var top = Field<MyGrid>(form, "topGrid");
+                MyGrid g = bottom.Visible ? bottom : top;
+                g.StartMs = 0;
+                int row = g.Rows.FindIndex(r => r.Row == face);
+                Assert.True(row >= 0);
+                using (var script = new FormScript(30))
+                {
+                    script.On<AnimationSweepForm>(f => f.Close());
+                    FormScript.Mouse(g, "MouseDoubleClick", new Point((int)g.XOf(1250), g.TimelineHeight + (row - g.TopRow) * g.RowHeight + g.RowHeight / 2));
+                }
+            }
+        }
     }
 }
