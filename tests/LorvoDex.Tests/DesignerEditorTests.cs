@@ -402,5 +402,38 @@ namespace LorvoDex.Tests
                 }
             }
         }
+
+        [Fact]
+        public void PropertiesFormPreviewsTestsBeatsAndSavesItsEditorsChangeAsOneUndoableStep()
+        {
+            var show = new LorvoDex.Show.Show { Duration = 10000 };
+            var grid = Grid(show);
+            var anim = new AnimationPixelEffect(grid, 0, 2000);
+            var layer = new PixelEffectLayer { Name = "Layer 1" };
+            anim.Add(layer);
+            var meteors = new MeteorShower(layer, 0, 2000) { Quantity = 5 };
+            layer.Add(meteors);
+            grid.Add((IGridObject)anim);
+            var control = new Command_Controller();
+            using (var form = new PixelEffectPropertiesForm(meteors, grid, control, null, 0, 2000))
+            {
+                form.Show();
+                var editor = (MeteorShower_Control)Field<UserControl>(form, "userControl");
+                Field<NumericUpDown>(editor, "nudQuantity").Value = 20;
+                Assert.Equal(5, meteors.Quantity);
+
+                Field<Button>(form, "bnPreview").PerformClick();
+                Assert.True(Field<Timer>(form, "timer").Enabled);
+                DateTime end = DateTime.Now.AddMilliseconds(400);
+                while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                Assert.NotNull(Field<PictureBox>(form, "pbPreview").Image ?? Field<PictureBox>(form, "pbPreview").BackgroundImage);
+                Field<Button>(form, "bnTestBeatA").PerformClick();
+                Field<Button>(form, "bnOk").PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Assert.Equal(20, meteors.Quantity);
+            control.Undo();
+            Assert.Equal(5, meteors.Quantity);
+        }
     }
 }
