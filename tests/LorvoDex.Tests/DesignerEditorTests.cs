@@ -400,6 +400,23 @@ namespace LorvoDex.Tests
                     script.On<AnimationSweepForm>(f => f.Close());
                     FormScript.Mouse(g, "MouseDoubleClick", new Point((int)g.XOf(1250), g.TimelineHeight + (row - g.TopRow) * g.RowHeight + g.RowHeight / 2));
                 }
+
+                // an insert (ribbon) opens the editor of what it inserted
+                Func<IGridRow, int> yOf = r => g.TimelineHeight + (g.Rows.FindIndex(e => e.Row == r) - g.TopRow) * g.RowHeight + g.RowHeight / 2;
+                FormScript.Mouse(g, "MouseDown", new Point((int)g.XOf(5000), yOf(grid)));
+                FormScript.Mouse(g, "MouseUp", new Point((int)g.XOf(7000), yOf(grid)));
+                using (var script = new FormScript(30))
+                {
+                    script.On<PixelEffectPropertiesForm>(f => { Assert.IsType<Ripple_Control>(Field<UserControl>(f, "userControl")); f.Close(); });
+                    form.doInsertPixelEffect("Ripple");
+                }
+                FormScript.Mouse(g, "MouseDown", new Point((int)g.XOf(5000), yOf(face)));
+                FormScript.Mouse(g, "MouseUp", new Point((int)g.XOf(7000), yOf(face)));
+                using (var script = new FormScript(30))
+                {
+                    script.On<LipSyncPropertiesForm>(f => f.Close());
+                    Assert.IsType<AnimationLipSync>(form.AddAnimation(null, ShowForm.InsertingAction.LIPSYNC));
+                }
             }
         }
 
