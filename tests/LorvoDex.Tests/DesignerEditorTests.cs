@@ -452,5 +452,19 @@ namespace LorvoDex.Tests
             control.Undo();
             Assert.Equal(5, meteors.Quantity);
         }
+
+        [Fact]
+        public void MegaTreeRotateFormTurnsTheTreeView()
+        {
+            var show = new LorvoDex.Show.Show();
+            var tree = new LorvoDex.Pixel2D.PixelMegaTreeViewer(100, 200, Grid(show)) { RotateX = 10, RotateY = 20 };
+            using (var form = new MegaTreeRotateForm(tree))
+            {
+                Assert.Equal(10, Field<TrackBar>(form, "tbRotateX").Value);
+                Field<TrackBar>(form, "tbRotateX").Value = 45;
+            }
+            Assert.Equal(45, (int)tree.RotateX);
+            Assert.Equal(20, (int)tree.RotateY);
+        }
     }
 }
