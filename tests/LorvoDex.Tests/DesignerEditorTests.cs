@@ -466,5 +466,39 @@ namespace LorvoDex.Tests
             Assert.Equal(45, (int)tree.RotateX);
             Assert.Equal(20, (int)tree.RotateY);
         }
+
+        [Fact]
+        public void FrameEditorImportsShiftsAndCopiesAFrameIntoTheAnimation()
+        {
+            var show = new LorvoDex.Show.Show();
+            var grid = Grid(show);
+            var frames = new FrameAnimation(grid, 0, 1000);
+            grid.Add((IGridObject)frames);
+            var editor = new FrameEditor();
+            using (var host = new Form())
+            {
+                host.ClientSize = new Size(1000, 700);
+                host.Controls.Add(editor);
+                host.Show();
+                editor.Init(frames, grid);
+                using (var bmp = new Bitmap(8, 6))
+                {
+                    bmp.SetPixel(0, 0, Color.Red);
+                    editor.GetType().GetMethod("ImportBitmap", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { bmp });
+                }
+                FormScript.Find<Button>(editor, "bnShiftRight").PerformClick();
+                using (var script = new FormScript(30))
+                {
+                    script.On<CopyFramePopup>(f => { Field<RadioButton>(f, "rbInsert").Checked = true; Field<Button>(f, "bnOK").PerformClick(); });
+                    FormScript.Find<Button>(editor, "bnCopyTo").PerformClick();
+                }
+                editor.Visible = false;
+            }
+            var order = grid.Pixels.OrderBy(p => p.uniqueId).ToList();
+            int shifted = order.FindIndex(p => p.X == 1 && p.Y == 0), corner = order.FindIndex(p => p.X == 0 && p.Y == 0);
+            Assert.Equal(2, frames.NoOfFrames);
+            Assert.Equal(new[] { 0xFF0000, 0xFF0000 }, new[] { frames.frameData[shifted, 0], frames.frameData[shifted, 1] });
+            Assert.Equal(new[] { 0, 0 }, new[] { frames.frameData[corner, 0], frames.frameData[corner, 1] });
+        }
     }
 }
