@@ -500,5 +500,38 @@ namespace LorvoDex.Tests
             Assert.Equal(new[] { 0xFF0000, 0xFF0000 }, new[] { frames.frameData[shifted, 0], frames.frameData[shifted, 1] });
             Assert.Equal(new[] { 0, 0 }, new[] { frames.frameData[corner, 0], frames.frameData[corner, 1] });
         }
+
+        [Fact]
+        public void PatternEditorAddsChangesAtBeatsAndASpeedChangeThroughItsDialogs()
+        {
+            using (new DialogCloser())
+                Assert.NotNull(LorvoDex.RGB.PatternLibrary.Patterns);
+            var show = new LorvoDex.Show.Show { Duration = 5000 };
+            var arch = new DisplayItem(show, "Arch");
+            show.Add(arch);
+            arch.Add(new Segment("Left"));
+            foreach (int ms in new[] { 500, 1000, 2500 })
+                show.AddBeat(ms, EBeatType.BEAT_A, false);
+            var pattern = new AnimationPattern(arch, 0, 2000) { Pattern = new LorvoDex.RGB.Pattern(new Color[,] { { Color.Red, Color.Lime } }, "P") };
+            arch.Add(pattern);
+            var control = new Command_Controller();
+            var editor = new LorvoDex.AnimationPatternControl();
+            editor.commandController = control;
+            editor.Initialise(pattern);
+            Action<string> click = name => editor.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, EventArgs.Empty });
+            using (var script = new FormScript(30))
+            {
+                script.On<LorvoDex.AddPatternChangeEventForm>(f => { f.SelectedType = (int)AnimationChange.ChangeType.FADE_OUT; Field<Button>(f, "bnOK").PerformClick(); });
+                click("bnCreateFromBeats_Click");
+                script.On<LorvoDex.AddPatternChangeEventForm>(f => { f.SelectedType = (int)AnimationChange.ChangeType.CHANGE_SPEED; f.Time = 1500; Field<Button>(f, "bnOK").PerformClick(); });
+                script.On<LorvoDex.ChangeSpeedForm>(f => { Assert.Equal(1500, f.Time); f.Speed = 30; Field<Button>(f, "bnOK").PerformClick(); });
+                click("bnNew_Click");
+            }
+            Assert.Equal(new[] { "500 FADE_OUT", "1000 FADE_OUT", "1500 CHANGE_SPEED" }, pattern.animChange.Select(c => c.StartMs + " " + c.changeType));
+            Assert.Equal(30, pattern.animChange[2].Value);
+            control.Undo();
+            control.Undo();
+            Assert.Empty(pattern.animChange);
+        }
     }
 }
