@@ -441,9 +441,10 @@ namespace LorvoDex.Tests
 
                 Field<Button>(form, "bnPreview").PerformClick();
                 Assert.True(Field<Timer>(form, "timer").Enabled);
-                DateTime end = DateTime.Now.AddMilliseconds(400);
-                while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
-                Assert.NotNull(Field<PictureBox>(form, "pbPreview").Image ?? Field<PictureBox>(form, "pbPreview").BackgroundImage);
+                var preview = Field<PictureBox>(form, "pbPreview");
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while (preview.Image == null && preview.BackgroundImage == null && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                Assert.NotNull(preview.Image ?? preview.BackgroundImage);
                 Field<Button>(form, "bnTestBeatA").PerformClick();
                 Field<Button>(form, "bnOk").PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
