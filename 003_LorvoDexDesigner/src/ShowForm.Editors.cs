@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -22,7 +23,8 @@ namespace LorvoDex.Designer
         /// <summary>
         /// Opens the editor for the object's kind: pixel effects (of a pixel animation or on a
         /// row) in PixelEffectPropertiesForm or the clip editor, lip-sync and sweep animations in
-        /// their forms, pattern and frame animations in their editor controls, and the other
+        /// their forms, pattern and frame animations in their editor controls, an animated image
+        /// through the image library picker, and the other
         /// animations (whose settings carry Category/Description attributes) in a property grid.
         /// OK marks the show modified and repaints the grids.
         /// </summary>
@@ -74,6 +76,22 @@ namespace LorvoDex.Designer
                 FrameEditor editor = new FrameEditor();
                 editor.Init((FrameAnimation)obj, (PixelItem)((FrameAnimation)obj).Owner);
                 result = ShowEditorControl(editor, "Frame Animation");
+            }
+            else if (obj is AnimatedImage)
+            {
+                // An image from the image library is added to the animation's images.
+                AnimatedImage anim = (AnimatedImage)obj;
+                using (Lorvodex.ImageLibrary.ViewerForm viewer = new Lorvodex.ImageLibrary.ViewerForm())
+                {
+                    viewer.StartPosition = FormStartPosition.CenterParent;
+                    result = viewer.ShowDialog(this);
+                    if (result == DialogResult.OK && !string.IsNullOrEmpty(viewer.SelectedImageName))
+                    {
+                        List<AnimatedImage.ImageSettings> images = new List<AnimatedImage.ImageSettings>(anim.settings);
+                        images.Add(new AnimatedImage.ImageSettings() { ImageFile = viewer.SelectedImageName, DisplayItemName = anim.Owner.Name, SegmentName = "", ImageScaling = LorvoDex.Pixel2D.ImageScaling.Stretch });
+                        control.Execute(new PropertyChange_Cmd(anim, "settings", images, anim.settings), null);
+                    }
+                }
             }
             else if (obj is Animation)
             {

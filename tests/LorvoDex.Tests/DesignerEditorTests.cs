@@ -388,6 +388,19 @@ namespace LorvoDex.Tests
                 // the clip editor works on the clip itself, so Cancel puts the copy back
                 Assert.Empty(clip.ClipManager.GetClips());
 
+                // an animated image takes a picture from the image library picker
+                var picture = new AnimatedImage(grid, 5000, 500);
+                grid.Add((IGridObject)picture);
+                using (var script = new FormScript(30))
+                {
+                    script.On<Lorvodex.ImageLibrary.ViewerForm>(f => { f.SelectedImageName = "star.png"; f.DialogResult = DialogResult.OK; });
+                    Assert.Equal(DialogResult.OK, form.EditObject(picture));
+                }
+                Assert.Equal("star.png", picture.settings.Single().ImageFile);
+                form.control.Undo();
+                Assert.Empty(picture.settings);
+                grid.Remove((IGridObject)picture);
+
                 // a double-click on an object in the grid opens its editor too
                 var bottom = Field<MyGrid>(form, "bottomGrid");
                 var top = Field<MyGrid>(form, "topGrid");
