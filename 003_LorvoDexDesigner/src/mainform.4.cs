@@ -679,6 +679,8 @@ namespace LorvoDex.Designer
             {
                 components.Dispose();
             }
+            // The shared builder outlives the form, so its completion no longer reaches it.
+            BackgroundBuilder.GetInstance().BuildCompleted -= MainForm_BuildCompleted;
             base.Dispose(disposing);
         }
     }
