@@ -547,5 +547,43 @@ namespace LorvoDex.Tests
             control.Undo();
             Assert.Empty(pattern.animChange);
         }
+
+        [Fact]
+        public void ChannelListSortsItsRowsAndRenumbersTheSelectedChannels()
+        {
+            var show = new LorvoDex.Show.Show();
+            var arch = new DisplayItem(show, "Arch");
+            show.Add(arch);
+            var seg = new Segment("Left");
+            arch.Add(seg);
+            foreach (var name in new[] { "C", "A", "B" })
+                seg.addChannel(new Channel(name, "White", seg, "NONE", "1", name[0] - 'A' + 1));
+            using (var host = new Form())
+            {
+                var list = new ChannelList();
+                host.Controls.Add(list);
+                host.Show();
+                list.Initialise(show);
+                list.BindSegment(seg);
+                var rows = list.Grid.Rows.Cast<DataGridViewRow>();
+                list.Grid.Sort(list.Grid.Columns[0], System.ComponentModel.ListSortDirection.Ascending);
+                Assert.Equal(new[] { "A", "B", "C" }, rows.Select(r => ((Channel)r.DataBoundItem).Name));
+                list.Grid.SelectAll();
+                using (var script = new FormScript(30))
+                {
+                    script.On<RenumberChannelsForm>(f =>
+                    {
+                        Field<CheckBox>(f, "cbRenumber").Checked = true;
+                        Field<CheckBox>(f, "cbIncrement").Checked = true;
+                        Field<NumericUpDown>(f, "nChannelsPerController").Value = 16;
+                        Field<NumericUpDown>(f, "nChannelId").Value = 10;
+                        Field<NumericUpDown>(f, "nDeviceId").Value = 2;
+                        Field<Button>(f, "bnOk").PerformClick();
+                    });
+                    list.GetType().GetMethod("RenumberChannels", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, null);
+                }
+            }
+            Assert.Equal(new[] { "A 2/10", "B 2/11", "C 2/12" }, seg.channels.OrderBy(c => c.Name).Select(c => c.Name + " " + c.DeviceId + "/" + c.ChannelId));
+        }
     }
 }
