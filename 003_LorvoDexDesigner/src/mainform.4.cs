@@ -140,7 +140,7 @@ namespace LorvoDex.Designer
             ShowForm form = GetActiveShowForm();
             if (form != null)
             {
-                form.InsertActionUseRightClick = !form.InsertActionUseRightClick;
+                form.InsertActionUseRightClick = rcbUseRightClick.Checked;
             }
         }
 
@@ -679,6 +679,8 @@ namespace LorvoDex.Designer
             {
                 components.Dispose();
             }
+            // The shared builder outlives the form, so its completion no longer reaches it.
+            BackgroundBuilder.GetInstance().BuildCompleted -= MainForm_BuildCompleted;
             base.Dispose(disposing);
         }
     }

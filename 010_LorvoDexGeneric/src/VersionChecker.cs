@@ -36,7 +36,8 @@ namespace LorvoDex.Generic
                     if (startupDelay > 0)
                         Thread.Sleep(startupDelay);
 
-                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://updates.example/swcheck.aspx?AppKey=YOUR_APP_KEY");
+                    // The program's VersionCheckUrl setting points the check at another server.
+                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["VersionCheckUrl"] ?? "https://updates.example/swcheck.aspx?AppKey=YOUR_APP_KEY");
 
                     Stream response = request.GetResponse().GetResponseStream();
 
@@ -65,7 +66,7 @@ namespace LorvoDex.Generic
                     response.Dispose();
 
 
-                    Assembly aAssemb = Assembly.GetEntryAssembly();
+                    Assembly aAssemb = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
 
                     AssemblyName aName = aAssemb.GetName();
 

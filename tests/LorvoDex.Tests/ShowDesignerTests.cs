@@ -1,0 +1,559 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using LorvoDex.Designer;
+using LorvoDex.Generic;
+using LorvoDex.Protocols;
+using LorvoDex.Show;
+using Xunit;
+
+namespace LorvoDex.Tests
+{
+    /// <summary>
+    /// The Show Designer (003) as the program joins it: the main window with its show windows,
+    /// driven through the ribbon's own handlers.
+    /// </summary>
+    [Collection("Protocols")]
+    public class ShowDesignerTests
+    {
+        static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "designertests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        static string SampleShow(string rel)
+        {
+            return Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "Sample Shows", rel);
+        }
+
+        /// <summary>
+        /// A started designer with no splash and no first-use prompt.
+        /// </summary>
+        static MainForm Start()
+        {
+            LorvoDex.Generic.Factory.classFactory = new LorvoDex.Show.PixelEffects.ClassFactory();
+            LorvoDex.Designer.Properties.Settings.Default.ShowSplash = false;
+            LorvoDex.Designer.Properties.Settings.Default.FirstUse = false;
+            MainForm main = new MainForm();
+            main.Show();
+            Pump(200);
+            return main;
+        }
+
+        static void Close(MainForm main)
+        {
+            foreach (ShowForm f in main.MdiChildren.OfType<ShowForm>())
+            {
+                f.show.Modified = false;
+                foreach (IGridRow r in f.show.GetRows()) r.Modified = false;
+            }
+            main.Close();
+            main.Dispose();
+            Pump(100);
+        }
+
+        static void Pump(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        static bool PumpUntil(Func<bool> condition, int timeoutMs)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!condition())
+            {
+                if (DateTime.Now > end) return false;
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return true;
+        }
+
+        static object Call(object o, string method, params object[] args)
+        {
+            MethodInfo m = o.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).First(x => x.Name == method && x.GetParameters().Length == args.Length);
+            return m.Invoke(o, args);
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        static ShowForm Active(MainForm main)
+        {
+            return (ShowForm)main.ActiveMdiChild;
+        }
+
+        static MyGrid Grid(ShowForm f, string name)
+        {
+            return Field<MyGrid>(f, name);
+        }
+
+        /// <summary>
+        /// Selects a span of one row of the bottom grid, as a sweep of the mouse across it.
+        /// </summary>
+        static void Sweep(ShowForm form, string rowName, int startMs, int endMs)
+        {
+            MyGrid grid = Grid(form, "bottomGrid");
+            int row = grid.Rows.FindIndex(r => r.Row.Name == rowName);
+            grid.StartMs = 0;
+            int y = grid.TimelineHeight + (row - grid.TopRow) * grid.RowHeight + grid.RowHeight / 2;
+            FormScript.Mouse(grid, "MouseDown", new Point((int)grid.XOf(startMs), y));
+            FormScript.Mouse(grid, "MouseUp", new Point((int)grid.XOf(endMs), y));
+        }
+
+        static LorvoDex.Show.Show TwoSegmentShow(string dir, int channels, string network = "Net 1", string device = "1")
+        {
+            var show = new LorvoDex.Show.Show { Name = "Test", Duration = 4000, Filename = Path.Combine(dir, "test.sho"), ShowType = LorvoDex.Show.Show.EShowType.TWO_SCREEN };
+            var house = new DisplayItem(show, "House");
+            show.Add(house);
+            var seg = new Segment("Roof");
+            house.Add(seg);
+            for (int i = 1; i <= channels; i++)
+                seg.addChannel(new Channel("Roof " + i, "White", seg, network, device, i));
+            var door = new Segment("Door");
+            house.Add(door);
+            show.Save(null);
+            return show;
+        }
+
+        [Fact]
+        public void StartShowsTheBasicLicenceAndAShowOpensAsAtStartUp()
+        {
+            MainForm main = Start();
+            try
+            {
+                Assert.Equal("Show Designer", main.Text);
+                Assert.Contains("Basic", Field<DevComponents.DotNetBar.LabelItem>(main, "lbStatusLicenceType").Text);
+                // the command-line path: LoadShow with the splash screen as the wait form
+                string file = SampleShow("Non-Musical/Basic/SixTrees.sho");
+                Assert.True((bool)Call(main, "LoadShow", file, true));
+                ShowForm form = Active(main);
+                Assert.Equal(file, form.show.Filename);
+                Assert.Equal("Tree 1", Grid(form, "bottomGrid").Rows[0].Row.Name);
+                Assert.Equal(6 * 3, Grid(form, "bottomGrid").Rows.Count);
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void NewShowIsMadeInItsPropertiesDialog()
+        {
+            MainForm main = Start();
+            try
+            {
+                using (var script = new FormScript())
+                {
+                    script.On<CreateShowForm>(f =>
+                    {
+                        f.Controls.OfType<TextBox>().First().Text = "Made Here";
+                        FormScript.Find<Button>(f, "bnOk").PerformClick();
+                    });
+                    Call(main, "file_new_Click", main, EventArgs.Empty);
+                }
+                ShowForm form = Active(main);
+                Assert.Equal("Made Here", form.show.Name);
+                Assert.Equal(60000, form.show.Duration);
+                Assert.Empty(form.show.GetRows());
+                // an aux row from the ribbon shows on the grid
+                Call(main, "bnAddAuxRow_Click", main, EventArgs.Empty);
+                Assert.Equal("Aux 1", Assert.Single(Grid(form, "bottomGrid").Rows).Row.Name);
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void SaveAsWritesTheShowAndTheBasicLicenceRefusesMoreThan16Channels()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", TwoSegmentShow(dir, 16).Filename, false));
+                ShowForm form = Active(main);
+                string copy = Path.Combine(dir, "copy.sho");
+                using (var script = new FormScript())
+                {
+                    script.OnTitle("Save As", d => FormScript.AnswerFileDialog(d, copy));
+                    Assert.True(main.SaveShow(form, true));
+                }
+                Assert.True(File.Exists(copy));
+                Assert.Equal(copy, form.show.Filename);
+                var back = new LorvoDex.Show.Show();
+                string err;
+                Assert.True(back.Open(copy, out err), err);
+                Assert.Equal(16, back.CountChannels());
+
+                // a 17th channel: saving is refused, under the old name and a new one
+                ((Segment)form.show.GetRow("House", "Door")).addChannel(new Channel("Door", "White", null, "Net 1", "1", 17));
+                using (var closer = new DialogCloser())
+                {
+                    Assert.False(main.SaveShow(form, false));
+                    Assert.False(main.SaveShow(form, true));
+                }
+                var again = new LorvoDex.Show.Show();
+                Assert.True(again.Open(copy, out err), err);
+                Assert.Equal(16, again.CountChannels());
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void EventsAreInsertedInInsertModeUndoneRedoneCutAndPasted()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", TwoSegmentShow(dir, 2).Filename, false));
+                ShowForm form = Active(main);
+                IGridRow roof = form.show.GetRow("House", "Roof");
+
+                Call(main, "tsbEditMode_Click", Field<object>(main, "rbnInsertMode"), EventArgs.Empty);
+                Assert.Equal(ShowForm.EditingMode.INSERT, form.EditMode);
+                Call(main, "tsbInsert_Click", Field<object>(main, "rbnFadeUp"), EventArgs.Empty);
+                Assert.Equal(ShowForm.InsertingAction.FADE_UP, form.InsertAction);
+                Sweep(form, "Roof", 1000, 2000);
+                EventFade fade = Assert.IsType<EventFade>(Assert.Single(roof.GetObjects()));
+                Assert.InRange(fade.StartTime, 950, 1050);
+                Assert.Equal(255, fade.EndValue);
+
+                Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.Empty(roof.GetObjects());
+                Call(main, "redoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.Single(roof.GetObjects());
+
+                // select it, cut it, paste it at 3 s on the door
+                Call(main, "tsbEditMode_Click", Field<object>(main, "rbnSelectionMode"), EventArgs.Empty);
+                Sweep(form, "Roof", 900, 2100);
+                Call(main, "cutToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.Empty(roof.GetObjects());
+                Sweep(form, "Door", 3000, 3000 + 2 * (int)Grid(form, "bottomGrid").MsPerPixel);
+                Grid(form, "bottomGrid").CursorMs = 3000;
+                Call(main, "pasteToolStripMenuItem_Click", main, EventArgs.Empty);
+                IGridObject pasted = Assert.Single(form.show.GetRow("House", "Door").GetObjects());
+                Assert.Equal(3000, pasted.StartTime);
+                Assert.IsType<EventFade>(pasted);
+
+                // the insert buttons outside insert mode insert at once over the selection
+                Sweep(form, "Roof", 0, 500);
+                Call(main, "tsbInsert_Click", Field<object>(main, "bnBrightness50"), EventArgs.Empty);
+                EventOn on = Assert.IsType<EventOn>(Assert.Single(roof.GetObjects()));
+                Assert.Equal(128, on.brightness);
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void BeatsAreInsertedAtTheCursorAndClearedButLockedOnesStay()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", TwoSegmentShow(dir, 1).Filename, false));
+                ShowForm form = Active(main);
+                MyGrid grid = Grid(form, "bottomGrid");
+                foreach (int t in new[] { 500, 1000, 1500 })
+                {
+                    grid.CursorMs = t;
+                    Call(main, "insertBeatToolStripMenuItem_Click", main, EventArgs.Empty);
+                }
+                Assert.Equal(new[] { 500, 1000, 1500 }, form.show.GetBeats().Select(b => b.TimeMs));
+                form.ClearBeats("LOCK SELECTION", EBeatType.ALL);   // no selection: nothing
+                Sweep(form, "Roof", 900, 1100);
+                form.ClearBeats("LOCK SELECTION", EBeatType.ALL);
+                Call(main, "ClearBeats", "CLEAR ALL", EBeatType.ALL);
+                Assert.Equal(new[] { 1000 }, form.show.GetBeats().Select(b => b.TimeMs));
+
+                // events at the beat markers of the selected row
+                form.show.AddBeat(2000, EBeatType.BEAT_A, false);
+                Sweep(form, "Roof", 0, 3000);
+                form.AddEventsAtBeatMarkers("ON");
+                Assert.Equal(new[] { 1000, 2000 }, form.show.GetRow("House", "Roof").GetObjects().Select(o => o.StartTime).OrderBy(t => t));
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void ExportsWriteAnSdCardSequenceAndAShowPlayerFile()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                // the sample's channels are on the serial network "Net 1"
+                Manager.RemoveNetwork("Net 1");
+                NetworkConfigTests.AddBehindLicence(NetworkConfigTests.SerialBehindKeyCheck("Net 1", "/dev/null", 115200));
+                Assert.True((bool)Call(main, "LoadShow", SampleShow("Non-Musical/Basic/TwoColourHouse.sho"), false));
+                ShowForm form = Active(main);
+                string seq = Path.Combine(dir, "house.seq"), shp = Path.Combine(dir, "house.shp");
+                Assert.True((bool)Call(main, "ExportToSDCard", form.show, seq));
+                Assert.True((bool)Call(main, "ExportToShowPlayer", form.show, shp));
+                Assert.True(new FileInfo(seq).Length > 0);
+                Assert.Contains(LorvoDex.Show.Show.ShowPlayerFormatId, System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(shp), 0, 64));
+            }
+            finally
+            {
+                // removed first, so the network config saved as the designer closes leaves it out
+                Manager.RemoveNetwork("Net 1");
+                Close(main);
+            }
+        }
+
+        [Fact]
+        public void TheUpgradeAlertShowsWhatTheUpdateServerStandInAnswers()
+        {
+            var server = new UpdateServerStandIn.UpdateServer();
+            server.Start(11031, new Version(98, 7, 6));
+            MainForm main = Start();
+            try
+            {
+                Assert.True(PumpUntil(() => Application.OpenForms.OfType<AlertCustom>().Any(), 10000), "no upgrade alert");
+                AlertCustom alert = Application.OpenForms.OfType<AlertCustom>().First();
+                Assert.Contains(alert.Controls.OfType<Label>(), l => l.Text.Contains("Version 98.7.6"));
+                alert.Close();
+            }
+            finally
+            {
+                Close(main);
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void GridSettingsAreSavedAndKeptForTheNextStart()
+        {
+            MainForm main = Start();
+            try
+            {
+                Field<NumericUpDown>(main, "nTopGridRowHeight").Value = 31;
+                Field<NumericUpDown>(main, "nudMaxRows").Value = 77;
+                Call(main, "bnSaveSettings_Click", main, EventArgs.Empty);
+            }
+            finally { Close(main); }
+            LorvoDex.Designer.Properties.Settings.Default.Reload();
+            Assert.Equal(31, LorvoDex.Designer.Properties.Settings.Default.Grid1Height);
+            Assert.Equal(77, LorvoDex.Designer.Properties.Settings.Default.GridRowLimit);
+            MainForm next = Start();
+            try
+            {
+                Assert.Equal(31, Field<NumericUpDown>(next, "nTopGridRowHeight").Value);
+            }
+            finally
+            {
+                Close(next);
+                LorvoDex.Designer.Properties.Settings.Default.Grid1Height = 20;
+                LorvoDex.Designer.Properties.Settings.Default.GridRowLimit = 100;
+                LorvoDex.Designer.Properties.Settings.Default.Save();
+            }
+        }
+
+        static void AnswerVisualisationSetup()
+        {
+            try
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Visualisation Setup" && f.Visible).ToList())
+                    f.BeginInvoke((MethodInvoker)(() => FormScript.Find<Button>(f, b => b.Text == "Create New").PerformClick()));
+            }
+            catch (Exception) { }
+        }
+
+        [Fact]
+        public void TheRibbonOpensTheDeviceManagerAndTheShowBuilderClient()
+        {
+            MainForm main = Start();
+            var net = new LorvoDex_v1_Ethernet("EthRibbon", "");
+            try
+            {
+                Manager.RemoveNetwork("EthRibbon");
+                Assert.True(Manager.AddNetwork(net, "EthRibbon"));
+                bool deviceManager = false;
+                using (var script = new FormScript())
+                {
+                    script.On<LorvoDex.DeviceManager.DeviceManagerV2>(f => { deviceManager = true; f.Close(); });
+                    Call(main, "deviceManagerToolStripMenuItem_Click", main, EventArgs.Empty);
+                }
+                Assert.True(deviceManager);
+                string client = null;
+                using (var script = new FormScript())
+                {
+                    script.On<Form>(f => { client = f.GetType().FullName; f.Close(); }, f => f.GetType().Assembly.GetName().Name == "ShowBuilderClient");
+                    Call(main, "showBuilderToolStripMenuItem_Click_1", main, EventArgs.Empty);
+                }
+                Assert.StartsWith("LorvoDex.ShowBuilderClient.", client);
+            }
+            finally
+            {
+                Manager.RemoveNetwork("EthRibbon");
+                Close(main);
+            }
+        }
+
+        [Fact]
+        public void ASampleShowButtonOpensTheShowWithItsVisualisationAndPlaysIt()
+        {
+            MainForm main = Start();
+            try
+            {
+                // a show with no visualisation file yet asks for one (unless an earlier one is still open)
+                using (new System.Threading.Timer(_ => AnswerVisualisationSetup(), null, 200, 200))
+                {
+                    // the button's Tag is the path as the code names it (backslashes)
+                    Call(main, "SampleShowToolStripMenuItem_Click", Field<object>(main, "buttonItem28"), EventArgs.Empty);
+                }
+                ShowForm form = Active(main);
+                Assert.EndsWith("SixTrees.sho", form.show.Filename);
+                Assert.NotNull(LorvoDex.Visualisation.VisualisationForm.Instance());
+                Assert.True(ShowForm.Player.isPlaying());
+                Assert.Same(form.show, ShowForm.Player.Show);
+                Call(main, "stopToolStripMenuItem_Click", main, EventArgs.Empty);
+            }
+            finally
+            {
+                if (LorvoDex.Visualisation.VisualisationForm.Instance() != null)
+                {
+                    using (new DialogCloser())
+                        LorvoDex.Visualisation.VisualisationForm.Instance().Close();
+                }
+                Close(main);
+            }
+        }
+
+        [Fact]
+        public void TheConfigurationEditorListsTheChannelsAndAnotherShowsConfigurationIsImported()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", TwoSegmentShow(dir, 3).Filename, false));
+                ShowForm form = Active(main);
+                int listed = -1;
+                using (var script = new FormScript())
+                {
+                    script.On<ChannelCongif>(f =>
+                    {
+                        listed = FormScript.Find<ChannelList>(f, "channelList").Grid.Rows.Count;
+                        FormScript.Find<Button>(f, "bnClose").PerformClick();
+                    });
+                    Call(main, "channelConfigurationToolStripMenuItem_Click", main, EventArgs.Empty);
+                }
+                Assert.Equal(3, listed);
+
+                using (var script = new FormScript())
+                {
+                    script.OnTitle("Import Configuration from existing Show", d => FormScript.AnswerFileDialog(d, SampleShow("Non-Musical/Basic/TwoColourHouse.sho")));
+                    Call(main, "importConfigurationToolStripMenuItem_Click", main, EventArgs.Empty);
+                }
+                // the other show's items come in without their events
+                Assert.Equal(new[] { "House", "Tree" }, form.show.GetRows().Select(r => r.Name));
+                Assert.Empty(form.show.GetRow("Tree", "Left").GetObjects());
+                Assert.Contains(Grid(form, "bottomGrid").Rows, r => r.Row.Name == "Tree");
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void PlayFromTheScreenEndsAtTheEndOfTheShow()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", TwoSegmentShow(dir, 1).Filename, false));
+                ShowForm form = Active(main);
+                Grid(form, "bottomGrid").StartMs = 1000;
+                Grid(form, "topGrid").StartMs = 1000;
+                Call(main, "playFromScreenToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.True(ShowForm.Player.isPlaying());
+                Assert.Equal(4000, Field<int>(ShowForm.Player, "playEnd"));
+                Call(main, "stopToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.False(ShowForm.Player.isPlaying());
+            }
+            finally { Close(main); }
+        }
+    }
+
+    /// <summary>
+    /// The designer playing a show to the stand-in controller over Ethernet (127.0.0.2).
+    /// </summary>
+    [Collection("Protocols")]
+    public class ShowDesignerPlayTests : IClassFixture<ControllerStandInProcess>
+    {
+        private readonly ControllerStandInProcess standIn;
+
+        public ShowDesignerPlayTests(ControllerStandInProcess standIn)
+        {
+            this.standIn = standIn;
+        }
+
+        [Fact]
+        public void PlayedShowReachesTheControllerAndEndsWithItsLightsOff()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "designertests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var show = new LorvoDex.Show.Show { Name = "Play", Duration = 1000, Filename = Path.Combine(dir, "play.sho") };
+            var house = new DisplayItem(show, "House");
+            show.Add(house);
+            var roof = new Segment("Roof");
+            house.Add(roof);
+            roof.addChannel(new Channel("Roof", "White", roof, "EthPlay", ControllerStandInProcess.Address, 3));
+            roof.Add(new EventOn(roof, 100, 300, 200, Color.White));
+            show.Save(null);
+
+            LorvoDex.Designer.Properties.Settings.Default.ShowSplash = false;
+            LorvoDex.Designer.Properties.Settings.Default.FirstUse = false;
+            MainForm main = new MainForm();
+            main.Show();
+            var net = new LorvoDex_v1_Ethernet("EthPlay", "");
+            try
+            {
+                standIn.Clear();
+                standIn.InNamespace(net.Open);
+                Manager.RemoveNetwork("EthPlay");
+                Assert.True(Manager.AddNetwork(net, "EthPlay"));
+                Assert.True((bool)main.GetType().GetMethod("LoadShow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { show.Filename, false }));
+                main.GetType().GetMethod("playButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty });
+                DateTime end = DateTime.Now.AddSeconds(3);
+                while (!standIn.Lines.Any(l => l == "LEVEL 3 200") && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.Contains("LEVEL 3 200", standIn.Lines);
+                Assert.True(ShowForm.Player.isPlaying());
+                // played to its end, the show leaves the channel off
+                end = DateTime.Now.AddSeconds(3);
+                while (ShowForm.Player.isPlaying() && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.False(ShowForm.Player.isPlaying());
+                Assert.True(Wait.Until(() => standIn.Lines.Last(l => l.StartsWith("LEVEL 3 ")) == "LEVEL 3 0", 2000), string.Join(" / ", standIn.Lines));
+            }
+            finally
+            {
+                Manager.RemoveNetwork("EthPlay");
+                net.Close();
+                foreach (ShowForm f in main.MdiChildren.OfType<ShowForm>()) f.show.Modified = false;
+                main.Close();
+                main.Dispose();
+            }
+        }
+    }
+}
