@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -7,51 +8,110 @@ using LorvoDex.Generic;
 namespace LorvoDex.Designer
 {
     /// <summary>
-    /// Reorders the show's rows: the row names in order, moved up and down; OK applies the order.
-    /// (The smallest working form; issue 13 owns the full dialog.)
+    /// Puts the rows (display items, pixel items, aux rows) of a show in a new order. The order is
+    /// applied to the show on OK.
     /// </summary>
     public class ReorderItemsForm : Form
     {
-        private LorvoDex.Show.Show show;
-        private ListBox lbItems = new ListBox { Dock = DockStyle.Fill, Name = "lbItems" };
+        private Show.Show show;
+        private ListBox lbItems;
+        private Button bnUp;
+        private Button bnDown;
+        private Button bnOK;
+        private Button bnCancel;
 
-        public ReorderItemsForm(LorvoDex.Show.Show show)
+        public ReorderItemsForm(Show.Show show)
         {
             this.show = show;
-            Text = "Reorder Items";
-            ClientSize = new Size(320, 360);
-            StartPosition = FormStartPosition.CenterParent;
-            foreach (IGridRow row in show.GetRows()) lbItems.Items.Add(row.Name);
-            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34 };
-            Button up = new Button { Text = "Up", Name = "bnUp" }, down = new Button { Text = "Down", Name = "bnDown" };
-            Button ok = new Button { Text = "OK", Name = "bnOk" }, cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            up.Click += (s, e) => Move(-1);
-            down.Click += (s, e) => Move(1);
-            ok.Click += bnOk_Click;
-            buttons.Controls.AddRange(new Control[] { up, down, ok, cancel });
-            Controls.Add(lbItems);
-            Controls.Add(buttons);
-            CancelButton = cancel;
+            InitializeComponent();
+            foreach (IGridRow row in show.GetRows())
+                lbItems.Items.Add(row.Name);
+            if (lbItems.Items.Count > 0)
+                lbItems.SelectedIndex = 0;
         }
 
-        private void Move(int by)
+        /// <summary>
+        /// Moves the selected item by offset places (-1 up, +1 down).
+        /// </summary>
+        public void MoveSelected(int offset)
         {
-            int i = lbItems.SelectedIndex;
-            if (i < 0 || i + by < 0 || i + by >= lbItems.Items.Count) return;
-            object item = lbItems.Items[i];
-            lbItems.Items.RemoveAt(i);
-            lbItems.Items.Insert(i + by, item);
-            lbItems.SelectedIndex = i + by;
+            int idx = lbItems.SelectedIndex;
+            int newIdx = idx + offset;
+            if (idx < 0 || newIdx < 0 || newIdx >= lbItems.Items.Count)
+                return;
+            object item = lbItems.Items[idx];
+            lbItems.Items.RemoveAt(idx);
+            lbItems.Items.Insert(newIdx, item);
+            lbItems.SelectedIndex = newIdx;
         }
 
-        private void bnOk_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Gives the show the order of the list: each row, last first, is moved to the top.
+        /// </summary>
+        public void ApplyOrder()
         {
-            // Each name in turn goes to the top, so the last one moved ends up first: the list is
-            // walked from the bottom.
-            foreach (string name in lbItems.Items.Cast<string>().Reverse())
-                show.Reposition(name, null);
-            DialogResult = DialogResult.OK;
-            Close();
+            for (int i = lbItems.Items.Count - 1; i >= 0; i--)
+                show.Reposition((string)lbItems.Items[i], null);
+        }
+
+        private void bnUp_Click(object sender, EventArgs e)
+        {
+            MoveSelected(-1);
+        }
+
+        private void bnDown_Click(object sender, EventArgs e)
+        {
+            MoveSelected(1);
+        }
+
+        private void bnOK_Click(object sender, EventArgs e)
+        {
+            ApplyOrder();
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
+
+        private void InitializeComponent()
+        {
+            this.lbItems = new ListBox();
+            this.bnUp = new Button();
+            this.bnDown = new Button();
+            this.bnOK = new Button();
+            this.bnCancel = new Button();
+            this.SuspendLayout();
+            this.lbItems.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.lbItems.Location = new Point(12, 12);
+            this.lbItems.Size = new Size(220, 290);
+            this.lbItems.Name = "lbItems";
+            this.bnUp.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.bnUp.Location = new Point(240, 12);
+            this.bnUp.Size = new Size(75, 23);
+            this.bnUp.Text = "Up";
+            this.bnUp.Click += new EventHandler(this.bnUp_Click);
+            this.bnDown.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.bnDown.Location = new Point(240, 41);
+            this.bnDown.Size = new Size(75, 23);
+            this.bnDown.Text = "Down";
+            this.bnDown.Click += new EventHandler(this.bnDown_Click);
+            this.bnOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.bnOK.Location = new Point(240, 250);
+            this.bnOK.Size = new Size(75, 23);
+            this.bnOK.Text = "OK";
+            this.bnOK.Click += new EventHandler(this.bnOK_Click);
+            this.bnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.bnCancel.Location = new Point(240, 279);
+            this.bnCancel.Size = new Size(75, 23);
+            this.bnCancel.Text = "Cancel";
+            this.bnCancel.DialogResult = DialogResult.Cancel;
+            this.AcceptButton = this.bnOK;
+            this.CancelButton = this.bnCancel;
+            this.ClientSize = new Size(327, 314);
+            this.Controls.AddRange(new Control[] { this.lbItems, this.bnUp, this.bnDown, this.bnOK, this.bnCancel });
+            this.MinimizeBox = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.Text = "Reorder Items";
+            this.ResumeLayout(false);
         }
     }
 }

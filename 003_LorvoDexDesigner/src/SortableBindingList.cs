@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -5,36 +6,43 @@ using System.Linq;
 namespace LorvoDex.Designer
 {
     /// <summary>
-    /// A binding list a DataGridView can sort by any column's property.
+    /// A BindingList that a DataGridView can sort by clicking a column header.
     /// </summary>
     public class SortableBindingList<T> : BindingList<T>
     {
-        private bool sorted;
-        private PropertyDescriptor sortProperty;
+        private bool isSorted;
         private ListSortDirection sortDirection;
+        private PropertyDescriptor sortProperty;
 
         protected override bool SupportsSortingCore { get { return true; } }
-        protected override bool IsSortedCore { get { return sorted; } }
-        protected override PropertyDescriptor SortPropertyCore { get { return sortProperty; } }
+        protected override bool IsSortedCore { get { return isSorted; } }
         protected override ListSortDirection SortDirectionCore { get { return sortDirection; } }
+        protected override PropertyDescriptor SortPropertyCore { get { return sortProperty; } }
 
         protected override void ApplySortCore(PropertyDescriptor prop, ListSortDirection direction)
         {
-            List<T> items = Items.ToList();
-            items = direction == ListSortDirection.Ascending ? items.OrderBy(i => prop.GetValue(i)).ToList() : items.OrderByDescending(i => prop.GetValue(i)).ToList();
-            RaiseListChangedEvents = false;
-            Items.Clear();
-            foreach (T i in items) Items.Add(i);
-            RaiseListChangedEvents = true;
-            sorted = true;
+            List<T> items = this.Items as List<T>;
+            if (items == null)
+                return;
+            Comparison<T> cmp = (a, b) => Compare(prop.GetValue(a), prop.GetValue(b));
+            items.Sort(direction == ListSortDirection.Ascending ? cmp : (a, b) => cmp(b, a));
             sortProperty = prop;
             sortDirection = direction;
+            isSorted = true;
             OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
+        }
+
+        private static int Compare(object a, object b)
+        {
+            if (a is IComparable && b != null && a.GetType() == b.GetType())
+                return ((IComparable)a).CompareTo(b);
+            return string.Compare(a == null ? "" : a.ToString(), b == null ? "" : b.ToString(), StringComparison.CurrentCulture);
         }
 
         protected override void RemoveSortCore()
         {
-            sorted = false;
+            isSorted = false;
+            sortProperty = null;
         }
     }
 }

@@ -73,6 +73,8 @@ namespace LorvoDex.DeviceManager
                 stiEthernetList.Visible = false;
             }
             cbSearchType.SelectedIndex = 0;
+            if (!stiSerial.Visible && !stiEthernet.Visible)
+                lbStatus.Text = "No controller networks are configured.";
         }
 
         /// <summary>The screen shown for the selected controller, or null.</summary>
@@ -215,6 +217,14 @@ namespace LorvoDex.DeviceManager
         private void cbSearchType_SelectedIndexChanged(object sender, EventArgs e)
         {
             nudMaxId.Enabled = cbSearchType.SelectedIndex == 3;
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            // Ethernet controllers are looked for at once, not only when their tab is opened.
+            if (ethernetControl.Network != null)
+                ethernetControl.SearchNetwork();
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
