@@ -24,6 +24,13 @@ namespace LorvoDex.Tests
     {
         const int BlockFrames = 11025;
 
+        static AudioStreamTests()
+        {
+            // The streams run on pool threads; earlier tests may leave the pool busy, and Mono
+            // adds threads slowly, which can hold a connection past the waits below.
+            ThreadPool.SetMinThreads(64, 64);
+        }
+
         static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
