@@ -23,6 +23,8 @@ namespace LorvoDex.Tests
             string binDir = Path.GetDirectoryName(typeof(PatternLibrary).Assembly.Location);
             File.Copy(Path.Combine(binDir, "RGBPatternsLibrary.dat"), Path.Combine(LibraryFolder, "RGBPatternsLibrary.dat"), true);
             File.Delete(Path.Combine(LibraryFolder, "RGBPatternsLibraryCustom.dat"));
+            // The library loads once per process; another test may have loaded it already.
+            typeof(PatternLibrary).GetField("patterns", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 
             int builtIn = PatternLibrary.Patterns.Count;
             Assert.True(builtIn > 0);
