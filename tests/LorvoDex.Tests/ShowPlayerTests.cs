@@ -214,13 +214,37 @@ namespace LorvoDex.Tests
             controller.Close();
         }
 
+        /// <summary>
+        /// The ticker on a pixel item of a saved show (picked as the message panel's import
+        /// picks it): a message with a filtered word is refused and draws nothing; a clean one
+        /// scrolls onto the item's pixels in the ticker's colours.
+        /// </summary>
         [Fact]
-        public void TickerRefusesMessagesWithProfanity()
+        public void TickerDrawsMessagesOnAPixelItemButNotFilteredWords()
         {
+            LorvoDex.Show.Show show = new LorvoDex.Show.Show() { Name = "Ticker", Duration = 10000, Filename = Path.Combine(TempDir(), "ticker.sho") };
+            show.Add(new LorvoDex.Show.PixelItem(show, "Sign", new List<LorvoDex.Pixel2D.RGB_Controller> { new LorvoDex.Pixel2D.RGB_Controller("1", 128, "NONE") }, LorvoDex.Generic.PixelLayout.GRID, null, 16, 8));
+            Assert.True(show.Save(null));
+            LorvoDex.Show.Show opened = new LorvoDex.Show.Show();
+            string error;
+            Assert.True(opened.Open(show.Filename, out error, null), error);
+            LorvoDex.Show.PixelItem sign = opened.GetRows().OfType<LorvoDex.Show.PixelItem>().Single();
+
             TextPlayer ticker = new TextPlayer();
+            ticker.Settings.font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 6);
+            ticker.OutputToPixelItem(sign);
             Assert.True(ticker.LoadWordFilter(null, true) > 0);
+            Func<int, bool> lit = argb => sign.GetPixels().Any(px => ((LorvoDex.Show.Pixel)px).colour.ToArgb() == argb);
             Assert.False(ticker.AddMessage("what the fuck"));
+            Thread.Sleep(3500);   // past the ticker's idle poll
+            Assert.False(lit(ticker.Settings.Color.ToArgb()) || lit(ticker.Settings.BackColor.ToArgb()), "a refused message was drawn");
+
             Assert.True(ticker.AddMessage("Merry Christmas"));
+            DateTime until = DateTime.Now.AddSeconds(8);
+            while (!lit(ticker.Settings.Color.ToArgb()) && DateTime.Now < until)
+                Thread.Sleep(50);
+            Assert.True(lit(ticker.Settings.Color.ToArgb()), "no text colour on the pixel item");
+            Assert.True(lit(ticker.Settings.BackColor.ToArgb()), "no background colour on the pixel item");
         }
 
         static string WriteShp(string dir, string name, string mediaFile)
