@@ -11,12 +11,9 @@ using DevComponents.DotNetBar;
 using LorvoDex.Generic;
 using LorvoDex.Show;
 using LorvoDex.Visualisation;
-using Lorvodex.Base.Base;
-using Clip.Editor;
 using System.Data.Common;
 using System.Data.OleDb;
 using System.Diagnostics;
-using SyncroVisualisation;
 using System.Windows;
 using LorvoDex.Protocols;
 using System.Threading;
@@ -32,7 +29,6 @@ using System.Numerics;
 using System.Security.Policy;
 using System.Security.Cryptography.X509Certificates;
 using LorvoDex;
-using LorvoDex.Controls;
 using System.Management;
 using Button = DevComponents.DotNetBar.ButtonX;
 using DevComponents.DotNetBar.Rendering;
@@ -148,7 +144,7 @@ namespace LorvoDex.Designer
                 // is declined or the load fails.
                 Properties.Settings.Default.FirstUse = false;
                 Properties.Settings.Default.Save();
-                string sampleShow = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Sample Shows\\Musical\\Sugarplum.sho");
+                string sampleShow = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Sample Shows\\Musical\\SugarPlum.sho");
                 if (File.Exists(sampleShow))
                 {
                     DialogResult response = MessageBoxEx.Show("Welcome to LorvoDex.\r\nWould you like to open one of the sample shows ?", "Open Sample Show", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
@@ -351,8 +347,8 @@ namespace LorvoDex.Designer
                 // is active.
                 insertBeatForm.ActiveShow(form == null ? null : form.show);
             }
-            rcbShowTopWaveform.Checked = form == null ? false : form.TopGridWaveGraphType != ShowForm.WaveGraphType.NO_GRAPH;
-            rcbShowBottomWaveform.Checked = form == null ? false : form.BottomGridGraphType != ShowForm.WaveGraphType.NO_GRAPH;
+            rcbShowTopWaveform.Checked = form == null ? false : form.TopGridWaveGraphType != LorvoDex.Wave.WaveGraphType.NONE;
+            rcbShowBottomWaveform.Checked = form == null ? false : form.BottomGridGraphType != LorvoDex.Wave.WaveGraphType.NONE;
         }
         private void SetMenus()
         {
@@ -659,7 +655,7 @@ namespace LorvoDex.Designer
                     if (show.SavedWithSoftwareVersion > 0.0)
                     {
                         Version softwareVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-                        float softwareVersionFloat = float.Parse(softwareVersion.Major.ToString() + "." + softwareVersion.Minor.ToString());
+                        float softwareVersionFloat = float.Parse(softwareVersion.Major.ToString() + "." + softwareVersion.Minor.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                         if (show.SavedWithSoftwareVersion > softwareVersionFloat)
                         {
                             MessageBoxEx.Show("You are opening a file that was saved with a newer version of the software.\r\r\n The show was saved with version " + show.SavedWithSoftwareVersion.ToString() + " but you are running version " + softwareVersionFloat.ToString(), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);

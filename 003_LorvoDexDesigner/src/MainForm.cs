@@ -21,7 +21,6 @@ namespace LorvoDex.Designer
         List<string> MRUlist;
         private SplashScreen splashScreen;
         private Generic.VersionChecker versionChecker;
-        private InsertBeatForm insertBeatForm;
 
         /// <summary>
         /// Win32 device-change notification values from Dbt.h. WM_DEVICECHANGE carries
@@ -37,7 +36,6 @@ namespace LorvoDex.Designer
 
         private static LipSyncGlobalForm lipSyncGlobalForm;
 
-        private IContainer components;
         private RibbonControl ribbonControl1;
         private RibbonPanel ribbonPanel1;
         private RibbonBar ribbonBar2;
@@ -503,7 +501,7 @@ namespace LorvoDex.Designer
             // Runs after the ribbon has been fully set up and the development tab removed.
             ribbonControl1.SelectFirstVisibleRibbonTab();
 
-            lblVersion.Text = Assembly.GetEntryAssembly().GetName().Version.ToString();
+            lblVersion.Text = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Version.ToString();
 
             // Called after OpenNetworkConfig, so it sees the configuration loaded above.
             CheckNetworkDefined();
