@@ -494,6 +494,12 @@ namespace LorvoDex.DeviceManager
         /// </summary>
         void net_CurveDataSaveReply(byte deviceId, byte curveId)
         {
+            // The reply arrives on the port's thread; the timer belongs to the screen's thread.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new LorvoDex.Protocols.LorvoDex_v1.CurveDataSaveResponse(net_CurveDataSaveReply), deviceId, curveId);
+                return;
+            }
             timeoutTimer.Start();
             if (curveId == 1)
             {

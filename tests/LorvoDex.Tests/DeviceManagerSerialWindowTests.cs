@@ -13,7 +13,7 @@ namespace LorvoDex.Tests
     /// <summary>
     /// DeviceManager's main window opened on a configured serial network (the driver set past the
     /// app-key check by the test) to the stand-in controller, unit 5 on a pty: the output tests of a
-    /// controller with plain channels, the WiFi scan and the LCD test of
+    /// controller with plain channels, the fade curves of a DC24C, the WiFi scan and the LCD test of
     /// a controller that answers with identity blocks. Runs under the pty modem-line shim
     /// (SerialUnderPtyShimTests starts it).
     /// </summary>
@@ -125,6 +125,29 @@ namespace LorvoDex.Tests
             Assert.True(Wait.Until(() => standIn.Lines.Count(l => l.StartsWith("LEVEL ") && l.EndsWith(" 255")) >= 3, 3000));
             Press(screen, "bnStartTest");
             Assert.Equal(new[] { "LEVEL 0 255", "LEVEL 1 255", "LEVEL 2 255" }, standIn.Lines.Where(l => l.StartsWith("LEVEL ") && l.EndsWith(" 255")).Take(3));
+        }
+
+        [SerialFact]
+        public void FadeCurvesLoadAndSave()
+        {
+            standIn.Command("type DC24C");
+            standIn.Command("identify long");
+            standIn.WaitFor("IDENTIFY long");
+            StandardRS485Control screen = Open<StandardRS485Control>();
+            // the screen reads the four curves and then the output mapping the controller holds
+            DataGridView mapping = Show<DataGridView>(screen, "dataGridViewX1");
+            Assert.True(Wait.Until(() => "Curve 4".Equals(mapping.Rows[4].Cells[1].Value), 5000), string.Join(" / ", standIn.Lines));
+            Assert.Equal(new object[] { "Linear", "Curve 1", "Curve 2", "Curve 3", "Curve 4", "Linear" }, Enumerable.Range(0, 6).Select(i => mapping.Rows[i].Cells[1].Value));
+
+            mapping.Rows[0].Cells[1].Value = "Curve 2";
+            using (var script = new FormScript())
+            {
+                script.Answer("Save Completed", "OK");
+                Press(screen, "bnSaveCurves");
+                Assert.True(Wait.Until(() => script.Finished, 5000), string.Join(" / ", standIn.Lines));
+            }
+            Assert.Equal(new[] { "CURVE 1", "CURVE 2", "CURVE 3", "CURVE 4" }, standIn.Lines.Where(l => l.StartsWith("CURVE ")).Select(l => l.Substring(0, 7)));
+            Assert.StartsWith("CURVEMAPPING 02 01 02 03 04 00", standIn.WaitFor("CURVEMAPPING"));
         }
 
         [SerialFact]
