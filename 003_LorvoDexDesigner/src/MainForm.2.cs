@@ -737,6 +737,12 @@ namespace LorvoDex.Designer
                 if (visData.Activate(child.show))
                 {
                     visData.FormClosing += new FormClosingEventHandler(visualisation_FormClosing);
+                    // The designer's player tells the visualisation when the show starts and stops.
+                    ShowForm.Player.showStartingHandler -= visData.PlayBegin;
+                    ShowForm.Player.showStartingHandler += visData.PlayBegin;
+                    ShowForm.Player.showStoppingHandler -= visData.PlayEnd;
+                    ShowForm.Player.showStoppingHandler += visData.PlayEnd;
+                    visData.FormClosed += (s, e) => { ShowForm.Player.showStartingHandler -= visData.PlayBegin; ShowForm.Player.showStoppingHandler -= visData.PlayEnd; };
                 }
                 else
                 {

@@ -613,6 +613,54 @@ namespace LorvoDex.Tests
             }
             finally { Close(main); }
         }
+
+        [Fact]
+        public void WhileAShowPlaysInTheDesignerItsVisualisationColoursTheBoundObjects()
+        {
+            string dir = TempDir();
+            var show = new LorvoDex.Show.Show { Name = "Vis", Duration = 1500, Filename = Path.Combine(dir, "vis.sho") };
+            var arch = new DisplayItem(show, "Arch");
+            show.Add(arch);
+            var left = new Segment("Left");
+            arch.Add(left);
+            left.addChannel(new Channel("Left", "Red", left, "NONE", "1", 1));
+            left.Add(new EventOn(left, 300, 600, 255, Color.Red));
+            show.Save(null);
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", show.Filename, false));
+                using (new System.Threading.Timer(_ => AnswerVisualisationSetup(), null, 200, 200))
+                    Call(main, "visualisationToolStripMenuItem_Click", main, EventArgs.Empty);
+                var vis = LorvoDex.Visualisation.VisualisationForm.Instance();
+                var p = vis.drawingPanel;
+                p.AutoScaleToScreen = false;
+                p.ScaleFactor = 1f;
+                VisualisationTests.PlaceArch(vis, 100, 100);
+                VisualisationTests.Drag(p, 150, 150, 150, 150);
+                VisualisationTests.Bind(vis, "Arch", "Left");
+                p.ClearSelected();
+                var bitmap = Field<Bitmap>(p, "SegmentPaintingBitmap");
+                Func<bool> red = () =>
+                {
+                    lock (bitmap)
+                        return Enumerable.Range(100, 200).Count(x => Enumerable.Range(100, 100).Any(y => { Color c = bitmap.GetPixel(x, y); return c.R > 200 && c.G < 50 && c.B < 50; })) > 20;
+                };
+                Assert.False(red());
+                Call(main, "playButton_Click", main, EventArgs.Empty);
+                Assert.True(PumpUntil(red, 1500), "the arch never took its row's colour");
+                Call(main, "stopToolStripMenuItem_Click", main, EventArgs.Empty);
+            }
+            finally
+            {
+                if (LorvoDex.Visualisation.VisualisationForm.Instance() != null)
+                {
+                    LorvoDex.Visualisation.VisualisationForm.Instance().drawingPanel.modified = false;
+                    LorvoDex.Visualisation.VisualisationForm.Instance().Close();
+                }
+                Close(main);
+            }
+        }
     }
 
     /// <summary>

@@ -106,7 +106,7 @@ namespace LorvoDex.Tests
             p.Refresh();
         }
 
-        static void Drag(DrawingPanel p, int x1, int y1, int x2, int y2)
+        internal static void Drag(DrawingPanel p, int x1, int y1, int x2, int y2)
         {
             Mouse(p, "OnMouseMove", MouseButtons.None, x1, y1);
             Mouse(p, "OnMouseDown", MouseButtons.Left, x1, y1);
@@ -140,7 +140,7 @@ namespace LorvoDex.Tests
         /// <summary>
         /// An arch at (x, y), placed with the toolbar and a click.
         /// </summary>
-        static void PlaceArch(VisualisationForm vis, int x, int y)
+        internal static void PlaceArch(VisualisationForm vis, int x, int y)
         {
             Tool(vis, "tsbArch");
             Mouse(vis.drawingPanel, "OnMouseMove", MouseButtons.None, x, y);
@@ -151,7 +151,7 @@ namespace LorvoDex.Tests
         /// <summary>
         /// Binds the selected object to a segment of the show through its properties dialog.
         /// </summary>
-        static void Bind(VisualisationForm vis, string item, string segment)
+        internal static void Bind(VisualisationForm vis, string item, string segment)
         {
             WhenOpen<ObjectProperties>(d =>
             {
