@@ -321,6 +321,45 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void QuickAddMakesAnNChannelItemAndATalkingFaceWithItsLipSyncSettings()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Manager.RemoveNetwork("Net 1");
+                NetworkConfigTests.AddBehindLicence(NetworkConfigTests.SerialBehindKeyCheck("Net 1", "/dev/null", 115200));
+                Assert.True((bool)Call(main, "LoadShow", TwoSegmentShow(dir, 1).Filename, false));
+                ShowForm form = Active(main);
+                Action<QuickAddDisplayItemForm> answer = f =>
+                {
+                    FormScript.Find<ComboBox>(f, "cbNetwork").SelectedItem = "Net 1";
+                    FormScript.Find<NumericUpDown>(f, "nudChannelId").Value = 5;
+                    FormScript.Find<Button>(f, "bnOK").PerformClick();
+                };
+                using (var script = new FormScript())
+                {
+                    script.On(answer).On(answer);
+                    Call(main, "bnQuickAddDisplayItem_Click", Field<object>(main, "buttonItem27"), EventArgs.Empty);
+                    Call(main, "bnAddTalkingFace_Click", Field<object>(main, "bnAddTalkingFace"), EventArgs.Empty);
+                }
+                DisplayItem item = Assert.IsType<DisplayItem>(form.show.GetRow("Display Item 1"));
+                Assert.Equal(new[] { "Segment 1", "Segment 2", "Segment 3" }, item.Segments.Values.Select(x => x.Name));
+                Assert.Equal(new[] { 5, 6, 7 }, item.Segments.Values.Select(x => x.channels[0].ChannelId));
+                Assert.All(item.Segments.Values, x => Assert.Equal("Net 1", x.channels[0].NetworkId));
+                DisplayItem face = Assert.IsType<DisplayItem>(form.show.GetRow("Talking Face 1"));
+                Assert.Equal(12, face.Segments.Values.Last().channels[0].ChannelId);
+                Assert.Equal(8, form.show.LipSyncConfig.Settings["Talking Face 1"].Count);
+                Assert.Contains(Grid(form, "bottomGrid").Rows, r => r.Row.Name == "Mouth OOH");
+            }
+            finally
+            {
+                Manager.RemoveNetwork("Net 1");
+                Close(main);
+            }
+        }
+
+        [Fact]
         public void BeatsAreInsertedAtTheCursorAndClearedButLockedOnesStay()
         {
             string dir = TempDir();
