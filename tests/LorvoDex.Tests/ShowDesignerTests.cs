@@ -716,6 +716,56 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void WithLiveLightsOnThePlayedShowReachesTheControllerAndWithThemOffNothing()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "designertests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var show = new LorvoDex.Show.Show { Name = "Lights", Duration = 800, Filename = Path.Combine(dir, "lights.sho") };
+            var house = new DisplayItem(show, "House");
+            show.Add(house);
+            var roof = new Segment("Roof");
+            house.Add(roof);
+            roof.addChannel(new Channel("Roof", "White", roof, "EthLights", ControllerStandInProcess.Address, 4));
+            roof.Add(new EventOn(roof, 100, 300, 200, Color.White));
+            show.Save(null);
+
+            LorvoDex.Designer.Properties.Settings.Default.ShowSplash = false;
+            LorvoDex.Designer.Properties.Settings.Default.FirstUse = false;
+            MainForm main = new MainForm();
+            main.Show();
+            var lights = (DevComponents.DotNetBar.SwitchButtonItem)typeof(MainForm).GetField("rswControlLights", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            MethodInfo play = typeof(MainForm).GetMethod("playButton_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            try
+            {
+                standIn.Clear();
+                Manager.RemoveNetwork("EthLights");
+                Assert.True(Manager.AddNetwork(new LorvoDex_v1_Ethernet("EthLights", ""), "EthLights"));
+                Assert.True((bool)typeof(MainForm).GetMethod("LoadShow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { show.Filename, false }));
+                // on: the switch connects the networks (its sockets in the stand-in's namespace)
+                standIn.InNamespace(() => lights.Value = true);
+                play.Invoke(main, new object[] { main, EventArgs.Empty });
+                Assert.True(Wait.Until(() => standIn.Lines.Contains("LEVEL 4 200"), 3000), string.Join(" / ", standIn.Lines));
+                Assert.True(Wait.Until(() => !ShowForm.Player.isPlaying(), 3000));
+                // off: played again, the controller hears nothing
+                lights.Value = false;
+                Thread.Sleep(300);
+                standIn.Clear();
+                play.Invoke(main, new object[] { main, EventArgs.Empty });
+                Assert.True(Wait.Until(() => !ShowForm.Player.isPlaying(), 3000));
+                Thread.Sleep(300);
+                Assert.DoesNotContain(standIn.Lines, l => l.StartsWith("LEVEL 4 "));
+            }
+            finally
+            {
+                lights.Value = false;
+                Manager.RemoveNetwork("EthLights");
+                foreach (ShowForm f in main.MdiChildren.OfType<ShowForm>()) f.show.Modified = false;
+                main.Close();
+                main.Dispose();
+            }
+        }
+
+        [Fact]
         public void PlayedShowReachesTheControllerAndEndsWithItsLightsOff()
         {
             string dir = Path.Combine(Path.GetTempPath(), "designertests", Guid.NewGuid().ToString("N"));
