@@ -321,6 +321,45 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void QuickAddMakesAnNChannelItemAndATalkingFaceWithItsLipSyncSettings()
+        {
+            string dir = TempDir();
+            MainForm main = Start();
+            try
+            {
+                Manager.RemoveNetwork("Net 1");
+                NetworkConfigTests.AddBehindLicence(NetworkConfigTests.SerialBehindKeyCheck("Net 1", "/dev/null", 115200));
+                Assert.True((bool)Call(main, "LoadShow", TwoSegmentShow(dir, 1).Filename, false));
+                ShowForm form = Active(main);
+                Action<QuickAddDisplayItemForm> answer = f =>
+                {
+                    FormScript.Find<ComboBox>(f, "cbNetwork").SelectedItem = "Net 1";
+                    FormScript.Find<NumericUpDown>(f, "nudChannelId").Value = 5;
+                    FormScript.Find<Button>(f, "bnOK").PerformClick();
+                };
+                using (var script = new FormScript())
+                {
+                    script.On(answer).On(answer);
+                    Call(main, "bnQuickAddDisplayItem_Click", Field<object>(main, "buttonItem27"), EventArgs.Empty);
+                    Call(main, "bnAddTalkingFace_Click", Field<object>(main, "bnAddTalkingFace"), EventArgs.Empty);
+                }
+                DisplayItem item = Assert.IsType<DisplayItem>(form.show.GetRow("Display Item 1"));
+                Assert.Equal(new[] { "Segment 1", "Segment 2", "Segment 3" }, item.Segments.Values.Select(x => x.Name));
+                Assert.Equal(new[] { 5, 6, 7 }, item.Segments.Values.Select(x => x.channels[0].ChannelId));
+                Assert.All(item.Segments.Values, x => Assert.Equal("Net 1", x.channels[0].NetworkId));
+                DisplayItem face = Assert.IsType<DisplayItem>(form.show.GetRow("Talking Face 1"));
+                Assert.Equal(12, face.Segments.Values.Last().channels[0].ChannelId);
+                Assert.Equal(8, form.show.LipSyncConfig.Settings["Talking Face 1"].Count);
+                Assert.Contains(Grid(form, "bottomGrid").Rows, r => r.Row.Name == "Mouth OOH");
+            }
+            finally
+            {
+                Manager.RemoveNetwork("Net 1");
+                Close(main);
+            }
+        }
+
+        [Fact]
         public void BeatsAreInsertedAtTheCursorAndClearedButLockedOnesStay()
         {
             string dir = TempDir();
@@ -613,6 +652,54 @@ namespace LorvoDex.Tests
             }
             finally { Close(main); }
         }
+
+        [Fact]
+        public void WhileAShowPlaysInTheDesignerItsVisualisationColoursTheBoundObjects()
+        {
+            string dir = TempDir();
+            var show = new LorvoDex.Show.Show { Name = "Vis", Duration = 1500, Filename = Path.Combine(dir, "vis.sho") };
+            var arch = new DisplayItem(show, "Arch");
+            show.Add(arch);
+            var left = new Segment("Left");
+            arch.Add(left);
+            left.addChannel(new Channel("Left", "Red", left, "NONE", "1", 1));
+            left.Add(new EventOn(left, 300, 600, 255, Color.Red));
+            show.Save(null);
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", show.Filename, false));
+                using (new System.Threading.Timer(_ => AnswerVisualisationSetup(), null, 200, 200))
+                    Call(main, "visualisationToolStripMenuItem_Click", main, EventArgs.Empty);
+                var vis = LorvoDex.Visualisation.VisualisationForm.Instance();
+                var p = vis.drawingPanel;
+                p.AutoScaleToScreen = false;
+                p.ScaleFactor = 1f;
+                VisualisationTests.PlaceArch(vis, 100, 100);
+                VisualisationTests.Drag(p, 150, 150, 150, 150);
+                VisualisationTests.Bind(vis, "Arch", "Left");
+                p.ClearSelected();
+                var bitmap = Field<Bitmap>(p, "SegmentPaintingBitmap");
+                Func<bool> red = () =>
+                {
+                    lock (bitmap)
+                        return Enumerable.Range(100, 200).Count(x => Enumerable.Range(100, 100).Any(y => { Color c = bitmap.GetPixel(x, y); return c.R > 200 && c.G < 50 && c.B < 50; })) > 20;
+                };
+                Assert.False(red());
+                Call(main, "playButton_Click", main, EventArgs.Empty);
+                Assert.True(PumpUntil(red, 1500), "the arch never took its row's colour");
+                Call(main, "stopToolStripMenuItem_Click", main, EventArgs.Empty);
+            }
+            finally
+            {
+                if (LorvoDex.Visualisation.VisualisationForm.Instance() != null)
+                {
+                    LorvoDex.Visualisation.VisualisationForm.Instance().drawingPanel.modified = false;
+                    LorvoDex.Visualisation.VisualisationForm.Instance().Close();
+                }
+                Close(main);
+            }
+        }
     }
 
     /// <summary>
@@ -626,6 +713,56 @@ namespace LorvoDex.Tests
         public ShowDesignerPlayTests(ControllerStandInProcess standIn)
         {
             this.standIn = standIn;
+        }
+
+        [Fact]
+        public void WithLiveLightsOnThePlayedShowReachesTheControllerAndWithThemOffNothing()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "designertests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var show = new LorvoDex.Show.Show { Name = "Lights", Duration = 800, Filename = Path.Combine(dir, "lights.sho") };
+            var house = new DisplayItem(show, "House");
+            show.Add(house);
+            var roof = new Segment("Roof");
+            house.Add(roof);
+            roof.addChannel(new Channel("Roof", "White", roof, "EthLights", ControllerStandInProcess.Address, 4));
+            roof.Add(new EventOn(roof, 100, 300, 200, Color.White));
+            show.Save(null);
+
+            LorvoDex.Designer.Properties.Settings.Default.ShowSplash = false;
+            LorvoDex.Designer.Properties.Settings.Default.FirstUse = false;
+            MainForm main = new MainForm();
+            main.Show();
+            var lights = (DevComponents.DotNetBar.SwitchButtonItem)typeof(MainForm).GetField("rswControlLights", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            MethodInfo play = typeof(MainForm).GetMethod("playButton_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            try
+            {
+                standIn.Clear();
+                Manager.RemoveNetwork("EthLights");
+                Assert.True(Manager.AddNetwork(new LorvoDex_v1_Ethernet("EthLights", ""), "EthLights"));
+                Assert.True((bool)typeof(MainForm).GetMethod("LoadShow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { show.Filename, false }));
+                // on: the switch connects the networks (its sockets in the stand-in's namespace)
+                standIn.InNamespace(() => lights.Value = true);
+                play.Invoke(main, new object[] { main, EventArgs.Empty });
+                Assert.True(Wait.Until(() => standIn.Lines.Contains("LEVEL 4 200"), 3000), string.Join(" / ", standIn.Lines));
+                Assert.True(Wait.Until(() => !ShowForm.Player.isPlaying(), 3000));
+                // off: played again, the controller hears nothing
+                lights.Value = false;
+                Thread.Sleep(300);
+                standIn.Clear();
+                play.Invoke(main, new object[] { main, EventArgs.Empty });
+                Assert.True(Wait.Until(() => !ShowForm.Player.isPlaying(), 3000));
+                Thread.Sleep(300);
+                Assert.DoesNotContain(standIn.Lines, l => l.StartsWith("LEVEL 4 "));
+            }
+            finally
+            {
+                lights.Value = false;
+                Manager.RemoveNetwork("EthLights");
+                foreach (ShowForm f in main.MdiChildren.OfType<ShowForm>()) f.show.Modified = false;
+                main.Close();
+                main.Dispose();
+            }
         }
 
         [Fact]
