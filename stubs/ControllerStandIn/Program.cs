@@ -89,6 +89,9 @@ namespace ControllerStandIn
                     foreach (var c in controllers.OfType<SerialController>())
                         c.Send(new byte[] { c.Unit, 0x56, byte.Parse(cmd[1]) });
             }
+            // without a console (started in the background) it keeps answering until killed
+            if (line == null)
+                System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
             return 0;
         }
     }
