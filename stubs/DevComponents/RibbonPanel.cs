@@ -3,6 +3,12 @@ namespace DevComponents.DotNetBar
 {
     public class RibbonPanel : PanelEx
     {
+        // Scrolls sideways when its groups don't fit.
+        public RibbonPanel()
+        {
+            AutoScroll = true;
+        }
+
         public bool TextDockConstrained { get; set; }
     }
 }
