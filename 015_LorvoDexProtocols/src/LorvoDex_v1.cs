@@ -172,6 +172,7 @@ namespace LorvoDex.Protocols
 
         
         private bool keyValid;
+        internal bool KeyValid { get { return keyValid; } }
         private byte lastSeqNo;
         private bool updatePhaseStarted;
 

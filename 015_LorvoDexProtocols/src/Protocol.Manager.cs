@@ -98,9 +98,9 @@ namespace LorvoDex.Protocols
                         break;
                 }
 
-                // An unrecognised type string leaves newNetwork null, and the method reports false
-                // without adding anything.
-                if (newNetwork != null)
+                // An unrecognised type string leaves newNetwork null, and a serial network refused
+                // by its app-key check is not kept: the method reports false without adding anything.
+                if (newNetwork != null && !IsRefused(newNetwork))
                 {
                     // Dictionary.Add throws on a duplicate id, so callers should check
                     // DoesNetworkExist first.
@@ -110,6 +110,12 @@ namespace LorvoDex.Protocols
             }
 
             return false;
+        }
+
+        // A serial network whose constructor refused its app key is left without id, port or baud.
+        private static bool IsRefused(IProtocol network)
+        {
+            return (network is LorvoDex_v1) && !((LorvoDex_v1)network).KeyValid;
         }
 
         /// <summary>
@@ -166,7 +172,7 @@ namespace LorvoDex.Protocols
                             break;
                     }
 
-                    if (newNetwork != null)
+                    if (newNetwork != null && !IsRefused(newNetwork))
                     {
                         networks.Add(networkId, newNetwork);
                         return true;
