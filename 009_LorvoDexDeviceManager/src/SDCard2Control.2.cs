@@ -22,6 +22,7 @@ namespace LorvoDex.DeviceManager
             this.net = net;
             this.info = info;
             lblFirmwareUpdateMsg.Text = "";
+            FirmwareUpdate.CheckForUpdateInBackground(info.CtrlType, info.firmwareVer, UpdateCheckCompleted);
             int pixelOutputs = 0;
             int pixelsPerOutput = 0;
             // Serial (v1) devices are identified by controller id, anything else by IP address;
