@@ -578,11 +578,15 @@ namespace LorvoDex.Protocols
                                     SDCard_Ack(fromAddress.Address.ToString(), 1);
                                 return;
                             }
-                            // lastSeqNo advances only when the handler accepts the block (returns
-                            // 0), so a rejected block can be sent again with the same number.
+                            // lastSeqNo advances before the handler runs (the handler of a last
+                            // block may already request the next file, which starts again at 1)
+                            // and goes back when it refuses the block, so that block can be sent
+                            // again with the same number.
+                            int accepted = lastSeqNo;
+                            lastSeqNo = seqNo;
                             byte res = SDCardDataBlock(msg[1].ToString(), data.ToArray(), lastBlock);
-                            if (res == 0)
-                                lastSeqNo = seqNo;
+                            if (res != 0)
+                                lastSeqNo = accepted;
                             SDCard_Ack(fromAddress.Address.ToString(), res);
                         }
                         break;

@@ -290,6 +290,72 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void SeveralSelectedSdFilesDownloadEachAsOnTheCard()
+        {
+            closer.Dispose();
+            byte[][] songs = { Enumerable.Range(0, 3000).Select(i => (byte)i).ToArray(), Enumerable.Range(0, 5000).Select(i => (byte)(i * 7)).ToArray() };
+            string[] names = { "a.wav", "b.wav" };
+            for (int i = 0; i < 2; i++)
+                File.WriteAllBytes(Path.Combine(standIn.SdDir, names[i]), songs[i]);
+            string target = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "dm-download-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(target);
+            try
+            {
+                SDCard2Control screen = OpenBlocksController();
+                ListView files = Show<ListView>(screen, "lvSDCardFiles");
+                Press(screen, "bnOpenSDCard");
+                Assert.True(Wait.Until(() => files.Items.Count == 2), "listed: " + string.Join(",", Names(files)));
+                files.Items[0].Selected = files.Items[1].Selected = true;
+                using (var script = new FormScript())
+                {
+                    script.On<Form>(d =>
+                    {
+                        TreeView tree = FormScript.Find<TreeView>(d, t => t.GetType().Name == "FolderBrowserTreeView");
+                        tree.GetType().GetProperty("SelectedPath", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(tree, target);
+                        FormScript.Find<Button>(d, b => b.Text == "OK").PerformClick();
+                    }, d => FormScript.Find<TreeView>(d, t => t.GetType().Name == "FolderBrowserTreeView") != null)
+                        .On<GetFileForm>(CloseTransfer, Done);
+                    Press(screen, "bnGetFromSDCard");
+                }
+                for (int i = 0; i < 2; i++)
+                    Assert.Equal(songs[i], File.ReadAllBytes(Path.Combine(target, names[i])));
+            }
+            finally
+            {
+                Directory.Delete(target, true);
+                foreach (string f in names)
+                    File.Delete(Path.Combine(standIn.SdDir, f));
+            }
+        }
+
+        [Fact]
+        public void BlocksControllerScreenSaysWhenNewerFirmwareIsOffered()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            File.WriteAllText(Path.Combine(standIn.Dir, "DC08A.txt"), "V1.05\nDC08A_V105.hex\n");
+            var services = new DeviceServices.Server(port, standIn.Dir);
+            services.Start();
+            var settings = LorvoDex.DeviceManager.Properties.Settings.Default;
+            string url = settings.FirmwareUpdateUrl;
+            settings.FirmwareUpdateUrl = "http://127.0.0.1:" + port + "/firmware/";
+            try
+            {
+                // the stand-in reports a DC08A on firmware 1.00
+                Control label = Find<Control>(OpenBlocksController(), "lblFirmwareUpdateMsg");
+                Assert.True(Wait.Until(() => label.Text != "", 5000));
+                Assert.Equal("New firmware V1.05 is available for this device.", label.Text);
+            }
+            finally
+            {
+                services.Stop();
+                settings.FirmwareUpdateUrl = url;
+            }
+        }
+
+        [Fact]
         public void ClockSchedulesAndPixelTestOfABlocksController()
         {
             SDCard2Control screen = OpenBlocksController();
