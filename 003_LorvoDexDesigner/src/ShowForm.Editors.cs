@@ -24,8 +24,8 @@ namespace LorvoDex.Designer
         /// Opens the editor for the object's kind: pixel effects (of a pixel animation or on a
         /// row) in PixelEffectPropertiesForm or the clip editor, lip-sync and sweep animations in
         /// their forms, pattern and frame animations in their editor controls, an animated image
-        /// through the image library picker, and the other
-        /// animations (whose settings carry Category/Description attributes) in a property grid.
+        /// through the image library picker, an aux event's video or photo in a file dialog, and
+        /// the other animations (whose settings carry Category/Description attributes) in a property grid.
         /// OK marks the show modified and repaints the grids.
         /// </summary>
         public DialogResult EditObject(IGridObject obj)
@@ -97,6 +97,16 @@ namespace LorvoDex.Designer
             {
                 result = ShowEditorControl(new PropertyGrid() { SelectedObject = obj }, obj.ToString());
             }
+            else if (obj is AuxEvent)
+            {
+                AuxEvent evt = (AuxEvent)obj;
+                string file = ChooseAuxFile(evt.Filename);
+                if (file != null)
+                {
+                    control.Execute(new PropertyChange_Cmd(evt, "Filename", file, evt.Filename), null);
+                    result = DialogResult.OK;
+                }
+            }
             if (result == DialogResult.OK)
             {
                 show.Modified = true;
@@ -105,6 +115,22 @@ namespace LorvoDex.Designer
                 InvalidateGrids();
             }
             return result;
+        }
+
+        /// <summary>
+        /// The video or photo of an aux event, from a file dialog; null when cancelled.
+        /// </summary>
+        private string ChooseAuxFile(string current)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Title = "Play Video / Photo";
+                dialog.Filter = "Videos and Photos|*.mp4;*.mov;*.wmv;*.avi;*.jpg;*.jpeg;*.png;*.bmp;*.gif|All Files|*.*";
+                dialog.CheckFileExists = true;
+                if (!string.IsNullOrEmpty(current))
+                    dialog.FileName = current;
+                return dialog.ShowDialog(this) == DialogResult.OK ? dialog.FileName : null;
+            }
         }
 
         /// <summary>

@@ -518,7 +518,8 @@ namespace LorvoDex.Designer
         }
 
         /// <summary>
-        /// An aux event: the selected aux row on for the selected span.
+        /// An aux event: the video or photo chosen in a file dialog, shown on the selected aux
+        /// row's screen for the selected span. Nothing is added when the dialog is cancelled.
         /// </summary>
         public void AddAuxEvent()
         {
@@ -526,7 +527,9 @@ namespace LorvoDex.Designer
             if (entry == null) return;
             int start, duration;
             SelectedSpan(out start, out duration);
-            control.Execute(new AddEvent_Cmd(entry.Row, new BasicEvent(entry.Row, start, duration, CurrentColour)), null);
+            string file = ChooseAuxFile(null);
+            if (file == null) return;
+            control.Execute(new AddEvent_Cmd(entry.Row, new AuxEvent(entry.Row, start, duration, CurrentColour, file)), null);
             InvalidateGrids();
         }
 

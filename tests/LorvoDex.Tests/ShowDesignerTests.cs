@@ -21,7 +21,7 @@ namespace LorvoDex.Tests
     [Collection("Protocols")]
     public class ShowDesignerTests
     {
-        static string TempDir()
+        internal static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "designertests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -36,7 +36,7 @@ namespace LorvoDex.Tests
         /// <summary>
         /// A started designer with no splash and no first-use prompt.
         /// </summary>
-        static MainForm Start()
+        internal static MainForm Start()
         {
             LorvoDex.Generic.Factory.classFactory = new LorvoDex.Show.PixelEffects.ClassFactory();
             LorvoDex.Designer.Properties.Settings.Default.ShowSplash = false;
@@ -47,7 +47,7 @@ namespace LorvoDex.Tests
             return main;
         }
 
-        static void Close(MainForm main)
+        internal static void Close(MainForm main)
         {
             foreach (ShowForm f in main.MdiChildren.OfType<ShowForm>())
             {
@@ -81,18 +81,18 @@ namespace LorvoDex.Tests
             return true;
         }
 
-        static object Call(object o, string method, params object[] args)
+        internal static object Call(object o, string method, params object[] args)
         {
             MethodInfo m = o.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).First(x => x.Name == method && x.GetParameters().Length == args.Length);
             return m.Invoke(o, args);
         }
 
-        static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
 
-        static ShowForm Active(MainForm main)
+        internal static ShowForm Active(MainForm main)
         {
             return (ShowForm)main.ActiveMdiChild;
         }
@@ -105,7 +105,7 @@ namespace LorvoDex.Tests
         /// <summary>
         /// Selects a span of one row of the bottom grid, as a sweep of the mouse across it.
         /// </summary>
-        static void Sweep(ShowForm form, string rowName, int startMs, int endMs)
+        internal static void Sweep(ShowForm form, string rowName, int startMs, int endMs)
         {
             MyGrid grid = Grid(form, "bottomGrid");
             int row = grid.Rows.FindIndex(r => r.Row.Name == rowName);

@@ -5,15 +5,17 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Xml;
 using LorvoDex.Generic;
+using LorvoDex.Show.PixelEffects;
 
 namespace LorvoDex.Show
 {
 	/// <summary>
 	/// A show row that stands for a video screen: pixel effects drawn onto it are shown full
-	/// screen by VideoPlayer on screen DefaultScreenId instead of going to LEDs.
+	/// screen by VideoPlayer on screen DefaultScreenId instead of going to LEDs; its aux events
+	/// (IAuxEvent) play their video or photo there for their span.
 	/// </summary>
 	[Serializable]
-	public class AuxChannel : IPixelLayout, IGridRow
+	public class AuxChannel : IPixelLayout, IGridRow, IPlay, IStopNotify
 	{
 		private string name = "Aux Channel";
 		private bool framesStarted = false;
@@ -144,10 +146,57 @@ namespace LorvoDex.Show
 		}
 		#endregion
 
+		#region IPlay
+		private List<IAuxEvent> playing = new List<IAuxEvent>();
+
+		public void PlayInit(int startMs, bool checkForRebuilds)
+		{
+			playing.Clear();
+		}
+
+		/// <summary>
+		/// An aux event plays while currentMs is within its span: it is started on the first call
+		/// inside the span and stopped on the first call past it. Stops go first, so an event
+		/// that follows another on the same screen is not stopped by it.
+		/// </summary>
+		public void PlayEvents(int lastMs, int currentMs)
+		{
+			List<IGridObject> events = objects.Where(o => o is IAuxEvent).ToList();
+			foreach (IGridObject o in events.Where(o => playing.Contains((IAuxEvent)o) && (currentMs < o.StartTime || currentMs >= o.StartTime + o.Duration)).ToList())
+			{
+				playing.Remove((IAuxEvent)o);
+				((IAuxEvent)o).StopEvent();
+			}
+			foreach (IGridObject o in events.Where(o => !playing.Contains((IAuxEvent)o) && currentMs >= o.StartTime && currentMs < o.StartTime + o.Duration).ToList())
+			{
+				playing.Add((IAuxEvent)o);
+				((IAuxEvent)o).PlayEvent();
+			}
+		}
+
+		/// <summary>
+		/// While exporting, VideoPlayer records the play and stop commands instead of showing.
+		/// </summary>
+		public void ExportEvents(int lastMs, int currentMs)
+		{
+			PlayEvents(lastMs, currentMs);
+		}
+
+		public void Stopped()
+		{
+			foreach (IAuxEvent e in playing.ToList())
+				e.StopEvent();
+			playing.Clear();
+		}
+		#endregion
+
 		#region Xml
 		public string toXml()
 		{
-			return "<AuxChannel Name=\"" + Show.HtmlEncode(name) + "\" ScreenId=\"" + DefaultScreenId.ToString() + "\" Width=\"" + Width.ToString() + "\" Height=\"" + Height.ToString() + "\" />\r\n";
+			string xml = "<AuxChannel Name=\"" + Show.HtmlEncode(name) + "\" ScreenId=\"" + DefaultScreenId.ToString() + "\" Width=\"" + Width.ToString() + "\" Height=\"" + Height.ToString() + "\" >\r\n";
+			foreach (IGridObject obj in objects)
+				xml += obj.toXml();
+			return xml + "</AuxChannel>\r\n";
 		}
 
 		public void InitialiseFromXml(XmlNode node)
@@ -163,6 +212,14 @@ namespace LorvoDex.Show
 					case "Width": Width = Convert.ToInt32(attr.Value); break;
 					case "Height": Height = Convert.ToInt32(attr.Value); break;
 				}
+			}
+			// Aux events and the pixel effects drawn on the row; unknown elements are skipped.
+			foreach (XmlNode child in node.ChildNodes)
+			{
+				IGridObject obj = child.Name == "Event_Aux" ? new AuxEvent() : PixelUtilities.PixelEffectFactory(child.Name, this, -1, -1) as IGridObject;
+				if (obj == null) continue;
+				obj.InitialiseFromXml(child);
+				Add(obj);
 			}
 		}
 		#endregion

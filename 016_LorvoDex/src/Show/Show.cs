@@ -475,7 +475,8 @@ namespace LorvoDex.Show
 		/// <summary>
 		/// Writes the show as a .shp file for the show player: a header (tag, version, name, media
 		/// file, artist, duration, network ids), then every message of every network the show uses
-		/// with its time and network index, played through every frameMs.
+		/// with its time and network index, and the aux rows' video commands (network 255),
+		/// played through every frameMs.
 		/// </summary>
 		public bool ExportToShowPlayer(string filename, BackgroundWorker bg, int frameMs)
 		{
@@ -499,8 +500,11 @@ namespace LorvoDex.Show
 					else
 						((LorvoDex_v1_Ethernet)nets[i]).StartExportShowPlayer(fs, i);
 				}
+				// the aux rows' video and photo commands
+				VideoPlayer.StartExport(fs);
 				ExportRun(frameMs, bg, t =>
 				{
+					VideoPlayer.ExportTime = t;
 					foreach (IProtocol n in nets)
 					{
 						if (n is LorvoDex_v1) ((LorvoDex_v1)n).ExportTime(t);
@@ -516,6 +520,7 @@ namespace LorvoDex.Show
 			}
 			finally
 			{
+				VideoPlayer.EndExport();
 				foreach (IProtocol n in nets)
 				{
 					if (n is LorvoDex_v1) ((LorvoDex_v1)n).EndExport();
