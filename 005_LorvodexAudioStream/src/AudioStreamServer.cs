@@ -273,14 +273,18 @@ namespace Lorvodex.AudioStream
             AudioStreamMessage m = e.message;
             switch (m.MessageType)
             {
+                // A show player registers (SPCloudClientMessageHandler) with its id alone and is
+                // answered as a connect request, with a REGISTER_REPLY.
+                case AudioStreamMessage.EAUDIO_STREAM_MESSAGE.REGISTER_REQUEST:
                 case AudioStreamMessage.EAUDIO_STREAM_MESSAGE.CONNECT_REQUEST:
+                    bool register = m.MessageType == AudioStreamMessage.EAUDIO_STREAM_MESSAGE.REGISTER_REQUEST;
                     string state = "";
                     string show = "";
                     if (e.message.msg_data_len > 0)
                     {
                         // The payload is split on commas. Only the first two fields are used, and
                         // fewer than two fields leaves both strings empty.
-                        string[] pl_data = Encoding.UTF8.GetString(e.message.msg_data, 0, e.message.msg_data.Length).Split(new char[] { ',' });
+                        string[] pl_data = ((register ? "," : "") + Encoding.UTF8.GetString(e.message.msg_data, 0, e.message.msg_data.Length)).Split(new char[] { ',' });
                         if (pl_data.Length >= 2)
                         {
                             state = pl_data[0];
@@ -305,7 +309,7 @@ namespace Lorvodex.AudioStream
                     e.client.connectionValid = true;
                     AudioStreamMessage r = new AudioStreamMessage();
                     r.msg_timestamp_mspm = masterClock.MillisecondsPastMidnight;
-                    r.msg_type = (byte)AudioStreamMessage.EAUDIO_STREAM_MESSAGE.CONNECT_REPLY;
+                    r.msg_type = (byte)(register ? AudioStreamMessage.EAUDIO_STREAM_MESSAGE.REGISTER_REPLY : AudioStreamMessage.EAUDIO_STREAM_MESSAGE.CONNECT_REPLY);
                     r.msg_data = new byte[1];
                     // A data byte of 0 tells the client it was accepted.
                     r.msg_data[0] = 0;      // accepted

@@ -31,6 +31,7 @@ namespace ShowPlayer
         private TcpServer tcpServer;
         private ShowPlayerMqtt showPlayerMqtt;
         private AudioServer audioServer;
+        private GenericTCPConnection cloudAudio;
         private AudioTrackStreamer audioStreamer;
         private ShowPlayerMqtt.EStatus mqttStatus = ShowPlayerMqtt.EStatus.DISCONNECTED;
 
@@ -40,6 +41,8 @@ namespace ShowPlayer
         /// </summary>
         internal static string MqttBroker = ConfigurationManager.AppSettings["MqttBroker"] ?? "localhost";
         internal static int TcpServerPort = int.Parse(ConfigurationManager.AppSettings["TcpServerPort"] ?? "11010");
+        /// <summary>The cloud audio relay's address (appSettings); show players register on its port 11012.</summary>
+        internal static string CloudAudioServer = ConfigurationManager.AppSettings["CloudAudioServer"] ?? "127.0.0.1";
 
         public MainForm()
         {
@@ -305,6 +308,8 @@ namespace ShowPlayer
                     audioStreamer.Stop();
                 if (audioServer != null)
                     audioServer.Close();
+                if (cloudAudio != null)
+                    cloudAudio.Close();
                 showController.Close();
                 Manager.Disconnect();
             }
@@ -324,7 +329,7 @@ namespace ShowPlayer
             if (tcpServer != null)
                 tcpServer.SendMessage(isIdleSequence ? "IDLE" : "PLAYING", title);
 
-            if (!isIdleSequence && audioServer != null && show != null)
+            if (!isIdleSequence && audioStreamer != null && show != null)
                 StreamAudio(show);
         }
 
@@ -343,7 +348,8 @@ namespace ShowPlayer
         }
 
         /// <summary>
-        /// Starts the audio server when the registration asks for a LAN, WiFi or WAN stream.
+        /// Starts the audio server when the registration asks for a LAN, WiFi or WAN stream, or
+        /// registers with the cloud relay, which passes the stream on to phones, for a Cloud stream.
         /// </summary>
         private void StartAudioStream()
         {
@@ -360,6 +366,15 @@ namespace ShowPlayer
                     audioServer = new AudioServer(display.ShowPlayerId);
                     audioServer.MaxClients = display.AudioStreamMaxConnections;
                     audioServer.StartListening(ip, display.AudioStreamPort);
+                    audioStreamer = new AudioTrackStreamer();
+                    appControl.StatusAudioStreaming(true);
+                }
+                else if (display.AudioStreamType == RegisterDisplay.EAudioStreamType.CLOUD_SERVICE)
+                {
+                    SPCloudClientMessageHandler cloud = new SPCloudClientMessageHandler(display.ShowPlayerId) { masterClock = new MasterClock() };
+                    cloudAudio = new GenericTCPConnection(12000, cloud);
+                    cloudAudio.OnTCPConnectionStateChanged += (s, state) => { if (state == GenericTCPConnection.EConnectionState.CONNECTED) cloud.SendRegistrationRequest(); };
+                    cloudAudio.Connect(CloudAudioServer, 11012, true);
                     audioStreamer = new AudioTrackStreamer();
                     appControl.StatusAudioStreaming(true);
                 }
@@ -383,7 +398,7 @@ namespace ShowPlayer
                 if (!track.Open(wav))
                     return;
                 audioStreamer.Stop();
-                audioStreamer.Start(track, audioServer, 5, false, new MasterClock());
+                audioStreamer.Start(track, (ICommsInterface)audioServer ?? cloudAudio, 5, false, new MasterClock());
                 audioStreamer.SetElapsedMs(0);
             }
             catch (Exception) { }

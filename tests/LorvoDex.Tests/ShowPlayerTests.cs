@@ -247,7 +247,7 @@ namespace LorvoDex.Tests
             Assert.True(lit(ticker.Settings.BackColor.ToArgb()), "no background colour on the pixel item");
         }
 
-        static string WriteShp(string dir, string name, string mediaFile)
+        internal static string WriteShp(string dir, string name, string mediaFile)
         {
             string file = Path.Combine(dir, name + ".shp");
             using (BinaryWriter w = new BinaryWriter(File.Create(file)))
