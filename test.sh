@@ -15,7 +15,7 @@ export HOME="$(mktemp -d)"      # the tests' own HOME (%APPDATA% is $HOME/.confi
 # The classes that open sockets in a private network namespace (ControllerStandInProcess) run in
 # a process of their own: threads the runtime starts from inside the namespace stay in it, and
 # another test's sockets must not land there. The counts of both runs are added up.
-namespaced="DeviceManagerWindowTests DeviceManagerSerialWindowTests EthernetControllerTests SerialControllerTests ShowPlayerControllerTests ShowPlayerSerialTests ShowOnStandInTests ShowDesignerPlayTests"
+namespaced="DeviceManagerWindowTests DeviceManagerSerialWindowTests EthernetControllerTests SerialControllerTests ShowPlayerControllerTests ShowPlayerSerialTests ShowOnStandInTests ShowDesignerPlayTests DesignerEthernetJobsTests"
 exclude=""; include=""
 for c in $namespaced; do exclude="$exclude -noclass LorvoDex.Tests.$c"; include="$include -class LorvoDex.Tests.$c"; done
 : > test.log

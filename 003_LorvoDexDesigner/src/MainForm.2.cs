@@ -896,9 +896,11 @@ namespace LorvoDex.Designer
             if (rswControlLights.Value == true)
             {
                 Manager.Connect();
+                ConfigurationValidator.Start();
             }
             else
             {
+                ConfigurationValidator.Stop();
                 Manager.Disconnect();
             }
         }

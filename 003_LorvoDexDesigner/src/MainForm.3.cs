@@ -581,9 +581,8 @@ namespace LorvoDex.Designer
                 if (VisualisationForm.EditVisualisationFilename(showForm.show))
                 {
                     this.applicationButton1.Expanded = false;
-                    VisualisationForm vis = VisualisationForm.CreateInstance();
-                    vis.Activate(showForm.show);
                     btiVisualisation.Checked = true;
+                    ShowVisualisation(showForm);
                 }
             }
         }

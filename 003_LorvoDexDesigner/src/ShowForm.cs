@@ -216,6 +216,9 @@ namespace LorvoDex.Designer
             if (waveData == null) return;
             foreach (var pair in new[] { Tuple.Create(topWave, topGrid), Tuple.Create(bottomWave, bottomGrid) })
             {
+                // the grid docks below the graph's strip, so the graph (docked none, so that it can
+                // scroll) is not hidden behind it
+                pair.Item2.Parent.Padding = new Padding(0, pair.Item1.GraphType == WaveGraphType.NONE ? 0 : pair.Item1.Height, 0, 0);
                 if (pair.Item1.GraphType == WaveGraphType.NONE) continue;
                 int width = (int)(pair.Item2.DurationMs / pair.Item2.MsPerPixel);
                 pair.Item1.Dock = DockStyle.None;

@@ -61,6 +61,7 @@ namespace LorvoDex.Designer
                             if (rswControlLights.Value == true)
                             {
                                 Manager.Connect();
+                                ConfigurationValidator.Start();
                             }
                         }
                     }

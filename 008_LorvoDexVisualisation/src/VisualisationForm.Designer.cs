@@ -17,6 +17,9 @@ namespace LorvoDex.Visualisation
             {
                 components.Dispose();
             }
+            // a form closed before it was ever shown is disposed without FormClosed
+            if (instance == this)
+                instance = null;
             base.Dispose(disposing);
         }
 

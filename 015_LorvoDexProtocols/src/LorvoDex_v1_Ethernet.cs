@@ -976,7 +976,7 @@ namespace LorvoDex.Protocols
                 if (SendCheckSum)
                     msg[i++] = CalculateChecksum(msg);
                 msg[i++] = EOM;
-                SendMsg(msg, strDeviceId);
+                SendMsg(msg, strDeviceId.Split('#')[0]);
             }
         }
 
@@ -1043,7 +1043,7 @@ namespace LorvoDex.Protocols
                 msg[i++] = CalculateChecksum(msg);
 
             msg[i++] = EOM;
-            SendMsg(msg, strDeviceId);
+            SendMsg(msg, strDeviceId.Split('#')[0]);
         }
 
         public void BrightnessAll(string strDeviceId, byte brightness)
@@ -1309,7 +1309,7 @@ namespace LorvoDex.Protocols
             if (SendCheckSum)
                 msg[i++] = CalculateChecksum(msg);
             msg[i++] = EOM;
-            SendMsg(msg, strDeviceId);
+            SendMsg(msg, strDeviceId.Split('#')[0]);
         }
 
         public void EffectLoByte(string strDeviceId, int channelMask, int brightness, int effectType, int effectSpeed)
@@ -1441,7 +1441,7 @@ namespace LorvoDex.Protocols
             if (SendCheckSum)
                 msg[i++] = CalculateChecksum(msg);
             msg[i++] = EOM;
-            SendMsg(msg, strDeviceId);
+            SendMsg(msg, strDeviceId.Split('#')[0]);
         }
 
         public void FadeLoByte(string strDeviceId, byte channelMask, byte startBrightness, byte endBrightness, double DurationMs)
@@ -1623,7 +1623,7 @@ namespace LorvoDex.Protocols
             if (SendCheckSum)
                 msg[i++] = CalculateChecksum(msg);
             msg[i++] = EOM;
-            SendMsg(msg, strDeviceId);
+            SendMsg(msg, strDeviceId.Split('#')[0]);
         }
 
         public void FadeRGBAll(string strDeviceId, byte red, byte green, byte blue, byte lowColour, double DurationMs, bool fadeUp)
@@ -1712,7 +1712,7 @@ namespace LorvoDex.Protocols
             if (SendCheckSum)
                 msg[i++] = CalculateChecksum(msg);
             msg[i++] = EOM;
-            SendMsg(msg, strDeviceId);
+            SendMsg(msg, strDeviceId.Split('#')[0]);
         }
 
         public void FadeLoByteWithEffect(string strDeviceId, byte channelMask, byte startBrightness, byte endBrightness, double DurationMs, int effectType, int effectSpeed)

@@ -21,7 +21,7 @@ namespace LorvoDex.Tests
     [Collection("Protocols")]
     public class ShowDesignerTests
     {
-        static string TempDir()
+        internal static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "designertests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -36,7 +36,7 @@ namespace LorvoDex.Tests
         /// <summary>
         /// A started designer with no splash and no first-use prompt.
         /// </summary>
-        static MainForm Start()
+        internal static MainForm Start()
         {
             LorvoDex.Generic.Factory.classFactory = new LorvoDex.Show.PixelEffects.ClassFactory();
             LorvoDex.Designer.Properties.Settings.Default.ShowSplash = false;
@@ -47,7 +47,7 @@ namespace LorvoDex.Tests
             return main;
         }
 
-        static void Close(MainForm main)
+        internal static void Close(MainForm main)
         {
             foreach (ShowForm f in main.MdiChildren.OfType<ShowForm>())
             {
@@ -81,23 +81,23 @@ namespace LorvoDex.Tests
             return true;
         }
 
-        static object Call(object o, string method, params object[] args)
+        internal static object Call(object o, string method, params object[] args)
         {
             MethodInfo m = o.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).First(x => x.Name == method && x.GetParameters().Length == args.Length);
             return m.Invoke(o, args);
         }
 
-        static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
 
-        static ShowForm Active(MainForm main)
+        internal static ShowForm Active(MainForm main)
         {
             return (ShowForm)main.ActiveMdiChild;
         }
 
-        static MyGrid Grid(ShowForm f, string name)
+        internal static MyGrid Grid(ShowForm f, string name)
         {
             return Field<MyGrid>(f, name);
         }
@@ -115,7 +115,7 @@ namespace LorvoDex.Tests
             FormScript.Mouse(grid, "MouseUp", new Point((int)grid.XOf(endMs), y));
         }
 
-        static LorvoDex.Show.Show TwoSegmentShow(string dir, int channels, string network = "Net 1", string device = "1")
+        internal static LorvoDex.Show.Show TwoSegmentShow(string dir, int channels, string network = "Net 1", string device = "1")
         {
             var show = new LorvoDex.Show.Show { Name = "Test", Duration = 4000, Filename = Path.Combine(dir, "test.sho"), ShowType = LorvoDex.Show.Show.EShowType.TWO_SCREEN };
             var house = new DisplayItem(show, "House");
@@ -450,6 +450,13 @@ namespace LorvoDex.Tests
                     wave.DrawToBitmap(bmp, new Rectangle(0, 0, wave.Width, wave.Height));
                     Assert.Contains(Enumerable.Range(0, Math.Min(bmp.Width, 400)), x => bmp.GetPixel(x, bmp.Height / 2).ToArgb() == Color.Lime.ToArgb());
                 }
+                // on screen above its grid (not behind it), and scrolled with the grid's scroll bar
+                MyGrid grid = Grid(form, "bottomGrid");
+                Assert.True(wave.Top >= 0 && wave.Bottom <= grid.Top, wave.Bounds + " / " + grid.Bounds);
+                var bar = Field<HScrollBar>(grid, "hScroll");
+                bar.Value = 100;
+                Call(bar, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 100));
+                Assert.Equal(grid.HeaderWidth - 100, wave.Left);
             }
             finally { Close(main); }
         }
@@ -528,7 +535,7 @@ namespace LorvoDex.Tests
             }
         }
 
-        static void AnswerVisualisationSetup()
+        internal static void AnswerVisualisationSetup()
         {
             try
             {
