@@ -980,7 +980,7 @@ namespace LorvoDex.Protocols
                 if (SendCheckSum)
                     msg[i++] = CalculateChecksum(msg);
                 msg[i++] = EOM;
-                SendMsg(msg, strDeviceId);
+                SendMsg(msg, strDeviceId.Split('#')[0]);
             }
         }
 
@@ -1047,7 +1047,7 @@ namespace LorvoDex.Protocols
                 msg[i++] = CalculateChecksum(msg);
 
             msg[i++] = EOM;
-            SendMsg(msg, strDeviceId);
+            SendMsg(msg, strDeviceId.Split('#')[0]);
         }
 
         public void BrightnessAll(string strDeviceId, byte brightness)
@@ -1313,7 +1313,7 @@ namespace LorvoDex.Protocols
             if (SendCheckSum)
                 msg[i++] = CalculateChecksum(msg);
             msg[i++] = EOM;
-            SendMsg(msg, strDeviceId);
+            SendMsg(msg, strDeviceId.Split('#')[0]);
         }
 
         public void EffectLoByte(string strDeviceId, int channelMask, int brightness, int effectType, int effectSpeed)
@@ -1445,7 +1445,7 @@ namespace LorvoDex.Protocols
             if (SendCheckSum)
                 msg[i++] = CalculateChecksum(msg);
             msg[i++] = EOM;
-            SendMsg(msg, strDeviceId);
+            SendMsg(msg, strDeviceId.Split('#')[0]);
         }
 
         public void FadeLoByte(string strDeviceId, byte channelMask, byte startBrightness, byte endBrightness, double DurationMs)
@@ -1627,7 +1627,7 @@ namespace LorvoDex.Protocols
             if (SendCheckSum)
                 msg[i++] = CalculateChecksum(msg);
             msg[i++] = EOM;
-            SendMsg(msg, strDeviceId);
+            SendMsg(msg, strDeviceId.Split('#')[0]);
         }
 
         public void FadeRGBAll(string strDeviceId, byte red, byte green, byte blue, byte lowColour, double DurationMs, bool fadeUp)
@@ -1716,7 +1716,7 @@ namespace LorvoDex.Protocols
             if (SendCheckSum)
                 msg[i++] = CalculateChecksum(msg);
             msg[i++] = EOM;
-            SendMsg(msg, strDeviceId);
+            SendMsg(msg, strDeviceId.Split('#')[0]);
         }
 
         public void FadeLoByteWithEffect(string strDeviceId, byte channelMask, byte startBrightness, byte endBrightness, double DurationMs, int effectType, int effectSpeed)

@@ -97,7 +97,7 @@ namespace LorvoDex.Tests
             return (ShowForm)main.ActiveMdiChild;
         }
 
-        static MyGrid Grid(ShowForm f, string name)
+        internal static MyGrid Grid(ShowForm f, string name)
         {
             return Field<MyGrid>(f, name);
         }
@@ -115,7 +115,7 @@ namespace LorvoDex.Tests
             FormScript.Mouse(grid, "MouseUp", new Point((int)grid.XOf(endMs), y));
         }
 
-        static LorvoDex.Show.Show TwoSegmentShow(string dir, int channels, string network = "Net 1", string device = "1")
+        internal static LorvoDex.Show.Show TwoSegmentShow(string dir, int channels, string network = "Net 1", string device = "1")
         {
             var show = new LorvoDex.Show.Show { Name = "Test", Duration = 4000, Filename = Path.Combine(dir, "test.sho"), ShowType = LorvoDex.Show.Show.EShowType.TWO_SCREEN };
             var house = new DisplayItem(show, "House");
@@ -450,6 +450,13 @@ namespace LorvoDex.Tests
                     wave.DrawToBitmap(bmp, new Rectangle(0, 0, wave.Width, wave.Height));
                     Assert.Contains(Enumerable.Range(0, Math.Min(bmp.Width, 400)), x => bmp.GetPixel(x, bmp.Height / 2).ToArgb() == Color.Lime.ToArgb());
                 }
+                // on screen above its grid (not behind it), and scrolled with the grid's scroll bar
+                MyGrid grid = Grid(form, "bottomGrid");
+                Assert.True(wave.Top >= 0 && wave.Bottom <= grid.Top, wave.Bounds + " / " + grid.Bounds);
+                var bar = Field<HScrollBar>(grid, "hScroll");
+                bar.Value = 100;
+                Call(bar, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 100));
+                Assert.Equal(grid.HeaderWidth - 100, wave.Left);
             }
             finally { Close(main); }
         }
@@ -528,7 +535,7 @@ namespace LorvoDex.Tests
             }
         }
 
-        static void AnswerVisualisationSetup()
+        internal static void AnswerVisualisationSetup()
         {
             try
             {
