@@ -21,6 +21,7 @@ namespace ShowPlayer
         int ShowsPerInterval;
         bool intervalStarted;
         int playedThisInterval;
+        DateTime lastDueMinute;
 
         public DateTime? ScheduledEndDateTime { get; set; }
 
@@ -231,8 +232,15 @@ namespace ShowPlayer
                 }
 
                 // Due means the event's minute equals the current minute, so an event is only
-                // caught within its own minute.
-                return this.Events.Where(ev => ev.MinutesPast == DateTime.Now.Minute && ev.Enabled && ev.EventType == Event.EEventType.Timed).ToList();
+                // caught within its own minute, and only once in it.
+                DateTime now = DateTime.Now;
+                DateTime minute = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, 0);
+                List<Event> due = this.Events.Where(ev => ev.MinutesPast == now.Minute && ev.Enabled && ev.EventType == Event.EEventType.Timed && minute != this.lastDueMinute).ToList();
+                if (due.Count > 0)
+                {
+                    this.lastDueMinute = minute;
+                }
+                return due;
             }
             catch (Exception exp)
             {

@@ -19,6 +19,7 @@ namespace ShowPlayer
         DateTime startTime;
         int playedThisInterval;
         bool intervalActive;
+        DateTime playedIntervalStart;
 
         public PeriodicMode(List<string> filenames, int intervalMins, int ShowsPerInterval, DateTime startTime, bool shuffle, DateTime? scheduledEndTime)
         {
@@ -70,6 +71,7 @@ namespace ShowPlayer
                 {
                     this.showController.PlayEvents(Event.EEventType.IntervalStart);
                     this.intervalActive = true;
+                    this.playedIntervalStart = next;
                     String filename = this.playlist.GetNext();
                     playedThisInterval = 0;
                     showController.StartShow(filename);
@@ -146,9 +148,10 @@ namespace ShowPlayer
                 showTypeDesc = "Next Show Starts";
                 DateTime now = DateTime.Now;
                 DateTime first = now.Date + startTime.TimeOfDay;
-                // Steps forward from today's start time until not more than a minute in the past;
-                // an interval of zero or less never ends this loop.
-                while ((int)(first - now).TotalMinutes < 0)
+                // Steps forward from today's start time until not more than a minute in the past
+                // and past the interval whose series was last played; an interval of zero or less
+                // never ends this loop.
+                while ((int)(first - now).TotalMinutes < 0 || first <= this.playedIntervalStart)
                 {
                     first = first.AddMinutes(this.IntervalMins);
                 }
