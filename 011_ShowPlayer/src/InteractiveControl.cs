@@ -254,6 +254,12 @@ namespace ShowPlayer
             {
                 project.TcpEnabled = cbTcp.Checked;
                 project.Modified = true;
+
+                try
+                {
+                    MainForm.Instance.StartTcpServer();
+                }
+                catch (Exception) { }
             }
         }
 

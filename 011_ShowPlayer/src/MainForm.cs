@@ -182,6 +182,18 @@ namespace ShowPlayer
                 showSelector.Connect();
             }
 
+            StartTcpServer();
+
+            if (mqttStatus == ShowPlayerMqtt.EStatus.CONNECTED)
+                showPlayerMqtt.PublishShows(showProject.ShowDetails.ToArray());
+            UpdateTitle();
+        }
+
+        /// <summary>
+        /// Stops a running status server and starts it again when the project enables it.
+        /// </summary>
+        internal void StartTcpServer()
+        {
             if (tcpServer != null)
             {
                 tcpServer.Close();
@@ -189,10 +201,6 @@ namespace ShowPlayer
             }
             if (showProject.TcpEnabled)
                 tcpServer = new TcpServer(showController, TcpServerPort);
-
-            if (mqttStatus == ShowPlayerMqtt.EStatus.CONNECTED)
-                showPlayerMqtt.PublishShows(showProject.ShowDetails.ToArray());
-            UpdateTitle();
         }
 
         private void UpdateTitle()

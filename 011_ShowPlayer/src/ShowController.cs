@@ -46,7 +46,7 @@ namespace ShowPlayer
         private DateTime?               nextShowDueTime;
         private string                  nextShowTypeDesc;
 
-        private ShowProject             showProject;
+        internal ShowProject            showProject;
         internal LorvoDex.Show.ShowPlayer showPlayer;
         private ShowDetails             currentShow = null;
         private EPlayState              playState = EPlayState.STOPPED;

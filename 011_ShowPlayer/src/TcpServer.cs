@@ -192,16 +192,38 @@ namespace ShowPlayer
         private void ProcessMessage(byte[] bytes)
         {
             string content = System.Text.Encoding.ASCII.GetString(bytes);
-            // Frames that do not split into exactly two parts on ':' are ignored.
+            // Frames that do not split into exactly two parts on ':' are ignored. "PLAY:<show>"
+            // requests the show.
             string[] parts = content.Split(new char[] { ':' });
             if (parts.Length != 2)
             {
                 return;
             }
+            if (parts[0] == "PLAY")
+            {
+                Play(parts[1]);
+            }
         }
 
+        /// <summary>
+        /// Requests a project show by its file name, as the show selector and the app request one
+        /// by its index; an unknown show is ignored.
+        /// </summary>
         public void Play(string filename)
         {
+            try
+            {
+                ShowProject project = TcpServer.showController.showProject;
+                ShowDetails show = project.GetShowDetails(filename);
+                if (show != null)
+                {
+                    TcpServer.showController.UserShowRequest(new UserRequestEventArgs(project.ShowDetails.IndexOf(show)));
+                }
+            }
+            catch (Exception x)
+            {
+                Trace.TraceError("Exception requesting show - " + x.Message, "ERROR");
+            }
         }
 
         public void Close()
