@@ -98,7 +98,8 @@ namespace ShowPlayer
         {
             public string Text;
             public int MsgId;
-            public override string ToString() { return DateTime.Now.ToShortTimeString() + "  " + Text; }
+            public DateTime Raised = DateTime.Now;
+            public override string ToString() { return Raised.ToShortTimeString() + "  " + Text; }
         }
 
         /// <summary>
