@@ -21,14 +21,14 @@ namespace LorvoDex.Tests
     [Collection("Protocols")]
     public class ShowPlayerTests
     {
-        static string TempDir()
+        internal static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "sp_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
         }
 
-        static int FreePort()
+        internal static int FreePort()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
@@ -247,7 +247,7 @@ namespace LorvoDex.Tests
             Assert.True(lit(ticker.Settings.BackColor.ToArgb()), "no background colour on the pixel item");
         }
 
-        static string WriteShp(string dir, string name, string mediaFile)
+        internal static string WriteShp(string dir, string name, string mediaFile)
         {
             string file = Path.Combine(dir, name + ".shp");
             using (BinaryWriter w = new BinaryWriter(File.Create(file)))
