@@ -101,7 +101,8 @@ namespace ShowPlayer
         {
             public string Text;
             public int MsgId;
-            public override string ToString() { return DateTime.Now.ToShortTimeString() + "  " + Text; }
+            public DateTime Raised = DateTime.Now;
+            public override string ToString() { return Raised.ToShortTimeString() + "  " + Text; }
         }
 
         /// <summary>
@@ -185,6 +186,18 @@ namespace ShowPlayer
                 showSelector.Connect();
             }
 
+            StartTcpServer();
+
+            if (mqttStatus == ShowPlayerMqtt.EStatus.CONNECTED)
+                showPlayerMqtt.PublishShows(showProject.ShowDetails.ToArray());
+            UpdateTitle();
+        }
+
+        /// <summary>
+        /// Stops a running status server and starts it again when the project enables it.
+        /// </summary>
+        internal void StartTcpServer()
+        {
             if (tcpServer != null)
             {
                 tcpServer.Close();
@@ -192,10 +205,6 @@ namespace ShowPlayer
             }
             if (showProject.TcpEnabled)
                 tcpServer = new TcpServer(showController, TcpServerPort);
-
-            if (mqttStatus == ShowPlayerMqtt.EStatus.CONNECTED)
-                showPlayerMqtt.PublishShows(showProject.ShowDetails.ToArray());
-            UpdateTitle();
         }
 
         private void UpdateTitle()
