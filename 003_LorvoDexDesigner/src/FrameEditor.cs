@@ -74,13 +74,20 @@ namespace LorvoDex.Designer
             this.frameModified = true;
         }
 
-        /// <summary>
-        /// Pending edits are saved when the editor is hidden, and the frame index is reset so they
-        /// are not saved twice.
-        /// </summary>
         void FrameEditor_VisibleChanged(object sender, EventArgs e)
         {
-            if (currentFrameIdx != -1 && pixelGrid != null && !this.Visible && frameModified)
+            if (!this.Visible)
+                Save();
+        }
+
+        /// <summary>
+        /// Writes pending edits of the frame shown into the animation: when the editor is hidden,
+        /// and by its host on OK (a closing dialog does not hide it under Mono). The frame index
+        /// is reset so they are not saved twice.
+        /// </summary>
+        public void Save()
+        {
+            if (currentFrameIdx != -1 && pixelGrid != null && frameModified)
             {
                 frameAnimation.SaveToFrameData(pixelGrid, currentFrameIdx);
                 currentFrameIdx = -1;

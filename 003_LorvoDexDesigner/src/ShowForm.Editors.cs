@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using LorvoDex.Designer.PixelEffects;
 using LorvoDex.Generic;
@@ -72,10 +73,18 @@ namespace LorvoDex.Designer
             }
             else if (obj is FrameAnimation && ((FrameAnimation)obj).Owner is PixelItem)
             {
-                // The frame editor writes the frame being edited back when it is hidden.
+                // The frame editor works on a copy: OK writes its frames back as one undoable
+                // step, Cancel writes nothing.
+                FrameAnimation frames = (FrameAnimation)((FrameAnimation)obj).Clone();
+                frames.pre2017Data = ((FrameAnimation)obj).pre2017Data;
                 FrameEditor editor = new FrameEditor();
-                editor.Init((FrameAnimation)obj, (PixelItem)((FrameAnimation)obj).Owner);
+                editor.Init(frames, (PixelItem)((FrameAnimation)obj).Owner);
                 result = ShowEditorControl(editor, "Frame Animation");
+                if (result == DialogResult.OK)
+                {
+                    editor.Save();
+                    control.Execute(new FrameAnimationChange_Cmd((FrameAnimation)obj, frames), null);
+                }
             }
             else if (obj is AnimatedImage)
             {
@@ -95,7 +104,32 @@ namespace LorvoDex.Designer
             }
             else if (obj is Animation)
             {
+                // The grid edits the animation itself (its start and duration checks need its
+                // row), so the settings it changed are put back on Cancel and go on the undo stack
+                // as one step on OK.
+                PropertyInfo[] settings = obj.GetType().GetProperties().Where(p => p.CanRead && p.GetSetMethod() != null && p.GetIndexParameters().Length == 0 && !p.PropertyType.IsInterface).OrderBy(p => p.Name).ToArray();
+                object[] before = settings.Select(p => p.GetValue(obj, null)).ToArray();
                 result = ShowEditorControl(new PropertyGrid() { SelectedObject = obj }, obj.ToString());
+                List<PropertyChange_Cmd> changes = new List<PropertyChange_Cmd>();
+                for (int i = 0; i < settings.Length; i++)
+                {
+                    // (a list setting, e.g. Colours, is read as a new list each time: compared by its items)
+                    object now = settings[i].GetValue(obj, null);
+                    System.Collections.IEnumerable list = before[i] as System.Collections.IEnumerable;
+                    if (!object.Equals(before[i], now) && !(list != null && now != null && list.Cast<object>().SequenceEqual(((System.Collections.IEnumerable)now).Cast<object>())))
+                        changes.Add(new PropertyChange_Cmd(obj, settings[i].Name, now, before[i]));
+                }
+                if (result == DialogResult.OK)
+                {
+                    int cmdId = control.BeginTransaction();
+                    changes.ForEach(c => control.Append(c, cmdId));
+                }
+                else if (changes.Count > 0)
+                {
+                    // (a duration put back leaves the generated events to be built again)
+                    Enumerable.Reverse(changes).ToList().ForEach(c => c.Undo());
+                    BackgroundBuilder.AddItemForRebuild((Animation)obj);
+                }
             }
             if (result == DialogResult.OK)
             {

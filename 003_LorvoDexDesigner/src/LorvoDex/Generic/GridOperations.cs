@@ -594,4 +594,43 @@ namespace LorvoDex.Generic
             }
         }
     }
+
+    /// <summary>
+    /// Gives a frame animation the frames of an edited copy (the frame editor's OK); Undo gives
+    /// it back the frames it had.
+    /// </summary>
+    public class FrameAnimationChange_Cmd : UserCommand
+    {
+        FrameAnimation anim;
+        FrameAnimation newFrames;
+        FrameAnimation oldFrames;
+
+        public FrameAnimationChange_Cmd(FrameAnimation anim, FrameAnimation newFrames)
+        {
+            this.anim = anim;
+            this.newFrames = newFrames;
+            this.oldFrames = (FrameAnimation)anim.Clone();
+            this.oldFrames.pre2017Data = anim.pre2017Data;
+        }
+
+        public override void Execute()
+        {
+            SetFrames(newFrames);
+        }
+
+        public override void Undo()
+        {
+            SetFrames(oldFrames);
+        }
+
+        private void SetFrames(FrameAnimation frames)
+        {
+            anim.NoOfLEDs = frames.NoOfLEDs;
+            anim.NoOfFrames = frames.NoOfFrames;
+            anim.frameData = (int[,])frames.frameData.Clone();
+            anim.pre2017Data = frames.pre2017Data;
+            anim.RebuildRequired = true;
+            anim.Modified = true;
+        }
+    }
 }
