@@ -498,7 +498,7 @@ namespace LorvoDex.Designer
             if (row is PixelItem)
             {
                 AnimationPixelEffect anim = new AnimationPixelEffect((PixelItem)row, start, duration);
-                PixelEffectLayer layer = new PixelEffectLayer { Name = "Layer 1" };
+                PixelEffectLayer layer = new PixelEffectLayer { Name = "Layer 1", ParentGrid = anim };
                 anim.Add(layer);
                 IPlayPixelEffect effect = PixelUtilities.PixelEffectFactory(tag, layer, 0, duration);
                 if (effect == null) return;
@@ -539,15 +539,22 @@ namespace LorvoDex.Designer
         }
 
         /// <summary>
-        /// A new pixel item, configured in the pixel item properties dialog, added as a row.
+        /// A new pixel item with the name, layout (a shape may be imported) and controllers given
+        /// in the pixel item properties dialog's new-item mode, added as a row.
         /// </summary>
         public static void CreateNewPixelGroup(LorvoDex.Show.Show show, Command_Controller control)
         {
             int n = 1;
             while (show.GetRow("Pixel Item " + n) != null) n++;
-            PixelItem pi = new PixelItem(show, "Pixel Item " + n, new List<RGB_Controller>(), PixelLayout.GRID, null, 16, 8);
-            if (WireForm.DisplayPixelItemProperties(pi) == DialogResult.OK)
+            using (PixelItemPropertiesForm frm = new PixelItemPropertiesForm(true) { GridName = "Pixel Item " + n, Layout = PixelLayout.GRID, GridWidth = 16, GridHeight = 8 })
+            {
+                if (frm.ShowDialog() != DialogResult.OK) return;
+                // (both trees are built as the grid they are drawn from)
+                bool tree = frm.Layout == PixelLayout.MEGATREE || frm.Layout == PixelLayout.HALF_MEGATREE;
+                PixelItem pi = new PixelItem(show, frm.GridName, frm.Controllers, tree ? PixelLayout.GRID : frm.Layout, frm.Layout == PixelLayout.SHAPE ? frm.Pixels : null, frm.GridWidth, frm.GridHeight);
+                pi.Layout = frm.Layout;
                 control.Execute(new AddGridRow_Cmd(show, pi), null);
+            }
         }
         #endregion
 

@@ -297,6 +297,11 @@ namespace LorvoDex.Show.PixelEffects
                 case "FlameCannon":
                     return new FlameCannon(parent, startMs, durationMs);
                 case "ClipMaster":
+                    // A new clip's screen is the size of the pixel item it plays on: the row
+                    // itself, or the owner of the animation whose layer it is in.
+                    IPixelLayout pixels = parent as IPixelLayout ?? (parent != null && parent.ParentGrid is Animation ? ((Animation)parent.ParentGrid).Owner as IPixelLayout : null);
+                    if (pixels != null)
+                        return new Lorvodex.Clip.ClipMaster(parent, pixels.Width, pixels.Height, durationMs) { StartTime = startMs };
                     return new Lorvodex.Clip.ClipMaster(parent, startMs, durationMs);
 
                 default:
