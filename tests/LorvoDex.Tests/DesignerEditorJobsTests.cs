@@ -101,7 +101,8 @@ namespace LorvoDex.Tests
         public void NewClipTakesItsPixelItemsScreenSoAddedShapesHaveASizeAndPlay()
         {
             var show = new LorvoDex.Show.Show { Duration = 10000 };
-            var grid = Grid(show, 40, 20);
+            // (4 x 3, as the sample shows' pixel grids)
+            var grid = Grid(show, 4, 3);
             using (var form = new ShowForm(show))
             {
                 form.Show();
@@ -124,15 +125,15 @@ namespace LorvoDex.Tests
             }
             var anim = grid.animation.OfType<AnimationPixelEffect>().Single();
             var clip = anim.GetRows().SelectMany(r => r.GetObjectsAt(0, float.MaxValue, false, false)).OfType<ClipMaster>().Single();
-            Assert.Equal(new[] { 40, 20 }, new[] { clip.ScreenWidth, clip.ScreenHeight });
+            Assert.Equal(new[] { 40, 30 }, new[] { clip.ScreenWidth, clip.ScreenHeight });
             var shape = clip.ClipManager.GetClips().Single();
             Assert.True(shape.Width > 0 && shape.Height > 0);
             // (played once the show window's background build of the new effect is done)
             BackgroundBuilder.WaitForRebuild(false);
-            clip.BeginEffect(new List<IPixelLayout> { grid }, 40, 20);
+            clip.BeginEffect(new List<IPixelLayout> { grid }, 4, 3);
             clip.PlayNextFrame(false, clip.StartTime);
             Bitmap frame = clip.GetBitmap();
-            Assert.Contains(Enumerable.Range(0, 40 * 20), i => frame.GetPixel(i % 40, i / 40).A > 0);
+            Assert.Contains(Enumerable.Range(0, 12), i => frame.GetPixel(i % 4, i / 4).A > 0);
         }
 
         [Fact]

@@ -297,11 +297,13 @@ namespace LorvoDex.Show.PixelEffects
                 case "FlameCannon":
                     return new FlameCannon(parent, startMs, durationMs);
                 case "ClipMaster":
-                    // A new clip's screen is the size of the pixel item it plays on: the row
-                    // itself, or the owner of the animation whose layer it is in.
+                    // A new clip's screen is the pixel item it plays on (the row itself, or the
+                    // owner of the animation whose layer it is in) at the 10 screen pixels per
+                    // pixel the clip editor's pixel preview draws it with; the editor sizes new
+                    // shapes at a sixth of the screen, which a 4 x 3 item alone would make 0.
                     IPixelLayout pixels = parent as IPixelLayout ?? (parent != null && parent.ParentGrid is Animation ? ((Animation)parent.ParentGrid).Owner as IPixelLayout : null);
                     if (pixels != null)
-                        return new Lorvodex.Clip.ClipMaster(parent, pixels.Width, pixels.Height, durationMs) { StartTime = startMs };
+                        return new Lorvodex.Clip.ClipMaster(parent, pixels.Width * 10, pixels.Height * 10, durationMs) { StartTime = startMs };
                     return new Lorvodex.Clip.ClipMaster(parent, startMs, durationMs);
 
                 default:
