@@ -245,7 +245,9 @@ namespace LorvoDex.Tests
                 return; // this runner runs them itself
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             string runner = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName == null ? null : Environment.GetCommandLineArgs()[0];
-            var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + runner + "\" \"" + Path.Combine(bin, "LorvoDex.Tests.dll") + "\" -class LorvoDex.Tests.SerialControllerTests -class LorvoDex.Tests.ShowPlayerSerialTests -class LorvoDex.Tests.DeviceManagerSerialWindowTests")
+            // every class with a test that needs the shim
+            string classes = string.Concat(typeof(SerialFactAttribute).Assembly.GetTypes().Where(t => t.GetMethods().Any(m => m.IsDefined(typeof(SerialFactAttribute), false))).Select(t => " -class " + t.FullName));
+            var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + runner + "\" \"" + Path.Combine(bin, "LorvoDex.Tests.dll") + "\" -noshadow -parallel none" + classes)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true

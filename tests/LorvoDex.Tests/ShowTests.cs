@@ -478,7 +478,7 @@ namespace LorvoDex.Tests
     /// <summary>
     /// The designer's transfer dialog sends a show to a show player's SD card over RS-485: an
     /// SL-8000 stand-in controller (unit 5) on a socat pty pair. Runs under the pty modem-line
-    /// shim (TransferShowUnderPtyShimTests starts a runner with it).
+    /// shim (SerialUnderPtyShimTests starts a runner with it).
     /// </summary>
     [Collection("Protocols")]
     public class TransferShowTests
@@ -522,14 +522,11 @@ namespace LorvoDex.Tests
                     var download = (Button)typeof(TransferShowForm).GetField("bnDownload", flags).GetValue(form);
                     Assert.True(Wait.Until(() => download.Enabled, 5000), "the SL-8000 was not found: " + string.Join(" / ", lines));
                     // the send dialog stays up until the user presses Close once the sequence runs
-                    new Thread(() =>
+                    using (var script = new FormScript())
                     {
-                        Wait.Until(() => printed("STARTSEQUENCE"), 30000);
-                        Thread.Sleep(300);
-                        foreach (var f in Application.OpenForms.OfType<SendFileForm>().ToList())
-                            f.BeginInvoke((Action)(() => ((Button)typeof(SendFileForm).GetField("bnCancel", flags).GetValue(f)).PerformClick()));
-                    }) { IsBackground = true }.Start();
-                    download.PerformClick();
+                        script.On<SendFileForm>(f => FormScript.Find<Button>(f, "bnCancel").PerformClick(), f => FormScript.Find<Button>(f, "bnCancel").Text == "Close");
+                        download.PerformClick();
+                    }
                     Assert.True(form.IsDisposed || !form.Visible, "the transfer dialog did not close after a good transfer");
                 }
                 Assert.True(Wait.Until(() => printed("STARTSEQUENCE sdshow.shp"), 5000), string.Join(" / ", lines));
@@ -552,29 +549,6 @@ namespace LorvoDex.Tests
                 if (!standIn.HasExited) standIn.Kill();
                 if (!socat.HasExited) socat.Kill();
                 try { Directory.Delete(dir, true); } catch (Exception) { }
-            }
-        }
-    }
-
-    public class TransferShowUnderPtyShimTests
-    {
-        [Fact]
-        public void TransferShowTestsPassUnderThePtyShim()
-        {
-            if (SerialFactAttribute.ShimLoaded)
-                return; // this runner runs them itself
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            var psi = new ProcessStartInfo("mono", "\"" + Environment.GetCommandLineArgs()[0] + "\" \"" + Path.Combine(bin, "LorvoDex.Tests.dll") + "\" -class LorvoDex.Tests.TransferShowTests")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            };
-            psi.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(bin, "libptymodem.so");
-            using (var p = Process.Start(psi))
-            {
-                string output = p.StandardOutput.ReadToEnd();
-                Assert.True(p.WaitForExit(90000), output);
-                Assert.True(p.ExitCode == 0 && output.Contains("Failed: 0") && output.Contains("Skipped: 0"), output);
             }
         }
     }
