@@ -112,7 +112,7 @@ namespace LorvoDex.Tests
             {
                 player.Connect("127.0.0.1", port, "SP-1", "phone-1");
                 Assert.True(WaitFor(() => server.NumberConnected == 1, 10000), "phone not streaming-ready");
-                Assert.True(Seen(states, AudioPlayer.EPlayerState.STREAMING_STARTED));
+                Assert.True(WaitFor(() => Seen(states, AudioPlayer.EPlayerState.STREAMING_STARTED), 3000));
                 Assert.InRange(phoneClock.adjustment.TotalMilliseconds, -500, 500);
 
                 var track = new AudioTrack();
@@ -123,7 +123,7 @@ namespace LorvoDex.Tests
                 Assert.Equal(0, audio.PlayCount);   // nothing plays before the show does
 
                 streamer.SetElapsedMs(1000);
-                Assert.True(WaitFor(() => audio.PlayCount > 0, 3000), "phone never started playing");
+                Assert.True(WaitFor(() => audio.BuffersAtLastPlay >= 0, 3000), "phone never started playing");
                 byte[] first = audio.Buffers[audio.BuffersAtLastPlay];
                 // playback starts level with the show player: 1 s in (100 tens of ms) plus the latency
                 Assert.InRange(TrackPlace(first[0]), 99, 130);
@@ -131,13 +131,11 @@ namespace LorvoDex.Tests
 
                 streamer.Stop();
                 Assert.True(WaitFor(() => !streamer.IsStreaming, 2000));
-                Thread.Sleep(100);
-                int given = audio.Buffers.Count;
-                Thread.Sleep(600);
-                Assert.Equal(given, audio.Buffers.Count);   // no more blocks after the stop
+                // no more blocks after the stop (one on its way may still land)
+                Assert.True(WaitFor(() => { int given = audio.Buffers.Count; Thread.Sleep(600); return given == audio.Buffers.Count; }, 3000));
 
                 player.Close();
-                Assert.True(WaitFor(() => server.NumberConnected == 0, 3000));
+                Assert.True(WaitFor(() => { lock (events) return server.NumberConnected == 0 && events.Count == 2; }, 3000));
                 lock (events)
                     Assert.Equal(new[] { OnClientConnectionEventArgs2.EConnectionState.CONNECTION_ACCEPTED, OnClientConnectionEventArgs2.EConnectionState.CONNECTION_CLOSED }, events.ToArray());
             }
@@ -227,7 +225,7 @@ namespace LorvoDex.Tests
                 Assert.True(WaitFor(() => Seen(phoneStates, AudioPlayer.EPlayerState.STREAMING_STARTED), 10000), "phone not paired");
                 Assert.True(WaitFor(() => Seen(strangerStates, AudioPlayer.EPlayerState.CLOSED), 5000), "phone for an unknown show not refused");
 
-                Assert.True(WaitFor(() => audio.PlayCount > 0, 6000), "relayed audio never played");
+                Assert.True(WaitFor(() => audio.BuffersAtLastPlay >= 0, 6000), "relayed audio never played");
                 int showPlace = (int)((3000 + played.ElapsedMilliseconds) / 10);
                 int phonePlace = TrackPlace(audio.Buffers[audio.BuffersAtLastPlay][0]);
                 // the phone starts where the show is (tens of ms, wrapping at 256), within 0.25 s

@@ -47,6 +47,7 @@ namespace LorvoDex.Tests
             }
             net.Close();
             Manager.RemoveNetwork("DmSerial");
+            standIn.Clear();
             standIn.Command("rgb on");
             standIn.Command("type DC08A");
             standIn.Command("identify long");
@@ -95,6 +96,8 @@ namespace LorvoDex.Tests
         public void OnOffFadeEffectAndChaseOfAChannelController()
         {
             standIn.Command("rgb off");
+            standIn.Command("identify long");   // printed once "rgb off" is taken
+            standIn.WaitFor("IDENTIFY long");
             StandardRS485Control screen = Open<StandardRS485Control>();
             Control outputs = (Control)FormScript.Field(screen, "gbChannels");
             for (Control p = outputs; p != null; p = p.Parent)
@@ -146,8 +149,9 @@ namespace LorvoDex.Tests
                 Press(screen, "bnSaveCurves");
                 Assert.True(Wait.Until(() => script.Finished, 5000), string.Join(" / ", standIn.Lines));
             }
-            Assert.Equal(new[] { "CURVE 1", "CURVE 2", "CURVE 3", "CURVE 4" }, standIn.Lines.Where(l => l.StartsWith("CURVE ")).Select(l => l.Substring(0, 7)));
+            // the mapping goes after the four curves
             Assert.StartsWith("CURVEMAPPING 02 01 02 03 04 00", standIn.WaitFor("CURVEMAPPING"));
+            Assert.Equal(new[] { "CURVE 1", "CURVE 2", "CURVE 3", "CURVE 4" }, standIn.Lines.Where(l => l.StartsWith("CURVE ")).Select(l => l.Substring(0, 7)));
         }
 
         [SerialFact]

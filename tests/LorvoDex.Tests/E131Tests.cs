@@ -39,7 +39,7 @@ namespace LorvoDex.Tests
                     net.Brightness("7", 17, 99); // past the universe's 16 slots: dropped
                     receiver.Client.ReceiveTimeout = 2000;
                     byte[] packet = null;
-                    for (int i = 0; i < 20 && (packet == null || packet[126] != 11); i++)
+                    for (int i = 0; i < 20 && (packet == null || packet[126] != 11 || packet[126 + 15] != 222); i++)
                     {
                         IPEndPoint from = null;
                         packet = receiver.Receive(ref from);

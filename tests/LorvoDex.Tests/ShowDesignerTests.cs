@@ -405,7 +405,7 @@ namespace LorvoDex.Tests
                 Call(beats, "bnInsert_Click", beats, EventArgs.Empty);
                 Assert.Empty(form.show.GetBeats());
                 Call(main, "playAllToolStripMenuItem_Click", main, EventArgs.Empty);
-                Pump(500);
+                Assert.True(PumpUntil(() => ShowForm.Player.CurrentTime >= 500, 3000));
                 Call(beats, "bnInsert_Click", beats, EventArgs.Empty);
                 int at = ShowForm.Player.CurrentTime;
                 Call(main, "stopToolStripMenuItem_Click", main, EventArgs.Empty);
@@ -748,7 +748,7 @@ namespace LorvoDex.Tests
                 Assert.True(Wait.Until(() => !ShowForm.Player.isPlaying(), 3000));
                 // off: played again, the controller hears nothing
                 lights.Value = false;
-                Thread.Sleep(300);
+                Assert.True(Wait.Until(() => standIn.Lines.Contains("LEVEL 4 0")), string.Join(" / ", standIn.Lines));
                 standIn.Clear();
                 play.Invoke(main, new object[] { main, EventArgs.Empty });
                 Assert.True(Wait.Until(() => !ShowForm.Player.isPlaying(), 3000));

@@ -322,7 +322,7 @@ namespace LorvoDex.Tests
                         while (!streaming && DateTime.Now < until)
                             Thread.Sleep(50);
                         Assert.True(streaming, "phone not connected to the show player's audio stream");
-                        Thread.Sleep(300);
+                        Assert.True(Wait.Until(() => ((Lorvodex.AudioStream.AudioServer)FormScript.Field(form, "audioServer")).NumberConnected == 1));
 
                         raise("showPlayer_showStartingHandler", new object[] { shp });
                         raise("showPlayer_showElapsedHandler", new object[] { 1000 });
@@ -398,14 +398,14 @@ namespace LorvoDex.Tests
             {
                 File.Copy(Path.Combine(dir, "ca.crt"), trusted, true);
                 Run("sh", "-c \"cp ca.crt \\\"" + trustDir + "\\\"/$(openssl x509 -noout -subject_hash -in ca.crt).0\"", dir);
-                Thread.Sleep(500);
+                Assert.True(Wait.Until(() => { try { using (new System.Net.Sockets.TcpClient("127.0.0.1", port)) return true; } catch (SocketException) { return false; } }, 10000), "the broker is not listening");
 
                 // A phone-side watcher on the same broker (plain stand-in client over the same TLS).
                 Dictionary<string, string> seen = new Dictionary<string, string>();
                 MqttClient phone = new MqttClient("localhost", port, true, MqttSslProtocols.TLSv1_2, (a, b, c, d) => true, null);
                 phone.MqttMsgPublishReceived += (o, e) => { lock (seen) seen[e.Topic] = Encoding.UTF8.GetString(e.Message); };
                 Assert.Equal(0, phone.Connect("phone1"));
-                phone.Subscribe(new[] { "ShowPlayer/Display/DISPLAY1/#", "ShowPlayer\\Devices\\PHONE1" }, new byte[] { 1, 1 });
+                phone.Subscribe(new[] { "ShowPlayer/Display/DISPLAY1/#", "ShowPlayer\\Devices\\PHONE1", "ShowPlayer/Locator/Register" }, new byte[] { 1, 1, 1 });
 
                 ShowProject project = new ShowProject();
                 project.ShowDetails.Add(new ShowDetails() { Filename = "a.shp", Title = "Show A", Duration = new TimeSpan(0, 2, 5) });
@@ -430,8 +430,6 @@ namespace LorvoDex.Tests
                 Assert.Equal("1", seen["ShowPlayer/Display/DISPLAY1/Connected"]);
 
                 link.PublishShows(project.ShowDetails.ToArray());
-                phone.Subscribe(new[] { "ShowPlayer/Locator/Register" }, new byte[] { 1 });
-                Thread.Sleep(300);
                 link.PublishRegistration(new RegisterDisplay() { ShowPlayerId = "display1", DisplayName = "Test Display", Latitude = 51.5 });
                 phone.Publish("ShowPlayer/Display/DISPLAY1/Control", Encoding.UTF8.GetBytes("{\"clientId\":\"phone1\",\"show_idx\":1}"), 1, false);
                 phone.Publish("ShowPlayer/Display/DISPLAY1/SubmitTextRequest", Encoding.UTF8.GetBytes("{\"ClientId\":\"phone1\",\"DisplayId\":\"DISPLAY1\",\"Text\":\"Merry Christmas\"}"), 1, false);

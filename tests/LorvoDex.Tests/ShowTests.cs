@@ -419,6 +419,10 @@ namespace LorvoDex.Tests
             // the RGB output goes out in the frame of all RGB outputs (one update per play pass)
             Assert.InRange(TimeOf("RX 28 00 00 02 fd 00 00 00 00 00 ff", clock), 250, 650);
             player.Pause();
+            // what the pass under way sends has landed once a level sent after it has
+            Assert.True(Wait.Until(() => player.CurrentTime < (int)FormScript.Field(player, "oldPlayPos") + 30));
+            net.Brightness(Ctrl, 7, 1);
+            standIn.WaitFor("LEVEL 7 1");
             int pausedAt = player.CurrentTime;
             standIn.Clear();
             Thread.Sleep(400);
@@ -426,14 +430,14 @@ namespace LorvoDex.Tests
             Assert.Empty(standIn.Lines.Where(l => l.StartsWith("LEVEL") || l.StartsWith("RAW")));
             player.Pause();
             Assert.True(Wait.Until(() => stopped, 3000));
-            // the Ethernet driver has no fade command, so the fade goes out step by step
-            var fade = standIn.Lines.Where(l => l.StartsWith("LEVEL 3 ")).Select(l => int.Parse(l.Substring(8))).SkipWhile(v => v != 0).Where(v => v > 0).ToList();
-            Assert.True(fade.Count >= 5 && fade.Take(fade.Count - 1).SequenceEqual(fade.Take(fade.Count - 1).OrderBy(v => v)), string.Join(",", fade));
-            // everything the show lit is off once it has played through
-            Thread.Sleep(200);
-            Assert.Equal("LEVEL 3 0", standIn.Lines.Last(l => l.StartsWith("LEVEL 3 ")));
-            Assert.StartsWith("RX 28 00 00 02 fd 00 00 00 00 00 00 ", standIn.Lines.Last(l => l.StartsWith("RX 28 00 00 02 fd")));
-            Assert.StartsWith("RX 28 00 00 00 0c 00 00 00 ", standIn.Lines.Last(l => l.StartsWith("RX 28 00 00 00 0c")));
+            // everything the show lit is off once it has played through; the Ethernet driver has
+            // no fade command, so the fade before goes out step by step (from the pause, if later)
+            Func<string, string> last = p => standIn.Lines.LastOrDefault(l => l.StartsWith(p)) ?? "";
+            Func<List<int>> fade = () => standIn.Lines.Where(l => l.StartsWith("LEVEL 3 ")).Select(l => int.Parse(l.Substring(8))).Reverse().SkipWhile(v => v == 0).TakeWhile(v => v > 0).Reverse().ToList();
+            Assert.True(Wait.Until(() => last("LEVEL 3 ") == "LEVEL 3 0" && fade().Count >= 5 && last("RX 28 00 00 02 fd").StartsWith("RX 28 00 00 02 fd 00 00 00 00 00 00 ")
+                && last("RX 28 00 00 00 0c").StartsWith("RX 28 00 00 00 0c 00 00 00 ")), string.Join(" / ", standIn.Lines));
+            List<int> steps = fade();
+            Assert.True(steps.Take(steps.Count - 1).SequenceEqual(steps.Take(steps.Count - 1).OrderBy(v => v)), string.Join(",", steps));
             Assert.All(grid.GetPixels(), p => Assert.Equal(Color.Black.ToArgb(), p.colour.ToArgb()));
         }
 

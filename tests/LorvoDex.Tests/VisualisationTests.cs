@@ -320,7 +320,7 @@ namespace LorvoDex.Tests
             player.Play(show, 0, 0, 1);
             Assert.True(DrawingPanel.playing);
             Pump(150);
-            Assert.Equal(0, redPixels());
+            Assert.True(redPixels() == 0 || player.CurrentTime >= 300, "red before its event");
             Assert.True(PumpUntil(() => redPixels() > 50, 1000), "the arch never turned red");
             Assert.True(PumpUntil(() => redPixels() == 0, 1500), "the arch stayed red after its event");
             Assert.True(PumpUntil(() => !DrawingPanel.playing, 2000));
