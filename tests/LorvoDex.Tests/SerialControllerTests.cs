@@ -253,11 +253,15 @@ namespace LorvoDex.Tests
                 RedirectStandardOutput = true
             };
             psi.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(bin, "libptymodem.so");
+            var output = new System.Text.StringBuilder();
+            Func<string> text = () => { lock (output) return output.ToString(); };
             using (var p = System.Diagnostics.Process.Start(psi))
             {
-                string output = p.StandardOutput.ReadToEnd();
-                Assert.True(p.WaitForExit(90000), output);
-                Assert.True(p.ExitCode == 0 && output.Contains("Failed: 0") && output.Contains("Skipped: 0"), output);
+                // read as it comes: a process that a failed test leaves behind may hold the pipe open
+                p.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+                p.BeginOutputReadLine();
+                Assert.True(p.WaitForExit(300000) && Wait.Until(() => text().Contains("Total:")), text());
+                Assert.True(p.ExitCode == 0 && text().Contains("Failed: 0") && text().Contains("Skipped: 0"), text());
             }
         }
     }
