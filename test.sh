@@ -21,8 +21,10 @@ for c in $namespaced; do exclude="$exclude -noclass LorvoDex.Tests.$c"; include=
 : > test.log
 : > totals.log
 status=0
+# -noreset: the X server resets when its last client leaves, and a runner that connects while a
+# busy machine is still resetting it cannot open the display at all.
 run() {
-  timeout 1500 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/LorvoDex.Tests.dll -noshadow -parallel none "$@" > run.log 2>&1 || status=1
+  timeout 1500 xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" mono "$runner" bin/LorvoDex.Tests.dll -noshadow -parallel none "$@" > run.log 2>&1 || status=1
   cat run.log >> test.log
   grep -E "Total: [0-9]+" run.log | tail -1 >> totals.log
 }
