@@ -419,6 +419,10 @@ namespace LorvoDex.Tests
             // the RGB output goes out in the frame of all RGB outputs (one update per play pass)
             Assert.InRange(TimeOf("RX 28 00 00 02 fd 00 00 00 00 00 ff", clock), 250, 650);
             player.Pause();
+            // what the pass under way sends has landed once a level sent after it has
+            Assert.True(Wait.Until(() => player.CurrentTime < (int)FormScript.Field(player, "oldPlayPos") + 30));
+            net.Brightness(Ctrl, 7, 1);
+            standIn.WaitFor("LEVEL 7 1");
             int pausedAt = player.CurrentTime;
             standIn.Clear();
             Thread.Sleep(400);
@@ -426,14 +430,14 @@ namespace LorvoDex.Tests
             Assert.Empty(standIn.Lines.Where(l => l.StartsWith("LEVEL") || l.StartsWith("RAW")));
             player.Pause();
             Assert.True(Wait.Until(() => stopped, 3000));
-            // the Ethernet driver has no fade command, so the fade goes out step by step
-            var fade = standIn.Lines.Where(l => l.StartsWith("LEVEL 3 ")).Select(l => int.Parse(l.Substring(8))).SkipWhile(v => v != 0).Where(v => v > 0).ToList();
-            Assert.True(fade.Count >= 5 && fade.Take(fade.Count - 1).SequenceEqual(fade.Take(fade.Count - 1).OrderBy(v => v)), string.Join(",", fade));
-            // everything the show lit is off once it has played through
-            Thread.Sleep(200);
-            Assert.Equal("LEVEL 3 0", standIn.Lines.Last(l => l.StartsWith("LEVEL 3 ")));
-            Assert.StartsWith("RX 28 00 00 02 fd 00 00 00 00 00 00 ", standIn.Lines.Last(l => l.StartsWith("RX 28 00 00 02 fd")));
-            Assert.StartsWith("RX 28 00 00 00 0c 00 00 00 ", standIn.Lines.Last(l => l.StartsWith("RX 28 00 00 00 0c")));
+            // everything the show lit is off once it has played through; the Ethernet driver has
+            // no fade command, so the fade before goes out step by step (from the pause, if later)
+            Func<string, string> last = p => standIn.Lines.LastOrDefault(l => l.StartsWith(p)) ?? "";
+            Func<List<int>> fade = () => standIn.Lines.Where(l => l.StartsWith("LEVEL 3 ")).Select(l => int.Parse(l.Substring(8))).Reverse().SkipWhile(v => v == 0).TakeWhile(v => v > 0).Reverse().ToList();
+            Assert.True(Wait.Until(() => last("LEVEL 3 ") == "LEVEL 3 0" && fade().Count >= 5 && last("RX 28 00 00 02 fd").StartsWith("RX 28 00 00 02 fd 00 00 00 00 00 00 ")
+                && last("RX 28 00 00 00 0c").StartsWith("RX 28 00 00 00 0c 00 00 00 ")), string.Join(" / ", standIn.Lines));
+            List<int> steps = fade();
+            Assert.True(steps.Take(steps.Count - 1).SequenceEqual(steps.Take(steps.Count - 1).OrderBy(v => v)), string.Join(",", steps));
             Assert.All(grid.GetPixels(), p => Assert.Equal(Color.Black.ToArgb(), p.colour.ToArgb()));
         }
 
@@ -478,7 +482,7 @@ namespace LorvoDex.Tests
     /// <summary>
     /// The designer's transfer dialog sends a show to a show player's SD card over RS-485: an
     /// SL-8000 stand-in controller (unit 5) on a socat pty pair. Runs under the pty modem-line
-    /// shim (TransferShowUnderPtyShimTests starts a runner with it).
+    /// shim (SerialUnderPtyShimTests starts a runner with it).
     /// </summary>
     [Collection("Protocols")]
     public class TransferShowTests
@@ -522,14 +526,11 @@ namespace LorvoDex.Tests
                     var download = (Button)typeof(TransferShowForm).GetField("bnDownload", flags).GetValue(form);
                     Assert.True(Wait.Until(() => download.Enabled, 5000), "the SL-8000 was not found: " + string.Join(" / ", lines));
                     // the send dialog stays up until the user presses Close once the sequence runs
-                    new Thread(() =>
+                    using (var script = new FormScript())
                     {
-                        Wait.Until(() => printed("STARTSEQUENCE"), 30000);
-                        Thread.Sleep(300);
-                        foreach (var f in Application.OpenForms.OfType<SendFileForm>().ToList())
-                            f.BeginInvoke((Action)(() => ((Button)typeof(SendFileForm).GetField("bnCancel", flags).GetValue(f)).PerformClick()));
-                    }) { IsBackground = true }.Start();
-                    download.PerformClick();
+                        script.On<SendFileForm>(f => FormScript.Find<Button>(f, "bnCancel").PerformClick(), f => FormScript.Find<Button>(f, "bnCancel").Text == "Close");
+                        download.PerformClick();
+                    }
                     Assert.True(form.IsDisposed || !form.Visible, "the transfer dialog did not close after a good transfer");
                 }
                 Assert.True(Wait.Until(() => printed("STARTSEQUENCE sdshow.shp"), 5000), string.Join(" / ", lines));
@@ -552,29 +553,6 @@ namespace LorvoDex.Tests
                 if (!standIn.HasExited) standIn.Kill();
                 if (!socat.HasExited) socat.Kill();
                 try { Directory.Delete(dir, true); } catch (Exception) { }
-            }
-        }
-    }
-
-    public class TransferShowUnderPtyShimTests
-    {
-        [Fact]
-        public void TransferShowTestsPassUnderThePtyShim()
-        {
-            if (SerialFactAttribute.ShimLoaded)
-                return; // this runner runs them itself
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            var psi = new ProcessStartInfo("mono", "\"" + Environment.GetCommandLineArgs()[0] + "\" \"" + Path.Combine(bin, "LorvoDex.Tests.dll") + "\" -class LorvoDex.Tests.TransferShowTests")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            };
-            psi.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(bin, "libptymodem.so");
-            using (var p = Process.Start(psi))
-            {
-                string output = p.StandardOutput.ReadToEnd();
-                Assert.True(p.WaitForExit(90000), output);
-                Assert.True(p.ExitCode == 0 && output.Contains("Failed: 0") && output.Contains("Skipped: 0"), output);
             }
         }
     }
