@@ -205,6 +205,8 @@ namespace LorvoDex.Tests
             var font = new LEDFont("Tiny");
             font.AddCharacter('I', new Character(1, 3, "1,1,1"));
             Assert.True(LEDFontManager.SaveFonts(new List<LEDFont> { font }));
+            // fonts are read once a process: another test may have read them already
+            typeof(LEDFontManager).GetField("ledFonts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             Assert.NotNull(LEDFontManager.GetFont("Tiny"));
 
             var show = new LorvoDex.Show.Show { Duration = 10000 };
