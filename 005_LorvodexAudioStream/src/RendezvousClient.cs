@@ -413,7 +413,8 @@ namespace Lorvodex.AudioStream
 
         /// <summary>
         /// Raised when an attempt is fully ready; only the master prunes the other attempts here,
-        /// and either side then hands the socket to subscribers.
+        /// and either side then hands the socket to subscribers. On the master an attempt that a
+        /// rival accepted after it (one the listener attached late) has closed is not handed on.
         /// </summary>
         private void newConnection_OnConnectionReady(object sender, EventArgs e)
         {
@@ -428,6 +429,9 @@ namespace Lorvodex.AudioStream
                 {
                     lock (activeAttempts)
                     {
+                        // No longer listed: a rival accepted after it has closed it.
+                        if (!activeAttempts.Contains(hp))
+                            return;
                         // ToList takes a copy so that entries can be removed while looping; the
                         // winner is removed too, because from here on it is owned by the
                         // subscriber rather than this list.
