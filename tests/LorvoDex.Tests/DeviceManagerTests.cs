@@ -82,7 +82,13 @@ namespace LorvoDex.Tests
             {
                 form.Show();
                 Find<TextBox>(form, "tbEmail").Text = "owner@example.org";
-                Find<Button>(form, "bnOnline").PerformClick();
+                // Mono's HTTP client can resume on the caller's WinForms context, which the form's
+                // blocking service call holds until its timeout: the click runs without one.
+                SynchronizationContext context = SynchronizationContext.Current;
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SynchronizationContext.SetSynchronizationContext(null);
+                try { Find<Button>(form, "bnOnline").PerformClick(); }
+                finally { WindowsFormsSynchronizationContext.AutoInstall = true; SynchronizationContext.SetSynchronizationContext(context); }
 
                 Assert.Equal(DeviceServices.Program.RefusalText, form.StatusText);
                 Assert.True(form.Visible);
