@@ -24,11 +24,16 @@ status=0
 # -noreset: the X server resets when its last client leaves, and a runner that connects while a
 # busy machine is still resetting it cannot open the display at all.
 run() {
-  timeout 1500 xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" mono "$runner" bin/LorvoDex.Tests.dll -noshadow -parallel none "$@" > run.log 2>&1 || status=1
+  timeout 1500 "${wrap[@]}" xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" mono "$runner" bin/LorvoDex.Tests.dll -noshadow -parallel none "$@" > run.log 2>&1 || status=1
   cat run.log >> test.log
   grep -E "Total: [0-9]+" run.log | tail -1 >> totals.log
 }
+# The other classes run in a private network namespace (loopback up, multicast routed to it):
+# the code binds fixed loopback ports (the relay and every hole-punch attempt 127.0.0.1:11012),
+# and another checkout's run on the same machine holding one made these tests fail.
+wrap=(unshare -n sh -c 'ip link set lo up && ip route add 224.0.0.0/4 dev lo && exec "$@"' sh)
 run $exclude
+wrap=()
 run $include
 tail -60 test.log
 total=0; failed=0; skipped=0
