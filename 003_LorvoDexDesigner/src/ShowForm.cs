@@ -321,7 +321,7 @@ namespace LorvoDex.Designer
             }
             if ((ModifierKeys & Keys.Control) == 0)
                 grid.SelectedObjects.Clear();
-            if (obj != null) grid.SelectedObjects.Add(obj);
+            if (obj != null && !grid.SelectedObjects.Contains(obj)) grid.SelectedObjects.Add(obj);
             grid.SelectedRows.Clear();
             grid.SelectedRows.Add(entry.Row);
             grid.SelStartMs = obj == null ? -1 : obj.StartTime;
@@ -689,15 +689,16 @@ namespace LorvoDex.Designer
         }
 
         /// <summary>
-        /// ALIGN_LEFT moves the selected objects to the earliest start, ALIGN_RIGHT ends them at the
-        /// latest end, ALIGN_BEATS moves each start to the nearest beat.
+        /// ALIGN_LEFT moves the selected objects to the start of the first selected one, ALIGN_RIGHT
+        /// ends them at its end, MATCH_DURATION gives them its duration, ALIGN_BEATS moves each start
+        /// to the nearest beat.
         /// </summary>
         public void AlignItems(string tag)
         {
             List<IGridObject> objects = SelectedObjects();
             if (objects.Count == 0) return;
-            int first = objects.Min(o => o.StartTime);
-            int last = objects.Max(o => o.StartTime + o.Duration);
+            int first = objects[0].StartTime;
+            int last = first + objects[0].Duration;
             List<Beat> beats = show.GetBeats();
             int trans = control.BeginTransaction();
             foreach (IGridObject o in objects)
@@ -706,6 +707,8 @@ namespace LorvoDex.Designer
                 if (tag == "ALIGN_LEFT") target = first;
                 else if (tag == "ALIGN_RIGHT") target = last - o.Duration;
                 else if (tag == "ALIGN_BEATS" && beats.Count > 0) target = beats.OrderBy(b => Math.Abs(b.TimeMs - o.StartTime)).First().TimeMs;
+                else if (tag == "MATCH_DURATION" && o.Duration != objects[0].Duration)
+                    control.Execute(new ResizeGridObject_Cmd(o, objects[0].Duration - o.Duration), trans);
                 if (target != o.StartTime)
                     control.Execute(new MoveGridObject_Cmd(o, target - o.StartTime), trans);
             }

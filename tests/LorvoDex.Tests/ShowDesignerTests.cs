@@ -103,16 +103,17 @@ namespace LorvoDex.Tests
         }
 
         /// <summary>
-        /// Selects a span of one row of the bottom grid, as a sweep of the mouse across it.
+        /// Selects a span of one row of the bottom grid (or of that many rows down from it), as a
+        /// sweep of the mouse across it.
         /// </summary>
-        internal static void Sweep(ShowForm form, string rowName, int startMs, int endMs)
+        internal static void Sweep(ShowForm form, string rowName, int startMs, int endMs, int rows = 1)
         {
             MyGrid grid = Grid(form, "bottomGrid");
             int row = grid.Rows.FindIndex(r => r.Row.Name == rowName);
             grid.StartMs = 0;
             int y = grid.TimelineHeight + (row - grid.TopRow) * grid.RowHeight + grid.RowHeight / 2;
             FormScript.Mouse(grid, "MouseDown", new Point((int)grid.XOf(startMs), y));
-            FormScript.Mouse(grid, "MouseUp", new Point((int)grid.XOf(endMs), y));
+            FormScript.Mouse(grid, "MouseUp", new Point((int)grid.XOf(endMs), y + (rows - 1) * grid.RowHeight));
         }
 
         internal static LorvoDex.Show.Show TwoSegmentShow(string dir, int channels, string network = "Net 1", string device = "1")
@@ -253,6 +254,88 @@ namespace LorvoDex.Tests
                 Call(main, "tsbInsert_Click", Field<object>(main, "bnBrightness50"), EventArgs.Empty);
                 EventOn on = Assert.IsType<EventOn>(Assert.Single(roof.GetObjects()));
                 Assert.Equal(128, on.brightness);
+            }
+            finally { Close(main); }
+        }
+
+        static string SixTreesCopy()
+        {
+            string file = Path.Combine(TempDir(), "SixTrees.sho");
+            File.Copy(SampleShow(Path.Combine("Non-Musical", "Basic", "SixTrees.sho")), file);
+            return file;
+        }
+
+        [Fact]
+        public void AlignAndMatchLengthTakeTheFirstSelectedItemsStartEndAndDuration()
+        {
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", SixTreesCopy(), false));
+                ShowForm form = Active(main);
+                IGridObject on = form.show.GetRow("Tree 1", "Left").GetObjects().Single(o => o.StartTime == 6000);
+                IGridObject fade = form.show.GetRow("Tree 1", "Right").GetObjects().Single(o => o.StartTime == 6250);
+                IGridObject on2 = form.show.GetRow("Tree 2", "Left").GetObjects().Single(o => o.StartTime == 5500);
+                IGridObject[] items = { on, fade, on2 };
+                // a sweep from Tree 1 Left down to Tree 2 Left selects the on event at 6000 first
+                Sweep(form, "Left", 5900, 6300, 4);
+                Assert.Equal(items, Grid(form, "bottomGrid").SelectedObjects);
+
+                Call(main, "rcbAlign_Click", Field<object>(main, "rcbAlignLeft"), EventArgs.Empty);
+                Assert.Equal(new[] { 6000, 6000, 6000 }, items.Select(o => o.StartTime));
+                Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.Equal(new[] { 6000, 6250, 5500 }, items.Select(o => o.StartTime));
+
+                Call(main, "rcbAlign_Click", Field<object>(main, "rcbMatchDuration"), EventArgs.Empty);
+                Assert.Equal(new[] { 500, 500, 500 }, items.Select(o => o.Duration));
+                Call(main, "rcbAlign_Click", Field<object>(main, "rcbAlignRight"), EventArgs.Empty);
+                Assert.Equal(new[] { 6500, 6500, 6500 }, items.Select(o => o.StartTime + o.Duration));
+                Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.Equal(new[] { 6000, 6250, 5500 }, items.Select(o => o.StartTime));
+                Assert.Equal(new[] { 500, 800, 500 }, items.Select(o => o.Duration));
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void AnEventIsNeitherDraggedNorStretchedOntoAnotherOfItsRowAndUndoReversesWhatWasApplied()
+        {
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", SixTreesCopy(), false));
+                ShowForm form = Active(main);
+                MyGrid grid = Grid(form, "bottomGrid");
+                IGridObject on = form.show.GetRow("Tree 2", "Left").GetObjects().Single(o => o.StartTime == 5500);
+                int y = grid.TimelineHeight + (grid.Rows.FindIndex(r => r.Row == on.ParentRow) - grid.TopRow) * grid.RowHeight + grid.RowHeight / 2;
+                Action<int, int> drag = (fromMs, toMs) =>
+                {
+                    FormScript.Mouse(grid, "MouseDown", new Point((int)grid.XOf(fromMs), y));
+                    FormScript.Mouse(grid, "MouseUp", new Point((int)grid.XOf(toMs), y));
+                };
+                drag(5700, 5700);   // a click selects it
+                Assert.Equal(new[] { on }, grid.SelectedObjects);
+                // 600 ms right would cover the fade at 6500; 300 ms right is free
+                drag(5700, 6300);
+                Assert.Equal(5500, on.StartTime);
+                drag(5700, 6000);
+                Assert.Equal(5800, on.StartTime);
+
+                // the fade 2250-3050 of Tree 1 Right grows to the on event at 3250 and no further
+                IGridObject fade = form.show.GetRow("Tree 1", "Right").GetObjects().Single(o => o.StartTime == 2250);
+                Sweep(form, "Right", 2300, 2400);
+                for (int i = 0; i < 3; i++)
+                    Call(main, "increaseDurationToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.Equal(1000, fade.Duration);
+                Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.Equal(1000, fade.Duration);
+                Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.Equal(800, fade.Duration);
+                Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.Equal(5500, on.StartTime);
             }
             finally { Close(main); }
         }

@@ -135,6 +135,17 @@ namespace LorvoDex.Show
 			StartTime = value;
 		}
 
+		/// <summary>
+		/// Changes the duration. A longer one that would run onto another event of the same row is
+		/// refused and the event keeps its duration.
+		/// </summary>
+		public void ChangeDuration(int value)
+		{
+			if (value > duration && owner != null && owner.GetObjectsAt(startTime, startTime + value, true, false).Any(o => o != this))
+				return;
+			Duration = value;
+		}
+
 		public List<Color> Colours
 		{
 			get { return colours; }

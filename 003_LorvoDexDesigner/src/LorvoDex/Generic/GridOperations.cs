@@ -312,7 +312,8 @@ namespace LorvoDex.Generic
         public override void Execute()
         {
             int oldTime = gridObject.StartTime;
-            gridObject.StartTime += amount;
+            if (gridObject is Event) ((Event)gridObject).ChangeStartTime(oldTime + amount);
+            else gridObject.StartTime += amount;
             amount = gridObject.StartTime - oldTime;
         }
 
@@ -340,7 +341,8 @@ namespace LorvoDex.Generic
         public override void Execute()
         {
             int old = gridObject.Duration;
-            gridObject.Duration += amount;
+            if (gridObject is Event) ((Event)gridObject).ChangeDuration(old + amount);
+            else gridObject.Duration += amount;
             amount = gridObject.Duration - old;
         }
 
