@@ -39,7 +39,7 @@ namespace LorvoDex.Show
 				{
 					sb.Append("<Setting Position=\"" + ((int)s.MouthPosition).ToString() + "\" DisplayItem=\"" + Show.HtmlEncode(s.DisplayItemName)
 						+ "\" Segment=\"" + Show.HtmlEncode(s.SegmentName) + "\" Segment2=\"" + Show.HtmlEncode(s.SegmentName2) + "\""
-						+ (s.DefaultColor.HasValue ? " Colour=\"" + s.DefaultColor.Value.ToArgb().ToString() + "\"" : "") + " />\r\n");
+						+ (s.DefaultColor.HasValue ? " Colour=\"" + (s.DefaultColor.Value.IsNamedColor ? s.DefaultColor.Value.Name : s.DefaultColor.Value.ToArgb().ToString()) + "\"" : "") + " />\r\n");
 				}
 				sb.Append("</Item>\r\n");
 			}
@@ -59,8 +59,10 @@ namespace LorvoDex.Show
 					if (n.Name != "Setting") continue;
 					LipSyncSetting s = new LipSyncSetting((LipSyncSetting.EFaceElement)Convert.ToInt32(n.Attributes["Position"].Value),
 						n.Attributes["DisplayItem"].Value, n.Attributes["Segment"].Value, n.Attributes["Segment2"].Value);
+					// A named colour is kept by its name (the lip-sync form lists colours by name), as events keep theirs.
+					int argb;
 					if (n.Attributes["Colour"] != null)
-						s.DefaultColor = Color.FromArgb(Convert.ToInt32(n.Attributes["Colour"].Value));
+						s.DefaultColor = int.TryParse(n.Attributes["Colour"].Value, out argb) ? Color.FromArgb(argb) : Color.FromName(n.Attributes["Colour"].Value);
 					list.Add(s);
 				}
 				Settings[item.Attributes["Name"].Value] = list;
