@@ -117,5 +117,29 @@ namespace LorvoDex.Tests
             }
             finally { Close(main); }
         }
+
+        [Fact]
+        public void ALipSyncRebuildReplacesTheEventsItMadeOnEveryRowItDrivesAndLeavesOthers()
+        {
+            MainForm main = Open(ThreeItemShow(TempDir()));
+            try
+            {
+                ShowForm form = Active(main);
+                var lip = AddHelloWorld(main);
+                // the user's own events on House: one inside the span (on B, which no letter opens), one after it
+                var a = form.show.GetRow("House", "A");
+                var b = form.show.GetRow("House", "B");
+                a.Add(new EventOn(a, 9000, 500, 255, Color.White));
+                b.Add(new EventOn(b, 7000, 500, 255, Color.White));
+                var built = new[] { "A", "B", "C" }.Select(s => string.Join(" ", Events(form, "House", s).Select(e => e.StartTime + "," + e.Duration))).ToList();
+                Assert.Equal(8, Events(form, "House", "A").Count);
+
+                Call(main, "bnRebuildAll_Click", main, EventArgs.Empty);
+                BackgroundBuilder.WaitForRebuild(false);
+                Assert.Equal(built, new[] { "A", "B", "C" }.Select(s => string.Join(" ", Events(form, "House", s).Select(e => e.StartTime + "," + e.Duration))));
+                Assert.Equal(new[] { 4, 7 }.Select(i => lip.StartTime + i * 177), Events(form, "House", "C").Select(e => e.StartTime));
+            }
+            finally { Close(main); }
+        }
     }
 }

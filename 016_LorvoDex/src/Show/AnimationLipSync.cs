@@ -238,9 +238,9 @@ namespace LorvoDex.Show
                     return;
                 foreach (var setting in settings)
                 {
-                    if (setting.DisplayItemName == ParentRow.Name)
+                    // Every row the settings drive (both segments), on this item or another.
+                    foreach (IGridRow gr in new[] { show.GetRow(setting.DisplayItemName, setting.SegmentName), show.GetRow(setting.DisplayItemName, setting.SegmentName2) })
                     {
-                        IGridRow gr = show.GetRow(setting.DisplayItemName, setting.SegmentName);
                         if (gr != null)
                         {
                             // Widens the window by 5ms on each side to catch fade-in events that
@@ -250,10 +250,19 @@ namespace LorvoDex.Show
                             {
                                 foreach (var gridObj in objects)
                                 {
-                                    // Removes only the fade-up before the start, and the fade-down
-                                    // or fill after the end, that an earlier build added. Events
-                                    // inside the span were already cleared by ClearAllEvents.
-                                    if (gridObj.StartTime < StartTime && gridObj is EventFade && ((EventFade)gridObj).StartValue < ((EventFade)gridObj).EndValue)
+                                    // Removes the events an earlier build added: inside the span,
+                                    // the fade-up before the start, and the fade-down or fill after
+                                    // the end. ClearAllEvents cleared the span of this item's rows;
+                                    // on another item's rows only generated events go.
+                                    if (setting.DisplayItemName != ParentRow.Name && !(gridObj is Event && ((Event)gridObj).SystemGenerated))
+                                    {
+                                        continue;
+                                    }
+                                    if (gridObj.StartTime >= StartTime && gridObj.StartTime < StartTime + this.Duration)
+                                    {
+                                        gr.Remove(gridObj);
+                                    }
+                                    else if (gridObj.StartTime < StartTime && gridObj is EventFade && ((EventFade)gridObj).StartValue < ((EventFade)gridObj).EndValue)
                                     {
                                         gr.Remove(gridObj);
                                     }
