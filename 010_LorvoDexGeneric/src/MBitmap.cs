@@ -77,7 +77,9 @@ namespace LorvoDex.Generic
 
         public MBitmap(Bitmap origBitmap)
         {
-            PixelFormat format = PixelFormat.Format32bppArgb;
+            // Premultiplied, so the drawing lands in bits: libgdiplus (Mono) draws a bitmap of
+            // plain ARGB into a buffer of its own. Opaque pixels read the same either way.
+            PixelFormat format = PixelFormat.Format32bppPArgb;
 
             pixelFormatSize = Image.GetPixelFormatSize(format);
             stride = origBitmap.Width * pixelFormatSize;

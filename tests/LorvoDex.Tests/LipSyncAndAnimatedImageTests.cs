@@ -141,5 +141,47 @@ namespace LorvoDex.Tests
             }
             finally { Close(main); }
         }
+
+        /// <summary>
+        /// A 3 x 2 two-frame GIF: frame 1 (0.5 s) red, green, blue over yellow, cyan, magenta;
+        /// frame 2 (1 s) all white.
+        /// </summary>
+        const string TwoFrameGif = "R0lGODlhAwACAPIAAP8AAAD/AAAA////AAD///8A/////wAAACH5BAAyAAAAIf8LTkVUU0NBUEUyLjADAQAAACH/C0ltYWdlTWFnaWNrDWdhbW1hPTAuNDU0NTUALAAAAAADAAIAAAMECCFDlQAh+QQAZAAAACH/C0ltYWdlTWFnaWNrDmdhbW1hPTAuNDU0NTQ1ACwAAAAAAwACAID///8AAAACAoRfADs=";
+
+        [Fact]
+        public void AnimatedImageLightsEachPixelInTheGifsColoursFrameByFrameOverItsSpanAndAfterReopen()
+        {
+            string dir = TempDir();
+            string file = ThreeItemShow(dir), gif = Path.Combine(dir, "two.gif");
+            File.WriteAllBytes(gif, Convert.FromBase64String(TwoFrameGif));
+            MainForm main = Open(file);
+            try
+            {
+                Sweep(Active(main), "Pixel 1", 4000, 6000);
+                using (var script = new FormScript(60))
+                {
+                    script.On<Lorvodex.ImageLibrary.ViewerForm>(f => FormScript.Find<Button>(f, "bnLoadImage").PerformClick())
+                        .OnTitle("Open", d => FormScript.AnswerFileDialog(d, gif));
+                    Call(main, "bnEffect_Click", Field<object>(main, "bnAnimatedImage"), EventArgs.Empty);
+                }
+                BackgroundBuilder.WaitForRebuild(false);
+                Assert.Equal(4000, Active(main).show.GetRow("Grid").GetObjects().OfType<AnimatedImage>().Single().StartTime);
+                // frame 1 at 4.0-4.5 s, frame 2 at 4.5-5.5 s, frame 1 again to the end at 6.0 s
+                string[] first = { "ff0000", "00ff00", "0000ff", "ffff00", "00ffff", "ff00ff" };
+                Func<ShowForm, IEnumerable<string>> pixels = f => ((PixelItem)f.show.GetRow("Grid")).Pixels.OrderBy(p => p.Y).ThenBy(p => p.X)
+                    .Select(p => string.Join(" ", p.GetObjectsAt(0, 20000, true, false).Cast<Event>().OrderBy(e => e.StartTime).Select(e => e.StartTime + "," + e.Duration + "," + (e.Colours.Single().ToArgb() & 0xffffff).ToString("x6"))));
+                var expected = first.Select(c => "4000,500," + c + " 4500,1000,ffffff 5500,500," + c).ToList();
+                Assert.Equal(expected, pixels(Active(main)));
+                Assert.True(main.SaveShow(Active(main), false));
+                Close(main);
+
+                main = Open(file);
+                Assert.Equal(expected, pixels(Active(main)));
+                Call(main, "bnRebuildAll_Click", main, EventArgs.Empty);
+                BackgroundBuilder.WaitForRebuild(false);
+                Assert.Equal(expected, pixels(Active(main)));
+            }
+            finally { Close(main); }
+        }
     }
 }

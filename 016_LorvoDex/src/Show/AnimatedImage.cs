@@ -4,6 +4,7 @@ using LorvoDex.Pixel2D;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Linq;
 using System.Xml;
 using IO = System.IO;
@@ -12,7 +13,8 @@ namespace LorvoDex.Show
 {
     /// <summary>
     /// Holds one ImageSettings per image. Each entry's picture is mapped onto the owning pixel grid
-    /// and lit only while its chosen segment has events inside this animation's time window.
+    /// and lit only while its chosen segment has events inside this animation's time window, or
+    /// over the whole window when it has no segment.
     /// </summary>
     [Serializable]
     public class AnimatedImage : Animation
@@ -88,8 +90,11 @@ namespace LorvoDex.Show
             foreach (var img in settings)
             {
                 Bitmap bmpOriginal = (Bitmap)ResourceImageLibrary.Instance().LoadImage(img.ImageFile);
-                if (bmpOriginal != null)
+                // One pass per frame: a GIF's frames in turn, each for its own delay, round again
+                // to the end of the span; a still image is one frame over the whole span.
+                for (int frame = 0, frameStart = StartTime, frameEnd; bmpOriginal != null && frameStart < StartTime + Duration; frame++, frameStart = frameEnd)
                 {
+                    frameEnd = Math.Min(frameStart + SelectFrame(bmpOriginal, frame), StartTime + Duration);
                     Bitmap bmp = null ;
                     switch (img.ImageScaling)
                     {
@@ -208,6 +213,11 @@ namespace LorvoDex.Show
                     }
                     MBitmap bmpReplay = new MBitmap(bmp);
                     
+                    // An image with no segment (as the show window adds one) shows over the whole span.
+                    if (string.IsNullOrEmpty(img.SegmentName))
+                    {
+                        CreateEvents(bmpReplay, frameStart, frameEnd - frameStart);
+                    }
                     // build events for that image & display item
                     DisplayItem di = show.GetRow(img.DisplayItemName) as DisplayItem;
                     if (di != null)
@@ -215,22 +225,22 @@ namespace LorvoDex.Show
                         Segment seg = di.GetRow(img.SegmentName) as Segment;
                         if (seg != null)
                         {
-                            // Segment events may start before or run past this animation's window,
+                            // Segment events may start before or run past this frame's window,
                             // so each one is clipped to it. For a window of 1000 to 3000 and an
                             // event at 500 lasting 1000, the result is a start of 1000 with a
                             // duration of 500.
-                            foreach (var evt in seg.GetEvents(StartTime, StartTime + Duration, true))
+                            foreach (var evt in seg.GetEvents(frameStart, frameEnd, true))
                             {
                                 int evtStart = evt.StartTime;
                                 int evtDuration = evt.Duration;
-                                if (evtStart<StartTime)
+                                if (evtStart<frameStart)
                                 {
-                                    evtDuration = evtDuration - (StartTime - evtStart);
-                                    evtStart = StartTime;
+                                    evtDuration = evtDuration - (frameStart - evtStart);
+                                    evtStart = frameStart;
                                 }
-                                if(evtStart+evtDuration > StartTime+Duration)
+                                if(evtStart+evtDuration > frameEnd)
                                 {
-                                    evtDuration = (StartTime + Duration) - evtStart;
+                                    evtDuration = frameEnd - evtStart;
                                 }
                                 CreateEvents(bmpReplay, evtStart, evtDuration);
                             }
@@ -247,6 +257,22 @@ namespace LorvoDex.Show
             Owner.Modified = true;
         }
         #endregion
+        /// <summary>
+        /// Makes the frame (counted on round past the last) of a GIF the active one and gives how
+        /// long it shows, in ms: its delay, 100 ms when it has none. A still image shows for the
+        /// whole animation.
+        /// </summary>
+        private int SelectFrame(Image image, int frame)
+        {
+            int frames = image.FrameDimensionsList.Contains(FrameDimension.Time.Guid) ? image.GetFrameCount(FrameDimension.Time) : 1;
+            if (frames < 2)
+                return Duration;
+            image.SelectActiveFrame(FrameDimension.Time, frame % frames);
+            // The frame delays (1/100 s) are 4 bytes a frame, or (libgdiplus) only the active frame's.
+            byte[] delays = image.PropertyIdList.Contains(0x5100) ? image.GetPropertyItem(0x5100).Value : new byte[4];
+            int delay = 10 * BitConverter.ToInt32(delays, delays.Length >= 4 * frames ? 4 * (frame % frames) : 0);
+            return delay > 0 ? delay : 100;
+        }
         #region private void CreateEvents(MBitmap bmp,int imgStartTime,int imgDuration)
         private void CreateEvents(MBitmap bmp,int imgStartTime,int imgDuration)
         {
