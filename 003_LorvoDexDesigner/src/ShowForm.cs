@@ -567,13 +567,20 @@ namespace LorvoDex.Designer
         #region Editing
         public void Undo()
         {
+            DateTime changed = DateTime.Now;
             if (control.CanUndo()) control.Undo();
+            // (the undone commands flag the animations they change: their events are built again)
+            foreach (Animation a in show.GetRows().SelectMany(r => r.GetObjects()).OfType<Animation>().Where(x => x.RebuildRequired && x.LastRebuildModification >= changed))
+                BackgroundBuilder.AddItemForRebuild(a);
             InvalidateGrids();
         }
 
         public void Redo()
         {
+            DateTime changed = DateTime.Now;
             if (control.CanRedo()) control.Redo();
+            foreach (Animation a in show.GetRows().SelectMany(r => r.GetObjects()).OfType<Animation>().Where(x => x.RebuildRequired && x.LastRebuildModification >= changed))
+                BackgroundBuilder.AddItemForRebuild(a);
             InvalidateGrids();
         }
 

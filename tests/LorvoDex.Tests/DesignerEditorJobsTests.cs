@@ -29,7 +29,7 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
-        public void FrameEditorOkWritesThePaintedFrameAsOneUndoableStepAndCancelWritesNothing()
+        public void FrameEditorOkWritesThePaintedFrameAsOneUndoableStepWhoseUndoAndRedoRebuildTheEventsAndCancelWritesNothing()
         {
             var show = new LorvoDex.Show.Show { Duration = 10000 };
             var grid = Grid(show, 8, 6);
@@ -59,8 +59,14 @@ namespace LorvoDex.Tests
                     Assert.Equal(answer == DialogResult.OK ? 2 : 0, frames.frameData.Cast<int>().Count(v => v != 0));
                 }
                 Assert.Equal(new[] { 0xFF0000, 0xFF0000 }, new[] { frames.frameData[0, 0], frames.frameData[1, 0] });
-                form.control.Undo();
+                Func<int> built = () => { BackgroundBuilder.WaitForRebuild(false); return grid.Pixels.Sum(p => p.GetObjects().Count); };
+                Assert.Equal(2, built());
+                // Edit > Undo and Redo: the events are built again from the frames given back
+                form.Undo();
                 Assert.All(frames.frameData.Cast<int>(), v => Assert.Equal(0, v));
+                Assert.Equal(0, built());
+                form.Redo();
+                Assert.Equal(2, built());
             }
         }
 
