@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using LorvoDex.Generic;
+using LorvoDex.Protocols;
 using LorvoDex.Show;
 
 namespace LorvoDex.Designer
@@ -10,7 +11,8 @@ namespace LorvoDex.Designer
     /// <summary>
     /// The configuration editor: the show's items and segments on the left, the channels of the
     /// chosen one (ChannelList) or the outputs of a pixel item (ChannelListPixel) on the right,
-    /// with buttons to add items, pixel items and channels, delete and renumber channels.
+    /// with buttons to add items, pixel items and channels, delete and renumber channels; the
+    /// networks above, with buttons to add one and delete one.
     /// </summary>
     public class ChannelCongif : Form
     {
@@ -20,9 +22,16 @@ namespace LorvoDex.Designer
         private ChannelList channelList = new ChannelList { Dock = DockStyle.Fill, Name = "channelList" };
         private ChannelListPixel channelListPixel = new ChannelListPixel { Dock = DockStyle.Fill, Visible = false, Name = "channelListPixel" };
         private FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.LeftToRight };
+        private FlowLayoutPanel networks = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 36, FlowDirection = FlowDirection.LeftToRight };
+        private ComboBox cbNetworks = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 260, Name = "cbNetworks" };
+        private string applicationKey;
 
-        public ChannelCongif()
+        /// <summary>
+        /// applicationKey: the designer's own, handed to the networks added here.
+        /// </summary>
+        public ChannelCongif(string applicationKey)
         {
+            this.applicationKey = applicationKey;
             Text = "Configuration";
             ClientSize = new Size(1000, 560);
             StartPosition = FormStartPosition.CenterParent;
@@ -32,6 +41,11 @@ namespace LorvoDex.Designer
             Controls.Add(right);
             Controls.Add(tvItems);
             Controls.Add(buttons);
+            Controls.Add(networks);
+            networks.Controls.Add(new Label { Text = "Networks :", AutoSize = true, Margin = new Padding(3, 8, 3, 3) });
+            networks.Controls.Add(cbNetworks);
+            AddButton("Add Network", bnAddNetwork_Click, networks);
+            AddButton("Delete Network", bnDeleteNetwork_Click, networks);
             AddButton("Add Display Item", (s, e) => { new AddGroupSegmentsForm(show, null, control).ShowDialog(this); FillTree(); });
             AddButton("Add Segments", (s, e) => { DisplayItem di = SelectedDisplayItem(); if (di != null) { new AddGroupSegmentsForm(show, di, control).ShowDialog(this); FillTree(); } });
             AddButton("Add Pixel Item", (s, e) => { ShowForm.CreateNewPixelGroup(show, control); FillTree(); });
@@ -43,11 +57,11 @@ namespace LorvoDex.Designer
             tvItems.AfterSelect += tvItems_AfterSelect;
         }
 
-        private Button AddButton(string text, EventHandler click)
+        private Button AddButton(string text, EventHandler click, FlowLayoutPanel panel = null)
         {
             Button b = new Button { Text = text, AutoSize = true, Name = "bn" + text.Replace(" ", "") };
             b.Click += click;
-            buttons.Controls.Add(b);
+            (panel ?? buttons).Controls.Add(b);
             return b;
         }
 
@@ -59,6 +73,41 @@ namespace LorvoDex.Designer
             channelListPixel.Initialise(show);
             FillTree();
             channelList.BindAll();
+            FillNetworks();
+        }
+
+        private void FillNetworks()
+        {
+            cbNetworks.DataSource = Manager.GetNetworks();
+            cbNetworks.DisplayMember = "Description";
+        }
+
+        private void bnAddNetwork_Click(object sender, EventArgs e)
+        {
+            // As the show player's network control adds one: the networks are opened again (here
+            // while the lights are controlled, as the designer opens them), saved, and the
+            // channel lists offer the new one.
+            if (new AddNetworkForm(applicationKey).ShowDialog(this) == DialogResult.OK)
+            {
+                if (Properties.Settings.Default.ControlLights)
+                    Manager.Connect();
+                Manager.SaveNetworkConfig();
+                FillNetworks();
+                channelList.RefreshDisplay();
+            }
+        }
+
+        private void bnDeleteNetwork_Click(object sender, EventArgs e)
+        {
+            IProtocol network = cbNetworks.SelectedItem as IProtocol;
+            if (network != null && DevComponents.DotNetBar.MessageBoxEx.Show("Are you sure you want to delete network '" + network.Description + "'",
+                "Delete Network", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                Manager.RemoveNetwork(network.NetworkId);
+                Manager.SaveNetworkConfig();
+                FillNetworks();
+                channelList.RefreshDisplay();
+            }
         }
 
         private void FillTree()

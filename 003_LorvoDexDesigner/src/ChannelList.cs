@@ -67,6 +67,8 @@ namespace LorvoDex.Designer
             // Each call adds these handlers again.
             dataGridView1.CellEndEdit +=new DataGridViewCellEventHandler(dataGridView1_CellEndEdit);
             dataGridView1.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(dataGridView1_DataBindingComplete);
+            // (under Mono a sort of the bound list makes the rows anew without DataBindingComplete)
+            dataGridView1.Sorted += (s, e) => dataGridView1_DataBindingComplete(s, null);
             dataGridView1.DataError += new DataGridViewDataErrorEventHandler(dataGridView1_DataError);
             dataGridView1.CellValueChanged += new DataGridViewCellEventHandler(dataGridView1_CellValueChanged); 
 

@@ -482,7 +482,7 @@ namespace LorvoDex.Designer
             if (showForm != null)
             {
                 applicationButton1.Expanded = false;
-                ChannelCongif config = new ChannelCongif();
+                ChannelCongif config = new ChannelCongif(Encrypt("00000000-0000-0000-0000-000000000000," + DateTime.Now.DayOfYear.ToString() + ",SPARE", "ENCRYPTION_KEY_PLACEHOLDER"));
                 // A transaction is opened on the show's control before the dialog edits it.
                 // Afterwards rows are rebuilt and the light switch is re-checked, since the dialog
                 // may add or remove networks.

@@ -641,6 +641,58 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void TheConfigurationEditorAddsAnEthernetNetworkThatAddChannelsOffersAndDeletesIt()
+        {
+            string oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", TempDir());
+            string configFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LorvoDex", "Network.xml");
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", TwoSegmentShow(TempDir(), 1, "Old").Filename, false));
+                string saved = null, savedAfterDelete = null;
+                string[] listed = null, offered = null, offeredInGrid = null;
+                Action<Form> ethernetOk = f => { FormScript.Find<ComboBox>(f, "cbType").SelectedItem = "LorvoDex (Ethernet)"; FormScript.Find<Button>(f, "bnOk").PerformClick(); };
+                using (var script = new FormScript())
+                {
+                    script.On<ChannelCongif>(f =>
+                    {
+                        FormScript.Find<Button>(f, "bnAddNetwork").PerformClick();
+                        listed = FormScript.Find<ComboBox>(f, "cbNetworks").Items.Cast<IProtocol>().Select(n => n.Description).ToArray();
+                        offeredInGrid = ((IEnumerable<string>)((DataGridViewComboBoxCell)FormScript.Find<ChannelList>(f, "channelList").Grid.Rows[0].Cells[4]).DataSource).ToArray();
+                        saved = File.ReadAllText(configFile);
+                        FormScript.Find<Button>(f, "bnAddNetwork").PerformClick();
+                        FormScript.Find<Button>(f, "bnAddChannels").PerformClick();
+                        FormScript.Find<Button>(f, "bnDeleteNetwork").PerformClick();
+                        savedAfterDelete = File.ReadAllText(configFile);
+                        f.Close();
+                    });
+                    script.On<AddNetworkForm>(ethernetOk);
+                    // a second network: the Basic licence allows one
+                    script.On<AddNetworkForm>(ethernetOk);
+                    script.OnTitle("Invalid Licence", f => f.Close());
+                    script.On<AddNetworkForm>(f => FormScript.Find<Button>(f, "bnCancel").PerformClick());
+                    script.On<AddChannelsForm>(f => { offered = FormScript.Find<ComboBox>(f, "cbNetwork").Items.Cast<string>().ToArray(); f.Close(); });
+                    script.Answer("Delete Network", "Yes");
+                    Call(main, "channelConfigurationToolStripMenuItem_Click", main, EventArgs.Empty);
+                }
+                Assert.Equal(new[] { "LorvoDex (Ethernet) - Net 1" }, listed);
+                Assert.Contains("<Network type=\"LorvoDex (Ethernet)\" id=\"Net 1\"/>", saved);
+                Assert.Equal(new[] { "Net 1" }, offered);
+                // the channel's own network stays listed, though undefined
+                Assert.Equal(new[] { "Net 1", "Old" }, offeredInGrid);
+                Assert.DoesNotContain("<Network ", savedAfterDelete);
+                Assert.Empty(Manager.GetNetworks());
+            }
+            finally
+            {
+                Close(main);
+                Manager.OpenNetworkConfig("", false);
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
+            }
+        }
+
+        [Fact]
         public void PlayFromTheScreenEndsAtTheEndOfTheShow()
         {
             string dir = TempDir();
