@@ -1,4 +1,7 @@
 // Stand-in for DevComponents DevComponents.DotNetBar.RibbonPanel (UI library not served by any registry): the panel of a ribbon tab holding its RibbonBars.
+using System.Linq;
+using System.Windows.Forms;
+
 namespace DevComponents.DotNetBar
 {
     public class RibbonPanel : PanelEx
@@ -10,5 +13,19 @@ namespace DevComponents.DotNetBar
         }
 
         public bool TextDockConstrained { get; set; }
+
+        // Mono sizes the scroll range from the groups as they stand before it docks them, and a group docked to
+        // another height (the scroll bar shown or gone) takes another width: lay out again until docking moves
+        // no group, so the range holds them all whatever tab was shown before.
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            for (int pass = 0; pass < 5; pass++)
+            {
+                var before = Controls.Cast<Control>().Select(c => c.Bounds).ToList();
+                base.OnLayout(levent);
+                if (before.SequenceEqual(Controls.Cast<Control>().Select(c => c.Bounds)))
+                    break;
+            }
+        }
     }
 }

@@ -42,21 +42,27 @@ namespace LorvoDex.Tests
                 {
                     main.Size = size;
                     Rectangle window = main.RectangleToScreen(main.ClientRectangle);
-                    foreach (RibbonTabItem tab in ribbon.Items.OfType<RibbonTabItem>().Where(t => t.Available))
-                    {
-                        tab.PerformClick();
-                        Pump(100);
-                        RibbonPanel panel = tab.Panel;
-                        foreach (RibbonBar bar in panel.Controls.OfType<RibbonBar>())
-                            foreach (ToolStripItem item in bar.Items.Cast<ToolStripItem>().Where(i => i.Available))
+                    var tabs = ribbon.Items.OfType<RibbonTabItem>().Where(t => t.Available).ToList();
+                    // each tab after each other tab, each panel scrolled right item by item and back left
+                    foreach (RibbonTabItem tab in tabs)
+                        foreach (RibbonTabItem before in tabs.Where(t => t != tab))
+                        {
+                            before.PerformClick();
+                            Pump(50);
+                            tab.PerformClick();
+                            Pump(100);
+                            RibbonPanel panel = tab.Panel;
+                            var items = panel.Controls.OfType<RibbonBar>().SelectMany(bar => bar.Items.Cast<ToolStripItem>().Where(i => i.Available)).ToList();
+                            foreach (ToolStripItem item in items.Concat(Enumerable.Reverse(items)))
                             {
+                                ToolStrip bar = item.Owner;
                                 // scrolled to as far as the panel goes
                                 panel.AutoScrollPosition = new Point(bar.Left - panel.AutoScrollPosition.X + item.Bounds.Left, 0);
                                 Rectangle seen = Rectangle.Intersect(window, panel.RectangleToScreen(panel.ClientRectangle));
                                 if (item.Placement != ToolStripItemPlacement.Main || !seen.Contains(bar.RectangleToScreen(item.Bounds)))
-                                    faults.Add(size + " " + tab.Text + "/" + bar.Text + ": " + item.Text + " out of reach");
+                                    faults.Add(size + " " + before.Text + ", " + tab.Text + "/" + bar.Text + ": " + item.Text + " out of reach");
                             }
-                    }
+                        }
                 }
                 Assert.True(faults.Count == 0, string.Join("\n", faults));
             }
