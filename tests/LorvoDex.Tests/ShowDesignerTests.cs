@@ -150,6 +150,39 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void LicenceManagerStartsTheInstallerBesideTheProgramAndRereadsTheLicenceWhenItEnds()
+        {
+            // the designer started by its Program.Main (on a thread of its own), so that the program
+            // it looks for the installer beside is ShowDesigner.exe
+            string exe = typeof(MainForm).Assembly.Location;
+            string installer = Path.Combine(Path.GetDirectoryName(exe), "InstallLicence.exe");
+            LorvoDex.Designer.Properties.Settings.Default.ShowSplash = false;
+            LorvoDex.Designer.Properties.Settings.Default.FirstUse = false;
+            var ui = new Thread(() => AppDomain.CurrentDomain.ExecuteAssembly(exe));
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            MainForm main = null;
+            Assert.True(PumpUntil(() => (main = Application.OpenForms.OfType<MainForm>().FirstOrDefault(f => f.Visible)) != null, 30000));
+            try
+            {
+                var status = Field<DevComponents.DotNetBar.LabelItem>(main, "lbStatusLicenceType");
+                main.Invoke((MethodInvoker)delegate { status.Text = ""; Field<DevComponents.DotNetBar.ButtonItem>(main, "bnLicenceManager").PerformClick(); });
+                int pid = 0;
+                Assert.True(PumpUntil(() => (pid = Directory.GetDirectories("/proc").Select(d => Path.GetFileName(d)).Where(d => d.All(char.IsDigit)).Select(int.Parse)
+                    .FirstOrDefault(id => { try { return File.ReadAllText("/proc/" + id + "/cmdline").Contains(installer); } catch (IOException) { return false; } })) != 0, 30000), "installer not started");
+                Assert.Equal("", status.Text);
+                // the installer ends: the licence info is read again, still the Basic licence
+                System.Diagnostics.Process.GetProcessById(pid).Kill();
+                Assert.True(PumpUntil(() => status.Text == "Basic (Free version)", 30000), status.Text);
+            }
+            finally
+            {
+                main.Invoke((MethodInvoker)main.Close);
+                ui.Join(30000);
+            }
+        }
+
+        [Fact]
         public void NewShowIsMadeInItsPropertiesDialog()
         {
             MainForm main = Start();
