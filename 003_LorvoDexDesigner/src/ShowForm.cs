@@ -77,9 +77,10 @@ namespace LorvoDex.Designer
             bottomWave = new WavePanel { Dock = DockStyle.Top, Height = 40, Visible = false };
             split = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
             split.Panel1.Controls.Add(topGrid);
-            split.Panel1.Controls.Add(topWave);
+            // each graph scrolls within a strip over its grid's time area (InitWaves), which clips it
+            split.Panel1.Controls.Add(new Panel { Controls = { topWave }, Visible = false, Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right });
             split.Panel2.Controls.Add(bottomGrid);
-            split.Panel2.Controls.Add(bottomWave);
+            split.Panel2.Controls.Add(new Panel { Controls = { bottomWave }, Visible = false, Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right });
             Controls.Add(split);
             ClientSize = new Size(900, 600);
             activeGrid = bottomGrid;
@@ -199,13 +200,13 @@ namespace LorvoDex.Designer
         public WaveGraphType TopGridWaveGraphType
         {
             get { return topWave.GraphType; }
-            set { topWave.GraphType = value; topWave.Visible = value != WaveGraphType.NONE && waveData != null; InitWaves(); }
+            set { topWave.GraphType = value; topWave.Parent.Visible = topWave.Visible = value != WaveGraphType.NONE && waveData != null; InitWaves(); }
         }
 
         public WaveGraphType BottomGridGraphType
         {
             get { return bottomWave.GraphType; }
-            set { bottomWave.GraphType = value; bottomWave.Visible = value != WaveGraphType.NONE && waveData != null; InitWaves(); }
+            set { bottomWave.GraphType = value; bottomWave.Parent.Visible = bottomWave.Visible = value != WaveGraphType.NONE && waveData != null; InitWaves(); }
         }
 
         /// <summary>
@@ -223,7 +224,8 @@ namespace LorvoDex.Designer
                 int width = (int)(pair.Item2.DurationMs / pair.Item2.MsPerPixel);
                 pair.Item1.Dock = DockStyle.None;
                 pair.Item1.Top = 0;
-                pair.Item1.Init(pair.Item2.HeaderWidth, width + pair.Item2.HeaderWidth, 0, pair.Item2.DurationMs, waveData, waveSampleRate, 1000);
+                pair.Item1.Parent.SetBounds(pair.Item2.HeaderWidth, 0, pair.Item2.Parent.ClientSize.Width - pair.Item2.HeaderWidth, pair.Item1.Height);
+                pair.Item1.Init(0, width, 0, pair.Item2.DurationMs, waveData, waveSampleRate, 1000);
             }
             ScrollWaves();
         }

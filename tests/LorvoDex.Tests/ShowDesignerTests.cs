@@ -483,13 +483,17 @@ namespace LorvoDex.Tests
                     wave.DrawToBitmap(bmp, new Rectangle(0, 0, wave.Width, wave.Height));
                     Assert.Contains(Enumerable.Range(0, Math.Min(bmp.Width, 400)), x => bmp.GetPixel(x, bmp.Height / 2).ToArgb() == Color.Lime.ToArgb());
                 }
-                // on screen above its grid (not behind it), and scrolled with the grid's scroll bar
+                // on screen above its grid's time area (not behind the grid), and scrolled with the
+                // grid's scroll bar within that area (not over the strip above the row headers)
                 MyGrid grid = Grid(form, "bottomGrid");
-                Assert.True(wave.Top >= 0 && wave.Bottom <= grid.Top, wave.Bounds + " / " + grid.Bounds);
+                int timeLeft = grid.RectangleToScreen(grid.ClientRectangle).Left + grid.HeaderWidth;
+                Func<Rectangle> shown = () => Rectangle.Intersect(wave.RectangleToScreen(wave.ClientRectangle), wave.Parent.RectangleToScreen(wave.Parent.ClientRectangle));
+                Assert.True(shown().Left == timeLeft && shown().Bottom <= grid.RectangleToScreen(grid.ClientRectangle).Top, shown() + " / " + grid.Bounds);
                 var bar = Field<HScrollBar>(grid, "hScroll");
                 bar.Value = 100;
                 Call(bar, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 100));
-                Assert.Equal(grid.HeaderWidth - 100, wave.Left);
+                Assert.Equal(timeLeft - 100, wave.RectangleToScreen(wave.ClientRectangle).Left);
+                Assert.Equal(timeLeft, shown().Left);
             }
             finally { Close(main); }
         }
