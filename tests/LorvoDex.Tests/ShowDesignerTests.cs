@@ -167,9 +167,11 @@ namespace LorvoDex.Tests
             {
                 var status = Field<DevComponents.DotNetBar.LabelItem>(main, "lbStatusLicenceType");
                 main.Invoke((MethodInvoker)delegate { status.Text = ""; Field<DevComponents.DotNetBar.ButtonItem>(main, "bnLicenceManager").PerformClick(); });
+                // the installer started by this process
+                string parent = "PPid:\t" + System.Diagnostics.Process.GetCurrentProcess().Id + "\n";
                 int pid = 0;
                 Assert.True(PumpUntil(() => (pid = Directory.GetDirectories("/proc").Select(d => Path.GetFileName(d)).Where(d => d.All(char.IsDigit)).Select(int.Parse)
-                    .FirstOrDefault(id => { try { return File.ReadAllText("/proc/" + id + "/cmdline").Contains(installer); } catch (IOException) { return false; } })) != 0, 30000), "installer not started");
+                    .FirstOrDefault(id => { try { return File.ReadAllText("/proc/" + id + "/status").Contains(parent) && File.ReadAllText("/proc/" + id + "/cmdline").Contains(installer); } catch (IOException) { return false; } })) != 0, 30000), "installer not started");
                 Assert.Equal("", status.Text);
                 // the installer ends: the licence info is read again, still the Basic licence
                 System.Diagnostics.Process.GetProcessById(pid).Kill();
