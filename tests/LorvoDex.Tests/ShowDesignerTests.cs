@@ -151,6 +151,41 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void LicenceManagerStartsTheInstallerBesideTheProgramAndRereadsTheLicenceWhenItEnds()
+        {
+            // the designer started by its Program.Main (on a thread of its own), so that the program
+            // it looks for the installer beside is ShowDesigner.exe
+            string exe = typeof(MainForm).Assembly.Location;
+            string installer = Path.Combine(Path.GetDirectoryName(exe), "InstallLicence.exe");
+            LorvoDex.Designer.Properties.Settings.Default.ShowSplash = false;
+            LorvoDex.Designer.Properties.Settings.Default.FirstUse = false;
+            var ui = new Thread(() => AppDomain.CurrentDomain.ExecuteAssembly(exe));
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            MainForm main = null;
+            Assert.True(PumpUntil(() => (main = Application.OpenForms.OfType<MainForm>().FirstOrDefault(f => f.Visible)) != null, 30000));
+            try
+            {
+                var status = Field<DevComponents.DotNetBar.LabelItem>(main, "lbStatusLicenceType");
+                main.Invoke((MethodInvoker)delegate { status.Text = ""; Field<DevComponents.DotNetBar.ButtonItem>(main, "bnLicenceManager").PerformClick(); });
+                // the installer started by this process
+                string parent = "PPid:\t" + System.Diagnostics.Process.GetCurrentProcess().Id + "\n";
+                int pid = 0;
+                Assert.True(PumpUntil(() => (pid = Directory.GetDirectories("/proc").Select(d => Path.GetFileName(d)).Where(d => d.All(char.IsDigit)).Select(int.Parse)
+                    .FirstOrDefault(id => { try { return File.ReadAllText("/proc/" + id + "/status").Contains(parent) && File.ReadAllText("/proc/" + id + "/cmdline").Contains(installer); } catch (IOException) { return false; } })) != 0, 30000), "installer not started");
+                Assert.Equal("", status.Text);
+                // the installer ends: the licence info is read again, still the Basic licence
+                System.Diagnostics.Process.GetProcessById(pid).Kill();
+                Assert.True(PumpUntil(() => status.Text == "Basic (Free version)", 30000), status.Text);
+            }
+            finally
+            {
+                main.Invoke((MethodInvoker)main.Close);
+                ui.Join(30000);
+            }
+        }
+
+        [Fact]
         public void NewShowIsMadeInItsPropertiesDialog()
         {
             MainForm main = Start();
@@ -533,13 +568,17 @@ namespace LorvoDex.Tests
                     wave.DrawToBitmap(bmp, new Rectangle(0, 0, wave.Width, wave.Height));
                     Assert.Contains(Enumerable.Range(0, Math.Min(bmp.Width, 400)), x => bmp.GetPixel(x, bmp.Height / 2).ToArgb() == Color.Lime.ToArgb());
                 }
-                // on screen above its grid (not behind it), and scrolled with the grid's scroll bar
+                // on screen above its grid's time area (not behind the grid), and scrolled with the
+                // grid's scroll bar within that area (not over the strip above the row headers)
                 MyGrid grid = Grid(form, "bottomGrid");
-                Assert.True(wave.Top >= 0 && wave.Bottom <= grid.Top, wave.Bounds + " / " + grid.Bounds);
+                int timeLeft = grid.RectangleToScreen(grid.ClientRectangle).Left + grid.HeaderWidth;
+                Func<Rectangle> shown = () => Rectangle.Intersect(wave.RectangleToScreen(wave.ClientRectangle), wave.Parent.RectangleToScreen(wave.Parent.ClientRectangle));
+                Assert.True(shown().Left == timeLeft && shown().Bottom <= grid.RectangleToScreen(grid.ClientRectangle).Top, shown() + " / " + grid.Bounds);
                 var bar = Field<HScrollBar>(grid, "hScroll");
                 bar.Value = 100;
                 Call(bar, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 100));
-                Assert.Equal(grid.HeaderWidth - 100, wave.Left);
+                Assert.Equal(timeLeft - 100, wave.RectangleToScreen(wave.ClientRectangle).Left);
+                Assert.Equal(timeLeft, shown().Left);
             }
             finally { Close(main); }
         }
