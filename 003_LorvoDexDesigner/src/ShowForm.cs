@@ -503,7 +503,7 @@ namespace LorvoDex.Designer
                 AnimationPixelEffect anim = new AnimationPixelEffect((PixelItem)row, start, duration);
                 PixelEffectLayer layer = new PixelEffectLayer { Name = "Layer 1", ParentGrid = anim };
                 anim.Add(layer);
-                IPlayPixelEffect effect = PixelUtilities.PixelEffectFactory(tag, layer, 0, duration);
+                IPlayPixelEffect effect = PixelUtilities.PixelEffectFactory(tag, layer, start, duration);
                 if (effect == null) return;
                 layer.Add((IGridObject)effect);
                 control.Execute(new AddAnimation_Cmd(show, row.Name, anim), null);

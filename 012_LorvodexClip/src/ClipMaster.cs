@@ -424,9 +424,9 @@ namespace Lorvodex.Clip
 
         public void PlayNextFrame(bool forScreenOnly = false, int actualMs = -1, bool bottomLayer = false)
         {
-            // The show time is converted to clip time. A call without actualMs passes -1 -
-            // StartTime, which is a negative time and counts as going backwards.
-            SetMs((actualMs - StartTime));
+            // A given actualMs is show time, converted to clip time. Without one (-1) the clock
+            // steps on by the frame interval, as SkipFrame does.
+            SetMs(actualMs >= 0 ? actualMs - StartTime : currentMs + frameIntervalMs);
         }
 
         public void SkipFrame()

@@ -134,6 +134,10 @@ namespace LorvoDex.Tests
             clip.PlayNextFrame(false, clip.StartTime);
             Bitmap frame = clip.GetBitmap();
             Assert.Contains(Enumerable.Range(0, 12), i => frame.GetPixel(i % 4, i / 4).A > 0);
+            // the built events light the still shape at the start, the middle and the end of the span
+            Func<int, string> litAt = ms => string.Join(" ", grid.Pixels.Where(p => p.GetObjects().OfType<BasicEvent>().Any(e => e.StartTime <= ms && ms < e.StartTime + e.Duration)).Select(p => p.Name));
+            Assert.NotEmpty(litAt(1000));
+            Assert.Equal(new[] { litAt(1000), litAt(1000), "" }, new[] { litAt(2000), litAt(2990), litAt(3000) });
         }
 
         [Fact]
