@@ -7,10 +7,13 @@ using System.Reflection;
 using System.Windows.Forms;
 using Lorvodex.Clip;
 using LorvoDex.Designer;
+using LorvoDex.Designer.PixelEffects;
 using LorvoDex.Generic;
 using LorvoDex.Pixel2D;
 using LorvoDex.Show;
+using LorvoDex.Show.PixelEffects;
 using Xunit;
+using D = LorvoDex.Tests.ShowDesignerTests;
 
 namespace LorvoDex.Tests
 {
@@ -138,6 +141,114 @@ namespace LorvoDex.Tests
             Func<int, string> litAt = ms => string.Join(" ", grid.Pixels.Where(p => p.GetObjects().OfType<BasicEvent>().Any(e => e.StartTime <= ms && ms < e.StartTime + e.Duration)).Select(p => p.Name));
             Assert.NotEmpty(litAt(1000));
             Assert.Equal(new[] { litAt(1000), litAt(1000), "" }, new[] { litAt(2000), litAt(2990), litAt(3000) });
+        }
+
+        private static List<BasicEvent> Lit(PixelItem item)
+        {
+            return item.Pixels.SelectMany(p => p.GetObjects()).OfType<BasicEvent>().ToList();
+        }
+
+        /// <summary>
+        /// Each button of the Effects ribbon's pixel-effect group in turn on a span at 6-8 s of a
+        /// 4 x 3 pixel item, OK with its dialog's defaults: the dialog shows the span's start, the
+        /// effect lights inside the span only, and every one lights but for those that can't here
+        /// (no file chosen, an empty clip, text and a kaleidoscope's tile taller than 3 pixels,
+        /// the shapes and speed the issue leaves); OK is one undoable step after the insert.
+        /// </summary>
+        [Fact]
+        public void RibbonPixelEffectsOnASpanAwayFromZeroLightThereAndNowhereElse()
+        {
+            var unlit = new[] { "ClipMaster", "StaticImage", "ShockwaveFlash", "Video", "StaticText", "CountdownEffect", "Kaleidoscope", "ImageRotator", "GraphicEqualiser", "Tetris" };
+            var show = new LorvoDex.Show.Show { Name = "Fx", Duration = 10000, Filename = Path.Combine(D.TempDir(), "fx.sho") };
+            show.Add(new PixelItem(show, "Pixel Grid", new List<RGB_Controller> { new RGB_Controller("1", 12, "NONE") }, PixelLayout.GRID, null, 4, 3));
+            show.Save(null);
+            var wrong = new List<string>();
+            MainForm main = D.Start();
+            try
+            {
+                Assert.True((bool)D.Call(main, "LoadShow", show.Filename, false));
+                ShowForm form = D.Active(main);
+                var item = (PixelItem)form.show.GetRow("Pixel Grid");
+                foreach (DevComponents.DotNetBar.ButtonItem button in D.Field<DevComponents.DotNetBar.RibbonBar>(main, "rbPixelEffects").Items)
+                {
+                    string tag = (string)button.Tag, shown = "00:06.00";
+                    D.Sweep(form, "Pixel Grid", 6000, 8000);
+                    using (var script = new FormScript(30))
+                    {
+                        if (tag == "ClipMaster")
+                            script.On<Lorvodex.Clip.Editor.EditorForm>(f => ((ToolStripItem)FormScript.Field(f, "btiOK")).PerformClick());
+                        else
+                            script.On<PixelEffectPropertiesForm>(f =>
+                            {
+                                shown = FormScript.Find<Control>(f, "tbStartTime").Text;
+                                FormScript.Find<Button>(f, "bnOk").PerformClick();
+                            });
+                        D.Call(main, "rbPixelEffects_Click", button, EventArgs.Empty);
+                    }
+                    BackgroundBuilder.WaitForRebuild(false);
+                    var effect = item.animation.OfType<AnimationPixelEffect>().Single().GetRows().SelectMany(r => r.GetObjectsAt(0, float.MaxValue, false, false)).Single();
+                    var lit = Lit(item);
+                    if (effect.StartTime != 6000 || shown != "00:06.00" || lit.Any(e => e.StartTime < 6000 || e.StartTime + e.Duration > 8000) || unlit.Contains(tag) == lit.Any())
+                        wrong.Add(tag + ": start " + effect.StartTime + ", dialog " + shown + ", lit at " + string.Join(" ", lit.Select(e => e.StartTime).Distinct().Take(5)));
+                    // (undone: the dialog's OK as one step, the insert as another)
+                    int steps = 0;
+                    for (; form.control.CanUndo(); steps++)
+                        form.control.Undo();
+                    if (steps != (tag == "ClipMaster" ? 1 : 2) || item.animation.Count > 0 || Lit(item).Count > 0)
+                        wrong.Add(tag + ": " + steps + " undo steps");
+                }
+            }
+            finally { D.Close(main); }
+            Assert.True(wrong.Count == 0, string.Join("\n", wrong));
+        }
+
+        /// <summary>
+        /// OK with the dialog's defaults on the designer's default 16 x 8 pixel item: the values
+        /// the dialog shows reach the effect (Kaleidoscope's 20 beads, the font named on Text's
+        /// and Countdown's font button) as one undoable step, and Meteor Shower, Text and
+        /// Countdown each light.
+        /// </summary>
+        [Fact]
+        public void PixelEffectsTakeWhatTheirDialogShowsAndDrawWithIt()
+        {
+            var show = new LorvoDex.Show.Show { Duration = 10000 };
+            var grid = Grid(show, 16, 8);
+            using (var form = new ShowForm(show))
+            {
+                form.Show();
+                Application.DoEvents();
+                foreach (string tag in new[] { "Kaleidoscope", "MeteorShower", "StaticText", "CountdownEffect" })
+                {
+                    D.Sweep(form, "Grid", 1000, 3000);
+                    string font = null;
+                    using (var script = new FormScript(30))
+                    {
+                        script.On<PixelEffectPropertiesForm>(f =>
+                        {
+                            font = f.Controls.Find("bnFont", true).Select(c => c.Text).SingleOrDefault();
+                            FormScript.Find<Button>(f, "bnOk").PerformClick();
+                        });
+                        form.doInsertPixelEffect(tag);
+                    }
+                    BackgroundBuilder.WaitForRebuild(false);
+                    var effect = grid.animation.OfType<AnimationPixelEffect>().Single().GetRows().Single().GetObjects().Single();
+                    // (Kaleidoscope's shown bead size, 100, lights items of 128 x 64 and more)
+                    if (effect is Kaleidoscope)
+                        Assert.Equal(new[] { 20, 100 }, new[] { ((Kaleidoscope)effect).NumberOfBeads, ((Kaleidoscope)effect).BeadSize });
+                    else
+                        Assert.True(Lit(grid).Any(), tag + " drew nothing");
+                    if (font != null)
+                    {
+                        System.Drawing.Font drawn = effect is StaticText ? ((StaticText)effect).Font : ((CountdownEffect)effect).Font;
+                        Assert.Equal(font, drawn.Name + " " + drawn.SizeInPoints + "pt");
+                    }
+                    form.control.Undo();
+                    if (effect is Kaleidoscope)
+                        Assert.Equal(0, ((Kaleidoscope)effect).NumberOfBeads);
+                    form.control.Undo();
+                    Assert.False(form.control.CanUndo());
+                }
+            }
         }
 
         [Fact]

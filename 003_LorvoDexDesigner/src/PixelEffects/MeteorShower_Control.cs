@@ -156,7 +156,7 @@ namespace LorvoDex.Designer.PixelEffects
             // 
             this.nudTailLength.Location = new System.Drawing.Point(99, 96);
             this.nudTailLength.Size = new System.Drawing.Size(70, 20);
-            this.nudTailLength.Minimum = 0;
+            this.nudTailLength.Minimum = 1;
             this.nudTailLength.Maximum = 100;
             this.nudTailLength.ValueChanged += new System.EventHandler(this.Values_Changed);
             this.nudTailLength.Name = "nudTailLength";

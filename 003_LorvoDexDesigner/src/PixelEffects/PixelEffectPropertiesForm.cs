@@ -276,6 +276,10 @@ namespace LorvoDex.Designer.PixelEffects
                     }
                 }
             }
+            // What the control shows is written to the clone, and to the set in use, as a change
+            // made in the dialog is.
+            if (userControl is ISaveProperties && ((ISaveProperties)userControl).Save())
+                pixelEffect.SaveSettings();
             SaveTransition();
             pixelEffect.Mask = GetMask();
             pixelEffect.StartTime = startTimeDurationControl1.StartTime;

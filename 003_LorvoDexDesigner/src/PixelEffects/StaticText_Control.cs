@@ -41,8 +41,9 @@ namespace LorvoDex.Designer.PixelEffects
             this.effect = effect;
             tbText.Text = effect.Text;
             bnColour.BackColor = effect.Color;
-            font = effect.Font;
-            bnFont.Text = font == null ? "Default" : font.Name + " " + font.SizeInPoints.ToString() + "pt";
+            // (with no font of its own the effect takes the control's, named here)
+            font = effect.Font ?? this.Font;
+            bnFont.Text = font.Name + " " + font.SizeInPoints.ToString() + "pt";
             cbHorzAlign.DataSource = Enum.GetValues(typeof(HorizontalAlignment));
             cbHorzAlign.SelectedItem = effect.HorizontalAlignment;
             cbVertAlign.DataSource = Enum.GetValues(typeof(VerticalAlignment));

@@ -62,6 +62,7 @@ namespace LorvoDex.Show.PixelEffects
             Color = Color.White;
             Quantity = 5;
             Size = 1;
+            TailLength = 5;
         }
 
         public override LorvoDex.Generic.IPlayPixelEffect Clone()
