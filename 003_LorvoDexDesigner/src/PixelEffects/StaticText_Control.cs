@@ -163,7 +163,7 @@ namespace LorvoDex.Designer.PixelEffects
             // bnFont
             // 
             this.bnFont.Location = new System.Drawing.Point(99, 68);
-            this.bnFont.Size = new System.Drawing.Size(160, 20);
+            this.bnFont.Size = new System.Drawing.Size(160, 23);
             this.bnFont.Click += new System.EventHandler(this.bnFont_Click);
             this.bnFont.Name = "bnFont";
             this.Controls.Add(this.bnFont);
