@@ -95,6 +95,33 @@ namespace LorvoDex.Tests
         }
 
         /// <summary>
+        /// Stop while an event plays closes its screen, and the event thread's late pass inside
+        /// the span after Stop starts nothing; the next play shows it again.
+        /// </summary>
+        [Fact]
+        public void StopClosesTheScreenAndALatePassStartsNothingUntilTheNextPlay()
+        {
+            string dir = D.TempDir(), photo = Path.Combine(dir, "slide.jpg");   // a name no other test uses: the screen keeps a loaded file of the same name
+            File.WriteAllText(photo, "jpg");
+            MainForm main = D.Start();
+            try
+            {
+                ShowForm form = OpenShowWithAuxRow(main, Path.Combine(dir, "aux.sho"));
+                IGridRow row = form.show.GetRow("Aux 1");
+                row.Add(new AuxEvent(row, 500, 2500, System.Drawing.Color.White, photo));
+                D.Call(main, "playButton_Click", main, EventArgs.Empty);
+                Assert.True(Wait.Until(() => Shows(photo), 3000), "photo not shown");
+                D.Call(main, "stopButton_Click", main, EventArgs.Empty);
+                form.show.PlayEvents(1000, 1040);
+                Assert.True(Stopped() && !ShowForm.Player.isPlaying());
+                D.Call(main, "playButton_Click", main, EventArgs.Empty);
+                Assert.True(Wait.Until(() => Shows(photo), 3000), "photo not shown on the next play");
+                D.Call(main, "stopButton_Click", main, EventArgs.Empty);
+            }
+            finally { D.Close(main); }
+        }
+
+        /// <summary>
         /// The file is gone when the show plays: the screen is shown, nothing is loaded or played,
         /// and the show plays on to its end.
         /// </summary>

@@ -147,31 +147,47 @@ namespace LorvoDex.Show
 		#endregion
 
 		#region IPlay
+		// playing and stopped are used by the show player's event thread and by the thread that
+		// stops it; the lock on playing is never held while an event plays or stops (VideoPlayer
+		// runs on the UI thread, which may be the one calling Stopped).
 		private List<IAuxEvent> playing = new List<IAuxEvent>();
+		private bool stopped = false;
 
 		public void PlayInit(int startMs, bool checkForRebuilds)
 		{
-			playing.Clear();
+			lock (playing)
+			{
+				playing.Clear();
+				stopped = false;
+			}
 		}
 
 		/// <summary>
 		/// An aux event plays while currentMs is within its span: it is started on the first call
 		/// inside the span and stopped on the first call past it. Stops go first, so an event
-		/// that follows another on the same screen is not stopped by it.
+		/// that follows another on the same screen is not stopped by it. After Stopped nothing
+		/// starts until the next PlayInit, and an event that started while Stopped ran is stopped.
 		/// </summary>
 		public void PlayEvents(int lastMs, int currentMs)
 		{
-			List<IGridObject> events = objects.Where(o => o is IAuxEvent).ToList();
-			foreach (IGridObject o in events.Where(o => playing.Contains((IAuxEvent)o) && (currentMs < o.StartTime || currentMs >= o.StartTime + o.Duration)).ToList())
+			List<IGridObject> events = objects.Where(o => o is IAuxEvent).ToList(), stops, starts;
+			lock (playing)
 			{
-				playing.Remove((IAuxEvent)o);
-				((IAuxEvent)o).StopEvent();
+				if (stopped)
+					return;
+				stops = events.Where(o => playing.Contains((IAuxEvent)o) && (currentMs < o.StartTime || currentMs >= o.StartTime + o.Duration)).ToList();
+				starts = events.Where(o => !playing.Contains((IAuxEvent)o) && currentMs >= o.StartTime && currentMs < o.StartTime + o.Duration).ToList();
+				stops.ForEach(o => playing.Remove((IAuxEvent)o));
+				starts.ForEach(o => playing.Add((IAuxEvent)o));
 			}
-			foreach (IGridObject o in events.Where(o => !playing.Contains((IAuxEvent)o) && currentMs >= o.StartTime && currentMs < o.StartTime + o.Duration).ToList())
+			stops.ForEach(o => ((IAuxEvent)o).StopEvent());
+			starts.ForEach(o => ((IAuxEvent)o).PlayEvent());
+			lock (playing)
 			{
-				playing.Add((IAuxEvent)o);
-				((IAuxEvent)o).PlayEvent();
+				if (!stopped)
+					return;
 			}
+			starts.ForEach(o => ((IAuxEvent)o).StopEvent());
 		}
 
 		/// <summary>
@@ -184,9 +200,14 @@ namespace LorvoDex.Show
 
 		public void Stopped()
 		{
-			foreach (IAuxEvent e in playing.ToList())
-				e.StopEvent();
-			playing.Clear();
+			List<IAuxEvent> stops;
+			lock (playing)
+			{
+				stopped = true;
+				stops = playing.ToList();
+				playing.Clear();
+			}
+			stops.ForEach(e => e.StopEvent());
 		}
 		#endregion
 
