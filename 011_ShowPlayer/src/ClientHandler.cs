@@ -107,12 +107,12 @@ namespace ShowPlayer
         void showController_OnIdlePlaying(ShowDetails show, TimeSpan elapsed, TimeSpan? timeUntilNextShow, string nextType)
         {
             if (timeUntilNextShow.HasValue)
-                Screen("Next " + (nextType ?? "show") + " in " + Format(timeUntilNextShow.Value), "");
+                Screen((nextType ?? "Next show") + " in " + Format(timeUntilNextShow.Value), "");
         }
 
         void showController_OnCountdownToNextShow(TimeSpan timeRemaining, string nextType)
         {
-            Screen("Next " + (nextType ?? "show") + " in " + Format(timeRemaining), "");
+            Screen((nextType ?? "Next show") + " in " + Format(timeRemaining), "");
         }
 
         void showController_OnPlayingFinished()

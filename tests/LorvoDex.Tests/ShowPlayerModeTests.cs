@@ -141,6 +141,28 @@ namespace LorvoDex.Tests
             }
         }
 
+        /// <summary>
+        /// Interval mode waiting for its next interval: the main window's status reads the mode's
+        /// own description with the time to go.
+        /// </summary>
+        [Fact]
+        public void StatusCountsDownToTheNextIntervalInTheModesOwnWords()
+        {
+            MainForm form = OpenMainForm(new ShowProject() { Filename = Path.Combine(ShowPlayerTests.TempDir(), "p.slp") });
+            try
+            {
+                ShowController controller = Field<ShowController>(form, "showController");
+                controller.ChangeMode(new PeriodicMode(new List<string>() { "a.shp" }, 60, 1, DateTime.Now.AddMinutes(30), false, null), false);
+                System.Windows.Forms.ToolStripStatusLabel status = Field<System.Windows.Forms.ToolStripStatusLabel>(form, "lbScreenText");
+                Assert.True(Wait.Until(() => status.Text.Contains(" in "), 5000), status.Text);
+                Assert.Matches(@"^Next Show Starts in [23]\d:\d\d$", status.Text);
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
         [Fact]
         public void AlertShowsTheTimeItWasRaised()
         {
