@@ -39,6 +39,8 @@ namespace LorvoDex.Examples
                     Form host = new Form { Text = "LED Preview", ClientSize = new Size(400, 220) };
                     LEDDisplayControl preview = new LEDDisplayControl { Dock = DockStyle.Fill };
                     host.Controls.Add(preview);
+                    // The preview paints only when asked: each frame of the manager repaints it.
+                    manager.displayUpdate += delegate { preview.Invalidate(); };
                     host.Shown += delegate { preview.Init(manager, grid); manager.Start(true); };
                     Application.Run(host);
                     return 0;

@@ -202,9 +202,23 @@ namespace LorvoDex.Tests
                     Assert.Equal(0, main.Invoke(null, new object[] { new[] { "LibraryViewer" } }));
                     script.On<FontEditorForm>(f => f.Close());
                     Assert.Equal(0, main.Invoke(null, new object[] { new[] { "FontEditorForm" } }));
-                    // the LED preview's right-click menu opens the colour-effect editor and the wiring editor
+                    // the LED preview shows its red background on the screen from the start; its right-click
+                    // menu opens the colour-effect editor and the wiring editor
+                    Func<Form, bool> red = f =>
+                    {
+                        using (Bitmap shot = new Bitmap(f.ClientSize.Width, f.ClientSize.Height))
+                        {
+                            using (Graphics g = Graphics.FromImage(shot))
+                                g.CopyFromScreen(f.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+                            int lit = 0;
+                            for (int x = 0; x < shot.Width; x += 4)
+                                for (int y = 0; y < shot.Height; y += 4)
+                                    if (shot.GetPixel(x, y).R > 200 && shot.GetPixel(x, y).G < 60) lit++;
+                            return lit > shot.Width * shot.Height / 64;
+                        }
+                    };
                     Func<Form, ToolStripMenuItem> menu = f => (ToolStripMenuItem)FormScript.Field(FormScript.Find<LEDDisplayControl>(f, c => true), "backgroundColourToolStripMenuItem");
-                    script.On<Form>(f => menu(f).PerformClick(), f => f.Text == "LED Preview")
+                    script.On<Form>(f => menu(f).PerformClick(), f => f.Text == "LED Preview" && red(f))
                         .On<ColourEffectForm>(f => f.Close())
                         .On<Form>(f => ((ToolStripMenuItem)FormScript.Field(FormScript.Find<LEDDisplayControl>(f, c => true), "wiringToolStripMenuItem")).PerformClick(), f => f.Text == "LED Preview")
                         .On<WireForm>(f => f.Close())
