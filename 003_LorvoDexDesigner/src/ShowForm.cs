@@ -381,17 +381,22 @@ namespace LorvoDex.Designer
             InsertEvents(SelectedEntries(), start, duration, action);
         }
 
-        private void SelectedSpan(out int start, out int duration)
+        /// <summary>
+        /// The swept span (true), or with nothing swept 500 ms at the cursor (false).
+        /// </summary>
+        private bool SelectedSpan(out int start, out int duration)
         {
             if (activeGrid.SelStartMs >= 0 && activeGrid.SelEndMs > activeGrid.SelStartMs)
             {
                 start = activeGrid.SelStartMs;
                 duration = activeGrid.SelEndMs - activeGrid.SelStartMs;
+                return true;
             }
             else
             {
                 start = activeGrid.CursorMs;
                 duration = 500;
+                return false;
             }
         }
 
@@ -447,20 +452,20 @@ namespace LorvoDex.Designer
         /// <summary>
         /// Adds an animation of the action's kind over the selected span of the selected item, in
         /// the current colour (or a copy of the given one), and builds its events in the background.
+        /// Cancel in the editor that opens after a new one adds nothing (null).
         /// </summary>
         public Animation AddAnimation(Animation template, InsertingAction action)
         {
             IGridDisplay item = template != null ? template.Owner : SelectedItem();
             if (item == null || show.GetRow(item.Name) == null) return null;
             int start, duration;
-            SelectedSpan(out start, out duration);
-            if (duration < 1000) duration = 2000;
+            if (!SelectedSpan(out start, out duration)) duration = 2000;
             Animation anim = template;
             if (anim == null)
             {
                 switch (action)
                 {
-                    case InsertingAction.CYCLE: anim = new Animation_CYCLE(item, start, duration, new List<Color> { CurrentColour, Color.Black }); break;
+                    case InsertingAction.CYCLE: anim = new Animation_CYCLE(item, start, duration, CurrentColour); break;
                     case InsertingAction.ANIMATION_2D: anim = new Animation2D(item, start, duration); break;
                     case InsertingAction.PATTERN: anim = new AnimationPattern(item, start, duration); break;
                     case InsertingAction.FRAME: anim = new FrameAnimation(item, start, duration); break;
@@ -471,9 +476,11 @@ namespace LorvoDex.Designer
                     case InsertingAction.TRANSITION: anim = new Animation_Transition(item); break;
                     default: anim = new Animation_ON(item, start, duration, CurrentColour); break;
                 }
+                // (one made without a span, e.g. Morse Code, is placed on the selected span as
+                // those made with it are, whatever user events the item's rows hold there)
                 if (anim.StartTime != start || anim.Duration != duration)
                 {
-                    anim.StartTime = start;
+                    anim.ChangeStartTime(start, false);
                     anim.Duration = duration;
                 }
                 if (anim.Colours == null || anim.Colours.Count == 0)
@@ -482,13 +489,17 @@ namespace LorvoDex.Designer
             control.Execute(new AddAnimation_Cmd(show, item.Name, anim), null);
             BackgroundBuilder.AddItemForRebuild(anim);
             InvalidateGrids();
-            if (template == null) EditObject(anim);
+            if (template == null && EditObject(anim) != DialogResult.OK)
+            {
+                DiscardInsert();
+                return null;
+            }
             return anim;
         }
 
         /// <summary>
         /// Adds the pixel effect named by tag, in a layer of its own, over the selected span of
-        /// the selected pixel item or aux row.
+        /// the selected pixel item or aux row; Cancel in its editor adds nothing.
         /// </summary>
         public void doInsertPixelEffect(string tag)
         {
@@ -496,8 +507,7 @@ namespace LorvoDex.Designer
             IGridRow row = item as IGridRow ?? SelectedEntries().Select(e => e.Row).FirstOrDefault();
             if (row == null) return;
             int start, duration;
-            SelectedSpan(out start, out duration);
-            if (duration < 1000) duration = 2000;
+            if (!SelectedSpan(out start, out duration)) duration = 2000;
             if (row is PixelItem)
             {
                 AnimationPixelEffect anim = new AnimationPixelEffect((PixelItem)row, start, duration);
@@ -508,15 +518,28 @@ namespace LorvoDex.Designer
                 layer.Add((IGridObject)effect);
                 control.Execute(new AddAnimation_Cmd(show, row.Name, anim), null);
                 BackgroundBuilder.AddItemForRebuild(anim);
-                EditObject(anim);
+                if (EditObject(anim) != DialogResult.OK)
+                    DiscardInsert();
             }
             else
             {
                 IPlayPixelEffect effect = PixelUtilities.PixelEffectFactory(tag, row, start, duration);
                 if (effect == null) return;
                 control.Execute(new AddEvent_Cmd(row, (IGridObject)effect), null);
-                EditObject((IGridObject)effect);
+                if (EditObject((IGridObject)effect) != DialogResult.OK)
+                    DiscardInsert();
             }
+            InvalidateGrids();
+        }
+
+        /// <summary>
+        /// Cancel in the editor opened after an insert: the insert is undone and left on neither
+        /// stack, once the background build of the new animation is done.
+        /// </summary>
+        private void DiscardInsert()
+        {
+            BackgroundBuilder.WaitForRebuild(false);
+            control.Discard();
             InvalidateGrids();
         }
 

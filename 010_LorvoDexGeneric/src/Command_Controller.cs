@@ -81,6 +81,15 @@ namespace LorvoDex.Generic
             }
         }
 
+        /// <summary>
+        /// Undoes the last command and drops it: it goes on no redo stack.
+        /// </summary>
+        public void Discard()
+        {
+            if (undoStack.Count() > 0)
+                undoStack.Pop().Undo();
+        }
+
         public bool CanUndo() { return undoStack.Count() > 0; }
         public bool CanRedo() { return redoStack.Count() > 0; }
 
