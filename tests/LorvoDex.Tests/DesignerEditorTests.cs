@@ -427,7 +427,7 @@ namespace LorvoDex.Tests
                 FormScript.Mouse(g, "MouseUp", new Point((int)g.XOf(7000), yOf(face)));
                 using (var script = new FormScript(30))
                 {
-                    script.On<LipSyncPropertiesForm>(f => f.Close());
+                    script.On<LipSyncPropertiesForm>(f => { FormScript.Find<Control>(f, "tbText").Text = "OH"; FormScript.Find<Button>(f, "bnOk").PerformClick(); });
                     Assert.IsType<AnimationLipSync>(form.AddAnimation(null, ShowForm.InsertingAction.LIPSYNC));
                 }
             }
