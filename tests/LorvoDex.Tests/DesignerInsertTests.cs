@@ -44,10 +44,12 @@ namespace LorvoDex.Tests
             }
             show.Add(new PixelItem(show, "Grid", new List<RGB_Controller> { new RGB_Controller("1", 9, "Net 1") }, PixelLayout.GRID, null, 3, 3));
             show.Save(null);
-            // (the pattern library in place, as the installer puts it)
+            // (the pattern library in place, as the installer puts it; it is read once a process,
+            // and another test may have read it before it was there)
             string library = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LorvoDex");
             Directory.CreateDirectory(library);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RGBPatternsLibrary.dat"), Path.Combine(library, "RGBPatternsLibrary.dat"), true);
+            typeof(LorvoDex.RGB.PatternLibrary).GetField("patterns", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             Assert.True((bool)D.Call(main, "LoadShow", show.Filename, false));
             return D.Active(main);
         }
@@ -123,7 +125,7 @@ namespace LorvoDex.Tests
                 foreach (Animation anim in star.animation.Values)
                 {
                     var events = star.GetRows().SelectMany(r => r.GetObjectsAt(anim.StartTime - 500, anim.EndTime + 500, true, false)).ToList();
-                    Assert.NotEmpty(events);
+                    Assert.True(events.Count > 0, anim + " built nothing");
                     Assert.All(events, e => Assert.True(e.StartTime >= anim.StartTime && e.StartTime + e.Duration <= anim.EndTime, anim + ": " + e.StartTime + "+" + e.Duration));
                 }
             }
