@@ -163,7 +163,8 @@ namespace LorvoDex.Tests
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             MainForm main = null;
-            Assert.True(PumpUntil(() => (main = Application.OpenForms.OfType<MainForm>().FirstOrDefault(f => f.Visible)) != null, 30000));
+            // (the designer's thread opens and closes forms meanwhile: a look that meets a change looks again)
+            Assert.True(PumpUntil(() => { try { return (main = Application.OpenForms.OfType<MainForm>().FirstOrDefault(f => f.Visible)) != null; } catch (InvalidOperationException) { return false; } }, 30000));
             try
             {
                 var status = Field<DevComponents.DotNetBar.LabelItem>(main, "lbStatusLicenceType");
