@@ -67,9 +67,7 @@ namespace LorvoDex.Designer
                 AnimationPatternControl editor = new AnimationPatternControl();
                 editor.commandController = control;
                 editor.Initialise(obj);
-                result = ShowEditorControl(editor, "Pattern Animation");
-                if (result == DialogResult.OK)
-                    editor.Save();
+                result = ShowEditorControl(editor, "Pattern Animation", editor.Save);
             }
             else if (obj is FrameAnimation && ((FrameAnimation)obj).Owner is PixelItem)
             {
@@ -168,9 +166,10 @@ namespace LorvoDex.Designer
         }
 
         /// <summary>
-        /// An editor control in a dialog of its own with OK and Cancel.
+        /// An editor control in a dialog of its own with OK and Cancel; OK runs save, if given,
+        /// and the dialog stays open, with what was chosen, when save refuses.
         /// </summary>
-        private DialogResult ShowEditorControl(Control editor, string title)
+        private DialogResult ShowEditorControl(Control editor, string title, Func<bool> save = null)
         {
             using (Form host = new Form())
             {
@@ -188,6 +187,8 @@ namespace LorvoDex.Designer
                 host.Text = title;
                 host.StartPosition = FormStartPosition.CenterParent;
                 host.ShowInTaskbar = false;
+                if (save != null)
+                    host.FormClosing += (s, e) => e.Cancel = host.DialogResult == DialogResult.OK && !save();
                 return host.ShowDialog(this);
             }
         }

@@ -133,6 +133,45 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void APatternStartTheEditorRefusesKeepsItsDialogOpenWithWhatWasChosen()
+        {
+            MainForm main = D.Start();
+            try
+            {
+                ShowForm form = Open(main, "White");
+                var star = (DisplayItem)form.show.GetRow("Star");
+                D.Sweep(form, "Star", 6250, 8250);
+                object picked = null;
+                Action<Form> ok = f => FormScript.Find<Button>(f, b => b.DialogResult == DialogResult.OK).PerformClick();
+                using (var script = new FormScript(60))
+                {
+                    // a pattern, speed and position chosen, Start "abc": the message, and the
+                    // dialog stays open with them; a valid start then applies them
+                    script.OnTitle("Pattern Animation", f =>
+                    {
+                        var patterns = FormScript.Find<ComboBox>(f, "cbPatterns");
+                        picked = patterns.SelectedItem = patterns.Items[patterns.Items.Count - 1];
+                        FormScript.Find<TrackBar>(f, "trbSpeed").Value = 120;
+                        FormScript.Find<ComboBox>(f, "cbPosition").Text = "Right";
+                        FormScript.Find<TextBox>(f, "tbStartTime").Text = "abc";
+                        ok(f);
+                    }).Answer("Invalid Format", "OK").OnTitle("Pattern Animation", f =>
+                    {
+                        Assert.Equal(new object[] { picked, 120, "Right" }, new object[] { FormScript.Find<ComboBox>(f, "cbPatterns").SelectedItem, FormScript.Find<TrackBar>(f, "trbSpeed").Value, FormScript.Find<ComboBox>(f, "cbPosition").Text });
+                        FormScript.Find<TextBox>(f, "tbStartTime").Text = "00:06.50";
+                        ok(f);
+                    });
+                    D.Call(main, "bnEffect_Click", D.Field<ButtonItem>(main, "bnPattern"), EventArgs.Empty);
+                }
+                BackgroundBuilder.WaitForRebuild(false);
+                var anim = (AnimationPattern)star.animation.Values.Single();
+                Assert.Equal(new object[] { picked, 120, LorvoDex.RGB.EffectPosition.Right, 6500 }, new object[] { anim.Pattern, (int)anim.effectSpeed, anim.Position, anim.StartTime });
+                Assert.NotEmpty(star.GetRows().SelectMany(Built));
+            }
+            finally { D.Close(main); }
+        }
+
+        [Fact]
         public void AnAnimationMadeWithoutASpanIsPlacedOnASweptSpanBusyWithUserEvents()
         {
             MainForm main = D.Start();

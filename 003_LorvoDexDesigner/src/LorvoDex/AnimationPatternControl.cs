@@ -145,28 +145,30 @@ namespace LorvoDex
 
             }
 
-            // One transaction holds every property change made by this save, so a single undo
-            // reverts the whole edit.
-            int transactionID = this.commandController.BeginTransaction();
             // The third field is hundredths of a second, so it is scaled by 10. For example
             // "01:23.45" becomes 1 min 23 s 450 ms, which is 83,450 ms.
             var time2 = new TimeSpan(0, 0, m, s, ms * 10);
 
 
             int newStartTime = (int)time2.TotalMilliseconds;
-            if (this.obj.StartTime != newStartTime)
-            {
 
-                this.commandController.Execute(new PropertyChange_Cmd(this.obj, "StartTime", newStartTime, this.obj.StartTime), transactionID);
-                hasChanged = true;
-            }
-
+            // (both times are read before anything is applied, so a refused one applies nothing)
             parts = this.tbDuration.Text.Split(new char[] { ':', '.' });
             if (parts.Length != 3 || !int.TryParse(parts[0], out m) || !int.TryParse(parts[1], out s) || !int.TryParse(parts[2], out ms))
             {
                 MessageBoxEx.Show("Invalid Duration. Format is mm:ss.ms",
                                 "Invalid Format", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
+            }
+
+            // One transaction holds every property change made by this save, so a single undo
+            // reverts the whole edit.
+            int transactionID = this.commandController.BeginTransaction();
+            if (this.obj.StartTime != newStartTime)
+            {
+
+                this.commandController.Execute(new PropertyChange_Cmd(this.obj, "StartTime", newStartTime, this.obj.StartTime), transactionID);
+                hasChanged = true;
             }
 
             time2 = new TimeSpan(0, 0, m, s, ms * 10);
