@@ -412,6 +412,38 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void AClipOnAnAuxRowScrolledPastTheRowHeadersStaysInTheTimeAreaWithItsName()
+        {
+            string dir = TempDir();
+            var show = TwoSegmentShow(dir, 1);
+            show.Duration = 20000;
+            var aux = new AuxChannel { Name = "Aux 1" };
+            show.Add(aux);
+            aux.Add((IGridObject)LorvoDex.Show.PixelEffects.PixelUtilities.PixelEffectFactory("ClipMaster", aux, 8000, 1900));
+            show.Save(null);
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", show.Filename, false));
+                MyGrid grid = Grid(Active(main), "bottomGrid");
+                // scrolled so that the clip starts 10 pixels left of the time area
+                var bar = Field<HScrollBar>(grid, "hScroll");
+                bar.Value = 810;
+                Call(bar, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 810));
+                int top = grid.TimelineHeight + (grid.Rows.FindIndex(r => r.Row.Name == "Aux 1") - grid.TopRow) * grid.RowHeight;
+                using (var bmp = new Bitmap(grid.Width, grid.Height))
+                {
+                    grid.DrawToBitmap(bmp, new Rectangle(Point.Empty, grid.Size));
+                    Assert.DoesNotContain(Enumerable.Range(0, grid.HeaderWidth), x => bmp.GetPixel(x, top + grid.RowHeight / 2).ToArgb() == Color.Purple.ToArgb());
+                    Assert.Equal(Color.Purple.ToArgb(), bmp.GetPixel(grid.HeaderWidth, top + grid.RowHeight / 2).ToArgb());
+                    // its name, white, in its box
+                    Assert.Contains(Enumerable.Range(grid.HeaderWidth, 180), x => Enumerable.Range(top + 1, grid.RowHeight - 2).Any(y => bmp.GetPixel(x, y).GetBrightness() > 0.9f));
+                }
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
         public void ADisplayItemAddedFromTheRibbonShowsOnTheGridAndGoesOnUndo()
         {
             string dir = TempDir();
