@@ -224,7 +224,7 @@ namespace LorvoDex.Designer
                 int width = (int)(pair.Item2.DurationMs / pair.Item2.MsPerPixel);
                 pair.Item1.Dock = DockStyle.None;
                 pair.Item1.Top = 0;
-                pair.Item1.Parent.SetBounds(pair.Item2.HeaderWidth, 0, pair.Item2.Parent.ClientSize.Width - pair.Item2.HeaderWidth, pair.Item1.Height);
+                pair.Item1.Parent.SetBounds(pair.Item2.HeaderWidth, 0, pair.Item2.BodyWidth, pair.Item1.Height);
                 pair.Item1.Init(0, width, 0, pair.Item2.DurationMs, waveData, waveSampleRate, 1000);
             }
             ScrollWaves();

@@ -583,6 +583,7 @@ namespace LorvoDex.Tests
             }
             var show = TwoSegmentShow(dir, 1);
             show.MediaFile = "tone.wav";
+            show.Duration = 20000; // longer than the visible span
             show.Save(null);
             MainForm main = Start();
             try
@@ -602,11 +603,12 @@ namespace LorvoDex.Tests
                     Assert.Contains(Enumerable.Range(0, Math.Min(bmp.Width, 400)), x => bmp.GetPixel(x, bmp.Height / 2).ToArgb() == Color.Lime.ToArgb());
                 }
                 // on screen above its grid's time area (not behind the grid), and scrolled with the
-                // grid's scroll bar within that area (not over the strip above the row headers)
+                // grid's scroll bar within that area (not over the strip above the row headers, nor
+                // over the grid's vertical scroll bar)
                 MyGrid grid = Grid(form, "bottomGrid");
                 int timeLeft = grid.RectangleToScreen(grid.ClientRectangle).Left + grid.HeaderWidth;
                 Func<Rectangle> shown = () => Rectangle.Intersect(wave.RectangleToScreen(wave.ClientRectangle), wave.Parent.RectangleToScreen(wave.Parent.ClientRectangle));
-                Assert.True(shown().Left == timeLeft && shown().Bottom <= grid.RectangleToScreen(grid.ClientRectangle).Top, shown() + " / " + grid.Bounds);
+                Assert.True(shown().Left == timeLeft && shown().Right == timeLeft + grid.BodyWidth && shown().Bottom <= grid.RectangleToScreen(grid.ClientRectangle).Top, shown() + " / " + grid.Bounds);
                 var bar = Field<HScrollBar>(grid, "hScroll");
                 bar.Value = 100;
                 Call(bar, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 100));
