@@ -412,6 +412,38 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void AClipOnAnAuxRowScrolledPastTheRowHeadersStaysInTheTimeAreaWithItsName()
+        {
+            string dir = TempDir();
+            var show = TwoSegmentShow(dir, 1);
+            show.Duration = 20000;
+            var aux = new AuxChannel { Name = "Aux 1" };
+            show.Add(aux);
+            aux.Add((IGridObject)LorvoDex.Show.PixelEffects.PixelUtilities.PixelEffectFactory("ClipMaster", aux, 8000, 1900));
+            show.Save(null);
+            MainForm main = Start();
+            try
+            {
+                Assert.True((bool)Call(main, "LoadShow", show.Filename, false));
+                MyGrid grid = Grid(Active(main), "bottomGrid");
+                // scrolled so that the clip starts 10 pixels left of the time area
+                var bar = Field<HScrollBar>(grid, "hScroll");
+                bar.Value = 810;
+                Call(bar, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 810));
+                int top = grid.TimelineHeight + (grid.Rows.FindIndex(r => r.Row.Name == "Aux 1") - grid.TopRow) * grid.RowHeight;
+                using (var bmp = new Bitmap(grid.Width, grid.Height))
+                {
+                    grid.DrawToBitmap(bmp, new Rectangle(Point.Empty, grid.Size));
+                    Assert.DoesNotContain(Enumerable.Range(0, grid.HeaderWidth), x => bmp.GetPixel(x, top + grid.RowHeight / 2).ToArgb() == Color.Purple.ToArgb());
+                    Assert.Equal(Color.Purple.ToArgb(), bmp.GetPixel(grid.HeaderWidth, top + grid.RowHeight / 2).ToArgb());
+                    // its name, white, in its box
+                    Assert.Contains(Enumerable.Range(grid.HeaderWidth, 180), x => Enumerable.Range(top + 1, grid.RowHeight - 2).Any(y => bmp.GetPixel(x, y).GetBrightness() > 0.9f));
+                }
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
         public void ADisplayItemAddedFromTheRibbonShowsOnTheGridAndGoesOnUndo()
         {
             string dir = TempDir();
@@ -551,6 +583,7 @@ namespace LorvoDex.Tests
             }
             var show = TwoSegmentShow(dir, 1);
             show.MediaFile = "tone.wav";
+            show.Duration = 20000; // longer than the visible span
             show.Save(null);
             MainForm main = Start();
             try
@@ -570,11 +603,12 @@ namespace LorvoDex.Tests
                     Assert.Contains(Enumerable.Range(0, Math.Min(bmp.Width, 400)), x => bmp.GetPixel(x, bmp.Height / 2).ToArgb() == Color.Lime.ToArgb());
                 }
                 // on screen above its grid's time area (not behind the grid), and scrolled with the
-                // grid's scroll bar within that area (not over the strip above the row headers)
+                // grid's scroll bar within that area (not over the strip above the row headers, nor
+                // over the grid's vertical scroll bar)
                 MyGrid grid = Grid(form, "bottomGrid");
                 int timeLeft = grid.RectangleToScreen(grid.ClientRectangle).Left + grid.HeaderWidth;
                 Func<Rectangle> shown = () => Rectangle.Intersect(wave.RectangleToScreen(wave.ClientRectangle), wave.Parent.RectangleToScreen(wave.Parent.ClientRectangle));
-                Assert.True(shown().Left == timeLeft && shown().Bottom <= grid.RectangleToScreen(grid.ClientRectangle).Top, shown() + " / " + grid.Bounds);
+                Assert.True(shown().Left == timeLeft && shown().Right == timeLeft + grid.BodyWidth && shown().Bottom <= grid.RectangleToScreen(grid.ClientRectangle).Top, shown() + " / " + grid.Bounds);
                 var bar = Field<HScrollBar>(grid, "hScroll");
                 bar.Value = 100;
                 Call(bar, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 100));
