@@ -685,7 +685,13 @@ namespace LorvoDex.Designer
             int trans = control.BeginTransaction();
             // Moving right, the last one goes first so none runs into the next selected one.
             foreach (IGridObject o in amount > 0 ? objects.OrderByDescending(x => x.StartTime) : objects.OrderBy(x => x.StartTime))
-                control.Execute(new MoveGridObject_Cmd(o, amount), trans);
+            {
+                // a move the object refuses is recorded nowhere, so Undo and Redo stay as they were
+                int old = o.StartTime;
+                UserCommand cmd = new MoveGridObject_Cmd(o, amount);
+                cmd.Execute();
+                if (o.StartTime != old) control.Append(cmd, trans);
+            }
             Rebuild(objects);
         }
 
@@ -706,8 +712,10 @@ namespace LorvoDex.Designer
             int trans = control.BeginTransaction();
             foreach (IGridObject o in objects)
             {
-                if (o.Duration + amount > 0)
-                    control.Execute(new ResizeGridObject_Cmd(o, amount), trans);
+                int old = o.Duration;
+                UserCommand cmd = new ResizeGridObject_Cmd(o, amount);
+                if (old + amount > 0) cmd.Execute();
+                if (o.Duration != old) control.Append(cmd, trans);
             }
             Rebuild(objects);
         }

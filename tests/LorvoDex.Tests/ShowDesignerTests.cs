@@ -364,14 +364,20 @@ namespace LorvoDex.Tests
                 for (int i = 0; i < 3; i++)
                     Call(main, "increaseDurationToolStripMenuItem_Click", main, EventArgs.Empty);
                 Assert.Equal(1000, fade.Duration);
+                // the refused stretch and drag made no undo step
                 Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
-                Assert.Equal(1000, fade.Duration);
-                Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.Equal(900, fade.Duration);
                 Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
                 Assert.Equal(800, fade.Duration);
                 Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
-                Call(main, "undoToolStripMenuItem_Click", main, EventArgs.Empty);
                 Assert.Equal(5500, on.StartTime);
+                Assert.False(form.control.CanUndo());
+                // a refused drag leaves Redo as it was
+                drag(5700, 5700);
+                drag(5700, 6300);
+                Assert.False(form.control.CanUndo());
+                Call(main, "redoToolStripMenuItem_Click", main, EventArgs.Empty);
+                Assert.Equal(5800, on.StartTime);
             }
             finally { Close(main); }
         }
