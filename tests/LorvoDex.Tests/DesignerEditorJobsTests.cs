@@ -159,7 +159,7 @@ namespace LorvoDex.Tests
         /// 4 x 3 pixel item, OK with its dialog's defaults: the dialog shows the span's start, the
         /// effect lights inside the span only, and every one lights but for those that can't here
         /// (no file chosen, an empty clip, text and a kaleidoscope's tile taller than 3 pixels,
-        /// the shapes and speed the issue leaves); OK is one undoable step after the insert.
+        /// the shapes and speed the issue leaves); an OK that changes nothing adds no undo step.
         /// </summary>
         [Fact]
         public void RibbonPixelEffectsOnASpanAwayFromZeroLightThereAndNowhereElse()
@@ -196,11 +196,12 @@ namespace LorvoDex.Tests
                     var lit = Lit(item);
                     if (effect.StartTime != 6000 || shown != "00:06.00" || lit.Any(e => e.StartTime < 6000 || e.StartTime + e.Duration > 8000) || unlit.Contains(tag) == lit.Any())
                         wrong.Add(tag + ": start " + effect.StartTime + ", dialog " + shown + ", lit at " + string.Join(" ", lit.Select(e => e.StartTime).Distinct().Take(5)));
-                    // (undone: the dialog's OK as one step, the insert as another)
+                    // (undone: the insert in one step; the dialog's OK is another only where it
+                    // writes a value the new effect lacked, the beads and font it shows)
                     int steps = 0;
                     for (; form.control.CanUndo(); steps++)
                         form.control.Undo();
-                    if (steps != (tag == "ClipMaster" ? 1 : 2) || item.animation.Count > 0 || Lit(item).Count > 0)
+                    if (steps != (new[] { "Kaleidoscope", "StaticText", "CountdownEffect" }.Contains(tag) ? 2 : 1) || item.animation.Count > 0 || Lit(item).Count > 0)
                         wrong.Add(tag + ": " + steps + " undo steps");
                 }
             }

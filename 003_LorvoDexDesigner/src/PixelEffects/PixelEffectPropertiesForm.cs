@@ -305,12 +305,12 @@ namespace LorvoDex.Designer.PixelEffects
                 {
                     // Interface-typed properties are skipped unless their name starts with
                     // "Transition". A command is created only when the clone's value differs from
-                    // the original's by object.Equals.
+                    // the original's by content, so an OK that changes nothing adds no undo step.
                     if (!prop.PropertyType.IsInterface || prop.Name.StartsWith("Transition"))
                     {
                         object oldValue = prop.GetValue(origPixelEffect, null);
                         object newValue = prop.GetValue(pixelEffect, null);
-                        if (!object.Equals(oldValue, newValue))
+                        if (!object.Equals(Content(oldValue), Content(newValue)))
                         {
                             var cmd = new PropertyChange_Cmd(origPixelEffect, prop.Name, newValue, oldValue);
                             cmd_controller.Execute(cmd, cmdId);
@@ -323,6 +323,26 @@ namespace LorvoDex.Designer.PixelEffects
         }
 
         #region Private Methods
+
+        /// <summary>
+        /// A property's value as compared on OK: a value type as itself; a list, an array or a
+        /// font in the effect's own text form; a settings set, a mask and a transition by what
+        /// they hold. A missing text is empty and a missing mask is one of style NONE.
+        /// </summary>
+        private object Content(object value)
+        {
+            if (value is ValueType)
+                return value;
+            Mask mask = value as Mask;
+            ITransition transition = value as ITransition;
+            if (mask != null)
+                value = mask.Style == Mask.MaskStyle.NONE ? null : mask.Style + "," + mask.CustomMaskFilename;
+            else if (transition != null)
+                value = string.Join(",", transition.InDuration, transition.InStyle, transition.OutDuration, transition.OutStyle, transition.StepOnBeat, transition.StepsIn, transition.StepsOut);
+            else if (value is Dictionary<string, string>)
+                value = string.Join("\n", ((Dictionary<string, string>)value).OrderBy(kv => kv.Key).Select(kv => kv.Key + "=" + kv.Value));
+            return ((BasePixelEffect)pixelEffect).SerializeObject(value) ?? "";
+        }
 
         /// <summary>
         /// Only public instance properties declared on the concrete type are read; inherited ones
