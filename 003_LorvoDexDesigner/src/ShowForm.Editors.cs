@@ -27,9 +27,10 @@ namespace LorvoDex.Designer
         /// their forms, pattern and frame animations in their editor controls, an animated image
         /// through the image library picker, an aux event's video or photo in a file dialog, and
         /// the other animations (whose settings carry Category/Description attributes) in a property grid.
-        /// OK marks the show modified and repaints the grids.
+        /// OK marks the show modified and repaints the grids. Of an insert (not built before OK)
+        /// nothing is built on Cancel.
         /// </summary>
-        public DialogResult EditObject(IGridObject obj)
+        public DialogResult EditObject(IGridObject obj, bool insert = false)
         {
             DialogResult result = DialogResult.None;
             if (obj is AnimationPixelEffect)
@@ -128,7 +129,8 @@ namespace LorvoDex.Designer
                 {
                     // (a duration put back leaves the generated events to be built again)
                     Enumerable.Reverse(changes).ToList().ForEach(c => c.Undo());
-                    BackgroundBuilder.AddItemForRebuild((Animation)obj);
+                    if (!insert)
+                        BackgroundBuilder.AddItemForRebuild((Animation)obj);
                 }
             }
             else if (obj is AuxEvent)

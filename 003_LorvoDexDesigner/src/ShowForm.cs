@@ -453,8 +453,8 @@ namespace LorvoDex.Designer
 
         /// <summary>
         /// Adds an animation of the action's kind over the selected span of the selected item, in
-        /// the current colour (or a copy of the given one), and builds its events in the background.
-        /// Cancel in the editor that opens after a new one adds nothing (null).
+        /// the current colour (or a copy of the given one), and builds its events in the background:
+        /// a new one only after OK in the editor that opens, so Cancel there adds and removes nothing (null).
         /// </summary>
         public Animation AddAnimation(Animation template, InsertingAction action)
         {
@@ -489,11 +489,12 @@ namespace LorvoDex.Designer
                     anim.Colours = action == InsertingAction.TRANSITION ? new List<Color> { CurrentColour, Color.Black } : new List<Color> { CurrentColour };
             }
             control.Execute(new AddAnimation_Cmd(show, item.Name, anim), null);
-            BackgroundBuilder.AddItemForRebuild(anim);
+            if (template != null)
+                BackgroundBuilder.AddItemForRebuild(anim);
             InvalidateGrids();
-            if (template == null && EditObject(anim) != DialogResult.OK)
+            if (template == null && EditObject(anim, true) != DialogResult.OK)
             {
-                DiscardInsert();
+                DiscardInsert(anim);
                 return null;
             }
             return anim;
@@ -519,9 +520,8 @@ namespace LorvoDex.Designer
                 if (effect == null) return;
                 layer.Add((IGridObject)effect);
                 control.Execute(new AddAnimation_Cmd(show, row.Name, anim), null);
-                BackgroundBuilder.AddItemForRebuild(anim);
                 if (EditObject(anim) != DialogResult.OK)
-                    DiscardInsert();
+                    DiscardInsert(anim);
             }
             else
             {
@@ -535,13 +535,16 @@ namespace LorvoDex.Designer
         }
 
         /// <summary>
-        /// Cancel in the editor opened after an insert: the insert is undone and left on neither
-        /// stack, once the background build of the new animation is done.
+        /// Cancel in the editor opened after an insert (never built): the insert is undone and left
+        /// on neither stack, once any background build under way is done. Removing an animation
+        /// clears every event of its item over its span, so the events that were there are put back.
         /// </summary>
-        private void DiscardInsert()
+        private void DiscardInsert(Animation anim = null)
         {
             BackgroundBuilder.WaitForRebuild(false);
+            List<IGridObject> kept = anim == null ? new List<IGridObject>() : anim.Owner.GetRows().SelectMany(r => r.GetObjectsAt(anim.StartTime, anim.EndTime, true, false)).ToList();
             control.Discard();
+            kept.Where(o => !o.ParentRow.GetObjectsAt(anim.StartTime, anim.EndTime, true, false).Contains(o)).ToList().ForEach(o => o.ParentRow.Add(o));
             InvalidateGrids();
         }
 

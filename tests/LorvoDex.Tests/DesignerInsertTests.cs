@@ -133,6 +133,34 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void ACycleCancelledOnASpanHoldingUserEventsLeavesThem()
+        {
+            MainForm main = D.Start();
+            try
+            {
+                ShowForm form = Open(main, "White");
+                var tree = (DisplayItem)form.show.GetRow("Tree");
+                var grid = (PixelItem)form.show.GetRow("Grid");
+                Segment left = tree.GetSegment("Left"), right = tree.GetSegment("Right");
+                left.Add(new EventOn(left, 10000, 500, 255, Color.White));
+                left.Add(new EventFade(left, 11000, 800, 0, 255, Color.White));
+                right.Add(new EventFade(right, 10250, 500, 255, 0, Color.White));
+                right.Add(new EventOn(right, 11250, 500, 255, Color.White));
+                grid.Pixels[4].Add(new EventOn(grid.Pixels[4], 10500, 1000, 255, Color.White));
+                Func<string> events = () => string.Join(" ", tree.GetRows().Concat(grid.GetRows()).SelectMany(r => r.GetObjectsAt(0, float.MaxValue, true, false).OrderBy(e => e.StartTime)).Select(e => e.StartTime + "+" + e.Duration));
+                string before = events();
+                // Cancel (of a Cycle also after a setting was changed in the editor): the events stay
+                Insert(main, "Tree", 10000, 12000, "bnCycle", false, () => ((Animation_CYCLE)tree.animation.Values.Single()).NumberOfLoops = 2);
+                Insert(main, "Grid", 10000, 12000, "BouncingBall", false);
+                Assert.Equal(before, events());
+                Assert.Empty(tree.animation);
+                Assert.Empty(grid.animation);
+                Assert.False(form.control.CanUndo() || form.control.CanRedo());
+            }
+            finally { D.Close(main); }
+        }
+
+        [Fact]
         public void AnAnimationMadeWithoutASpanIsPlacedOnASweptSpanBusyWithUserEvents()
         {
             MainForm main = D.Start();
