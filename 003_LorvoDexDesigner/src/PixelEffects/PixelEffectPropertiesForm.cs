@@ -44,7 +44,10 @@ namespace LorvoDex.Designer.PixelEffects
             this.startTime = startTime;
             this.duration = duration;
             // Edits go to a clone. The original is only changed through commands on OK, so Cancel
-            // leaves it untouched.
+            // leaves it untouched. A new effect, not built yet, first takes its default set as
+            // its first build would, so an unchanged OK compares equal.
+            if (effect.DefaultSettings == null)
+                effect.LoadSettings(0);
             this.pixelEffect = effect.Clone() as IPixelEffect;
             this.pixelItem = pixelItem;
             this.InitPropertiesTab(startTime, duration);

@@ -11,6 +11,7 @@ namespace DevComponents.DotNetBar.Controls
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             TickStyle = TickStyle.None;
             AutoSize = false;
+            Maximum = 100;  // (a range the callers that set none need: Mosaic's default size is 12)
         }
 
         public StyleSettings BackgroundStyle { get; } = new StyleSettings();
