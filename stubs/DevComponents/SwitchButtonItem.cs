@@ -1,5 +1,7 @@
-// Stand-in for DevComponents DevComponents.DotNetBar.SwitchButtonItem (UI library not served by any registry): an on/off item of a bar, a menu item checked on click.
+// Stand-in for DevComponents DevComponents.DotNetBar.SwitchButtonItem (UI library not served by any registry): an on/off item of a bar, a menu item checked on click that shows its state in its on or off colours.
 using System;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
@@ -33,6 +35,17 @@ namespace DevComponents.DotNetBar
             EventHandler handler = ValueChanged;
             if (handler != null)
                 handler(this, e);
+        }
+
+        // The item shows its state: its on or off colours, with its on or off text when set.
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Rectangle bounds = new Rectangle(Point.Empty, Size);
+            using (Brush back = new SolidBrush(Value ? OnBackColor : OffBackColor))
+                e.Graphics.FillRectangle(back, bounds);
+            string text = Value ? OnText : OffText;
+            TextRenderer.DrawText(e.Graphics, string.IsNullOrEmpty(text) ? Text : text, Font, bounds, Enabled ? (Value ? OnTextColor : OffTextColor) : SystemColors.GrayText,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         }
     }
 }

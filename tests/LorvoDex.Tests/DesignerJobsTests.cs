@@ -129,5 +129,37 @@ namespace LorvoDex.Tests
                 Call(main, "stopToolStripMenuItem_Click", main, EventArgs.Empty);
             });
         }
+
+        [Fact]
+        public void TheLightsSwitchShowsItsStateInItsColoursAndAClickAfterTheConfigurationEditorTogglesIt()
+        {
+            WithLightsOn(TwoSegmentShow(TempDir(), 4, "EthJobs", ControllerStandInProcess.Address + "#1"), main =>
+            {
+                var lights = Field<DevComponents.DotNetBar.SwitchButtonItem>(main, "rswControlLights");
+                ToolStrip bar = lights.Owner;
+                Func<int> shown = () =>
+                {
+                    using (var bmp = new Bitmap(bar.Width, bar.Height))
+                    {
+                        bar.DrawToBitmap(bmp, new Rectangle(Point.Empty, bar.Size));
+                        return bmp.GetPixel(lights.Bounds.X + 2, lights.Bounds.Y + 2).ToArgb();
+                    }
+                };
+                // on as set at start-up from the saved setting; the Configuration Editor closed enables the switch
+                Assert.Equal(lights.OnBackColor.ToArgb(), shown());
+                using (var script = new FormScript())
+                {
+                    script.On<ChannelCongif>(f => f.Close());
+                    Call(main, "channelConfigurationToolStripMenuItem_Click", main, EventArgs.Empty);
+                }
+                Point at = new Point(lights.Bounds.X + lights.Width / 2, lights.Bounds.Y + lights.Height / 2);
+                foreach (bool on in new[] { false, true })
+                {
+                    standIn.InNamespace(() => { foreach (string m in new[] { "MouseMove", "MouseDown", "MouseUp" }) FormScript.Mouse(bar, m, at); });
+                    Assert.Equal(on, lights.Value);
+                    Assert.Equal((on ? lights.OnBackColor : lights.OffBackColor).ToArgb(), shown());
+                }
+            });
+        }
     }
 }
