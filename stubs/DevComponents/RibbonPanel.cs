@@ -26,6 +26,11 @@ namespace DevComponents.DotNetBar
                 if (before.SequenceEqual(Controls.Cast<Control>().Select(c => c.Bounds)))
                     break;
             }
+            // (a group placed by its location rather than docked, as the clip editor's Exit Editor, is
+            // within the range too)
+            int right = Controls.Cast<Control>().Where(c => c.Visible && c.Dock == DockStyle.None).Select(c => c.Right - AutoScrollPosition.X).DefaultIfEmpty(0).Max();
+            if (AutoScrollMinSize.Width != right)
+                AutoScrollMinSize = new System.Drawing.Size(right, 0);
         }
     }
 }
