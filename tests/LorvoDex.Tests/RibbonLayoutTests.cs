@@ -68,5 +68,29 @@ namespace LorvoDex.Tests
             }
             finally { main.Close(); main.Dispose(); }
         }
+
+        /// <summary>
+        /// The clip editor, designed wider than this screen: it is shown within the screen and its
+        /// ribbon scrolls to the Exit Editor group (OK, Cancel), placed by its location.
+        /// </summary>
+        [Fact]
+        public void TheClipEditorsExitGroupCanBeScrolledIntoTheScreen()
+        {
+            var grid = new LorvoDex.Show.PixelItem(new LorvoDex.Show.Show(), "Grid", new List<LorvoDex.Pixel2D.RGB_Controller> { new LorvoDex.Pixel2D.RGB_Controller("1", 12, "NONE") }, LorvoDex.Generic.PixelLayout.GRID, null, 4, 3);
+            using (var editor = new Lorvodex.Clip.Editor.EditorForm(grid, new Lorvodex.Clip.ClipMaster(null, 40, 30, 2000)))
+            {
+                editor.Show();
+                Pump(200);
+                RibbonBar exit = (RibbonBar)FormScript.Field(editor, "ribbonBar4");
+                var panel = (RibbonPanel)exit.Parent;
+                panel.AutoScrollPosition = new Point(exit.Right - panel.AutoScrollPosition.X, 0);
+                Pump(50);
+                Rectangle seen = Rectangle.Intersect(Screen.FromControl(editor).WorkingArea, panel.RectangleToScreen(panel.ClientRectangle));
+                // (each button's middle is seen and can be clicked: anchored to no side, the group moves by half the
+                // height the panel's scroll bar takes)
+                Func<Rectangle, Point> middle = r => new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+                Assert.All(exit.Items.Cast<ToolStripItem>().Where(i => i.Available), i => Assert.True(seen.Contains(middle(exit.RectangleToScreen(i.Bounds))), i.Text + " at " + exit.RectangleToScreen(i.Bounds) + ", seen " + seen));
+            }
+        }
     }
 }
