@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -6,6 +8,7 @@ using System.Windows.Forms;
 using LorvoDex.Designer;
 using LorvoDex.Generic;
 using LorvoDex.Show;
+using LorvoDex.Show.PixelEffects;
 using Xunit;
 using D = LorvoDex.Tests.ShowDesignerTests;
 
@@ -23,6 +26,17 @@ namespace LorvoDex.Tests
         {
             var players = (VideoPlayer[])typeof(VideoPlayer).GetField("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             return players[0] == null ? null : D.Field<AxWMPLib.AxWindowsMediaPlayer>(players[0], "axWindowsMediaPlayer1");
+        }
+
+        /// <summary>The colour at the middle of screen 0's frame canvas while it shows; else null.</summary>
+        static Color? FrameColour()
+        {
+            var players = (VideoPlayer[])typeof(VideoPlayer).GetField("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var canvas = players[0] == null ? null : D.Field<Canvas>(players[0], "canvas1");
+            if (canvas == null || !players[0].Visible || !canvas.Visible || canvas.frame == null)
+                return null;
+            lock (canvas.frame)
+                return canvas.frame.GetPixel(canvas.frame.Width / 2, canvas.frame.Height / 2);
         }
 
         static bool Shows(string file)
@@ -117,6 +131,32 @@ namespace LorvoDex.Tests
                 D.Call(main, "playButton_Click", main, EventArgs.Empty);
                 Assert.True(Wait.Until(() => Shows(photo), 3000), "photo not shown on the next play");
                 D.Call(main, "stopButton_Click", main, EventArgs.Empty);
+            }
+            finally { D.Close(main); }
+        }
+
+        /// <summary>
+        /// A pixel effect drawn on an aux row plays on the row's screen through the designer's
+        /// play: frames in its colours within its span, the screen closed after it and on Stop.
+        /// </summary>
+        [Fact]
+        public void APixelEffectOnAnAuxRowShowsOnTheRowsScreenForItsSpanAndClosesAfterItAndOnStop()
+        {
+            MainForm main = D.Start();
+            try
+            {
+                ShowForm form = OpenShowWithAuxRow(main, Path.Combine(D.TempDir(), "aux.sho"));
+                IGridRow row = form.show.GetRow("Aux 1");
+                row.Add(new ColourGradient(row, 400, 1000) { Colours = new List<Color> { Color.Red, Color.Red } });
+                VideoPlayer.Stop(-1);
+                D.Call(main, "playButton_Click", main, EventArgs.Empty);
+                Assert.True(Wait.Until(() => FrameColour() == Color.FromArgb(255, 0, 0), 3000), "no frame of the effect");
+                Assert.True(Wait.Until(() => FrameColour() == null, 3000) && ShowForm.Player.isPlaying(), "screen not closed after the span");
+                Assert.True(Wait.Until(() => !ShowForm.Player.isPlaying(), 5000));
+                D.Call(main, "playButton_Click", main, EventArgs.Empty);
+                Assert.True(Wait.Until(() => FrameColour() == Color.FromArgb(255, 0, 0), 3000), "no frame on the next play");
+                D.Call(main, "stopButton_Click", main, EventArgs.Empty);
+                Assert.True(Wait.Until(() => FrameColour() == null, 1000), "screen not closed on Stop");
             }
             finally { D.Close(main); }
         }

@@ -148,9 +148,9 @@ namespace LorvoDex.Show
 
 		#region IPlay
 		// playing and stopped are used by the show player's event thread and by the thread that
-		// stops it; the lock on playing is never held while an event plays or stops (VideoPlayer
-		// runs on the UI thread, which may be the one calling Stopped).
-		private List<IAuxEvent> playing = new List<IAuxEvent>();
+		// stops it; the lock on playing is never held while an event or effect plays or stops
+		// (VideoPlayer runs on the UI thread, which may be the one calling Stopped).
+		private List<IGridObject> playing = new List<IGridObject>();
 		private bool stopped = false;
 
 		public void PlayInit(int startMs, bool checkForRebuilds)
@@ -163,51 +163,108 @@ namespace LorvoDex.Show
 		}
 
 		/// <summary>
-		/// An aux event plays while currentMs is within its span: it is started on the first call
-		/// inside the span and stopped on the first call past it. Stops go first, so an event
-		/// that follows another on the same screen is not stopped by it. After Stopped nothing
-		/// starts until the next PlayInit, and an event that started while Stopped ran is stopped.
+		/// An aux event, or a pixel effect or clip drawn on the row, plays while currentMs is
+		/// within its span: it is started on the first call inside the span and stopped on the
+		/// first call past it; a pixel effect gives the screen a frame at currentMs on each call.
+		/// Stops go first, so one that follows another on the same screen is not stopped by it.
+		/// After Stopped nothing starts until the next PlayInit, and an event that started while
+		/// Stopped ran is stopped.
 		/// </summary>
 		public void PlayEvents(int lastMs, int currentMs)
 		{
-			List<IGridObject> events = objects.Where(o => o is IAuxEvent).ToList(), stops, starts;
+			PlayEvents(currentMs, true);
+		}
+
+		private void PlayEvents(int currentMs, bool withEffects)
+		{
+			List<IGridObject> events = objects.Where(o => o is IAuxEvent || (withEffects && o is IPlayPixelEffect)).ToList(), stops, starts, frames;
 			lock (playing)
 			{
 				if (stopped)
 					return;
-				stops = events.Where(o => playing.Contains((IAuxEvent)o) && (currentMs < o.StartTime || currentMs >= o.StartTime + o.Duration)).ToList();
-				starts = events.Where(o => !playing.Contains((IAuxEvent)o) && currentMs >= o.StartTime && currentMs < o.StartTime + o.Duration).ToList();
-				stops.ForEach(o => playing.Remove((IAuxEvent)o));
-				starts.ForEach(o => playing.Add((IAuxEvent)o));
+				stops = events.Where(o => playing.Contains(o) && (currentMs < o.StartTime || currentMs >= o.StartTime + o.Duration)).ToList();
+				starts = events.Where(o => !playing.Contains(o) && currentMs >= o.StartTime && currentMs < o.StartTime + o.Duration).ToList();
+				stops.ForEach(o => playing.Remove(o));
+				starts.ForEach(o => playing.Add(o));
+				frames = playing.Where(o => o is IPlayPixelEffect).ToList();
 			}
-			stops.ForEach(o => ((IAuxEvent)o).StopEvent());
-			starts.ForEach(o => ((IAuxEvent)o).PlayEvent());
+			stops.ForEach(StopEvent);
+			starts.ForEach(o => StartEvent(o, currentMs));
+			frames.ForEach(o => ShowFrame((IPlayPixelEffect)o, currentMs));
 			lock (playing)
 			{
 				if (!stopped)
 					return;
 			}
-			starts.ForEach(o => ((IAuxEvent)o).StopEvent());
+			starts.Where(o => o is IAuxEvent).ToList().ForEach(StopEvent);
+			if (frames.Count > 0)
+				DisplayFrame(null);
+		}
+
+		private void StartEvent(IGridObject obj, int currentMs)
+		{
+			if (obj is IAuxEvent)
+				((IAuxEvent)obj).PlayEvent();
+			else
+				lock (obj)
+					((IPlayPixelEffect)obj).BeginEffect(new List<IPixelLayout> { this }, Width, Height, 50, false, true);
+		}
+
+		private void StopEvent(IGridObject obj)
+		{
+			if (obj is IAuxEvent)
+			{
+				((IAuxEvent)obj).StopEvent();
+				return;
+			}
+			lock (obj)
+				((IPlayPixelEffect)obj).EndEffect();
+			DisplayFrame(null);
 		}
 
 		/// <summary>
-		/// While exporting, VideoPlayer records the play and stop commands instead of showing.
+		/// The effect's frame at the show's time, drawn over black (a clip draws on a clear
+		/// background) at the screen's size.
+		/// </summary>
+		private void ShowFrame(IPlayPixelEffect effect, int currentMs)
+		{
+			using (Bitmap frame = new Bitmap(Width, Height))
+			{
+				lock (effect)
+				{
+					effect.PlayNextFrame(false, currentMs, true);
+					Bitmap bmp = effect.GetBitmap();
+					if (bmp == null)
+						return;
+					using (Graphics g = Graphics.FromImage(frame))
+					{
+						g.Clear(Color.Black);
+						g.DrawImage(bmp, new Rectangle(0, 0, Width, Height));
+					}
+				}
+				DisplayFrame(frame);
+			}
+		}
+
+		/// <summary>
+		/// While exporting, VideoPlayer records the play and stop commands of the aux events
+		/// instead of showing; pixel effects record no frames.
 		/// </summary>
 		public void ExportEvents(int lastMs, int currentMs)
 		{
-			PlayEvents(lastMs, currentMs);
+			PlayEvents(currentMs, false);
 		}
 
 		public void Stopped()
 		{
-			List<IAuxEvent> stops;
+			List<IGridObject> stops;
 			lock (playing)
 			{
 				stopped = true;
 				stops = playing.ToList();
 				playing.Clear();
 			}
-			stops.ForEach(e => e.StopEvent());
+			stops.ForEach(StopEvent);
 		}
 		#endregion
 
