@@ -19,6 +19,11 @@ namespace DevComponents.DotNetBar
         // no group, so the range holds them all whatever tab was shown before.
         protected override void OnLayout(LayoutEventArgs levent)
         {
+            // A group placed by its location keeps its place in the scrolled content: Mono centres a group anchored to
+            // no side in the display rectangle's width, yet measures its distance from that rectangle's right edge,
+            // which the scroll offset moves, so each layout after a scroll would push it right by half the offset (and
+            // the range taken from it after it).
+            var placed = Controls.Cast<Control>().Where(c => c.Dock == DockStyle.None && HorizontalScroll.Value > 0).Select(c => new { c, x = c.Left - AutoScrollPosition.X }).ToList();
             for (int pass = 0; pass < 5; pass++)
             {
                 var before = Controls.Cast<Control>().Select(c => c.Bounds).ToList();
@@ -26,6 +31,8 @@ namespace DevComponents.DotNetBar
                 if (before.SequenceEqual(Controls.Cast<Control>().Select(c => c.Bounds)))
                     break;
             }
+            foreach (var p in placed)
+                p.c.Left = p.x + AutoScrollPosition.X;
             // (a group placed by its location rather than docked, as the clip editor's Exit Editor, is
             // within the range too)
             int right = Controls.Cast<Control>().Where(c => c.Visible && c.Dock == DockStyle.None).Select(c => c.Right - AutoScrollPosition.X).DefaultIfEmpty(0).Max();

@@ -71,7 +71,8 @@ namespace LorvoDex.Tests
 
         /// <summary>
         /// The clip editor, designed wider than this screen: it is shown within the screen and its
-        /// ribbon scrolls to the Exit Editor group (OK, Cancel), placed by its location.
+        /// ribbon scrolls to the Exit Editor group (OK, Cancel), placed by its location, also after Move
+        /// is clicked with the ribbon scrolled (the ribbon lays out again) and after the editor is resized.
         /// </summary>
         [Fact]
         public void TheClipEditorsExitGroupCanBeScrolledIntoTheScreen()
@@ -83,13 +84,20 @@ namespace LorvoDex.Tests
                 Pump(200);
                 RibbonBar exit = (RibbonBar)FormScript.Field(editor, "ribbonBar4");
                 var panel = (RibbonPanel)exit.Parent;
-                panel.AutoScrollPosition = new Point(exit.Right - panel.AutoScrollPosition.X, 0);
-                Pump(50);
-                Rectangle seen = Rectangle.Intersect(Screen.FromControl(editor).WorkingArea, panel.RectangleToScreen(panel.ClientRectangle));
-                // (each button's middle is seen and can be clicked: anchored to no side, the group moves by half the
-                // height the panel's scroll bar takes)
-                Func<Rectangle, Point> middle = r => new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
-                Assert.All(exit.Items.Cast<ToolStripItem>().Where(i => i.Available), i => Assert.True(seen.Contains(middle(exit.RectangleToScreen(i.Bounds))), i.Text + " at " + exit.RectangleToScreen(i.Bounds) + ", seen " + seen));
+                ((ToolStripItem)FormScript.Field(editor, "btiAddRectangle")).PerformClick();
+                foreach (Action step in new Action[] { () => { }, ((ToolStripItem)FormScript.Field(editor, "btiMovement")).PerformClick, () => editor.Width -= 40, () => editor.Width -= 40 })
+                {
+                    step();
+                    Pump(50);
+                    // (the scroll thumb dragged as far right as it goes)
+                    panel.AutoScrollPosition = new Point(panel.HorizontalScroll.Maximum, 0);
+                    Pump(50);
+                    Rectangle seen = Rectangle.Intersect(Screen.FromControl(editor).WorkingArea, panel.RectangleToScreen(panel.ClientRectangle));
+                    // (each button's middle is seen and can be clicked: anchored to no side, the group moves by half the
+                    // height the panel's scroll bar takes)
+                    Func<Rectangle, Point> middle = r => new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+                    Assert.All(exit.Items.Cast<ToolStripItem>().Where(i => i.Available), i => Assert.True(seen.Contains(middle(exit.RectangleToScreen(i.Bounds))), i.Text + " at " + exit.RectangleToScreen(i.Bounds) + ", seen " + seen));
+                }
             }
         }
     }
