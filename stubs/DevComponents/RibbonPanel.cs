@@ -14,6 +14,15 @@ namespace DevComponents.DotNetBar
 
         public bool TextDockConstrained { get; set; }
 
+        // Hidden (another tab shown), Mono sets the scroll bar back to its start but leaves the groups scrolled, so the
+        // thumb and the content would part: scroll the groups back to the start first, and the tab shows from its start.
+        protected override void SetVisibleCore(bool value)
+        {
+            if (!value && HorizontalScroll.Value > 0)
+                AutoScrollPosition = System.Drawing.Point.Empty;
+            base.SetVisibleCore(value);
+        }
+
         // Mono sizes the scroll range from the groups as they stand before it docks them, and a group docked to
         // another height (the scroll bar shown or gone) takes another width: lay out again until docking moves
         // no group, so the range holds them all whatever tab was shown before.

@@ -72,7 +72,8 @@ namespace LorvoDex.Tests
         /// <summary>
         /// The clip editor, designed wider than this screen: it is shown within the screen and its
         /// ribbon scrolls to the Exit Editor group (OK, Cancel), placed by its location, also after Move
-        /// is clicked with the ribbon scrolled (the ribbon lays out again) and after the editor is resized.
+        /// is clicked with the ribbon scrolled (the ribbon lays out again), after a switch to other tabs and back, and after
+        /// the editor is resized.
         /// </summary>
         [Fact]
         public void TheClipEditorsExitGroupCanBeScrolledIntoTheScreen()
@@ -85,7 +86,8 @@ namespace LorvoDex.Tests
                 RibbonBar exit = (RibbonBar)FormScript.Field(editor, "ribbonBar4");
                 var panel = (RibbonPanel)exit.Parent;
                 ((ToolStripItem)FormScript.Field(editor, "btiAddRectangle")).PerformClick();
-                foreach (Action step in new Action[] { () => { }, ((ToolStripItem)FormScript.Field(editor, "btiMovement")).PerformClick, () => editor.Width -= 40, () => editor.Width -= 40 })
+                Action switchTabs = () => { foreach (string tab in new[] { "ribbonTabItem3", "ribbonTabItem2", "ribbonTabItem1" }) { ((ToolStripItem)FormScript.Field(editor, tab)).PerformClick(); Pump(50); } };
+                foreach (Action step in new Action[] { () => { }, ((ToolStripItem)FormScript.Field(editor, "btiMovement")).PerformClick, switchTabs, () => editor.Width -= 40, () => editor.Width -= 40 })
                 {
                     step();
                     Pump(50);
