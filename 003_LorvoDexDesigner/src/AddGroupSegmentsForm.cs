@@ -312,9 +312,9 @@ namespace LorvoDex.Designer
                 // the dialog open.
                 this.DialogResult = DialogResult.OK;
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBoxEx.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
