@@ -154,7 +154,7 @@ namespace LorvoDex.Designer
             // Rows with no name are skipped.
             foreach (IGridRow row in show.items.Values)
             {
-                if (row != null && row.Name != null)
+                if (row is DisplayItem && row.Name != null)
                 {
                     colGroup.Items.Add(row.Name);
                 }
@@ -163,9 +163,11 @@ namespace LorvoDex.Designer
         
         public void PopulateColours()
         {
-            // This list holds only the configured system colours, without the RGB entries that
-            // Initialise adds.
-            colColour.DataSource = Settings.Default.SystemColours.Split(new char[] { ',' });
+            // This list holds the configured system colours followed by the same RGB entries
+            // that Initialise adds.
+            List<string> colours = new List<string>(Settings.Default.SystemColours.Split(new char[] { ',' }));
+            colours.AddRange(new string[] { "RGB", "RGB - Red", "RGB - Green", "RGB - Blue" });
+            colColour.DataSource = colours;
         }
 
 
