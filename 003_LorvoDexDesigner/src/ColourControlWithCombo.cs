@@ -62,6 +62,7 @@ namespace LorvoDex.Designer
             }
             set
             {
+                cbColours.SelectedIndex = -1;
                 if (value.IsNamedColor)
                 {
                     for (int i = 0; i < cbColours.Items.Count; i++)
