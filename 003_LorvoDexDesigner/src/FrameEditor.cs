@@ -97,9 +97,9 @@ namespace LorvoDex.Designer
 
         public void Init(FrameAnimation newframeAnimation, PixelItem pixelGrid)
         {
-            if (frameModified && currentFrameIdx != -1 && pixelGrid != null)
+            if (frameModified && currentFrameIdx != -1 && this.pixelGrid != null)
             {
-                frameAnimation.SaveToFrameData(pixelGrid, currentFrameIdx);
+                frameAnimation.SaveToFrameData(this.pixelGrid, currentFrameIdx);
                 frameModified = false;
             }
 
@@ -163,6 +163,11 @@ namespace LorvoDex.Designer
          /// </summary>
          private bool frameAnimation_updateDisplay(FrameAnimation sender, int frameIdx)
         {
+            if (currentFrameIdx > 0 && frameModified && pixelGrid != null)
+            {
+                frameAnimation.SaveToFrameData(pixelGrid, currentFrameIdx);
+                frameModified = false;
+            }
             currentFrameIdx = frameIdx;
 
             if (this.Visible && this.hScrollBar1.Value != frameIdx)
@@ -242,6 +247,7 @@ namespace LorvoDex.Designer
                 pixel.colourForScreenOnly = Color.Black;
             }
             frameModified = true;
+            this.wireControl1.Redraw();
         }
 
         /// <summary>
@@ -363,11 +369,14 @@ namespace LorvoDex.Designer
                 if (DevComponents.DotNetBar.MessageBoxEx.Show("Are you sure you wish to delete this frame ?", "Delete Frame", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                 {
                     frameAnimation.DeleteFrame(currentFrameIdx);
+                    frameModified = false;
                     // After a delete the previous frame is shown, or frame 1 if the first frame
                     // was deleted. Example: deleting frame 3 of 5 shows 2/4.
                     currentFrameIdx = (currentFrameIdx > 1) ? currentFrameIdx - 1 : 1;
                     this.hScrollBar1.Maximum = frameAnimation.NoOfFrames;
                     this.hScrollBar1.Value = currentFrameIdx;
+                    frameAnimation.LoadFromFrameData(pixelGrid, currentFrameIdx);
+                    this.wireControl1.Redraw();
                     this.lbFrameNo.Text = this.currentFrameIdx.ToString() + "/" + frameAnimation.NoOfFrames.ToString();
                 }
             }
