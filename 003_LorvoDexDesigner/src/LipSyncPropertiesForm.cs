@@ -306,6 +306,18 @@ public partial class LipSyncPropertiesForm : Form
     private void bnOk_Click(object sender, EventArgs e)
     {
         this.showForm.Stop();
+        int startTime = 0;
+        int duration = 0;
+        if(this.mutipleAnim == null)
+        {
+            startTime = this.getStartTime();
+            if(startTime < 0)
+                return;
+            duration = this.getDuration();
+            // A zero duration is rejected as well as an unparsable one.
+            if(duration <= 0)
+                return;
+        }
         this.SaveConfigTab();
         this.SaveColours();
         int trans = this.commandController.BeginTransaction();
@@ -316,13 +328,6 @@ public partial class LipSyncPropertiesForm : Form
         }
         else
         {
-            int startTime = this.getStartTime();
-            if(startTime < 0)
-                return;
-            int duration = this.getDuration();
-            // A zero duration is rejected as well as an unparsable one.
-            if(duration <= 0)
-                return;
             // Generated events are cleared whenever the start or the duration changes, before the
             // new values are applied.
             if(this.anim.StartTime != startTime || this.anim.Duration != duration)
