@@ -578,13 +578,35 @@ namespace LorvoDex
                 if(selectDlg.ShowDialog() == DialogResult.OK)
                 {
                     var type = (AnimationChange.ChangeType)selectDlg.SelectedType;
-                    // Each beat gets a change of the chosen type with only its time set; no Value
-                    // is assigned here.
+                    // Speed and pattern changes ask once for their value, which every beat shares.
+                    object value = null;
+                    if (type == AnimationChange.ChangeType.CHANGE_SPEED)
+                    {
+                        var changeSpeed = new ChangeSpeedForm();
+                        changeSpeed.StartPosition = FormStartPosition.CenterParent;
+                        if (changeSpeed.ShowDialog() != DialogResult.OK)
+                        {
+                            return;
+                        }
+                        value = (object)changeSpeed.Speed;
+                    }
+                    else if (type == AnimationChange.ChangeType.CHANGE_PATTERN)
+                    {
+                        var changePattern = new ChangePatternForm();
+                        changePattern.StartPosition = FormStartPosition.CenterParent;
+                        if (changePattern.ShowDialog() != DialogResult.OK)
+                        {
+                            return;
+                        }
+                        value = (object)changePattern.Pattern;
+                    }
+                    // Each beat gets a change of the chosen type with its time and that value set.
                     foreach(var beat in beats)
                     {
                         AnimationChange change = new AnimationChange();
                         change.changeType = type;
                         change.StartMs = beat.TimeMs;
+                        change.Value = value;
                         var cmd = new AddAnimationChange_Cmd(this.animationPattern, change);
                         this.commandController.Execute(cmd, transactionId);
 
@@ -703,9 +725,8 @@ namespace LorvoDex
                     this.cbPatterns.Items.Remove(selPattern);
                     PatternLibrary.Remove(selPattern);
                     PatternLibrary.Save();
-                    // The segment's pattern is set before repopulating so that the combo's
-                    // selection follows it.
-                    this.animationPattern.Pattern = selPattern;
+                    // The combo is refilled so that its selection follows the segment's
+                    // current pattern.
                     PopulatePatternsCombo();
                 }
 
