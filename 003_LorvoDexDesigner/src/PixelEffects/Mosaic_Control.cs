@@ -170,7 +170,10 @@ namespace LorvoDex.Designer.PixelEffects
                 
                 // A checked box binds the full colour list, and an unchecked one binds the short
                 // list.
+                isLoading = true;
                 BindColoursCombo(!cbAllColours.Checked);
+                colorComboBox1.SelectedItem = effect.OutlineColor;
+                isLoading = false;
             }
         }
 
