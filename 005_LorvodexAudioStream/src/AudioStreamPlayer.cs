@@ -117,8 +117,19 @@ namespace Lorvodex.AudioStream
             }
             else
             {
-
-                audioControl.AddBuffer(buffer);
+                lock (this)
+                {
+                    if (removeBytesAdjustment > 0)
+                    {
+                        var skip = (int)Math.Min(removeBytesAdjustment, buffer.Length);
+                        removeBytesAdjustment -= skip;
+                        buffer = buffer.Skip(skip).ToArray();
+                    }
+                }
+                if (buffer.Length > 0)
+                {
+                    audioControl.AddBuffer(buffer);
+                }
             }
         }
 
@@ -281,10 +292,11 @@ namespace Lorvodex.AudioStream
                                     }
                                     else if (opos > 20)
                                     {
-                                        // When we are behind, only the counters change here; no
-                                        // samples are removed from the buffer.
-                                        removeBytesAdjustment = (long)(opos * 44.1);
-                                        byteAdjustmentsApplied += removeBytesAdjustment;
+                                        // When we are behind, the excess is recorded here and
+                                        // trimmed from incoming buffers in AddBuffer.
+                                        var removeSamples = (long)(opos * 44.1);
+                                        removeBytesAdjustment += removeSamples;
+                                        byteAdjustmentsApplied += removeSamples;
                                         adjustmentAppliedPosition = ourPosition + audioControl.AmountBuffered;
                                     }
                                 }
