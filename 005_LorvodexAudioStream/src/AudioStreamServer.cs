@@ -59,6 +59,7 @@ namespace Lorvodex.AudioStream
             localEndPoint = new IPEndPoint(IPAddress.Parse(localIp), PortNumber);
             Trace.TraceInformation("Starting Socket Server - Listening for Connections on " + localIp.ToString() + " port " + PortNumber);
 
+            Socket created = null;
             try
             {
                 // A second start while a listener exists is rejected, so an open socket is never
@@ -66,7 +67,7 @@ namespace Lorvodex.AudioStream
                 if (listener != null)
                     throw new Exception("Listener already open!");
 
-                listener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                listener = created = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 if (allowReuse)
                     listener.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                 listener.Bind(localEndPoint);
@@ -81,6 +82,11 @@ namespace Lorvodex.AudioStream
             catch (Exception ex)
             {
                 Trace.TraceError(ex.Message);
+                if (created != null)
+                {
+                    created.Close();
+                    listener = null;
+                }
             }
             return false;
         }
@@ -188,6 +194,15 @@ namespace Lorvodex.AudioStream
                 Trace.TraceError(ex.Message);
                 if (socket != null) socket.Close();
                 if (client != null) client.connectionOpen = false;
+                try
+                {
+                    if (!isClosing && listener != null)
+                        listener.BeginAccept(new AsyncCallback(AcceptCallback), null);
+                }
+                catch (Exception ex2)
+                {
+                    Trace.TraceError(ex2.Message);
+                }
             }
         }
 
