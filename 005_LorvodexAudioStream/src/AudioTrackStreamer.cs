@@ -168,6 +168,8 @@ namespace Lorvodex.AudioStream
             }
             catch (Exception)
             {
+                streamingActive = false;
+                IsBufferReady = true;
             }
         }
 
