@@ -154,8 +154,8 @@ namespace Lorvodex.AudioStream
                     // Close() stops any pending retry.
                     System.Threading.Tasks.Task.Delay(10000, cancellationTokenSource.Token).ContinueWith(x =>
                         {
-                            if (!isClosing && !cancellationTokenSource.IsCancellationRequested)
-                                socket.ConnectAsync(e);
+                            if (!isClosing && !cancellationTokenSource.IsCancellationRequested && !socket.ConnectAsync(e))
+                                Connect_Completed(this, e);
                         }, cancellationTokenSource.Token);
                 }
             }
