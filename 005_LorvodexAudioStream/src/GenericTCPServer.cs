@@ -150,7 +150,21 @@ namespace Lorvodex.AudioStream
                     /* Socket must be cleared since the context object is being reused */
                     e.AcceptSocket = null;
                 }
-            } while (!isClosing && !s.AcceptAsync(e));
+            } while (!isClosing && !TryAcceptAsync(s, e));
+        }
+
+        // Returns true when no further synchronous completion is to be handled here.
+        private bool TryAcceptAsync(Socket s, SocketAsyncEventArgs e)
+        {
+            try
+            {
+                return s.AcceptAsync(e);
+            }
+            catch (ObjectDisposedException)
+            {
+                e.Dispose();
+                return true;
+            }
         }
 
     }
