@@ -163,6 +163,10 @@ namespace Lorvodex.AudioStream
                         {
                             state = State.FAILED;
                         }
+                        if (OnConnectionFailed != null)
+                        {
+                            OnConnectionFailed.Invoke(this, null);
+                        }
                         return;
                     }
                     Trace.TraceInformation(internalId.ToString() + "-Retry " + attempt.ToString());
@@ -183,6 +187,19 @@ namespace Lorvodex.AudioStream
             catch (Exception ex)
             {
                 Trace.TraceError(ex.Message);
+                bool failed = false;
+                lock (this)
+                {
+                    if (state == State.CONNECTING)
+                    {
+                        state = State.FAILED;
+                        failed = true;
+                    }
+                }
+                if (failed && OnConnectionFailed != null)
+                {
+                    OnConnectionFailed.Invoke(this, null);
+                }
             }
         }
 
@@ -215,7 +232,7 @@ namespace Lorvodex.AudioStream
                 Trace.TraceInformation(internalId.ToString() + "-****Read Failed - Disconnecting");
                 lock (this)
                 {
-                    state = State.CONNECTING;
+                    state = State.DISCONNECTED;
                 }
                 return;
             }
