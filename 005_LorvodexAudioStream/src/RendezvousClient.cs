@@ -386,7 +386,13 @@ namespace Lorvodex.AudioStream
                     Trace.TraceError("*** Exception processing new inbound connection ***");
                     if (connHandler != null)
                     {
-                        connHandler.Shutdown(SocketShutdown.Both);
+                        try
+                        {
+                            connHandler.Shutdown(SocketShutdown.Both);
+                        }
+                        catch (Exception)
+                        {
+                        }
                         connHandler.Close();
                     }
                 }
@@ -740,17 +746,20 @@ namespace Lorvodex.AudioStream
 
 
         /// <summary>
-        /// Closes every pending attempt and empties the list; the lock on the list is not taken
-        /// here.
+        /// Closes every pending attempt and empties the list; the lock on the list is held while
+        /// doing so.
         /// </summary>
         public void Reset()
         {
-            foreach (HolePunchTCP hp in this.activeAttempts)
+            lock (activeAttempts)
             {
-                hp.Close();
-                Trace.TraceInformation("Closed");
+                foreach (HolePunchTCP hp in this.activeAttempts.ToList())
+                {
+                    hp.Close();
+                    Trace.TraceInformation("Closed");
+                }
+                this.activeAttempts.Clear();
             }
-            this.activeAttempts.Clear();
             Trace.TraceInformation("Reset Done");
         }
     }
