@@ -98,7 +98,7 @@ namespace Lorvodex.AudioStream
                 readBufferTail += receivedCount;
                 // The message length is known only once the 26-byte header is complete. Below
                 // that, reading continues.
-                if (readBufferTail >= 26)
+                while (readBufferTail >= 26)
                 {
                     //
                     // we have received the message-type and data length
@@ -157,14 +157,9 @@ namespace Lorvodex.AudioStream
                         //
                         // we have part of a data, but not a complete message
                         //
+                        break;
                     }
                 
-                }
-                else
-                { 
-                        //
-                        // we do not have the message type and length - continued reading the header...
-                        //
                 }
 
                 // The next read appends at readBufferTail, so a partial frame keeps growing across
@@ -259,6 +254,11 @@ namespace Lorvodex.AudioStream
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
+                connectionOpen = false;
+                if (this.OnConnectionChanged != null)
+                {
+                    this.OnConnectionChanged.Invoke(this, new OnConnectionChangedEventArgs(this, OnConnectionChangedEventArgs.EConnectionState.DISCONNECTED));
+                }
             }
         }
 
