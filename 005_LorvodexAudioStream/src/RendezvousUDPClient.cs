@@ -108,8 +108,18 @@ namespace Lorvodex.AudioStream
             }
 
             /* Start receiving handler loop again - important to keep this going!  */
-            if (udpClient != null)
-                this.udpClient.BeginReceive(new AsyncCallback(UDP_Recv), this);
+            UdpClient client = udpClient;
+            if (client != null && !isShuttingDown)
+            {
+                try
+                {
+                    client.BeginReceive(new AsyncCallback(UDP_Recv), this);
+                }
+                catch (ObjectDisposedException ex)
+                {
+                    Trace.TraceInformation("UDP_RECV - Exception " + ex.Message);
+                }
+            }
 
         }
 
