@@ -49,11 +49,14 @@ namespace LorvoDex.Pixel2D
 		void FontEditorForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			if (modified) {
-				if (MessageBox.Show("Fonts have been changed. Save Changes ?", "Fonts", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) == DialogResult.Yes) {
+				DialogResult result = MessageBox.Show("Fonts have been changed. Save Changes ?", "Fonts", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+				if (result == DialogResult.Yes) {
 					// A failed save keeps the form open so the edits are not lost.
 					if (!LEDFontManager.SaveFonts(fonts)) {
 						e.Cancel = true;
 					}
+				} else if (result == DialogResult.Cancel) {
+					e.Cancel = true;
 				}
 			}
 		}
