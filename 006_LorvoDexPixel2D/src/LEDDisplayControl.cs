@@ -102,9 +102,12 @@ namespace LorvoDex.Pixel2D
                         new Size(LedDisplay.Width * LedSize, LedDisplay.Height * LedSize);
 
                     // Recreate the backbuffer used for the control
-                    ManagedBackBuffer =
-                        GraphicManager.Allocate(CreateGraphics(),
-                        ClientRectangle);
+                    BufferedGraphics oldBuffer = ManagedBackBuffer;
+                    using (Graphics target = CreateGraphics())
+                        ManagedBackBuffer =
+                            GraphicManager.Allocate(target,
+                            ClientRectangle);
+                    if (oldBuffer != null) oldBuffer.Dispose();
 
                     // Redraw the control
                     Refresh();
