@@ -232,6 +232,8 @@ namespace LorvoDex.Pixel2D.WebCamMapping
             {
                 // The frame is copied because the event's bitmap belongs to the capture device and
                 // is only valid during this handler.
+                if (lastFrame != null)
+                    lastFrame.Dispose();
                 lastFrame = new Bitmap(eventArgs.Frame);
                 frameCount++;
             }
