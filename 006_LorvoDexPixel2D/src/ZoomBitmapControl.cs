@@ -17,7 +17,11 @@ namespace LorvoDex.Pixel2D {
                 // paint.
                 lock (this) {
                     this.memBitmap = value;
+                    if (value != null) {
+                        UpdateScaleFactor();
+                    }
                 }
+                this.Invalidate();
             }
         }
         public float _scale=1.0f;
