@@ -105,7 +105,8 @@ namespace Lorvodex.ImageLibrary
                     {
                         using (var stream = assembly.GetManifestResourceStream(resources[0]))
                             if(stream !=null)
-                               return Image.FromStream(stream);
+                               using (var img = Image.FromStream(stream))
+                                   return new Bitmap(img);
                     }
                 }
             }
@@ -158,7 +159,9 @@ namespace Lorvodex.ImageLibrary
                 {
                     if(stream !=null)
                     {
-                         var img= Image.FromStream(stream);
+                         Image img;
+                         using (var src = Image.FromStream(stream))
+                             img = new Bitmap(src);
 
                         var strs = resource.Substring(ResourceLibraryName.Length + 1).Split('.');
                         var key = strs[strs.Length-2];
