@@ -673,6 +673,13 @@ namespace LorvoDex.Visualisation
                 list.Add(l);
                 double currentLength = 0;
                 double newLength = 0;
+                double pieceLength = eachLength;
+                // With perspective, piece i gets a share weighted by i + 1 instead of an equal
+                // share. Example: 4 segments on a 100-long straight line gives divisor 10 and
+                // cuts 10, 20, 30 long, leaving 40 for the last piece. segments * (segments +
+                // 1) is always even, so the integer halving is exact.
+                if (usePerspective == true)
+                    pieceLength = (eachLength * segments) / ((segments * (segments + 1)) / 2) * (i + 1);
 
                 while(true)
                 {
@@ -684,7 +691,7 @@ namespace LorvoDex.Visualisation
                     
                     // Stops once the next vertex would overshoot this piece's length; the cut
                     // point is then placed between p1 and srcPoints[j].
-                    if (newLength >= eachLength - currentLength)
+                    if (newLength >= pieceLength - currentLength)
                         break;
 
                     p1 = srcPoints[j];
@@ -694,16 +701,7 @@ namespace LorvoDex.Visualisation
                 }
                 if(i < segments - 1)
                 {
-                    double distance = eachLength - currentLength;
-                    // With perspective, piece i gets a share weighted by i + 1 instead of an equal
-                    // share. Example: 4 segments on a 100-long straight line gives divisor 10 and
-                    // cuts 10, 20, 30 long, leaving 40 for the last piece. segments * (segments +
-                    // 1) is always even, so the integer halving is exact.
-                    if(usePerspective == true)
-                    {
-                        double divisor = (segments * (segments + 1)) / 2;
-                        distance = ((eachLength - currentLength) * segments) / divisor * (i + 1);
-                    }
+                    double distance = pieceLength - currentLength;
                     PointF p2 = SplitPoints(p1, srcPoints[j], distance);
                     l.Add(p2);
                     p1 = p2;
@@ -850,9 +848,17 @@ namespace LorvoDex.Visualisation
             {
                 try
                 {
-                    image = Image.FromFile(tbImage.Text);
+                    Image loaded;
+                    using (Image fileImage = Image.FromFile(tbImage.Text))
+                        loaded = new Bitmap(fileImage);
+                    if (image != null)
+                        image.Dispose();
+                    image = loaded;
                     Image tempImage = (Image)image.Clone();
+                    Image oldImage = pictureBox1.Image;
                     pictureBox1.Image = DrawingPanel.MakeLighter(tempImage, trackBar1.Value, 0, 0, 0) ;
+                    if (oldImage != null && oldImage != pictureBox1.Image)
+                        oldImage.Dispose();
                 }
                 catch 
                 {
@@ -865,7 +871,10 @@ namespace LorvoDex.Visualisation
             if (image != null)
             {
                 Image tempImage = (Image)image.Clone();
+                Image oldImage = pictureBox1.Image;
                 pictureBox1.Image = DrawingPanel.MakeLighter(tempImage, trackBar1.Value, 0, 0, 0);
+                if (oldImage != null && oldImage != pictureBox1.Image)
+                    oldImage.Dispose();
             }
         }
 
