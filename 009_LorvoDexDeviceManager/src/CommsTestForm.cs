@@ -260,7 +260,7 @@ namespace LorvoDex.DeviceManager
             nudStartIdx.Maximum = new decimal( nudStartIdxMaximum );
             int[] nudStartIdxMinimum;
             nudStartIdxMinimum = new int[4];
-            nudStartIdxMinimum[0] = 1;
+            nudStartIdxMinimum[0] = 0;
             nudStartIdx.Minimum = new decimal( nudStartIdxMinimum );
             nudStartIdx.Name = "nudStartIdx";
             nudStartIdx.Size = new Size( 63, 20 );
