@@ -484,14 +484,18 @@ namespace LorvoDex.DeviceManager
             if (cbChan7.Checked) data[0] |= 64;
             if (cbChan8.Checked) data[0] |= 128;
 
-            if (cbChan9.Checked) data[1] |= 1;
-            if (cbChan10.Checked) data[1] |= 2;
-            if (cbChan11.Checked) data[1] |= 4;
-            if (cbChan12.Checked) data[1] |= 8;
-            if (cbChan13.Checked) data[1] |= 16;
-            if (cbChan14.Checked) data[1] |= 32;
-            if (cbChan15.Checked) data[1] |= 64;
-            if (cbChan16.Checked) data[1] |= 128;
+            // The second byte exists only for controllers with more than 8 outputs.
+            if (data.Length > 1)
+            {
+                if (cbChan9.Checked) data[1] |= 1;
+                if (cbChan10.Checked) data[1] |= 2;
+                if (cbChan11.Checked) data[1] |= 4;
+                if (cbChan12.Checked) data[1] |= 8;
+                if (cbChan13.Checked) data[1] |= 16;
+                if (cbChan14.Checked) data[1] |= 32;
+                if (cbChan15.Checked) data[1] |= 64;
+                if (cbChan16.Checked) data[1] |= 128;
+            }
 
             return data;
         }
@@ -980,6 +984,9 @@ namespace LorvoDex.DeviceManager
 
         private void bnSearch_Click(object sender, EventArgs e)
         {
+            if (net == null)
+                return;
+
             SearchNetworkForm frm = new SearchNetworkForm();
             frm.network = net;
 
