@@ -152,7 +152,7 @@ namespace LorvoDex.DeviceManager
       // firmwareVer is expected to look like "V1.12". The first character is dropped and the rest
       // is parsed as a float. If parsing fails, ver stays 0 and the device is treated as the
       // oldest firmware, so every feature gated below is hidden.
-      float.TryParse(info.firmwareVer.Substring(1), out ver);
+      float.TryParse(info.firmwareVer.Substring(1), NumberStyles.Float, CultureInfo.InvariantCulture, out ver);
 
       isLoading = true;
 
@@ -700,10 +700,10 @@ namespace LorvoDex.DeviceManager
 
       output.NoOfChannels = (int)nudChannels.Value;
       output.OutputsPerChannels = (int)nudPixelsPerChannel.Value;
-      // This stores the position in cbxPixelType, not the enum value of the selected entry.
+      // This stores the enum value of the selected entry, not its position in cbxPixelType.
       // SetOutputDescription casts it back to PixelType, and cbPixelOutput_SelectedIndexChanged
-      // restores it as a position.
-      output.OutputType = (byte)cbxPixelType.SelectedIndex;
+      // restores it as a value.
+      output.OutputType = Convert.ToByte(cbxPixelType.SelectedValue);
       // cbxRgbFormat is bound to Enum.GetValues, so SelectedItem is a boxed RgbOrder.
       output.RgbFormat = (DeviceOutputs.RgbOrder)cbxRgbFormat.SelectedItem;
 
@@ -807,9 +807,9 @@ namespace LorvoDex.DeviceManager
           // StoreOutputChanges and btxCopy_Click recognise Disabled by its being the last item.
           cbPixelSource.Items.Add("Disabled"); // 'disabled' listuitem should always be the last item
 
-          // Any Source above the selected output's index, which includes 255, selects the Disabled
+          // Any Source beyond the last output entry, which includes 255, selects the Disabled
           // entry at index 8.
-          if (output.Source > lvOutputSettings.SelectedIndices[0])
+          if (output.Source >= cbPixelSource.Items.Count - 1)
             cbPixelSource.SelectedIndex = 8;
           else
             cbPixelSource.SelectedIndex = output.Source;
@@ -830,7 +830,8 @@ namespace LorvoDex.DeviceManager
 
           try
           {
-            cbxPixelType.SelectedIndex = (int)output.OutputType;
+            // The list holds EarlyPixelType or PixelType entries, so the entry is found by value.
+            cbxPixelType.SelectedIndex = supportedPixels.FindIndex(p => Convert.ToByte(p.Value) == output.OutputType);
           }
           catch { }
 
@@ -1040,7 +1041,7 @@ namespace LorvoDex.DeviceManager
 
             output.NoOfChannels = (int)nudChannels.Value;
             output.OutputsPerChannels = (int)nudPixelsPerChannel.Value;
-            output.OutputType = (byte)cbxPixelType.SelectedIndex;
+            output.OutputType = Convert.ToByte(cbxPixelType.SelectedValue);
             output.RgbFormat = (DeviceOutputs.RgbOrder)cbxRgbFormat.SelectedItem;
 
 
