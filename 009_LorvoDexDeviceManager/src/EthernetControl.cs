@@ -158,13 +158,13 @@ namespace LorvoDex.DeviceManager
         /// </summary>
         void net_IdentifyResponse(object sender, LorvoDex_v1_Ethernet.EventIdentifyResponse resp)
         {
-            identifyResp = resp;
+            this.BeginInvoke(new MethodInvoker(delegate { if (lvControllerList.SelectedItems.Count == 0) identifyResp = resp; }));
             this.BeginInvoke(new ControllerInfoDelegate(UpdateControllerInfo), resp);
         }
 
         void net_IdentifyResponseGeneric(object sender, LorvoDex_v1.IEventIdentityResponse resp)
         {
-            identifyRespGeneric = resp;
+            this.BeginInvoke(new MethodInvoker(delegate { if (lvControllerList.SelectedItems.Count == 0) identifyRespGeneric = resp; }));
             this.BeginInvoke(new ControllerInfoDelegate(UpdateControllerInfo), resp);
         }
 
@@ -248,7 +248,8 @@ namespace LorvoDex.DeviceManager
             // Reset before sending, so the first reply after a refresh tells subscribers to clear
             // their lists.
             clearList = true;
-            net.IdentificationRequest("");
+            if (net != null)
+                net.IdentificationRequest("");
         }
 
         /// <summary>
@@ -292,9 +293,9 @@ namespace LorvoDex.DeviceManager
         }
 
         /// <summary>
-        /// Every incoming reply also sets identifyResp or identifyRespGeneric. Without a selection,
-        /// the most recent responder is the target. With no reply at all, the defaults below are
-        /// used.
+        /// Every reply received while no row is selected also sets identifyResp or
+        /// identifyRespGeneric. Without a selection, the most recent responder is the target. With
+        /// no reply at all, the defaults below are used.
         /// </summary>
         private void bnEthUpdateFirmware_Click(object sender, EventArgs e)
         {
