@@ -47,7 +47,7 @@ namespace LorvoDex.DeviceManager
                     X -= CurvePoints[pCount - 1].X;
                     Y -= CurvePoints[pCount - 1].Y;
                 }
-                float xMod = X / x;
+                float xMod = X > 0 ? Math.Max(0f, Math.Min(1f, (CurvePoints[pCount].X - x) / X)) : 0f;
                 float val = CurvePoints[pCount].Y - (Y * xMod);
                 result.Add((byte)((val / (float)Height) * 255.0f));
                 x += xStep;
