@@ -359,7 +359,7 @@ namespace LorvoDex.DeviceManager
             address = 0;
             int checksum = 0;
             var MemSize = currentControllerType.FirmwareEndAddress - currentControllerType.FirmwareStartAddress;
-            hexData = new byte[MemSize];
+            hexData = new byte[MemSize + 16];
 
             StreamReader sr = new StreamReader(tbFirmware.Text);
             try
@@ -449,7 +449,7 @@ namespace LorvoDex.DeviceManager
             int recordCheckSum = 0;
             address = 0;
             int checksum = 0;
-            hexData = new byte[65536];
+            hexData = new byte[currentControllerType.FirmwareEndAddress - currentControllerType.FirmwareStartAddress + 16];
 
             string ct = "";
             string ver = "";
