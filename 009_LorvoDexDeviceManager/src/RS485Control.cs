@@ -308,14 +308,14 @@ namespace LorvoDex.DeviceManager
                 if (cbPortBaud.Text.Length == 0 || cbPorts.Text.Length == 0) return;
             }
 
-            // The old network is unsubscribed and closed before a new one is made. A COM port can
-            // be held by only one open handle.
+            // The old network is unsubscribed, and closed if this control opened it, before a new
+            // one is made. A COM port can be held by only one open handle.
             if (net != null)
             {
                 net.PingResponse -= new LorvoDex_v1.PingResponseReceived(net_PingResponse);
                 net.IdentifyResponse -= new LorvoDex_v1.IdentifyResponceRecieved(net_IdentifyResponse);
                 net.WhosOnlineResponse -= new LorvoDex_v1.WhosOnlineResponceRecieved(net_WhosOnlineResponse);
-                net.Close();
+                if (standalone || commsopened) net.Close();
                 net = null;
             }
 
@@ -333,6 +333,7 @@ namespace LorvoDex.DeviceManager
             else
             {
                 net = Manager.GetNetwork(cbPorts.Text) as LorvoDex_v1;
+                commsopened = net != null && !net.isOpen();
                 if (net != null) net.Open();
             }
 
@@ -676,10 +677,14 @@ namespace LorvoDex.DeviceManager
         private void search_OnSearchComplete(List<LorvoDex_v1.IEventIdentityResponse> controllers)
         {
             searchInProgress = false;
+            if (net == null) return;
             // An empty status clears the progress text for this network.
             if (OnSearchProgress != null) BeginInvoke(new SearchProgress(OnSearchProgress), new object[] { standalone ? net.ComPort : net.NetworkId, "" });
-            // Connect attached these and SeachNetwork removed them, so after completion there is
-            // exactly one of each.
+            // Any existing copies are removed first, so after completion there is exactly one of
+            // each.
+            net.PingResponse -= new LorvoDex_v1.PingResponseReceived(net_PingResponse);
+            net.IdentifyResponse -= new LorvoDex_v1.IdentifyResponceRecieved(net_IdentifyResponse);
+            net.WhosOnlineResponse -= new LorvoDex_v1.WhosOnlineResponceRecieved(net_WhosOnlineResponse);
             net.PingResponse += new LorvoDex_v1.PingResponseReceived(net_PingResponse);
             net.IdentifyResponse += new LorvoDex_v1.IdentifyResponceRecieved(net_IdentifyResponse);
             net.WhosOnlineResponse += new LorvoDex_v1.WhosOnlineResponceRecieved(net_WhosOnlineResponse);
