@@ -70,6 +70,7 @@ namespace LorvoDex.DeviceManager
             }
             catch
             {
+                Search(false);
             }
         }
         public delegate void ControllerFound(LorvoDex_v1.IEventIdentityResponse info);
