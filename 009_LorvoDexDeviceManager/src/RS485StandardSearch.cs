@@ -83,8 +83,14 @@ namespace LorvoDex.DeviceManager
                 timeoutTimer.Interval = Properties.Settings.Default.SearchPingDelay; 
                 timeoutTimer.Start();
             }
-            catch
+            catch (Exception ex)
             {
+                System.Diagnostics.Trace.TraceError(DateTime.Now.ToString("HH:mm:ss.fff") + "Search error at id " + browseId.ToString() + ": " + ex.ToString());
+                if (browseId != 0 && browseId <= maxSearchId)
+                {
+                    timeoutTimer.Interval = Properties.Settings.Default.SearchPingDelay;
+                    timeoutTimer.Start();
+                }
             }
         }
         public delegate void ControllerFound(LorvoDex_v1.IEventIdentityResponse info);
