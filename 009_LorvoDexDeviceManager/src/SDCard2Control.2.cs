@@ -464,6 +464,7 @@ namespace LorvoDex.DeviceManager
                     }
                     if (changes)
                     {
+                        int start = config.Count;
                         try
                         {
                             config.Add((byte)11);
@@ -477,8 +478,8 @@ namespace LorvoDex.DeviceManager
                             config.Add((byte)((int)nudPixelsPerOutput.Value >> 8));
                             config.Add((byte)((int)nudPixelsPerOutput.Value & 0xff));
                             config.Add((byte)nudLedsPerPixel.Value);
-                            // If parsing an RGB order fails, the record is left partly written in
-                            // config, because the catch does not remove bytes already added.
+                            // If parsing an RGB order fails, the catch removes the bytes already
+                            // added and no change is reported.
                             for (int i = 0; (decimal)i < nudPixelOutputs.Value; i++)
                             {
                                 IdentityBlock_PixelParallelOutput.RgbOrder order = (IdentityBlock_PixelParallelOutput.RgbOrder)Enum.Parse(typeof(IdentityBlock_PixelParallelOutput.RgbOrder), dgvOutputSettings.Rows[i].Cells["colRGBOrder"].Value.ToString());
@@ -487,6 +488,8 @@ namespace LorvoDex.DeviceManager
                         }
                         catch (Exception)
                         {
+                            config.RemoveRange(start, config.Count - start);
+                            changes = false;
                         }
                     }
 
