@@ -598,10 +598,10 @@ namespace LorvoDex.DeviceManager
 
         private void bnSaveConfig_Click(object sender, EventArgs e)
         {
-            // Rejects only when channels times outputs per channel exceeds twice the reported
-            // output count. With 8 outputs, 4 channels of 4 (16) passes and 3 channels of 6 (18)
+            // Rejects when channels times outputs per channel exceeds the reported output
+            // count. With 8 outputs, 2 channels of 4 (8) passes and 4 channels of 4 (16)
             // is refused.
-            if ((int)nOutputsPerChannel.Value * (int)nNoOfChannels.Value > int.Parse(lbOutputs.Text) * 2)
+            if ((int)nOutputsPerChannel.Value * (int)nNoOfChannels.Value > int.Parse(lbOutputs.Text))
             {
                 MessageBox.Show("Device only supports " + lbOutputs.Text + " outputs. Please reduce 'Channels' and/or 'Outputs per Channel'.", "Invalid number of channels", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
