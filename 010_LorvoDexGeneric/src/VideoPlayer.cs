@@ -259,7 +259,7 @@ namespace LorvoDex.Generic
         /// </summary>
         public static void Play(string filename, int targetScreenId, bool preLoadOnly=false)
         {
-            if (Application.OpenForms[0].InvokeRequired)
+            if ((Application.OpenForms.Count > 0) && (Application.OpenForms[0].InvokeRequired))
             {
                 Application.OpenForms[0].Invoke(new playDelegate(Play), new object[] { filename, targetScreenId, preLoadOnly });
                 return;
@@ -333,7 +333,7 @@ namespace LorvoDex.Generic
         /// </summary>
         public static void InitForFrames( int targetScreenId)
         {
-            if (Application.OpenForms[0].InvokeRequired)
+            if ((Application.OpenForms.Count > 0) && (Application.OpenForms[0].InvokeRequired))
             {
                 Application.OpenForms[0].Invoke(new initDelegate(InitForFrames), new object[] { targetScreenId });
                 return;
