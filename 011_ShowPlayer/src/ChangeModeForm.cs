@@ -104,7 +104,7 @@ namespace ShowPlayer
 
             if (cbMode.SelectedIndex == 0)
             {
-                if (showProject.Schedules == null || showProject.Schedules.Count == 0)
+                if (showProject == null || showProject.Schedules == null || showProject.Schedules.Count == 0)
                 {
                     // Both No and Cancel leave the dialog open with nothing changed.
                     if (MessageBoxEx.Show("You have not created any Schedules. Nothing for the scheduler to do." + Environment.NewLine +
