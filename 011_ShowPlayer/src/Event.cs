@@ -248,9 +248,8 @@ namespace ShowPlayer
             string s = "<audioevent ";
             s += "type=\"" + (int)this.EventType + "\" ";
             s += "enabled=\"" + (this.Enabled ? "true" : "false") + "\" ";
-            // The comment goes in unescaped, so a quote, '<' or '&' in it makes the element
-            // unreadable when the schedule is loaded again.
-            s += "comment=\"" + this.Comment + "\" ";
+            // The comment is encoded, so a quote, '<' or '&' in it still loads again.
+            s += "comment=\"" + Show.HtmlEncode(this.Comment) + "\" ";
             s += "random=\"" + (this.PlayRandom ? "true" : "false") + "\" ";
             s += "playsync=\"" + (this.PlaySync ? "true" : "false") + "\" ";
             s += "minutes=\"" + this.MinutesPast + "\" ";
