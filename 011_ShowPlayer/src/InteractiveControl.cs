@@ -114,16 +114,21 @@ namespace ShowPlayer
 
         public void RefreshNetworks()
         {
+            bool wasOpening = projectOpening;
+            projectOpening = true;
+
             cbNetworks.Items.Clear();
 
             cbNetworks.Items.AddRange(Manager.GetNetworkIds("LorvoDex"));
   
-            // projectOpening is false here, so a changed selection runs the network handler, which
-            // writes the network back and reinitialises the show selector.
+            // projectOpening is set here, so rebuilding the list and reselecting the stored network
+            // does not write it back or reinitialise the show selector.
             if (project != null)
             {
                 cbNetworks.SelectedItem = project.ShowSelectorNetwork;
             }
+
+            projectOpening = wasOpening;
         }
 
 		/// <summary>
