@@ -13,6 +13,8 @@ namespace ShowPlayer
 
         List<string> filenames = new List<string>();
 
+        private readonly object syncRoot = new object();
+
         /// <summary>
         /// -1 means nothing served yet, so the first GetNext returns the first file.
         /// </summary>
@@ -35,7 +37,7 @@ namespace ShowPlayer
         {
             try
             {
-                lock (this.filenames)
+                lock (this.syncRoot)
                 {
                     if (filenames == null || filenames.Count == 0)
                     {
@@ -71,7 +73,7 @@ namespace ShowPlayer
         {
             try
             {
-                lock (this.filenames)
+                lock (this.syncRoot)
                 {
                     idx = -1;
                 }
@@ -85,7 +87,7 @@ namespace ShowPlayer
         {
             try
             {
-                lock (this.filenames)
+                lock (this.syncRoot)
                 {
                     // The index is kept, so the next call continues at the same position in the
                     // new list.
@@ -101,7 +103,7 @@ namespace ShowPlayer
         {
             try
             {
-                lock (this.filenames)
+                lock (this.syncRoot)
                 {
                     // Duplicates are refused with 0, so a show can only be queued once.
                     if(this.filenames.Contains(filename))
@@ -123,7 +125,7 @@ namespace ShowPlayer
         {
             try
             {
-                lock (this.filenames)
+                lock (this.syncRoot)
                 {
                     if (filenames == null || filenames.Count == 0)
                     {
@@ -144,7 +146,7 @@ namespace ShowPlayer
         {
             try
             {
-                lock (this.filenames)
+                lock (this.syncRoot)
                 {
                     if (this.filenames == null || this.filenames.Count == 0)
                     {
@@ -166,7 +168,7 @@ namespace ShowPlayer
         {
             try
             {
-                lock (filenames)
+                lock (syncRoot)
                 {
                     int n = filenames.Count;
                     while (n > 1)
