@@ -72,6 +72,7 @@ namespace ShowPlayer
         #region IShow Interface
 
         bool isPlaying = false;
+        Thread readerThread = null;
         /// <summary>
         /// Setting lastPlayedMs to startMs makes the reader discard earlier events. Blocks until
         /// the reader has filled its read-ahead window or run out of data, then takes the first
@@ -79,12 +80,21 @@ namespace ShowPlayer
         /// </summary>
         public void PlayInit(int startMs, bool checkForRebuilds)
         {
-            buffer.Clear();
+            if (readerThread != null && readerThread.IsAlive)
+            {
+                isPlaying = false;
+                readerThread.Join();
+            }
+            lock (buffer)
+            {
+                buffer.Clear();
+            }
             isPlaying = true;
             lastPlayedMs = startMs;
 
             bufferReady = false;
             Thread threadFileReaded = new Thread(FileReader_Thread);
+            readerThread = threadFileReaded;
             threadFileReaded.Start();
             while (!bufferReady) { Thread.Sleep(10); }
             lock (buffer)
@@ -112,7 +122,7 @@ namespace ShowPlayer
                 }
                 // Sends every event timed strictly before currentMs, so an event at exactly
                 // currentMs waits for the next call. If an exception escapes, the rest of this
-                // call is skipped and the event in hand stays in nextData for the next call.
+                // call is skipped and the event in hand is dropped so later events still play.
                 while (nextData != null && nextData.timeMs < currentMs)
                 {
                     // Check for any video commands
@@ -239,7 +249,9 @@ namespace ShowPlayer
                 }
             }
             catch(Exception)
-            { }
+            {
+                nextData = null;
+            }
             // Moves the reader's read-ahead window forward.
             lastPlayedMs = currentMs;
         }
