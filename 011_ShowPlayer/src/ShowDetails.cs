@@ -32,7 +32,7 @@ namespace ShowPlayer
             // just write the file name (no path), else write the full path
             if (Path.GetDirectoryName(Filename) == localDir)
             {
-                return "<show filename=\"" + Path.GetFileName(Filename)
+                return "<show filename=\"" + LorvoDex.Show.Show.HtmlEncode(Path.GetFileName(Filename))
                     + "\" title=\"" + LorvoDex.Show.Show.HtmlEncode(Title)
                     + "\" artist=\"" + LorvoDex.Show.Show.HtmlEncode(Artist)
                     + "\" duration =\"" + Duration.ToString()
@@ -42,7 +42,7 @@ namespace ShowPlayer
             }
             else
             {
-                return "<show filename=\"" + Filename
+                return "<show filename=\"" + LorvoDex.Show.Show.HtmlEncode(Filename)
                     + "\" title=\"" + LorvoDex.Show.Show.HtmlEncode(Title)
                     + "\" artist=\"" + LorvoDex.Show.Show.HtmlEncode(Artist)
                     + "\" duration =\"" + Duration.ToString()
