@@ -131,10 +131,12 @@ namespace ShowPlayer
 
                 if (mq != null && mq.IsConnected)
                 {
-                    // Disconnect sets disconnectRequested again. Its ConnectionClosed event could
-                    // then fire after the flag was cleared above, which would start a reconnect
-                    // during this call.
+                    // Disconnect sets disconnectRequested again, so it is cleared once more after
+                    // the call. The old client's ConnectionClosed is unhooked first so its close
+                    // cannot start a reconnect during this call.
+                    mq.ConnectionClosed -= mq_ConnectionClosed;
                     Disconnect();
+                    disconnectRequested = false;
                 }
 
 
@@ -499,7 +501,8 @@ namespace ShowPlayer
             }
             catch (Exception ex)
             {
-                OnTraceMessage(ex.Message);
+                if (OnTraceMessage != null)
+                    OnTraceMessage(ex.Message);
             }
         }
 
