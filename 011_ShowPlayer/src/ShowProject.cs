@@ -156,15 +156,14 @@ namespace ShowPlayer
         /// <param name="filename">The filename to open</param>
         public bool Open(string filename)
         {
-            // The lists are cleared, but InteractiveIdleSequences and the other settings keep
-            // their values. Opening a second file adds its idle sequences to the ones already
-            // loaded.
+            // The lists are cleared, but the other settings keep their values.
             try
             {
                 Filename = filename;
                 this.Schedules.Clear();
                 this.Events.Clear();
                 this.ShowDetails.Clear();
+                this.InteractiveIdleSequences.Clear();
 
 
                 XmlTextReader stream = new XmlTextReader(filename);
@@ -458,9 +457,7 @@ namespace ShowPlayer
             {
                 string projectFolder = Path.GetDirectoryName(Filename);
 
-                // Cleared before writing starts, so a save that fails partway still marks the
-                // project unmodified.
-                Modified = false;
+                // Modified is cleared only after the whole file has been written.
                 // The writer is not disposed on error, so an exception leaves the file open and
                 // partly written.
                 StreamWriter sw = new StreamWriter(Filename);
@@ -483,11 +480,11 @@ namespace ShowPlayer
                        !string.IsNullOrEmpty(this.ManualPlaylist[n]) &&
                         Path.GetDirectoryName(this.ManualPlaylist[n]) == projectFolder)
                     {
-                        prolog += (n > 0 ? "," : "") + Path.GetFileName(ManualPlaylist[n]);
+                        prolog += (n > 0 ? "," : "") + System.Security.SecurityElement.Escape(Path.GetFileName(ManualPlaylist[n]));
                     }
                     else
                     {
-                        prolog += (n > 0 ? "," : "") + ManualPlaylist[n];
+                        prolog += (n > 0 ? "," : "") + System.Security.SecurityElement.Escape(ManualPlaylist[n]);
                     }
                 }
                 prolog += "\" ";
@@ -529,9 +526,9 @@ namespace ShowPlayer
 
                 sw.WriteLine("<interactive>");
 
-                // These two messages are HTML-encoded. show_selector_net and the idle entries
-                // below are written raw, so a '<' or '&' in them gives XML that Open cannot read
-                // back.
+                // These two messages are HTML-encoded and the idle entries below are escaped.
+                // show_selector_net is written raw, so a '<' or '&' in it gives XML that Open
+                // cannot read back.
                 sw.WriteLine("<disabled_message>" + LorvoDex.Show.Show.HtmlEncode(InteractiveDisabledMsg) + "</disabled_message>");
                 sw.WriteLine("<playing_message>" + LorvoDex.Show.Show.HtmlEncode(PlayingMessage) + "</playing_message>");
 
@@ -545,7 +542,7 @@ namespace ShowPlayer
 
                 foreach (string s in InteractiveIdleSequences)
                 {
-                    sw.WriteLine("<idle>" + s + "</idle>");
+                    sw.WriteLine("<idle>" + System.Security.SecurityElement.Escape(s) + "</idle>");
                 }
 
                 sw.WriteLine("<tcp_enabled>" + (TcpEnabled ? "true" : "false") + "</tcp_enabled>");
@@ -600,6 +597,7 @@ namespace ShowPlayer
 
                 sw.WriteLine("</light_show_player>");
                 sw.Close();
+                Modified = false;
                 return true;
             }
             catch (Exception ex)
