@@ -154,7 +154,7 @@ namespace ShowPlayer
             }
             catch (Exception exp)
             {
-
+                s.Active = false;
             }
         }
 
