@@ -395,6 +395,16 @@ namespace ShowPlayer
             }
             catch(Exception)
             {
+                try
+                {
+                    if (network != null)
+                    {
+                        network.EnablePoll(true);
+                    }
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
