@@ -14,6 +14,8 @@ namespace Lorvodex.Clip
     {
         protected List<IClipObject> clips = new List<IClipObject>();
         protected List<IClipObject> playingClips = new List<IClipObject>();
+        [NonSerialized]
+        private HashSet<string> assignedNames;
 
         public IEnumerable<IClipObject> GetClips()
         {
@@ -136,6 +138,7 @@ namespace Lorvodex.Clip
             Dictionary<string, string> changedNames = new Dictionary<string, string>();
             // This must run before the add so that the saved copy and the live clone share the new
             // names. The dictionary maps each old name to its new name.
+            assignedNames = new HashSet<string>();
             EnsureUniqueNames(clip, ref changedNames); // rename the clip if there is a clash
             clips.Add(clip);
             playingClips.Add(QuickClone(clip));
@@ -219,16 +222,19 @@ namespace Lorvodex.Clip
 
             // Names handed out earlier in this call are also taken, so two children of the same
             // group cannot clash with each other.
-            while (SearchClips(clips, name) != null || namechanges.ContainsValue(name))
+            while (SearchClips(clips, name) != null || namechanges.ContainsValue(name) ||
+                (assignedNames != null && assignedNames.Contains(name)))
             {
                 name = clip.DisplayName() + (++count).ToString(" 00");
             }
+            if (assignedNames != null)
+                assignedNames.Add(name);
 
             if (name != clip.Name)
             {
                 // Only renamed clips that had a name before are reported. Children are checked
                 // after their group.
-                if (!string.IsNullOrEmpty(clip.Name))
+                if (!string.IsNullOrEmpty(clip.Name) && !namechanges.ContainsKey(clip.Name))
                     namechanges.Add(clip.Name, name);
                 clip.Name = name;
             }
