@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -486,9 +487,8 @@ namespace Lorvodex.Clip
 
             double angle = (360 - RotateAngle) * (Math.PI / 180);
 
-            // The mouse is rotated about RotationCenter without adding X and Y, unlike
-            // MoveGrabPoint, which uses the absolute centre.
-            MousePosition = ShapeObject.Rotate(mousePosition, new PointF(this.RotationCenter.X, this.RotationCenter.Y), angle);
+            // The mouse is rotated about the absolute rotation centre, as in MoveGrabPoint.
+            MousePosition = ShapeObject.Rotate(mousePosition, new PointF(this.RotationCenter.X + this.X, this.RotationCenter.Y + this.Y), angle);
             // The result is an insertion index into points, negative when the mouse is not within
             // 10 units of the outline.
             int nearestPointOnLine = Movement.GetNearestPointOnLine(
@@ -593,7 +593,7 @@ namespace Lorvodex.Clip
             points += "Points=\"";
             foreach (PointF p in this.points)
             {
-                points += "" + p.X + "," + p.Y + ",";
+                points += "" + p.X.ToString(CultureInfo.InvariantCulture) + "," + p.Y.ToString(CultureInfo.InvariantCulture) + ",";
             }
             // Points are written as a flat X,Y,X,Y list; for example 1,2 and 3,4 become 1,2,3,4.
             points = points.TrimEnd(',');
@@ -619,7 +619,7 @@ namespace Lorvodex.Clip
                 // Values are read in pairs, and an odd value left over at the end is ignored.
                 for (int i = 0; i < thepoints.Length - 1; i += 2)
                 {
-                    points.Add(new PointF(float.Parse(thepoints[i]), float.Parse(thepoints[i + 1])));
+                    points.Add(new PointF(float.Parse(thepoints[i], CultureInfo.InvariantCulture), float.Parse(thepoints[i + 1], CultureInfo.InvariantCulture)));
                 }
             }
             // Recentring after the load makes X and Y match the centre of the loaded points.
