@@ -38,10 +38,10 @@ namespace Lorvodex.Clip
                 if (value != _width && OnPropertyChanging(_width, value, "Width"))
                 {
                     // Points are scaled horizontally by new width over old, e.g. 50 to 100 doubles
-                    // every X offset from the centre. An old width of 0 makes the factor infinite.
+                    // every X offset from the centre. An old width of 0 leaves the points unscaled.
                     float OldLength = _width;
                     _width = value;
-                    if (points != null && points.Count() > 0)
+                    if (OldLength != 0 && points != null && points.Count() > 0)
                     {
                         //Stretch the Object by this Amount
                         Matrix mx = new Matrix();
@@ -66,10 +66,10 @@ namespace Lorvodex.Clip
                 if (value != _height && OnPropertyChanging(_height, value, "Height"))
                 {
                     // Same stretch as Width, applied to Y offsets; a flat line with height 0
-                    // divides by zero here.
+                    // is left unscaled here.
                     float OldWidth = _height;
                     _height = value;
-                    if (points != null && points.Count > 0)
+                    if (OldWidth != 0 && points != null && points.Count > 0)
                     {
                         //Stretch the Object by this Amount
                         Matrix mx = new Matrix();
@@ -228,6 +228,10 @@ namespace Lorvodex.Clip
 
             if (FillingColor != null && LineWidth > 0)
             {
+                if (splinePath == null)
+                {
+                    splinePath = new GraphicsPath();
+                }
                 lock (splinePath)
                 {
                     // When a spline has no cached points yet, recentring also builds the path.
@@ -462,10 +466,10 @@ namespace Lorvodex.Clip
             if (popup.Items.Count > 0)
                 popup.Items.Add(new ToolStripSeparator());
 
-            // The mouse is unrotated about X,Y, not about the rotation centre used by the grab
+            // The mouse is unrotated about the rotation centre used by the grab
             // handles.
             double angle = (360 - RotateAngle) * (Math.PI / 180);
-            MousePosition = ShapeObject.Rotate(mousePosition, new PointF(X,Y), angle);
+            MousePosition = ShapeObject.Rotate(mousePosition, new PointF(RotationCenter.X + X, RotationCenter.Y + Y), angle);
             int lineNearest = Movement.GetNearestPointOnLine(new PointF(MousePosition.X - X, MousePosition.Y - Y), IsSpline, points, false, (int)LineWidth);
 
             if (lineNearest >= 0)
