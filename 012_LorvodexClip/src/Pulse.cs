@@ -91,7 +91,7 @@ namespace Lorvodex.Clip
                 this.originalSize = SizeF.Empty;
 
                 // The restore puts back the references captured on the first call.
-                if (this.originalFillingColor != null && obj is IFillColorSuport && FillingColor.Color != Color.Empty)
+                if (this.originalFillingColor != null && obj is IFillColorSuport && FillingColor != null && FillingColor.Color != Color.Empty)
                     ((IFillColorSuport)obj).FillingColor = this.originalFillingColor;
 
                 if (this.originalDrawingColor != null && obj is IDrawColorSuport && DrawingColor.Color != Color.Empty)
