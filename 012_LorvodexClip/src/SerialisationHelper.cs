@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -135,11 +136,11 @@ namespace Lorvodex.Clip
                 else if (objectInstance is List<PointF>)
                 {
                     // Points are flattened to x,y pairs, so (1,2) and (3,4) become "1,2,3,4".
-                    // Numbers use the current culture. In a culture with a decimal comma, a
-                    // fractional value adds extra commas and the pairs no longer line up.
+                    // Numbers use the invariant culture, so a decimal separator never adds
+                    // extra commas.
                     string result = "";
                     foreach (PointF p in (List<PointF>)objectInstance)
-                        result += p.X.ToString() + "," + p.Y.ToString() + ",";
+                        result += p.X.ToString(CultureInfo.InvariantCulture) + "," + p.Y.ToString(CultureInfo.InvariantCulture) + ",";
                     if (result.Length > 0)
                         result = result.TrimEnd(',');
 
@@ -149,7 +150,7 @@ namespace Lorvodex.Clip
                 {
                     string result = "";
                     foreach (PointF p in (PointF[])objectInstance)
-                        result += p.X.ToString() + "," + p.Y.ToString() + ",";
+                        result += p.X.ToString(CultureInfo.InvariantCulture) + "," + p.Y.ToString(CultureInfo.InvariantCulture) + ",";
                     if (result.Length > 0)
                         result = result.TrimEnd(',');
 
@@ -157,7 +158,7 @@ namespace Lorvodex.Clip
                 }
                 else if (objectInstance.GetType().IsClass)
                 {
-                    return ToAttributeString(GetPropertyValues(objectInstance));
+                    return SerializeObject(ToAttributeString(GetPropertyValues(objectInstance)));
                 }
                 else return objectInstance.ToString();
             }
@@ -268,7 +269,7 @@ namespace Lorvodex.Clip
                     // Reads pairs only. An odd last value is dropped, so "1,2,3" gives a single
                     // point (1,2).
                     for (int i = 0; i < values.Length - 1; i += 2)
-                        r.Add(new PointF(float.Parse(values[i]), float.Parse(values[i + 1])));
+                        r.Add(new PointF(float.Parse(values[i], CultureInfo.InvariantCulture), float.Parse(values[i + 1], CultureInfo.InvariantCulture)));
 
                     result = r;
                 }
@@ -280,7 +281,7 @@ namespace Lorvodex.Clip
                     PointF[] r = new PointF[values.Length / 2];
                     int pos = 0;
                     for (int i = 0; i < values.Length - 1; i += 2)
-                        r[pos++] = new PointF(float.Parse(values[i]), float.Parse(values[i + 1]));
+                        r[pos++] = new PointF(float.Parse(values[i], CultureInfo.InvariantCulture), float.Parse(values[i + 1], CultureInfo.InvariantCulture));
 
                     result = r;
                 }
@@ -317,7 +318,7 @@ namespace Lorvodex.Clip
                 }
                 else if (type == typeof(Point))
                 {
-                    string[] arr = objectData.Split(new string[] { ", " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] arr = objectData.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                     string s1 = arr[0].Split(new char[] { '=' })[1];
                     string s2 = arr[1].Split(new char[] { '=' })[1].TrimEnd(new char[] { '}' });
                     int x, y;
