@@ -1106,9 +1106,9 @@ namespace Lorvodex.Clip.Editor
         {
             try
             {
-                // The bitmap is created on the first frame at the clip's screen size and then
-                // reused, which is why it is cleared to black before every draw.
-                if (bmp == null)
+                // The bitmap is created at the clip's screen size and reused until that size
+                // changes, which is why it is cleared to black before every draw.
+                if (bmp == null || bmp.Width != master.ScreenWidth || bmp.Height != master.ScreenHeight)
                 {
                     bmp = new Bitmap(master.ScreenWidth, master.ScreenHeight);
                 }
