@@ -473,7 +473,7 @@ namespace LorvoDex.Protocols
             data[110] = 0x00;
             data[111] = 0x00;   // sequence id
 
-            data[112] = 0x80;
+            data[112] = 0x00;
             data[113] = (byte)((int)(universeId >> 8));
             data[114] = (byte)((int)(universeId & 0xff));
 
