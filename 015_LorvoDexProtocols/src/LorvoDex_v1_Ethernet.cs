@@ -706,14 +706,16 @@ namespace LorvoDex.Protocols
                         // sent unicast from the main socket.
                         if (b >= 224 && b <= 239)
                         {
-                            System.Net.Sockets.UdpClient ucm = new System.Net.Sockets.UdpClient();
-                            udpClient.DontFragment = true;
+                            using (System.Net.Sockets.UdpClient ucm = new System.Net.Sockets.UdpClient())
+                            {
+                                udpClient.DontFragment = true;
 
-                            ucm.JoinMulticastGroup(addr);
-                            IPEndPoint m = new IPEndPoint(addr, 11000);
-                            if(applyThrottle)
-                                tt.DoThrottling(msg.Length);
-                            ucm.Send(msg, msg.Length, m);
+                                ucm.JoinMulticastGroup(addr);
+                                IPEndPoint m = new IPEndPoint(addr, 11000);
+                                if(applyThrottle)
+                                    tt.DoThrottling(msg.Length);
+                                ucm.Send(msg, msg.Length, m);
+                            }
                         }
                         else
                         {
