@@ -186,9 +186,10 @@ namespace LorvoDex.Protocols
             {
                 pos = Array.IndexOf<byte>(readBuffer, delimiter, startIdx, readBufferIdx - startIdx);
 
-                // A delimiter preceded by ESC is data, so the search moves past it. The check
-                // needs pos > 1, so a delimiter at index 1 after an ESC at index 0 still counts.
-                while ((pos > 1) && (readBuffer[pos - 1] == ESC))
+                // A delimiter preceded by an odd run of ESC bytes is data, so the search moves past
+                // it. The check needs pos > 1, so a delimiter at index 1 after an ESC at index 0
+                // still counts.
+                while ((pos > 1) && IsEscaped(pos))
                 {
                     pos = Array.IndexOf<byte>(readBuffer, delimiter, pos + 1, readBufferIdx - pos - 1);
                 }
@@ -198,6 +199,13 @@ namespace LorvoDex.Protocols
             }
 
             return pos;
+        }
+
+        private bool IsEscaped(int pos)
+        {
+            int n = 0;
+            while ((pos - 1 - n >= 0) && (readBuffer[pos - 1 - n] == ESC)) n++;
+            return (n % 2) == 1;
         }
 
         private void ProcessMessage(byte[] msg)
