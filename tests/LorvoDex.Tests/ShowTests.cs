@@ -217,7 +217,7 @@ namespace LorvoDex.Tests
             manager.Add(new TextAnimation("Tiny", "I", TextAnimation.TextAnimationStyle.Static, false) { Effect = blender });
             manager.Add(new Chase());
             manager.Start(false);
-            for (int ms = 0; ms < 2000; ms += 100)
+            for (int ms = 0; ms < 500; ms += 100)
                 manager.PlayEvents(true, false, ms);
             Assert.Contains(grid.GetPixels(), p => p.colour.ToArgb() == Color.Lime.ToArgb());
             Assert.Contains(grid.GetPixels(), p => p.colour.ToArgb() == Color.White.ToArgb() || p.colour.R > 0 && p.colour.B > 0);

@@ -237,6 +237,11 @@ namespace LorvoDex.Pixel2D
                 bool isDone = true;
                 bool pixelsChanged = false;
                 bool lightsComplete;
+                Base2DAnimation[] currentAnimations;
+                lock (this)
+                {
+                    currentAnimations = animations.ToArray();
+                }
                 lock (PixelGrid)
                 {
                     // First Render Animations..
@@ -248,7 +253,7 @@ namespace LorvoDex.Pixel2D
                             pixel.colour = Color.Black;
                     }
 
-                    foreach (var anim in animations)
+                    foreach (var anim in currentAnimations)
                     {
                         Base2DAnimation.TickResult res = anim.Tick(this.ClockTick, PixelGrid, this.BackgroundEffect, isDone, this.elapsedms);
                         if (res != Base2DAnimation.TickResult.AnimationComplete)
@@ -282,14 +287,17 @@ namespace LorvoDex.Pixel2D
                 }
 
                 // Are We finished??
-                if (isDone || elapsedms >= Duration)
+                if (isDone || (Duration > 0 && elapsedms >= Duration))
                 {
                     lastDuration = this.ClockTick;
                     if (lastDuration == 0) 
                         lastDuration = 1;
 
                     if (this.AutoRepeat) 
+                    {
                         this.ClockTick = 0; 
+                        this.cycleStartTime = -1;
+                    }
                     else
                     {
                         // no repeating and we are done...
