@@ -24,6 +24,8 @@ namespace LorvoDex.Pixel2D
         private int skippedTicks;
         [NonSerialized()]
         private DrawingStatus status;
+        [NonSerialized()]
+        private double startedMs;
 
         public enum TickResult 
         { 
@@ -143,6 +145,7 @@ namespace LorvoDex.Pixel2D
                 this.currentLoop = 0;
                 this.status = DrawingStatus.Running;
                 this.skippedTicks = 0;
+                this.startedMs = -1;
             }
 
             if (this.status == DrawingStatus.AnimationComplete)
@@ -153,12 +156,15 @@ namespace LorvoDex.Pixel2D
                 return TickResult.AnimationNotStarted;
             }
 
+            if (this.startedMs < 0)
+                this.startedMs = elapsedms;
+
             DrawingFlags d = DrawingFlags.None;
 
             // Need to finish this cycle - so we stop at a sensible
             // point.
             if (this.status == DrawingStatus.CycleComplete || 
-                (this.Duration > 0 && (elapsedms > (((this.StartTime < 0 ? 0 : this.StartTime) + this.Duration) * 1000))))
+                (this.Duration > 0 && (elapsedms > ((this.StartTime < 0 ? this.startedMs : this.StartTime * 1000) + this.Duration * 1000))))
             {
                 d = DrawingFlags.Finishing;
             }
