@@ -188,13 +188,13 @@ namespace LorvoDex.Pixel2D
         public string toXML()
         {
             string retVal = "";
-            // The name and character value go into single-quoted attributes without escaping.
-            retVal += "<LEDFont name='" + FontName + "'>" + Environment.NewLine;
+            // The name and character value go into single-quoted attributes, XML-escaped.
+            retVal += "<LEDFont name='" + System.Security.SecurityElement.Escape(FontName) + "'>" + Environment.NewLine;
 
             foreach (var pair in font)
             {
                 Character c = pair.Value;
-                retVal += "<Character value='" + pair.Key.ToString() + "' width='" + c.Width.ToString() + "' height='" + c.Height.ToString() + "' data='" + c.DataBits() + "' />" + Environment.NewLine;
+                retVal += "<Character value='" + System.Security.SecurityElement.Escape(pair.Key.ToString()) + "' width='" + c.Width.ToString() + "' height='" + c.Height.ToString() + "' data='" + c.DataBits() + "' />" + Environment.NewLine;
             }
             
             retVal += "</LEDFont>" + Environment.NewLine;
