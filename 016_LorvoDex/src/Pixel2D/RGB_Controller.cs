@@ -69,7 +69,7 @@ namespace LorvoDex.Pixel2D
         private bool[] hasValue;
 
         /// <summary>
-        /// Maps each colour to the channels set to it since the last ResetBits. It is only filled
+        /// Maps each colour to the channels set since the last ResetBits that now hold it. It is only filled
         /// in the encoded modes and is used to send one shared-colour command in place of one
         /// command per channel.
         /// </summary>
@@ -123,12 +123,19 @@ namespace LorvoDex.Pixel2D
                 // modified flags and the chart. This stops unchanged pixels from being sent again.
                 if (colour[led] != color)
                 {
+                    Color? old = colour[led];
                     colour[led] = color;
                     modified[led] = true;
                     List<int> li = new List<int>();
                     lock (colourChart)
                     {
-                        if (colourChart.TryGetValue(color, out li))
+                        if (old != null && colourChart.TryGetValue(old, out li) && li.Remove(led) && li.Count == 0)
+                            colourChart.Remove(old);
+                        if (color == null)
+                        {
+                            // A null colour is not grouped; the block send covers it.
+                        }
+                        else if (colourChart.TryGetValue(color, out li))
                         {
                             li.Add(led);
                         }
@@ -245,6 +252,10 @@ namespace LorvoDex.Pixel2D
                     data[idx++] = colour[i].Value.G;
                     data[idx++] = colour[i].Value.B;
                 }
+                else
+                {
+                    idx += 3;
+                }
             }
             dataBlock.Data = data;
             dataBlock.ChannelStart = start;
@@ -293,6 +304,10 @@ namespace LorvoDex.Pixel2D
                         data[idx++] = ((Color)colour[i]).R;
                         data[idx++] = ((Color)colour[i]).G;
                         data[idx++] = ((Color)colour[i]).B;
+                    }
+                    else
+                    {
+                        idx += 3;
                     }
                 }
                 // Break update packets to 1014 bytes.
