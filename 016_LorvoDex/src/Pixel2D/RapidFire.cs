@@ -128,7 +128,7 @@ namespace LorvoDex.Pixel2D
            // Spreads Number bullets evenly across the perpendicular axis. With a width of 20 and 4
            // bullets, they sit at 0, 5, 10 and 15.
            int bulletSpace = ((BulletDirection == LorvoDex.Generic.Direction.E2W || BulletDirection == LorvoDex.Generic.Direction.W2E) ?
-               display.Height : display.Width) / Number;
+               display.Height : display.Width) / Math.Max(1, Number);
            for (int i = 0; i < Number; i++)
            {
                AnimationPixel first = new AnimationPixel(BulletDirection, Movement, i * bulletSpace, display.Width, display.Height);
