@@ -337,7 +337,7 @@ namespace LorvoDex.Show
             {
                 // Writes a single self-closing Image element. inialiseFromXML reads back the same
                 // four attribute names.
-                return "<Image src=\"" + ImageFile + "\" di=\"" + DisplayItemName + "\" seg=\"" + SegmentName + "\" ImageScaling=\"" + ImageScaling.ToString() + "\" />";
+                return "<Image src=\"" + System.Security.SecurityElement.Escape(ImageFile) + "\" di=\"" + System.Security.SecurityElement.Escape(DisplayItemName) + "\" seg=\"" + System.Security.SecurityElement.Escape(SegmentName) + "\" ImageScaling=\"" + ImageScaling.ToString() + "\" />";
             }
             public void inialiseFromXML(XmlNode node)
             {
