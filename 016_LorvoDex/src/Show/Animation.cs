@@ -286,7 +286,7 @@ namespace LorvoDex.Show
 			if (duration == value || value < 1) return false;
 
 			//Ensure we are still within the length of the track
-			if (owner != null && this.StartTime + value > owner.ParentGrid.Duration)
+			if (owner != null && owner.ParentGrid != null && this.StartTime + value > owner.ParentGrid.Duration)
 				return false;
 
 			if (checkForClash)
@@ -306,6 +306,7 @@ namespace LorvoDex.Show
 						}
 					}
 					//Check for cashes with other animations
+					if (Owner != null)
 					foreach (IGridObject obj in Owner.GetObjectsAt(StartTime, StartTime + value, false, false))
 					{
 						if (obj != this) return false;
@@ -330,6 +331,7 @@ namespace LorvoDex.Show
 			//Remove any system-generated events which are now out of scope
 			if (value < oldDuration)
 			{
+				if (owner != null)
 				foreach (IGridRow r in owner.GetRows())
 				{
 					// Trimming removes generated events in the cut-off tail; with start 1000, old
@@ -649,6 +651,7 @@ namespace LorvoDex.Show
 		{
 			// Generated events are cleared both from the owner and from every one of its rows,
 			// since they may be held at either level.
+			if (owner != null)
 			foreach (IGridObject io1 in owner.GetObjectsAt(startTime, EndTime, true, false))
 			{
 				if (io1 is Event && ((Event)io1).SystemGenerated)
@@ -670,6 +673,7 @@ namespace LorvoDex.Show
 
 		public virtual void ClearAllEvents()
 		{
+			if (owner != null)
 			foreach (IGridObject io1 in owner.GetObjectsAt(startTime, EndTime, true, false))
 			{
 				// Unlike ClearGeneratedEvents, this removes user-placed events in the span as
