@@ -65,13 +65,13 @@ namespace LorvoDex.Show
 
             // Only a speed change writes a value attribute; a pattern change writes its pattern as
             // a child element.
-            if (changeType == ChangeType.CHANGE_SPEED)
+            if (changeType == ChangeType.CHANGE_SPEED && Value != null)
             {
                 xmlStr += " value=\"" + ((int)Value).ToString() + "\"";
             }
             xmlStr += ">\r\n";
 
-            if (changeType == ChangeType.CHANGE_PATTERN)
+            if (changeType == ChangeType.CHANGE_PATTERN && Value != null)
             {
                 xmlStr += ((Pattern)Value).toXml();
             }
