@@ -41,6 +41,9 @@ namespace LorvoDex.Show
             this.Text = orig.Text;
             this.AutoFillAfterWithClosed = orig.AutoFillAfterWithClosed;
             this.BlinkEyes = orig.BlinkEyes;
+            this.UseSpeech = orig.UseSpeech;
+            this.AutoFade = orig.AutoFade;
+            this.Colours = new Dictionary<LipSyncSetting.EFaceElement, Color?>(orig.Colours);
             this.FinalisedState = orig.FinalisedState;
             if (this.FinalisedState == EFinalisedState.FINALIZED)
             {
