@@ -110,9 +110,9 @@ namespace LorvoDex.Show
                 if (r is DisplayItem)
                 {
                     // A plain display item is kept only if it can show the first animation colour
-                    // or the background colour. With an empty colour list, colours[0] throws
-                    // unless SupportsAnyColour is true.
-                    if (((DisplayItem)r).SupportsAnyColour() || ((DisplayItem)r).GetAvailableColours().Contains(colours[0]) || ((DisplayItem)r).GetAvailableColours().Contains(this.BackgroundColour ))
+                    // or the background colour. With an empty colour list the item is kept, as
+                    // its own first colour is used.
+                    if (((DisplayItem)r).SupportsAnyColour() || colours.Count == 0 || ((DisplayItem)r).GetAvailableColours().Contains(colours[0]) || ((DisplayItem)r).GetAvailableColours().Contains(this.BackgroundColour ))
                         displayItems.Add(r as IGridDisplay);
                     // else ignore item
                 }
@@ -171,14 +171,13 @@ namespace LorvoDex.Show
             OnDuration = (int)((Duration - FadeUpDuration - FadeDownDuration)/range);
             // Steps shorter than 25 ms are widened so several positions share one step. Example:
             // Duration 1000, no fades, range 100 gives 10 ms, so OnDuration becomes 25,
-            // stepInterval = ceil(100 / 40) = 3 and OnDuration = 1000 / 33 = 30.
+            // stepInterval = ceil(100 / 40) = 3 and OnDuration = 1000 / ceil(100 / 3) = 29.
             if (OnDuration < 25)
             {
                 OnDuration = 25;
                 stepInterval = (int)Math.Ceiling((decimal)range / (decimal)(Duration / OnDuration));
-                // range / stepInterval is integer division, so the step count can be one short of
-                // the true count and each step slightly longer than planned.
-                OnDuration = (int)((Duration - FadeUpDuration - FadeDownDuration) / (range / stepInterval));
+                // The step count is rounded up so a last partial band also gets its own step.
+                OnDuration = (int)((Duration - FadeUpDuration - FadeDownDuration) / (int)Math.Ceiling((decimal)range / stepInterval));
             }
 
             int timeOffset = 0;
@@ -246,8 +245,9 @@ namespace LorvoDex.Show
                                     break;
                                 case ESweepType.FillOff:
                                     // In Fill Off mode each row is lit from the start until its
-                                    // turn. This branch never sets printColour, so its background
-                                    // part runs only when it was set earlier.
+                                    // turn, and the background follows when it is not black.
+                                    if (BackgroundColour != Color.Black)
+                                        printColour = new List<Color>() { BackgroundColour };
                                     CreateEvents(row, 0, timeOffset);
                                     if (printColour != null)
                                     {
@@ -321,6 +321,8 @@ namespace LorvoDex.Show
                                     CreateEvents(row, timeOffset, Duration - timeOffset - FadeUpDuration - FadeDownDuration);
                                     break;
                                 case ESweepType.FillOff:
+                                    if (BackgroundColour != Color.Black)
+                                        printColour = new List<Color>() { BackgroundColour };
                                     CreateEvents(row, 0, timeOffset);
                                     if (printColour != null)
                                     {
