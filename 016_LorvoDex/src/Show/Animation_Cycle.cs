@@ -265,8 +265,8 @@ namespace LorvoDex.Show
             {
                 case SEQUENCE.FORWARD:
                 case SEQUENCE.BACKWARD:
-                    // When colours are set, a row is kept only if it supports colour and the owner
-                    // can show every chosen colour; otherwise the row is left out of the sequence.
+                    // When colours are set, a row is kept only if it supports colour and can
+                    // show every chosen colour; otherwise the row is left out of the sequence.
                     for (int idx = 0; idx < pixels.Count; idx++)
                     {
                         //if a colour is set, check that the pixel supports it...
@@ -278,9 +278,9 @@ namespace LorvoDex.Show
                         }
                         else if (pixels[idx] is IColorSupport)  //not all indices may be pixels...
                         {
-                            // The check casts the owner, not the row, to IColorSupport, so the
-                            // owner must implement it whenever colours are set.
-                            if (((IColorSupport)Owner).SupportsAnyColour() || colours.All(c => ((IColorSupport)Owner).GetAvailableColours().Contains(c)))
+                            // The check uses the row's own colour support.
+                            IColorSupport rowColour = (IColorSupport)pixels[idx];
+                            if (rowColour.SupportsAnyColour() || colours.All(c => rowColour.GetAvailableColours().Contains(c)))
                             {
                                 List<int> list = new List<int>();
                                 list.Add(idx);
