@@ -126,9 +126,9 @@ namespace LorvoDex.Show
                 }
                 else
                 {
-                    // This tests the animation's own colours, not backColour, so a block with no
-                    // colours set never draws a background on a fixed-colour row.
-                    if (colours.Count == 0) return;
+                    // With no background colours there is nothing to intersect, so no background
+                    // is drawn on a fixed-colour row.
+                    if (backColour == null || backColour.Count == 0) return;
 
                     //intersct the available colours with the unit to select one of valid colours
                     var availCols = ((IColorSupport)seg).GetAvailableColours();
