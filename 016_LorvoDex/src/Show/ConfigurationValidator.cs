@@ -581,7 +581,7 @@ namespace LorvoDex.Show
                     }
 
                     // get mapped output
-                    LorvoDex_v1_Ethernet.EventIdentifyResponse.DeviceOutputs mapped_outp = ethResp.OutputConfig[outp.MappedOutputId];
+                    LorvoDex_v1_Ethernet.EventIdentifyResponse.DeviceOutputs mapped_outp = ethResp.OutputConfig[outp.MappedOutputId - 1];
 
                     // look for pixels on the virtual output
                     if (outp.NoOfChannels < req.NumberOfPixels)
