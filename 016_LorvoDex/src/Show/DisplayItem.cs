@@ -90,10 +90,10 @@ namespace LorvoDex.Show
         /// </summary>
         private void seg_nameChanging(LorvoDex.Generic.IGridRow row, string newValue)
         {
-            (ParentGrid as Show).LipSyncConfig.SegmentRenamed(name, row.Name, newValue);
             // The dictionary key must stay unique, so a clash with an existing segment rejects the
             // rename.
             if (Segments.ContainsKey(newValue)) throw new Exception("name already exists");
+            (ParentGrid as Show).LipSyncConfig.SegmentRenamed(name, row.Name, newValue);
 
             Segment s = row as Segment;
             Segments.Remove(s.Name);
@@ -328,6 +328,8 @@ namespace LorvoDex.Show
         void anim_startTimeChanging(LorvoDex.Generic.IAnimation anim, int newValue)
         {
             if (newValue < 0) return;
+            if (newValue != anim.StartTime && animation.ContainsKey(newValue))
+                throw new ArgumentException("An animation already starts at this time");
             animation.Remove(anim.StartTime);
             animation.Add(newValue, anim as Animation);
             Modified = true;
