@@ -529,6 +529,8 @@ namespace LorvoDex.Show
 
 							return eventColour;
 						}
+						else
+							return Color.FromArgb(0, 0, 0);
 					}
 					else if (ms < 0 )
 					{
@@ -536,9 +538,7 @@ namespace LorvoDex.Show
 					}
 					else
 						return eventColour;
-					// Reached after a timer reset or while waiting for the relight time, and it
-					// returns eventColour. For a dark channel, that relights it before the relight
-					// interval is over.
+					// Reached after a timer reset, and it returns eventColour.
 					break;
 				
 				case EffectType.Flicker:
