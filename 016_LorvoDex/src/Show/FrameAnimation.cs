@@ -476,7 +476,7 @@ namespace LorvoDex.Show
             }
             //  Each frame lasts the animation duration divided by the total frames played, at least 30 ms.
 
-            int DurationPerFrame = duration / (this.NoOfFrames * this.Repeat);
+            int DurationPerFrame = duration / (Math.Max(1, this.NoOfFrames) * Math.Max(1, this.Repeat));
             if (DurationPerFrame < 30)
             {
                 DurationPerFrame = 30;
