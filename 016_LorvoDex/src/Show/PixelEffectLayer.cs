@@ -140,7 +140,7 @@ namespace LorvoDex.Show
         public string toXml()
         {
 
-            string str = "<Layer Name=\"" + Name + "\" >\r\n";
+            string str = "<Layer Name=\"" + System.Security.SecurityElement.Escape(Name) + "\" >\r\n";
 
             foreach (IPlayPixelEffect effect in effects)
             {
