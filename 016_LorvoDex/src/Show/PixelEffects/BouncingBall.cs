@@ -5,6 +5,7 @@ using System.Xml;
 using LorvoDex.Generic;
 using Lorvodex.ImageLibrary;
 using System.IO;
+using System.Security;
 
 namespace LorvoDex.Show.PixelEffects
 {
@@ -160,6 +161,10 @@ namespace LorvoDex.Show.PixelEffects
 
         protected override void DrawFrame(Graphics gc, bool firstFrame)
         {
+            if (balls == null)
+            {
+                balls = new List<BouncingObject>();
+            }
             // Rebuilding happens only on the first frame or after a setting changed; otherwise the
             // existing balls keep their positions and directions.
             if (firstFrame || settingsChanged)
@@ -296,9 +301,9 @@ namespace LorvoDex.Show.PixelEffects
             classXml += "BallSize=\"" + BallSize.ToString() + "\" ";
             classXml += "MixedBallSize=\"" + MixedBallSize.ToString() + "\" ";
             classXml += "MixedBallColours=\"" + MixedBallColours.ToString() + "\" ";
-            // The file name is inserted without XML escaping, so quotes or ampersands in it make
-            // the output invalid XML.
-            classXml += "CustomImageFilename=\"" + CustomImageFilename.ToString() + "\" ";
+            // The file name is XML escaped so that quotes, ampersands or less-than signs in it
+            // keep the output valid XML.
+            classXml += "CustomImageFilename=\"" + SecurityElement.Escape(CustomImageFilename.ToString()) + "\" ";
             classXml += "BallSpeed=\"" + BallSpeed.ToString() + "\" ";
             classXml += "RotateAngle=\"" + RotateAngle.ToString() + "\" ";
             if (BrightnessAdjust != null && BrightnessAdjust.Length == 3)
