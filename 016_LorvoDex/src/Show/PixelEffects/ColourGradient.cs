@@ -379,6 +379,7 @@ namespace LorvoDex.Show.PixelEffects
                     {
                         stripeFillPercent += FillSpeed;
                         if (stripeFillPercent > 100) stripeFillPercent = 100;
+                        if (strippedBitmap != null) strippedBitmap.Dispose();
                         strippedBitmap = CreateColourBitmap(stripeFillPercent);
                     }
                     else if (Style == EStyle.STRIPE_EXAPAND_SHRINK)
@@ -398,6 +399,7 @@ namespace LorvoDex.Show.PixelEffects
                     {
                         stripeFillPercent -= FillSpeed;
                         if (stripeFillPercent < 0) stripeFillPercent = 0;
+                        if (strippedBitmap != null) strippedBitmap.Dispose();
                         strippedBitmap = CreateColourBitmap(stripeFillPercent);
                     }
                     else
@@ -444,7 +446,7 @@ namespace LorvoDex.Show.PixelEffects
         /// </summary>
         protected Bitmap CreateColourBitmap(int percentFilled)
         {
-            int totalWidth = Size / 10;
+            int totalWidth = Math.Max(1, Size / 10);
             int actualWidth = totalWidth * percentFilled / 100;
 
             int offsetX = 0;
@@ -465,6 +467,7 @@ namespace LorvoDex.Show.PixelEffects
                 brush.Dispose();
                 currentX += totalWidth;
             }
+            graphics.Dispose();
 
             return bitmap;
         }
