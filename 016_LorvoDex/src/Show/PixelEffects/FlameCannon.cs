@@ -730,6 +730,8 @@ namespace LorvoDex.Show.PixelEffects
                         bmp.SetPixel(x, y, Colors[rnd.Next(Colors.Count())]);
                     }
                 }
+
+                gc.Dispose();
             }
 
             return bmp;
@@ -1053,14 +1055,16 @@ namespace LorvoDex.Show.PixelEffects
                     case "BackColor":
                         try
                         {
-                            BackgroundColor = (Color)converter.ConvertFromString(n.Value);
+                            Color bc = (Color)converter.ConvertFromString(n.Value);
+                            BackgroundColor = bc.ToArgb() == 0 ? Color.Empty : bc;
                         }
                         catch { }
                         break;
                     case "TrackColor":
                         try
                         {
-                            TrackColor = (Color)converter.ConvertFromString(n.Value);
+                            Color tc = (Color)converter.ConvertFromString(n.Value);
+                            TrackColor = tc.ToArgb() == 0 ? Color.Empty : tc;
                         }
                         catch { }
                         break;
