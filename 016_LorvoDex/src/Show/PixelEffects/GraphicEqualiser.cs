@@ -155,6 +155,7 @@ namespace LorvoDex.Show.PixelEffects
             if (firstFrame || settingsChanged)
             {
                 settingsChanged = false;
+                frequencies = null;
                 if (!this.RandomData && this.pixelItems != null && this.pixelItems.Count() > 0)
                 {
                     try
