@@ -531,10 +531,11 @@ namespace LorvoDex.Show.PixelEffects
             Brush backgroundBrush;
             if ((this.Step >= 0) && (this.Colors != null) && (this.Colors.Length > 0))
             {
-                // A Speed of 0 makes these divisions produce infinity or NaN instead of throwing.
-                float gradR = ((float)(NextColor.R - Color.R)) / ((float)Speed);
-                float gradG = ((float)(NextColor.G - Color.G)) / ((float)Speed);
-                float gradB = ((float)(NextColor.B - Color.B)) / ((float)Speed);
+                // A Speed of 0 is divided as 1, so the tile moves to the next colour on every draw.
+                float divisor = (float)Math.Max(Speed, 1);
+                float gradR = ((float)(NextColor.R - Color.R)) / divisor;
+                float gradG = ((float)(NextColor.G - Color.G)) / divisor;
+                float gradB = ((float)(NextColor.B - Color.B)) / divisor;
                 backgroundBrush = new SolidBrush(Color.FromArgb(255, Color.R + (int)(gradR * Step), Color.G + (int)(gradG * Step), Color.B + (int)(gradB * Step)));
                 Step++;
                 if (Step > Speed)
