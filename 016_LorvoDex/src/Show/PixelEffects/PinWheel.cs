@@ -145,12 +145,12 @@ namespace LorvoDex.Show.PixelEffects
             Rectangle r = new Rectangle(-max, -max, max * 2, max * 2);
             Brush col1 = new SolidBrush(Color1);
             Brush col2 = new SolidBrush(Color2);
-            // Integer division: 7 spokes give 51 degrees, leaving a 3-degree slice that also gets
-            // drawn; 0 spokes throws.
-            float degrees = 360 / this.NumberOfSpokes;
+            // Floating-point division so the slices share the full circle exactly; 0 spokes draws
+            // no slices.
+            float degrees = 360f / this.NumberOfSpokes;
             // An odd number of slices leaves two neighbours the same colour.
             Brush b = col1;
-            for (float angle = 0f; angle < 360; angle += degrees)
+            for (float angle = 0f; this.NumberOfSpokes > 0 && angle < 360 - degrees / 2; angle += degrees)
             {
                 gc.FillPie(b, r, angle, degrees);
                 if (b == col1)
