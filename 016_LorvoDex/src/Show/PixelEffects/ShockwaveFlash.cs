@@ -164,7 +164,7 @@ namespace LorvoDex.Show.PixelEffects
             string s = "";
             s += "<" + typeof(ShockwaveFlash).Name + " ";
             s += GetBaseXmlAttributes();
-            s += "ImageFileName=\"" + ImageFileName + "\" ";
+            s += "ImageFileName=\"" + System.Security.SecurityElement.Escape(ImageFileName) + "\" ";
             s += "CaptureFrames=\"" + (this.CaptureFrames ? "1" : "0") + "\" ";
             s += ">";
 
