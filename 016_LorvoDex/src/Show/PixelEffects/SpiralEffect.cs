@@ -122,9 +122,9 @@ namespace LorvoDex.Show.PixelEffects
 		{
 			SpiralEffect result = new SpiralEffect(null, StartTime, Duration);
 			result.Speed = this.Speed;
-			// The clone gets the same list object, so changing the spirals of one changes the
-			// other.
-			result.Spirals = this.Spirals;
+			// The clone gets its own copy of the spirals, so changing one leaves the other alone.
+			result.Spirals = this.Spirals?.Select(s => new SpiralData(
+				s.Colours == null ? null : new List<Color>(s.Colours), s.Depth, s.angle)).ToList();
 			result.ReverseDirection = ReverseDirection;
 			result.AnimType = AnimType;
 			CopyTo(result);
@@ -261,6 +261,8 @@ namespace LorvoDex.Show.PixelEffects
 								new PointF(bmp.Width, y2),
 								new PointF(bmp.Width, y2 - spiral.Depth),
 								new PointF(x2, y - spiral.Depth) });
+							if (y2 <= y)
+								break;
 							y = y2;
 							// Only the first band starts at this spiral's x offset. Later bands
 							// span the full width from the left edge.
