@@ -603,10 +603,11 @@ namespace LorvoDex.Show.PixelEffects
                 if (!this.MoveOnBeat)
                     return;
 
-                // On-beat moves drop the pending rebuild flag, so setting changes made since the
-                // last frame are not rebuilt on the next frame.
+                // Setting changes made since the last frame rebuild the lights before the
+                // on-beat move.
                 if (this.settingsChanged)
                 {
+                    this.InitFirstFrame();
                     this.settingsChanged = false;
                 }
 
