@@ -370,7 +370,7 @@ namespace LorvoDex.Show.PixelEffects
             s += "RotateAngle=\"" + RotateAngle.ToString() + "\" ";
             s += "HorizontalAlignment=\"" + HorizontalAlignment.ToString() + "\" ";
             s += "VerticalAlignment=\"" + VerticalAlignment.ToString() + "\" ";
-            s += "ImageFileName=\"" + ImageFileName + "\" ";
+            s += "ImageFileName=\"" + System.Security.SecurityElement.Escape(ImageFileName) + "\" ";
             s += "ImageScaling=\"" + ImageScaling.ToString() + "\" ";
             s += "Loop=\"" + (LoopAnimatedGIFs ? "1" : "0") + "\" ";
             if (BrightnessAdjust != null && BrightnessAdjust.Length == 3)
