@@ -155,7 +155,7 @@ namespace LorvoDex.Show.PixelEffects
             {
                 if (InDuration > 10)
                 {
-                    if (currentMs > startedMs && currentMs < startedMs + InDuration)
+                    if (currentMs >= startedMs && currentMs < startedMs + InDuration)
                     {
                         float percent1 = (float)(currentMs - startedMs) / (float)InDuration * 100;
                         return DoInTransition(bmp, percent1);
@@ -302,6 +302,7 @@ namespace LorvoDex.Show.PixelEffects
                     var copiedBmp = new Bitmap(bmp);
                     gc.Clear(Color.FromArgb(0, 0, 0, 0));
                     gc.DrawImage(copiedBmp, myPoint.X, myPoint.Y, newSize.Width, newSize.Height);
+                    copiedBmp.Dispose();
                 }
                 else
                 {
@@ -468,6 +469,7 @@ namespace LorvoDex.Show.PixelEffects
                 gc.Clear(Color.FromArgb(0, 0, 0, 0));
                 gc.DrawImage(newBmp, new Point(0, 0));
             }
+            newBmp.Dispose();
         }
     }
 }
