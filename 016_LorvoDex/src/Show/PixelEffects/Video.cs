@@ -145,7 +145,7 @@ namespace LorvoDex.Show.PixelEffects
 			System.Drawing.FontConverter fc = new FontConverter();
 			result += "<" + typeof(Video).Name + " ";
 			result += base.GetBaseXmlAttributes();
-			result += "ImageFileName=\"" + ImageFileName + "\" ";
+			result += "ImageFileName=\"" + System.Security.SecurityElement.Escape(ImageFileName) + "\" ";
 			result += "/>";
 			return result;
 		}
