@@ -6,6 +6,7 @@ using System.Xml;
 using System.Drawing;
 using LorvoDex.Generic;
 using System.IO;
+using System.Security;
 using Lorvodex.ImageLibrary;
 
 
@@ -133,8 +134,9 @@ namespace LorvoDex.Show
                 {
                     events.Remove(obj as IEvent);
                     Modified = true;
-                    // Unlike Add, ParentGrid is not null-checked here.
-                    ParentGrid.Modified = true;
+                    // As in Add, ParentGrid is optional.
+                    if (ParentGrid != null)
+                        ParentGrid.Modified = true;
                 }
             }
         }
@@ -237,9 +239,8 @@ namespace LorvoDex.Show
         public string toXml(bool includeEvents)
         {
             string str = "<PixelGroup ";
-            // Name is written without escaping, so a quote or ampersand in it produces invalid
-            // XML.
-            str = str + "Name=\"" + Name + "\" ";
+            // Name is escaped so a quote or ampersand in it still produces valid XML.
+            str = str + "Name=\"" + SecurityElement.Escape(Name) + "\" ";
             str += " Exclude=\"" + (ExcludeFromEffects ? "1" : "0") + "\" ";
 
             str = str + " Indexes=\"" + GetDescriptionFromList(PixelIndexes) + "\" ";
@@ -270,7 +271,7 @@ namespace LorvoDex.Show
         public bool toXml(StreamWriter stream)
         {
             stream.Write("<PixelGroup ");
-            stream.Write(" Name=\"" + Name + "\" ");
+            stream.Write(" Name=\"" + SecurityElement.Escape(Name) + "\" ");
             stream.Write(" Exclude=\"" + (ExcludeFromEffects ? "1" : "0") + "\" ");
 
             stream.Write(" Indexes=\"" + GetDescriptionFromList(PixelIndexes) + "\" ");
@@ -446,17 +447,17 @@ namespace LorvoDex.Show
                         }
                         else
                         {
-                            // Only the last update's result is kept here, so an earlier true can
-                            // be overwritten by a later false.
-                            retVal = doUpdate(playingEventList[x], currentMs);
+                            // Results of all updates are combined, so an earlier true is kept.
+                            retVal |= doUpdate(playingEventList[x], currentMs);
                             x++;
-                            // anythingPlaying ends up true only when the last item looked at on
-                            // this pass had finished; any event still running or newly started
-                            // clears it, so AllOff below blacks out the group only when the last
-                            // event has just ended.
+                            // Any event still running or newly started clears anythingPlaying,
+                            // so AllOff below blacks out the group only when an event has just
+                            // ended and none is left playing.
                             anythingPlaying = false;
                         }
                     }
+                    if (playingEventList.Count > 0)
+                        anythingPlaying = false;
                 }
             }
 
@@ -682,8 +683,10 @@ namespace LorvoDex.Show
         {
             List<int> pixels = new List<int>();
 
-            // An empty description splits into one empty term, which fails to parse and throws, so
-            // a group with no pixels cannot be read back from the text this class writes for it.
+            // An empty description is what this class writes for a group with no pixels.
+            if (string.IsNullOrWhiteSpace(PixelDescString))
+                return pixels;
+
             foreach (string s in PixelDescString.Split(','))
             {
                 if (s.Contains('-'))
