@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Text;
 using System.Threading.Tasks;
+using System.Security;
 using LorvoDex.Wave;
 using DevComponents.DotNetBar;
 
@@ -611,9 +612,12 @@ namespace LorvoDex.Show
 					target.colour = colour;
 					target.colourForScreenOnly = colour;
 					// channelId is 1-based and SetLed takes a 0-based index. This overload also
-					// writes to the controller, which the (x,y) overload does not. It assumes
-					// target.ctrlIdx is a valid index.
-					controllers[target.ctrlIdx].SetLed(target.channelId - 1, colour);
+					// writes to the controller, which the (x,y) overload does not. Pixels left
+					// without a channel are not written to a controller.
+					if (target.ctrlIdx >= 0 && target.ctrlIdx < controllers.Count)
+					{
+						controllers[target.ctrlIdx].SetLed(target.channelId - 1, colour);
+					}
 				}
 			}
 		}
@@ -638,7 +642,7 @@ namespace LorvoDex.Show
 			{
 				if (target.channelId >= 0 && target.ctrlIdx <= controllers.Count)
 				{
-					controllers[target.ctrlIdx].IsModified(target.channelId);
+					return controllers[target.ctrlIdx].IsModified(target.channelId);
 				}
 			}
 			return false;
@@ -1058,6 +1062,7 @@ namespace LorvoDex.Show
 					reader.Close();
 
 					PixelItem newGrid = new PixelItem(this);
+					newGrid.Groups.Clear();
 					// ChildNodes[1] skips the XML declaration written by ExportLayout and lands on
 					// the PixelItem element. The parsed item's contents then replace this item's.
 					newGrid.InitialiseFromXml(doc.ChildNodes[1]);
@@ -1126,7 +1131,7 @@ namespace LorvoDex.Show
 			StringBuilder sb = new StringBuilder();
 
 			sb.Append("<PixelItem ");
-			sb.Append("Name=\"" + this.Name + "\" ");
+			sb.Append("Name=\"" + SecurityElement.Escape(this.Name) + "\" ");
 			sb.Append("Layout=\"" + ((int)this.Layout).ToString() + "\" ");
 
 			sb.Append("Element=\"" + ((int)this.ElementType).ToString() + "\" ");
@@ -1166,7 +1171,7 @@ namespace LorvoDex.Show
 		public bool toXml(StreamWriter stream)
 		{
 			stream.Write("<PixelItem ");
-			stream.Write("Name=\"" + this.Name + "\" ");
+			stream.Write("Name=\"" + SecurityElement.Escape(this.Name) + "\" ");
 			stream.Write("Layout=\"" + ((int)this.Layout).ToString() + "\" ");
 
 			stream.Write("Element=\"" + ((int)this.ElementType).ToString() + "\" ");
@@ -1322,8 +1327,8 @@ namespace LorvoDex.Show
 							Groups.Add(newGroup);
 							break;
 
-						// This node is added to the effect itself rather than to this item's
-						// animation list.
+						// Animation.Add hands the effect to its owner, this item, whose Add puts it
+						// in the animation list sorted by start time.
 						case "AnimationPixelEffect":
 							AnimationPixelEffect newAPE = new AnimationPixelEffect(this);
 							newAPE.InitialiseFromXml(pNode);
