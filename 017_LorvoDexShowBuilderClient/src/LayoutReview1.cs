@@ -254,6 +254,7 @@ namespace LorvoDex.ShowBuilderClient
             int numDisplayItems = 0;
             bool foundRGB = false;
             bool foundRGBPixels = false;
+            List<DisplayItem> reusedItems = new List<DisplayItem>();
             Show.Show show = new Show.Show();
             foreach (DataGridViewRow row in dataGridView1.Rows) {
                 if (!row.IsNewRow) {
@@ -275,11 +276,13 @@ namespace LorvoDex.ShowBuilderClient
                     } else {
                         DisplayItem displayItem = di as DisplayItem;
 
-                        // The first row for a name reuses the tagged item, which keeps its other
-                        // properties. Its segments and segment order are then emptied so that only
-                        // the grid rows fill them again.
-                        if (displayItem == null && row.Tag is DisplayItem) {
+                        // The first row for a name reuses the tagged item, unless an earlier row
+                        // already reused it, and the item keeps its other properties. Its segments
+                        // and segment order are then emptied so that only the grid rows fill them
+                        // again.
+                        if (displayItem == null && row.Tag is DisplayItem && !reusedItems.Contains(row.Tag as DisplayItem)) {
                             displayItem = row.Tag as DisplayItem;
+                            reusedItems.Add(displayItem);
                             displayItem.Name = displayItemName;
                             show.Add(displayItem);
                             displayItem.Segments.Clear();
@@ -342,7 +345,7 @@ namespace LorvoDex.ShowBuilderClient
                                 channel.ColourName = colorName;
                                 channel.DeviceId = row.Cells["colDevice"].Value.ToString();
                                 channel.ChannelId = int.Parse(row.Cells["colOutput"].Value.ToString());
-                                channel.NetworkId = row.Cells["colNetwork"].Value.ToString();
+                                channel.NetworkId = row.Cells["colNetwork"].Value == null ? null : row.Cells["colNetwork"].Value.ToString();
                             }
                         }
                     }
@@ -369,11 +372,14 @@ namespace LorvoDex.ShowBuilderClient
         }
 
         /// <summary>
-        /// The wizard receives a show built from the grid without validation. On OK, the XML is
+        /// The grid is validated first, and the wizard receives a show built from it. On OK, the XML is
         /// regenerated from that same object and the grid is reloaded; on cancel, the grid is left
         /// as it was.
         /// </summary>
         private void bnWizard_Click(object sender, EventArgs e) {
+            if (!ValidateShow()) {
+                return;
+            }
             Show.Show show = CreateShowFromGrid();
             LorvoDex.ShowBuilderClient.LayoutWizard.WizardForm ln = new LayoutWizard.WizardForm(show, this.allowRGBPixels, this.allowRGB);
             if (ln.ShowDialog()== DialogResult.OK) {
