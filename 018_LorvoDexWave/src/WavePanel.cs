@@ -80,7 +80,7 @@ namespace LorvoDex.Wave
             double scale = (Math.Floor(drawBounds.Height / 2.0) / waveMax.Max(i => Math.Abs(i - WaveAverage)));
             int currentDrawPos = 0;
             int currentDrawPos2 = 0; 
-            int prevDrawPos2 = 0; 
+            int prevDrawPos2 = -1; 
             // Starts one column left of the clip, so a boundary on the first clipped column still
             // gets its line. At 10 ms per pixel and gridMs 500, column 50 is drawn grey.
             double baseMs = msPerPixel * (e.ClipRectangle.Left-1); 
@@ -113,19 +113,19 @@ namespace LorvoDex.Wave
                                 // with MaxLow 25 gives 4 per count, so 10 counts plot at y 62.
                                 float lowV = (float)(Height - 2) / MaxLow;
                                 currentDrawPos2 = (Height - (int)(waveLowFreq[i] * lowV));
-                                if (currentDrawPos2>0)
+                                if (currentDrawPos2>0 && prevDrawPos2 >= 0)
                                     e.Graphics.DrawLine(Pens.Cyan, new Point(i - 1, prevDrawPos2), new Point(i, currentDrawPos2));
                                 break;
                             case WaveGraphType.MED_FREQ:
                                 float scaleV = (float)(Height-2) / MaxMed;
                                 currentDrawPos2 = (Height - (int)(waveMedFreq[i] * scaleV));
-                                if (currentDrawPos2 > 0)
+                                if (currentDrawPos2 > 0 && prevDrawPos2 >= 0)
                                     e.Graphics.DrawLine(Pens.Orange, new Point(i - 1, prevDrawPos2), new Point(i, currentDrawPos2));
                                 break;
                             case WaveGraphType.HIGH_FREQ:
                                 float scaleVh = (float)(Height-2) / MaxHigh;
                                 currentDrawPos2 = (Height-(int)(waveHighFreq[i] * scaleVh));
-                                if (currentDrawPos2 > 0)
+                                if (currentDrawPos2 > 0 && prevDrawPos2 >= 0)
                                     e.Graphics.DrawLine(Pens.Yellow, new Point(i - 1, prevDrawPos2), new Point(i, currentDrawPos2));
                                 break;
                         }
