@@ -516,6 +516,41 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void DeletingAnEditedFrameShowsThePreviousFrameAsItWasStored()
+        {
+            var show = new LorvoDex.Show.Show();
+            var grid = Grid(show);
+            var frames = new FrameAnimation(grid, 0, 1000);
+            grid.Add((IGridObject)frames);
+            frames.NoOfLEDs = grid.NumberOfPixels;
+            frames.NoOfFrames = 2;
+            int corner = grid.Pixels.OrderBy(p => p.uniqueId).ToList().FindIndex(p => p.X == 0 && p.Y == 0);
+            frames.frameData[corner, 0] = 0x0000FF;
+            var editor = new FrameEditor();
+            using (var host = new Form())
+            {
+                host.ClientSize = new Size(1000, 700);
+                host.Controls.Add(editor);
+                host.Show();
+                editor.Init(frames, grid);
+                FormScript.Find<HScrollBar>(editor, "hScrollBar1").Value = 2;
+                using (var bmp = new Bitmap(8, 6))
+                {
+                    bmp.SetPixel(0, 0, Color.Red);
+                    editor.GetType().GetMethod("ImportBitmap", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { bmp });
+                }
+                using (var script = new FormScript(30))
+                {
+                    script.Answer("Delete Frame", "Yes");
+                    FormScript.Find<Button>(editor, "bnDelete").PerformClick();
+                }
+                Assert.Equal(1, frames.NoOfFrames);
+                Assert.Equal(0x0000FF, frames.frameData[corner, 0]);
+                Assert.Equal(0x0000FF, grid.Pixels.First(p => p.X == 0 && p.Y == 0).colourForScreenOnly.ToArgb() & 0xFFFFFF);
+            }
+        }
+
+        [Fact]
         public void PatternEditorAddsChangesAtBeatsAndASpeedChangeThroughItsDialogs()
         {
             using (new DialogCloser())
@@ -546,6 +581,31 @@ namespace LorvoDex.Tests
             control.Undo();
             control.Undo();
             Assert.Empty(pattern.animChange);
+        }
+
+        [Fact]
+        public void ASpeedChangeMadeAtBeatsTakesTheSpeedOfItsDialog()
+        {
+            using (new DialogCloser())
+                Assert.NotNull(LorvoDex.RGB.PatternLibrary.Patterns);
+            var show = new LorvoDex.Show.Show { Duration = 5000 };
+            var arch = new DisplayItem(show, "Arch");
+            show.Add(arch);
+            arch.Add(new Segment("Left"));
+            foreach (int ms in new[] { 500, 1000 })
+                show.AddBeat(ms, EBeatType.BEAT_A, false);
+            var pattern = new AnimationPattern(arch, 0, 2000) { Pattern = new LorvoDex.RGB.Pattern(new Color[,] { { Color.Red, Color.Lime } }, "P") };
+            arch.Add(pattern);
+            var editor = new LorvoDex.AnimationPatternControl();
+            editor.commandController = new Command_Controller();
+            editor.Initialise(pattern);
+            using (var script = new FormScript(30))
+            {
+                script.On<LorvoDex.AddPatternChangeEventForm>(f => { f.SelectedType = (int)AnimationChange.ChangeType.CHANGE_SPEED; Field<Button>(f, "bnOK").PerformClick(); });
+                script.On<LorvoDex.ChangeSpeedForm>(f => { f.Speed = 30; Field<Button>(f, "bnOK").PerformClick(); });
+                editor.GetType().GetMethod("bnCreateFromBeats_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, EventArgs.Empty });
+            }
+            Assert.Equal(new object[] { 30, 30 }, pattern.animChange.Select(c => c.Value));
         }
 
         [Fact]
@@ -584,6 +644,22 @@ namespace LorvoDex.Tests
                 }
             }
             Assert.Equal(new[] { "A 2/10", "B 2/11", "C 2/12" }, seg.channels.OrderBy(c => c.Name).Select(c => c.Name + " " + c.DeviceId + "/" + c.ChannelId));
+        }
+
+        [Fact]
+        public void TheChannelListOffersOnlyDisplayItemsAsGroups()
+        {
+            var show = new LorvoDex.Show.Show();
+            show.Add(new DisplayItem(show, "Arch"));
+            Grid(show);
+            using (var host = new Form())
+            {
+                var list = new ChannelList();
+                host.Controls.Add(list);
+                host.Show();
+                list.Initialise(show);
+                Assert.Equal(new object[] { "Arch" }, ((DataGridViewComboBoxColumn)list.Grid.Columns[1]).Items.Cast<object>());
+            }
         }
     }
 }
