@@ -438,10 +438,9 @@ namespace LorvoDex.Designer
         /// </summary>
         private void Play(ShowForm showForm, int startms, int endMs)
         {
-            ShowForm showForm1 = showForm;
-            if (showForm1 != null)
+            if (showForm != null)
             {
-                showForm1.Play(startms, endMs);
+                showForm.Play(startms, endMs);
             }
         }
 
@@ -538,7 +537,6 @@ namespace LorvoDex.Designer
 
         void editToolStripMenuItem_DropDownClosed(object sender, EventArgs e)
         {
-            ShowForm showForm = GetActiveShowForm();
             // Closing the Edit menu enables every edit button, whatever the active show's
             // selection.
             bnRedo.Enabled = true;
@@ -641,13 +639,13 @@ namespace LorvoDex.Designer
                         foreach (Form form in MdiChildren)
                             if (form is ShowForm)
                             {
-                                ShowForm show = form as ShowForm;
+                                ShowForm showForm = form as ShowForm;
                                 // The loaded show is found by an exact match on its file name, so
                                 // only the form opened from this path starts playing.
-                                if (show.show.Filename == filename)
+                                if (showForm.show.Filename == filename)
                                 {
-                                    ShowVisualisation(show);
-                                    show.Play(0, 0);
+                                    ShowVisualisation(showForm);
+                                    showForm.Play(0, 0);
                                 }
                             }
                     }

@@ -33,10 +33,9 @@ namespace LorvoDex.Designer
                     if ((Int32)m.WParam == DBT_DEVICEARRIVAL)
                     {
                         // Offset 4 of the DEV_BROADCAST_HDR that LParam points to is
-                        // dbch_devicetype, and 0x3 is DBT_DEVTYP_PORT. Only serial or parallel
-                        // port arrivals go further.
+                        // dbch_devicetype. Only serial or parallel port arrivals go further.
                         int type = Marshal.ReadInt32(m.LParam, 4);
-                        if (type == 0x3)
+                        if (type == DBT_DEVTYP_PORT)
                         {
                             // In DEV_BROADCAST_PORT the port name follows three 4-byte fields
                             // (size, device type, reserved), so it starts at byte 12.
@@ -84,10 +83,10 @@ namespace LorvoDex.Designer
         private void showBuilderToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
             LorvoDex.ShowBuilderClient.ShowBuilderClient client = new LorvoDex.ShowBuilderClient.ShowBuilderClient();
-            ShowForm show = GetActiveShowForm();
+            ShowForm form = GetActiveShowForm();
             // With no active show, null is passed. Shows the client asks to open come back through
             // OnShowBuilderClient_OpenShow.
-            client.Start(OnShowBuilderClient_OpenShow, show == null ? null : show.show);
+            client.Start(OnShowBuilderClient_OpenShow, form == null ? null : form.show);
         }
 
         private void OnShowBuilderClient_OpenShow(string filename)
@@ -377,18 +376,18 @@ namespace LorvoDex.Designer
             // The logo needs its own width plus a 10 px margin. For example, with a 100 px logo,
             // 110 px is needed. If the form is 800 wide and the last bar ends at 700, space is
             // 100, so the logo is hidden.
-            int ribbonWidth = LorvoDex.Designer.Properties.Resources.logo.Width + 10;
+            int requiredWidth = LorvoDex.Designer.Properties.Resources.logo.Width + 10;
             int space = this.Width - lastBar.Right;
 
             // When space equals the required width exactly, neither branch runs and the current
             // image is kept.
-            if (space < ribbonWidth)
+            if (space < requiredWidth)
             {
                 // The image is only assigned when it actually changes, which avoids redundant
                 // style updates on every resize.
                 if (panel.Style.BackgroundImage != null) panel.Style.BackgroundImage = null;
             }
-            else if (space > ribbonWidth)
+            else if (space > requiredWidth)
             {
                 if (panel.Style.BackgroundImage == null) panel.Style.BackgroundImage = LorvoDex.Designer.Properties.Resources.logo;
             }

@@ -47,19 +47,19 @@ namespace LorvoDex.Designer
             // loading.
             try
             {
-                nTopGridRowHeight.Value = (decimal)Properties.Settings.Default.Grid1Height;
+                nTopGridRowHeight.Value = Properties.Settings.Default.Grid1Height;
 
             }
             catch (Exception) { }
             try
             {
-                nBotGridRowHeight.Value = (decimal)Properties.Settings.Default.Grid2Height;
+                nBotGridRowHeight.Value = Properties.Settings.Default.Grid2Height;
             }
             catch (Exception) { }
             try
             {
 
-                nudMaxRows.Value = (decimal)Properties.Settings.Default.GridRowLimit;
+                nudMaxRows.Value = Properties.Settings.Default.GridRowLimit;
             }
             catch (Exception) { }
             try
@@ -212,9 +212,9 @@ namespace LorvoDex.Designer
                 string MruPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LorvoDex\\Recent.dat");
                 if (File.Exists(MruPath))
                 {
-                    StreamReader xmlReader = new StreamReader(MruPath);
+                    StreamReader reader = new StreamReader(MruPath);
                     string filename;
-                    while ((filename = xmlReader.ReadLine()) != null)
+                    while ((filename = reader.ReadLine()) != null)
                     {
                         // Blank or whitespace-only lines are skipped.
                         filename = filename.Trim();
@@ -224,7 +224,7 @@ namespace LorvoDex.Designer
                             pnlRecentFiles.Items.Add(CreateMruFileView(filename, favoriteFiles.Contains(filename)));
                         }
                     }
-                    xmlReader.Close();
+                    reader.Close();
                 }
                 bool showSplash = true; ;
                 // GetCommandLineArgs includes the executable path, and the .sho suffix filter
@@ -258,19 +258,19 @@ namespace LorvoDex.Designer
 
         private BaseItem CreateMruFileView(string filename, bool favorite)
         {
-            ItemDockContainer ipd = new ItemDockContainer();
-            ipd.LastChildFill = true;
-            ButtonItem bnt = new ButtonItem();
-            bnt.ForeColor = Color.Black;
-            bnt.ButtonStyle = eButtonStyle.ImageAndText;
-            bnt.ImagePosition = eImagePosition.Left;
-            bnt.Text = Path.GetFileName(filename) + "<br/><font color=\"Gray\">" + Path.GetDirectoryName(filename) + "</font>";
-            bnt.Image = Properties.Resources.videoeffects_241;
+            ItemDockContainer container = new ItemDockContainer();
+            container.LastChildFill = true;
+            ButtonItem button = new ButtonItem();
+            button.ForeColor = Color.Black;
+            button.ButtonStyle = eButtonStyle.ImageAndText;
+            button.ImagePosition = eImagePosition.Left;
+            button.Text = Path.GetFileName(filename) + "<br/><font color=\"Gray\">" + Path.GetDirectoryName(filename) + "</font>";
+            button.Image = Properties.Resources.videoeffects_241;
             // The full path is kept in Tag for RecentFile_click. The text only shows the file name
             // with its folder below in grey.
-            bnt.Tag = filename;
-            ipd.SubItems.Add(bnt);
-            return ipd;
+            button.Tag = filename;
+            container.SubItems.Add(button);
+            return container;
         }
 
         private void SaveRecentFile(String path)
@@ -311,14 +311,14 @@ namespace LorvoDex.Designer
             }
             // Recent.dat holds one path per line, most recent first, which is the order
             // OpenMRUList reads back.
-            StreamWriter xmlWriter = new StreamWriter(MruPath);
+            StreamWriter writer = new StreamWriter(MruPath);
             foreach (string filename in MRUlist)
             {
 
-                xmlWriter.WriteLine(filename);
+                writer.WriteLine(filename);
             }
-            xmlWriter.Flush();
-            xmlWriter.Close();
+            writer.Flush();
+            writer.Close();
         }
 
         private void RecentFile_click(object sender, EventArgs e)
@@ -326,10 +326,8 @@ namespace LorvoDex.Designer
             if (sender is ButtonItem)
             {
                 ButtonItem file = sender as ButtonItem;
-                BaseItem parent = file.Parent;
-
                 // A recent file that fails to open is removed from the list and from Recent.dat.
-                if (file.Tag != null && !LoadShow(((ButtonItem)sender).Tag.ToString()))
+                if (file.Tag != null && !LoadShow(file.Tag.ToString()))
                 {
                     MRUlist.Remove(file.Tag.ToString());
                     SaveRecentFile("");
@@ -593,14 +591,14 @@ namespace LorvoDex.Designer
                 // afterwards. Otherwise a new progress form is shown and then closed.
                 if (showSplash)
                 {
-                     wait = (Form)splashScreen;
+                     wait = splashScreen;
                 }
                 else
                 {
                     ProgressForm progressBar = new ProgressForm();
                     progressBar.Message = "Loading...";
                     progressBar.Maximum = 100;
-                    wait = (Form)progressBar;
+                    wait = progressBar;
                 }
                 wait.Show();
                 LorvoDex.Show.Show show = new LorvoDex.Show.Show();
@@ -888,8 +886,6 @@ namespace LorvoDex.Designer
 
         private void controlLightsToolStripMenuItem_CheckStateChanged(object sender, EventArgs e)
         {
-            ShowForm form = GetActiveShowForm();
-
             // The setting is only changed in memory here. It reaches disk when Settings.Save runs,
             // for example while the main form closes.
             Properties.Settings.Default.ControlLights = rswControlLights.Value;
@@ -917,7 +913,7 @@ namespace LorvoDex.Designer
 
         private void allToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ClearBeats("CLEAR ALL", ((EBeatType)15));
+            ClearBeats("CLEAR ALL", EBeatType.ALL);
         }
 
     }
