@@ -375,42 +375,42 @@ namespace LorvoDex.Designer
 
         void SetSegmentComboBox(int row)
         {
-            DataGridViewComboBoxCell c3 = (DataGridViewComboBoxCell)dataGridView1.Rows[row].Cells[2];
+            DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)dataGridView1.Rows[row].Cells[2];
             
             string selectedItem = dataGridView1[1, row].Value as string;
             // The segment list depends on the group chosen in the same row. Rows whose group is
             // not a key in show.items keep their previous list.
             if (selectedItem != null && show.items.ContainsKey(selectedItem))
-                c3.DataSource = ((DisplayItem)show.items[selectedItem]).Segments.Keys.ToList<string>();
+                cell.DataSource = ((DisplayItem)show.items[selectedItem]).Segments.Keys.ToList<string>();
         }
 
         void SetNetworkIdComboBox(int row)
         {
-            DataGridViewComboBoxCell c3 = (DataGridViewComboBoxCell)dataGridView1.Rows[row].Cells[4];
+            DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)dataGridView1.Rows[row].Cells[4];
 
             var opts = Manager.GetNetworkIds().ToList();
             if (dataGridView1[4, row].Value == null)
             {
-                c3.FlatStyle = FlatStyle.Flat;
-                c3.Style.BackColor = Color.Red;
-                c3.ToolTipText = "No Network Selected";
+                cell.FlatStyle = FlatStyle.Flat;
+                cell.Style.BackColor = Color.Red;
+                cell.ToolTipText = "No Network Selected";
             }
             else if (opts == null || opts.Count() == 0 || !opts.Contains(dataGridView1[4, row].Value.ToString()))
             {
-                c3.FlatStyle = FlatStyle.Flat;
-                c3.Style.BackColor = Color.Red;
-                c3.ToolTipText = "Network '" + dataGridView1[4, row].Value.ToString() + "' is not defined.";
+                cell.FlatStyle = FlatStyle.Flat;
+                cell.Style.BackColor = Color.Red;
+                cell.ToolTipText = "Network '" + dataGridView1[4, row].Value.ToString() + "' is not defined.";
                 // The unknown id is added to this row's list so the cell's current value stays
                 // among its items. The grid then keeps showing it instead of raising a data error.
                 opts.Add(dataGridView1[4, row].Value.ToString());
             }
             else
             {
-                c3.FlatStyle = FlatStyle.Standard;
-                c3.Style.BackColor = SystemColors.Control;
-                c3.ToolTipText = "";
+                cell.FlatStyle = FlatStyle.Standard;
+                cell.Style.BackColor = SystemColors.Control;
+                cell.ToolTipText = "";
             }
-            c3.DataSource = opts;
+            cell.DataSource = opts;
         }
 
         public void AddChannels()
@@ -540,13 +540,13 @@ namespace LorvoDex.Designer
 											select chan;
 						// Only the first match is removed, so identical channels lose one per
 						// selected row.
-						Channel chan2 = null;
-						foreach (Channel chan3 in toRemove)
+						Channel channel = null;
+						foreach (Channel match in toRemove)
 						{
-							chan2 = chan3;
+							channel = match;
 							break;
 						}
-						s.removeChannel(chan2);
+						s.removeChannel(channel);
 					}
 				}
                 RefreshDisplay();
@@ -580,34 +580,34 @@ namespace LorvoDex.Designer
 												where chan.ChannelId.ToString() == dr.Cells[colChannelIdx].Value.ToString()
 												select chan;
 							// Only the first matching channel is changed.
-							Channel c9 = null;
-							foreach (Channel c6 in result)
+							Channel channel = null;
+							foreach (Channel match in result)
 							{
-								c9 = c6;
+								channel = match;
 								break;
 							}
 							
-							if (c9 != null)
+							if (channel != null)
 							{
 								if (dlg.RenumberChannels)
 								{
 									// The protocol comes from the channel's current network,
 									// before ChangeNetwork below replaces it, so the device id
 									// format follows the old network.
-									var protocol = Manager.GetNetwork(c9.NetworkId);
+									var protocol = Manager.GetNetwork(channel.NetworkId);
 									
 									if (protocol is LorvoDex_v1_Ethernet)
 									{
 										// Ethernet device ids take the form address#number, such
 										// as the dialog's address followed by "#4".
-										c9.DeviceId = dlg.IPAddress + "#" + devNo.ToString();
+										channel.DeviceId = dlg.IPAddress + "#" + devNo.ToString();
 									}
 									else
 									{
-										c9.DeviceId = devNo.ToString();
+										channel.DeviceId = devNo.ToString();
 									}
 									
-									c9.ChannelId = chNo;
+									channel.ChannelId = chNo;
 									
 									if (dlg.autoIncrement)
 									{
@@ -643,12 +643,12 @@ namespace LorvoDex.Designer
 								
 								if (dlg.ChangeNetwork)
 								{
-									c9.NetworkId = dlg.NetworkId;
+									channel.NetworkId = dlg.NetworkId;
 								}
 								
 								if (dlg.Rename)
 								{
-									c9.Name = dlg.SegmentName + " (" + c9.ColourName + ")";
+									channel.Name = dlg.SegmentName + " (" + channel.ColourName + ")";
 								}
 							}
 						}

@@ -219,60 +219,60 @@ namespace LorvoDex.Designer
 
             if (sender is ComboBoxEx)
             {
-                ComboBoxEx outputSource = null;
-                ComboBoxEx inputSource = sender as ComboBoxEx;
+                ComboBoxEx itemCombo = null;
+                ComboBoxEx segmentCombo = sender as ComboBoxEx;
                 ComboBoxEx second = null;
 
-                if (inputSource == cbSegmentClosed)
+                if (segmentCombo == cbSegmentClosed)
                 {
-                    outputSource = cbItemClosed;
-                    inputSource = cbSegmentClosed;
+                    itemCombo = cbItemClosed;
+                    segmentCombo = cbSegmentClosed;
                     second = null;
                 }
-                else if (inputSource == cbSegmentOpen || inputSource == cbSegmentOpen2)
+                else if (segmentCombo == cbSegmentOpen || segmentCombo == cbSegmentOpen2)
                 {
-                    outputSource = cbItemOpen;
-                    inputSource = cbSegmentOpen;
+                    itemCombo = cbItemOpen;
+                    segmentCombo = cbSegmentOpen;
                     second = cbSegmentOpen2;
                 }
-                else if (inputSource == cbSegmentWide || inputSource == cbSegmentWide2)
+                else if (segmentCombo == cbSegmentWide || segmentCombo == cbSegmentWide2)
                 {
-                    outputSource = cbItemWide;
-                    inputSource = cbSegmentWide;
+                    itemCombo = cbItemWide;
+                    segmentCombo = cbSegmentWide;
                     second = cbSegmentWide2;
                 }
-                else if (inputSource == cbSegmentRounded || inputSource == cbSegmentRounded2)
+                else if (segmentCombo == cbSegmentRounded || segmentCombo == cbSegmentRounded2)
                 {
-                    outputSource = cbItemRounded;
-                    inputSource = cbSegmentRounded;
+                    itemCombo = cbItemRounded;
+                    segmentCombo = cbSegmentRounded;
                     second = cbSegmentRounded2;
                 }
-                else if (inputSource == cbSegmentOutline1 || inputSource == cbSegmentOutline2)
+                else if (segmentCombo == cbSegmentOutline1 || segmentCombo == cbSegmentOutline2)
                 {
-                    outputSource = cbItemOutline;
-                    inputSource = cbSegmentOutline1;
+                    itemCombo = cbItemOutline;
+                    segmentCombo = cbSegmentOutline1;
                     second = cbSegmentOutline2;
                 }
-                else if (inputSource == cbSegmentEyesOpen1 || inputSource == cbSegmentEyesOpen2)
+                else if (segmentCombo == cbSegmentEyesOpen1 || segmentCombo == cbSegmentEyesOpen2)
                 {
-                    outputSource = cbItemEyesOpen;
-                    inputSource = cbSegmentEyesOpen1;
+                    itemCombo = cbItemEyesOpen;
+                    segmentCombo = cbSegmentEyesOpen1;
                     second = cbSegmentEyesOpen2;
                 }
-                else if (inputSource == cbSegmentEyesClosed1 || inputSource == cbSegmentEyesClosed2)
+                else if (segmentCombo == cbSegmentEyesClosed1 || segmentCombo == cbSegmentEyesClosed2)
                 {
-                    outputSource = cbItemEyesClosed;
-                    inputSource = cbSegmentEyesClosed1;
+                    itemCombo = cbItemEyesClosed;
+                    segmentCombo = cbSegmentEyesClosed1;
                     second = cbSegmentEyesClosed2;
                 }
                 else
                 {
-                    outputSource = cbItemOOH;
-                    inputSource = cbSegmentOOH;
+                    itemCombo = cbItemOOH;
+                    segmentCombo = cbSegmentOOH;
                     second = cbSegmentOOH2;
                 }
 
-                this.PopulateColours(outputSource, inputSource, second);
+                this.PopulateColours(itemCombo, segmentCombo, second);
             }
         }
 

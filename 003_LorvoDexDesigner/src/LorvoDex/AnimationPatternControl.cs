@@ -147,10 +147,10 @@ namespace LorvoDex
 
             // The third field is hundredths of a second, so it is scaled by 10. For example
             // "01:23.45" becomes 1 min 23 s 450 ms, which is 83,450 ms.
-            var time2 = new TimeSpan(0, 0, m, s, ms * 10);
+            var time = new TimeSpan(0, 0, m, s, ms * 10);
 
 
-            int newStartTime = (int)time2.TotalMilliseconds;
+            int newStartTime = (int)time.TotalMilliseconds;
 
             // (both times are read before anything is applied, so a refused one applies nothing)
             parts = this.tbDuration.Text.Split(new char[] { ':', '.' });
@@ -171,8 +171,8 @@ namespace LorvoDex
                 hasChanged = true;
             }
 
-            time2 = new TimeSpan(0, 0, m, s, ms * 10);
-            int value = (int)time2.TotalMilliseconds;
+            time = new TimeSpan(0, 0, m, s, ms * 10);
+            int value = (int)time.TotalMilliseconds;
             if (this.obj.Duration != value)
             {
                 this.commandController.Execute(new PropertyChange_Cmd(this.obj, "Duration", value, this.obj.Duration), transactionID);

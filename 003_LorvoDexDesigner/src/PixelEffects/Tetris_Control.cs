@@ -166,9 +166,9 @@ namespace LorvoDex.Designer.PixelEffects
             {
                 list.Add(current);
             }
-            foreach (object current2 in list)
+            foreach (object item in list)
             {
-                this.lbColours.Items.Remove(current2);
+                this.lbColours.Items.Remove(item);
             }
             this.UpdateColors();
         }
@@ -184,13 +184,13 @@ namespace LorvoDex.Designer.PixelEffects
             // selected, 2 moves to 1, then 3 moves to 2, and their order is kept. Up is enabled
             // only when no selected index is 0, so index - 1 is never negative.
             list.Sort();
-            foreach (int current2 in list)
+            foreach (int index in list)
             {
-                object obj = this.lbColours.Items[current2];
-                this.lbColours.Items.RemoveAt(current2);
-                this.lbColours.Items.Insert(current2 - 1, obj);
+                object obj = this.lbColours.Items[index];
+                this.lbColours.Items.RemoveAt(index);
+                this.lbColours.Items.Insert(index - 1, obj);
                 // RemoveAt drops the item's selection, so it is selected again at its new index.
-                this.lbColours.SelectedIndices.Add(current2 - 1);
+                this.lbColours.SelectedIndices.Add(index - 1);
             }
             this.UpdateColors();
         }
@@ -206,12 +206,12 @@ namespace LorvoDex.Designer.PixelEffects
             // Descending order is the mirror of Up. With 3 and 4 selected, 4 moves first, so 3
             // never swaps with its selected neighbour.
             list.Reverse();
-            foreach (int current2 in list)
+            foreach (int index in list)
             {
-                object obj = this.lbColours.Items[current2];
-                this.lbColours.Items.RemoveAt(current2);
-                this.lbColours.Items.Insert(current2 + 1, obj);
-                this.lbColours.SelectedIndices.Add(current2 + 1);
+                object obj = this.lbColours.Items[index];
+                this.lbColours.Items.RemoveAt(index);
+                this.lbColours.Items.Insert(index + 1, obj);
+                this.lbColours.SelectedIndices.Add(index + 1);
             }
             this.UpdateColors();
         }
