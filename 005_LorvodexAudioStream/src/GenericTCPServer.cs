@@ -57,6 +57,7 @@ namespace Lorvodex.AudioStream
             PortNumber = port;
             localEndPoint =  new IPEndPoint(IPAddress.Parse(localIp), PortNumber);
             Trace.TraceInformation("Starting Socket Server - Listening for Connections on " + localIp.ToString() + " port " + PortNumber.ToString());
+            Socket created = null;
             try
             {
                 if (listener != null)
@@ -64,7 +65,7 @@ namespace Lorvodex.AudioStream
                     throw new Exception("Listener already open!");
                 }
 
-                listener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                listener = created = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 listener.Bind(localEndPoint);
                 listener.Listen(numListeners);
 
@@ -82,6 +83,11 @@ namespace Lorvodex.AudioStream
             catch (Exception ex)
             {
                 Trace.TraceError(ex.Message);
+                if (created != null)
+                {
+                    created.Close();
+                    listener = null;
+                }
             }
         }
 
