@@ -225,8 +225,22 @@ namespace Lorvodex.AudioStream
                 {
                 }
             }
-            while (!isClosing && s1.Connected && !s1.ReceiveAsync(e));
+            while (!isClosing && s1.Connected && !TryReceiveAsync(s1, e));
 
+        }
+
+        // Returns true when no further synchronous completion is to be handled here.
+        private bool TryReceiveAsync(Socket s, SocketAsyncEventArgs e)
+        {
+            try
+            {
+                return s.ReceiveAsync(e);
+            }
+            catch (ObjectDisposedException)
+            {
+                e.Dispose();
+                return true;
+            }
         }
 
         /// <summary>
