@@ -543,7 +543,7 @@ namespace Lorvodex.AudioStream
         {
             try
             {
-                // Connected is checked before EndConnect; when it is false the callback only logs
+                // Connected is checked before EndConnect; when it is false the callback reports
                 // the failure and never calls EndConnect.
                 if (this.rondezvousSocket.Connected)
                 {
@@ -562,6 +562,8 @@ namespace Lorvodex.AudioStream
                 else
                 {
                     Trace.TraceInformation("Connect failed");
+                    if (OnRendezvousConnectionChanged != null)
+                        OnRendezvousConnectionChanged(this, false);
                 }
                 
 
@@ -569,6 +571,8 @@ namespace Lorvodex.AudioStream
             catch (Exception e)
             {
                 Trace.TraceInformation("Connect Failed - " + e.Message);
+                if (OnRendezvousConnectionChanged != null)
+                    OnRendezvousConnectionChanged(this, false);
             }
         }
 
