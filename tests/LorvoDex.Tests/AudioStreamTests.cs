@@ -377,5 +377,59 @@ namespace LorvoDex.Tests
             Assert.InRange(pad.Length, 4000, 5000);
             Assert.All(pad, x => Assert.Equal(0x80, x));
         }
+
+        [Fact]
+        public void PlayerBehindSourceSkipsTheLagInTheNextBlock()
+        {
+            var audio = new RecordingAudioControl();
+            var clock = new MasterClock();
+            var player = new AudioStreamPlayer(audio, clock);
+            player.AddBuffer(1, Enumerable.Repeat((byte)0x40, 5 * 44100).ToArray());
+            player.Sync(clock.MillisecondsPastMidnight, 1);
+            Assert.Equal(1, audio.PlayCount);
+            int given = audio.Buffers.Count;
+            // the source reports a place 100 ms ahead of ours, 16 times
+            for (int i = 0; i < 16; i++)
+                player.Sync(clock.MillisecondsPastMidnight, 1 + audio.GetPlayPosition() + 4410);
+            player.AddBuffer(1 + 5 * 44100, Enumerable.Repeat((byte)0x41, BlockFrames).ToArray());
+            Assert.Equal(given + 1, audio.Buffers.Count);
+            // about 4410 samples (100 ms) of the next block are skipped
+            Assert.InRange(audio.Buffers.Last().Length, BlockFrames - 5000, BlockFrames - 4000);
+        }
+
+        [Fact]
+        public void ServersStartOnceTheirBusyPortIsFree()
+        {
+            int port = FreePort();
+            var holder = new TcpListener(IPAddress.Loopback, port);
+            holder.Start();
+            var server = new AudioStreamServer();
+            var tcpServer = new GenericTCPServer();
+            int requests = 0;
+            tcpServer.OnConnectionRequest += (s, e) => { Interlocked.Increment(ref requests); };
+            try
+            {
+                Assert.False(server.StartListeningForConnections("127.0.0.1", port, 5));
+                Assert.False(server.IsOK);
+                tcpServer.StartListeningForConnections("127.0.0.1", port);
+                holder.Stop();
+
+                Assert.True(server.StartListeningForConnections("127.0.0.1", port, 5));
+                Assert.True(server.IsOK);
+                server.Close();
+                tcpServer.StartListeningForConnections("127.0.0.1", port);
+                using (var client = new TcpClient())
+                {
+                    client.Connect("127.0.0.1", port);
+                    Assert.True(WaitFor(() => requests == 1, 3000), "the TCP server is not listening");
+                }
+            }
+            finally
+            {
+                holder.Stop();
+                server.Close();
+                tcpServer.Close();
+            }
+        }
     }
 }
