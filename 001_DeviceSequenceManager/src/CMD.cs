@@ -32,22 +32,22 @@ namespace DeviceSequenceManager
         public cmdtype command_type;
         public byte data1, data2, data3;
 
-        public CMD(cmdtype b1)
+        public CMD(cmdtype type)
         {
-            command_type = b1;
+            command_type = type;
         }
 
         /// <summary>
-        /// Packs the low 24 bits of b2 into three bytes, least significant first; higher bits are
+        /// Packs the low 24 bits of data into three bytes, least significant first; higher bits are
         /// dropped. For example 0x050003 gives data1=3, data2=0, data3=5, meaning channels 1, 2 and
         /// 19.
         /// </summary>
-        public CMD(cmdtype b1, int b2)
+        public CMD(cmdtype type, int data)
         {
-            command_type = b1;
-            data1 = (byte)(b2 & 0xFF);
-            data2 = (byte)((b2 >> 8) & 0xFF);
-            data3 = (byte)((b2 >> 16) & 0xFF);
+            command_type = type;
+            data1 = (byte)(data & 0xFF);
+            data2 = (byte)((data >> 8) & 0xFF);
+            data3 = (byte)((data >> 16) & 0xFF);
         }
 
         /// <summary>
