@@ -161,8 +161,8 @@ namespace LorvoDex.RGB
                 // Rounds the per-LED width and trims the control to a whole number of LEDs. For
                 // example, 232 px over 100 LEDs gives 2.32, rounded to 2, so Width becomes 200. A
                 // value of 2.5 rounds to 2 (to even).
-                int newWidth = (int)Math.Round((float)this.Width / NumberOfPixels, MidpointRounding.ToEven);
-                this.Width = newWidth * NumberOfPixels;
+                int ledWidth = (int)Math.Round((float)this.Width / NumberOfPixels, MidpointRounding.ToEven);
+                this.Width = ledWidth * NumberOfPixels;
                 playingFrameIdx = 0;
 
                 if (Position == EffectPosition.Right)
