@@ -48,8 +48,6 @@ namespace Lorvodex.Library
                 if (xmlFile.DocumentElement.Name != "PixelLibrary")
                     throw new Exception("Invalid file format - PixelLibrary Expected");
 
-                int size = xmlFile.DocumentElement.ChildNodes.Count;
-
                 if (xmlFile.HasChildNodes)
                 {
                     for (XmlNode KeyNode = xmlFile.DocumentElement.FirstChild;
@@ -57,28 +55,28 @@ namespace Lorvodex.Library
                     {
                         if (KeyNode.Name == "Effect")
                         {
-                            LibraryItem la = new LibraryItem();
-                            la.Name = KeyNode.Attributes["name"].Value.ToString();
-                            la.Suitability = (LibraryItem.ESuitability)int.Parse(KeyNode.Attributes["suitability"].Value.ToString());
+                            LibraryItem item = new LibraryItem();
+                            item.Name = KeyNode.Attributes["name"].Value.ToString();
+                            item.Suitability = (LibraryItem.ESuitability)int.Parse(KeyNode.Attributes["suitability"].Value.ToString());
                             // The style attribute is optional. When absent, Style keeps its
                             // default value 0.
                             if (KeyNode.Attributes["style"] != null)
-                                la.Style = (LibraryItem.EStyle)int.Parse(KeyNode.Attributes["style"].Value.ToString());
+                                item.Style = (LibraryItem.EStyle)int.Parse(KeyNode.Attributes["style"].Value.ToString());
 
                             // Only the first child element of an Effect node is read as the
                             // effect, and its element name picks the effect type. Entries whose
                             // type the factory does not return, entries with empty names, and
                             // later entries reusing a name are all skipped silently, so the first
                             // occurrence of a name wins.
-                            la.Effect = PixelUtilities.PixelEffectFactory(KeyNode.FirstChild.Name, null,-1,-1);
-                            if (la.Effect != null)
+                            item.Effect = PixelUtilities.PixelEffectFactory(KeyNode.FirstChild.Name, null,-1,-1);
+                            if (item.Effect != null)
                             {
-                                if (!String.IsNullOrEmpty(la.Name))
+                                if (!String.IsNullOrEmpty(item.Name))
                                 {
-                                    if (!library.Any(x => x.Name == la.Name))
+                                    if (!library.Any(x => x.Name == item.Name))
                                     {
-                                        la.Effect.InitialiseFromXml(KeyNode.FirstChild);
-                                        library.Add(la);
+                                        item.Effect.InitialiseFromXml(KeyNode.FirstChild);
+                                        library.Add(item);
                                     }
                                 }
                             }
@@ -139,13 +137,13 @@ namespace Lorvodex.Library
                 sw.WriteLine("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
                 sw.WriteLine("<PixelLibrary>");
 
-                foreach (LibraryItem pe in library)
+                foreach (LibraryItem item in library)
                 {
                     // Enums are written as their integer values, which Open casts back unchecked.
-                    sw.WriteLine("<Effect name=\"" + HtmlEncode(pe.Name) + "\" suitability=\"" 
-                                    + ((int)pe.Suitability).ToString()
-                                    + "\" style=\"" + ((int)pe.Style).ToString() + "\">");
-                    sw.Write(pe.Effect.toXml());
+                    sw.WriteLine("<Effect name=\"" + HtmlEncode(item.Name) + "\" suitability=\"" 
+                                    + ((int)item.Suitability).ToString()
+                                    + "\" style=\"" + ((int)item.Style).ToString() + "\">");
+                    sw.Write(item.Effect.toXml());
                     sw.WriteLine("</Effect>");
                 }
                 sw.WriteLine("</PixelLibrary>");
