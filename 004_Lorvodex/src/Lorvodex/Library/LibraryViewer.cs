@@ -166,11 +166,11 @@ namespace Lorvodex.Library
 
             // The icon is found by matching the effect's name against the display names of the
             // known pixel effects; with no match the item is still added, only without an image.
-            PixelEffectInfo count = PixelUtilities.GetPixelEffectsInfo().Where(p => p.DisplayName == item.Effect.Name).FirstOrDefault();
-            if (count != null)
+            PixelEffectInfo effectInfo = PixelUtilities.GetPixelEffectsInfo().Where(p => p.DisplayName == item.Effect.Name).FirstOrDefault();
+            if (effectInfo != null)
             {
                 // Add this to the image list
-                images.Images.Add(count.Icon);
+                images.Images.Add(effectInfo.Icon);
 
                 // Set the image index
                 l.ImageIndex = (images.Images.Count - 1);
@@ -306,7 +306,7 @@ namespace Lorvodex.Library
         /// Every fixture and style check box shares this handler, so any change rebuilds the list
         /// from the full library.
         /// </summary>
-        private void cbxStrings_CheckedChanged(object sender, CheckBoxChangeEventArgs e)
+        private void filter_CheckedChanged(object sender, CheckBoxChangeEventArgs e)
         {
             // Populate the list again 
             PopulateListView();
@@ -469,7 +469,7 @@ namespace Lorvodex.Library
             this.cbxStrings.CheckState = CheckState.Checked;
             this.cbxStrings.Name = "cbxStrings";
             this.cbxStrings.Text = "Pixel String";
-            this.cbxStrings.CheckedChanged += new CheckBoxChangeEventHandler(this.cbxStrings_CheckedChanged);
+            this.cbxStrings.CheckedChanged += new CheckBoxChangeEventHandler(this.filter_CheckedChanged);
             // 
             // cbxGrids
             // 
@@ -477,7 +477,7 @@ namespace Lorvodex.Library
             this.cbxGrids.CheckState = CheckState.Checked;
             this.cbxGrids.Name = "cbxGrids";
             this.cbxGrids.Text = "Pixel Grid";
-            this.cbxGrids.CheckedChanged += new CheckBoxChangeEventHandler(this.cbxStrings_CheckedChanged);
+            this.cbxGrids.CheckedChanged += new CheckBoxChangeEventHandler(this.filter_CheckedChanged);
             // 
             // cbxMegaTrees
             // 
@@ -485,7 +485,7 @@ namespace Lorvodex.Library
             this.cbxMegaTrees.CheckState = CheckState.Checked;
             this.cbxMegaTrees.Name = "cbxMegaTrees";
             this.cbxMegaTrees.Text = "Pixel Mega Tree";
-            this.cbxMegaTrees.CheckedChanged += new CheckBoxChangeEventHandler(this.cbxStrings_CheckedChanged);
+            this.cbxMegaTrees.CheckedChanged += new CheckBoxChangeEventHandler(this.filter_CheckedChanged);
             // 
             // cbxMultiple
             // 
@@ -493,7 +493,7 @@ namespace Lorvodex.Library
             this.cbxMultiple.CheckState = CheckState.Checked;
             this.cbxMultiple.Name = "cbxMultiple";
             this.cbxMultiple.Text = "Across Mutiple";
-            this.cbxMultiple.CheckedChanged += new CheckBoxChangeEventHandler(this.cbxStrings_CheckedChanged);
+            this.cbxMultiple.CheckedChanged += new CheckBoxChangeEventHandler(this.filter_CheckedChanged);
             // 
             // ribbonBar1
             // 
@@ -560,7 +560,7 @@ namespace Lorvodex.Library
             this.cbStatic.CheckState = CheckState.Checked;
             this.cbStatic.Name = "cbStatic";
             this.cbStatic.Text = "Static Effect Style";
-            this.cbStatic.CheckedChanged += new CheckBoxChangeEventHandler(this.cbxStrings_CheckedChanged);
+            this.cbStatic.CheckedChanged += new CheckBoxChangeEventHandler(this.filter_CheckedChanged);
             // 
             // cbOneShot
             // 
@@ -568,7 +568,7 @@ namespace Lorvodex.Library
             this.cbOneShot.CheckState = CheckState.Checked;
             this.cbOneShot.Name = "cbOneShot";
             this.cbOneShot.Text = "One Shot Style";
-            this.cbOneShot.CheckedChanged += new CheckBoxChangeEventHandler(this.cbxStrings_CheckedChanged);
+            this.cbOneShot.CheckedChanged += new CheckBoxChangeEventHandler(this.filter_CheckedChanged);
             // 
             // cbAnimation
             // 
@@ -576,7 +576,7 @@ namespace Lorvodex.Library
             this.cbAnimation.CheckState = CheckState.Checked;
             this.cbAnimation.Name = "cbAnimation";
             this.cbAnimation.Text = "Repeating Style";
-            this.cbAnimation.CheckedChanged += new CheckBoxChangeEventHandler(this.cbxStrings_CheckedChanged);
+            this.cbAnimation.CheckedChanged += new CheckBoxChangeEventHandler(this.filter_CheckedChanged);
             // 
             // cbStaticColor
             // 
@@ -584,7 +584,7 @@ namespace Lorvodex.Library
             this.cbStaticColor.CheckState = CheckState.Checked;
             this.cbStaticColor.Name = "cbStaticColor";
             this.cbStaticColor.Text = "Static Colour (Settable)";
-            this.cbStaticColor.CheckedChanged += new CheckBoxChangeEventHandler(this.cbxStrings_CheckedChanged);
+            this.cbStaticColor.CheckedChanged += new CheckBoxChangeEventHandler(this.filter_CheckedChanged);
             // 
             // LibraryViewer
             // 
