@@ -46,10 +46,10 @@ namespace Lorvodex.Library {
             {
                 // Each checked box adds its flag, and with none checked the result is zero. For
                 // example, Strings and Grids checked gives PIXEL_STRINGS | PIXEL_GRIDS.
-                return (LibraryItem.ESuitability)((cbxStrings.Checked ? (int)LibraryItem.ESuitability.PIXEL_STRINGS : 0) |
-                       (cbxGrids.Checked ? (int)LibraryItem.ESuitability.PIXEL_GRIDS : 0) |
-                       (cbxMegaTrees.Checked ? (int)LibraryItem.ESuitability.PIXEL_MEGATREE : 0) |
-                       (cbxMultiple.Checked ? (int)LibraryItem.ESuitability.PIXEL_MULTIPLE : 0));
+                return (cbxStrings.Checked ? LibraryItem.ESuitability.PIXEL_STRINGS : 0) |
+                       (cbxGrids.Checked ? LibraryItem.ESuitability.PIXEL_GRIDS : 0) |
+                       (cbxMegaTrees.Checked ? LibraryItem.ESuitability.PIXEL_MEGATREE : 0) |
+                       (cbxMultiple.Checked ? LibraryItem.ESuitability.PIXEL_MULTIPLE : 0);
             }
 
             set
@@ -67,10 +67,10 @@ namespace Lorvodex.Library {
             {
                 // Each checked style box adds its flag, so the result is the OR of every checked
                 // box.
-                return (LibraryItem.EStyle)((cbOneShot.Checked ? (int)LibraryItem.EStyle.ONE_SHOT : 0) |
-                       (cbRepeating.Checked ? (int)LibraryItem.EStyle.REPEATING : 0) |
-                       (cbStatic.Checked ? (int)LibraryItem.EStyle.STATIC : 0) |
-                       (cbStaticColour.Checked ? (int)LibraryItem.EStyle.STATIC_SETABLE_COLOR : 0));
+                return (cbOneShot.Checked ? LibraryItem.EStyle.ONE_SHOT : 0) |
+                       (cbRepeating.Checked ? LibraryItem.EStyle.REPEATING : 0) |
+                       (cbStatic.Checked ? LibraryItem.EStyle.STATIC : 0) |
+                       (cbStaticColour.Checked ? LibraryItem.EStyle.STATIC_SETABLE_COLOR : 0);
             }
 
             set
