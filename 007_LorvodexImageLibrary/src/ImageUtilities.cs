@@ -175,42 +175,42 @@ namespace Lorvodex.ImageLibrary
         {
             // This is the count of whole copies that fit across and down. It is forced to at least
             // 1, so an image larger than the screen is still drawn once, at full size.
-            int xA = screenWidth / rawImage.Width;
-            int yA = screenHeight / rawImage.Height;
+            int xCount = screenWidth / rawImage.Width;
+            int yCount = screenHeight / rawImage.Height;
 
-            if (yA == 0)
-                yA = 1;
+            if (yCount == 0)
+                yCount = 1;
 
-            if (xA == 0)
-                xA = 1;
+            if (xCount == 0)
+                xCount = 1;
 
 
             // The leftover space is divided by the copy count and used as the gap between copies.
             // For a 250 screen and a 100 image: 2 copies, gap (250-200)/2 = 25, width 100*2 + 25*1
             // = 225.
-            int xlen = (screenWidth - (rawImage.Width * xA)) / xA;
-            int ylen = (screenHeight - (rawImage.Height * yA)) / yA;
+            int xGap = (screenWidth - (rawImage.Width * xCount)) / xCount;
+            int yGap = (screenHeight - (rawImage.Height * yCount)) / yCount;
             
 
             // If the image is larger than the screen, the leftover is negative, so the gap is
             // clamped to 0.
-            if (xlen < 0)
-                xlen = 0;
-            if (ylen < 0)
-                ylen = 0;
+            if (xGap < 0)
+                xGap = 0;
+            if (yGap < 0)
+                yGap = 0;
 
 
-            int width = (rawImage.Width * xA) + (xlen * (xA - 1));
-            int height = (rawImage.Height * yA) + (ylen * (yA - 1));
+            int width = (rawImage.Width * xCount) + (xGap * (xCount - 1));
+            int height = (rawImage.Height * yCount) + (yGap * (yCount - 1));
 
             System.Drawing.Image ImgNew = new Bitmap(width, height);
             Graphics gc = Graphics.FromImage(ImgNew);
 
             ImageAttributes imgAttributes = GetColourAdjustmentAtributes(BrightnessAdjust);            
 
-            for (int xi = 0; xi < width; xi = xi + rawImage.Width + xlen)
+            for (int xi = 0; xi < width; xi = xi + rawImage.Width + xGap)
             {
-                for (int yi = 0; yi < height; yi = yi + rawImage.Height + ylen)
+                for (int yi = 0; yi < height; yi = yi + rawImage.Height + yGap)
                 {
                     // Each tile gets its own origin at its centre so it rotates in place. The
                     // transform must be reset after every tile, or the translations and rotations
@@ -245,32 +245,32 @@ namespace Lorvodex.ImageLibrary
         {
             // Draws straight into the caller's Graphics, with no colour adjustment, and does not
             // dispose it.
-            int xA = screenWidth / rawImage.Width;
-            int yA = screenHeight / rawImage.Height;
+            int xCount = screenWidth / rawImage.Width;
+            int yCount = screenHeight / rawImage.Height;
 
-            if (yA == 0)
-                yA = 1;
+            if (yCount == 0)
+                yCount = 1;
 
-            if (xA == 0)
-                xA = 1;
-
-
-            int xlen = (screenWidth - (rawImage.Width * xA)) / xA;
-            int ylen = (screenHeight - (rawImage.Height * yA)) / yA;
+            if (xCount == 0)
+                xCount = 1;
 
 
-            if (xlen < 0)
-                xlen = 0;
-            if (ylen < 0)
-                ylen = 0;
+            int xGap = (screenWidth - (rawImage.Width * xCount)) / xCount;
+            int yGap = (screenHeight - (rawImage.Height * yCount)) / yCount;
 
 
-            int width = (rawImage.Width * xA) + (xlen * (xA - 1));
-            int height = (rawImage.Height * yA) + (ylen * (yA - 1));
+            if (xGap < 0)
+                xGap = 0;
+            if (yGap < 0)
+                yGap = 0;
 
-            for (int xi = 0; xi < width; xi = xi + rawImage.Width + xlen)
+
+            int width = (rawImage.Width * xCount) + (xGap * (xCount - 1));
+            int height = (rawImage.Height * yCount) + (yGap * (yCount - 1));
+
+            for (int xi = 0; xi < width; xi = xi + rawImage.Width + xGap)
             {
-                for (int yi = 0; yi < height; yi = yi + rawImage.Height + ylen)
+                for (int yi = 0; yi < height; yi = yi + rawImage.Height + yGap)
                 {
                     gc.TranslateTransform(xi + rawImage.Width / 2, yi + rawImage.Height / 2);
                     gc.RotateTransform(RotateAngle);
@@ -317,27 +317,27 @@ namespace Lorvodex.ImageLibrary
                 height = 1;
 
 
-            int xA = screenWidth / width;
-            int yA = screenHeight / height;
+            int xCount = screenWidth / width;
+            int yCount = screenHeight / height;
 
-            if (yA == 0)
-                yA = 1;
+            if (yCount == 0)
+                yCount = 1;
 
-            if (xA == 0)
-                xA = 1;
+            if (xCount == 0)
+                xCount = 1;
 
 
-            int xlen = (screenWidth - (width * xA)) / xA;
-            int ylen = (screenHeight - (height * yA)) / yA;
+            int xGap = (screenWidth - (width * xCount)) / xCount;
+            int yGap = (screenHeight - (height * yCount)) / yCount;
 
-            if (xlen < 0)
-                xlen = 0;
+            if (xGap < 0)
+                xGap = 0;
 
-            if (ylen < 0)
-                ylen = 0;
+            if (yGap < 0)
+                yGap = 0;
 
-            int swidth = (width * xA) + (xlen * (xA - 1));
-            int sheight = (height * yA) + (ylen * (yA - 1));
+            int swidth = (width * xCount) + (xGap * (xCount - 1));
+            int sheight = (height * yCount) + (yGap * (yCount - 1));
 
             Image imgNew = new Bitmap(swidth, sheight);
             Graphics gc = Graphics.FromImage(imgNew);
@@ -345,9 +345,9 @@ namespace Lorvodex.ImageLibrary
             ImageAttributes imgAttributes = GetColourAdjustmentAtributes(BrightnessAdjust);
             
 
-            for (int xi = 0; xi < swidth; xi = xi + width + xlen)
+            for (int xi = 0; xi < swidth; xi = xi + width + xGap)
             {
-                for (int yi = 0; yi < sheight; yi = yi + height + ylen)
+                for (int yi = 0; yi < sheight; yi = yi + height + yGap)
                 {
                     gc.TranslateTransform(xi + width / 2, yi + height / 2);
                     gc.RotateTransform(RotateAngle);
