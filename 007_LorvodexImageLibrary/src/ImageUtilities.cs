@@ -125,8 +125,8 @@ namespace Lorvodex.ImageLibrary
         {
             // The image is scaled by the smaller ratio so it fits inside the screen with its
             // aspect kept. For 400x200 into 100x100: ratios 0.25 and 0.5, so the result is 100x50.
-            float xratio = (float)screenWidth / (float)rawImage.Width;
-            float yratio = (float)screenHeight / (float)rawImage.Height;
+            float xratio = (float)screenWidth / rawImage.Width;
+            float yratio = (float)screenHeight / rawImage.Height;
 
             float ratio = (xratio < yratio ? xratio : yratio);
 
@@ -302,8 +302,8 @@ namespace Lorvodex.ImageLibrary
             // The image is first scaled to fit, then the scaled copy is tiled along the axis with
             // room to spare. For 400x200 into 100x100: the tile is 100x50, giving 1 across and 2
             // down with a gap of 0, so the output is 100x100.
-            float xratio = (float)screenWidth / (float)rawImage.Width;
-            float yratio = (float)screenHeight / (float)rawImage.Height;
+            float xratio = (float)screenWidth / rawImage.Width;
+            float yratio = (float)screenHeight / rawImage.Height;
 
             float ratio = (xratio < yratio ? xratio : yratio);
 
@@ -393,9 +393,9 @@ namespace Lorvodex.ImageLibrary
         {
             // All three values are percentages. Brightness 0, contrast 100 and saturation 100 give
             // the identity matrix. The caller disposes the returned ImageAttributes.
-            float brightness1 = (float)brightness / 100.0f;
-            float contrast1 = (float)contrast/100.0f;
-            float saturation1 = (float)saturation / 100.0f;
+            float brightness1 = brightness / 100.0f;
+            float contrast1 = contrast/100.0f;
+            float saturation1 = saturation / 100.0f;
 
             // Row i holds the input channel and column j the output channel; the fifth row is a
             // constant added to each channel. The weights 0.3086, 0.6094 and 0.0820 sum to 1, so
