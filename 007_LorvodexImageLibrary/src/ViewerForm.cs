@@ -20,7 +20,7 @@ namespace Lorvodex.ImageLibrary
         public ViewerForm()
         {
             InitializeComponent();
-            this.FormClosing += new FormClosingEventHandler(ImageLibraryViewer_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(ViewerForm_FormClosing);
 
             // The tab placed by the designer is removed, and one tab is made per library category.
             // Each tab's panel holds a single list view at Controls[0], which GetSelectedImage and
@@ -45,7 +45,7 @@ namespace Lorvodex.ImageLibrary
         /// Each list view gets its own ImageList from GetImages. They are disposed here when the
         /// form closes.
         /// </summary>
-        private void ImageLibraryViewer_FormClosing(object sender, FormClosingEventArgs e)
+        private void ViewerForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             foreach (TabItem tab in tabControl1.Tabs)
             {
