@@ -19,9 +19,9 @@ namespace LorvoDex.Generic
         public event AudioPositionEventHandler AudioPosition;
         public delegate void AudioPositionEventHandler(object sender, float position);
 
-        private Thread x;
+        private Thread monitor;
 
-        private bool cStop;
+        private bool stopRequested;
 
         public Audio(string filename)
         {
@@ -34,10 +34,10 @@ namespace LorvoDex.Generic
             from = 0;
             to = -1;
 
-            x = new Thread(new ThreadStart(MonitorThread));
-            x.IsBackground = true;
-            x.SetApartmentState(ApartmentState.STA);
-            x.Start();
+            monitor = new Thread(new ThreadStart(MonitorThread));
+            monitor.IsBackground = true;
+            monitor.SetApartmentState(ApartmentState.STA);
+            monitor.Start();
         }
 
         public void Start(float pStartSecs, float pEndSecs)
@@ -47,10 +47,10 @@ namespace LorvoDex.Generic
             from = (int)(pStartSecs * 1000);
             to = (int)(pEndSecs * 1000);
 
-            x = new Thread(new ThreadStart(MonitorThread));
-            x.IsBackground = true;
-            x.SetApartmentState(ApartmentState.STA);
-            x.Start();
+            monitor = new Thread(new ThreadStart(MonitorThread));
+            monitor.IsBackground = true;
+            monitor.SetApartmentState(ApartmentState.STA);
+            monitor.Start();
         }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace LorvoDex.Generic
         {
             RawAudio raw = new RawAudio();
 
-            cStop = false;
+            stopRequested = false;
 
             raw.Open(filename);
 
@@ -75,16 +75,14 @@ namespace LorvoDex.Generic
 
             // The loop ends once the position reaches "to" or Stop is called; a position stuck at
             // 0 keeps it polling.
-            while (elapsed < to && !cStop )
+            while (elapsed < to && !stopRequested )
             {
                 elapsed = raw.Elapsedms();
 
                 // The handler runs on the monitor thread, not the UI thread.
                 if (AudioPosition != null)
                 {
-                    float fPos = elapsed;
-                    fPos = fPos / 1000;
-                    AudioPosition(this, fPos);
+                    AudioPosition(this, elapsed / 1000f);
                 }
 
                 Thread.Sleep(100);
@@ -100,7 +98,7 @@ namespace LorvoDex.Generic
         /// </summary>
         public void Stop()
         {
-            cStop = true;
+            stopRequested = true;
         }
     }
 }
