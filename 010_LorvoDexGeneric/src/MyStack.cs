@@ -32,8 +32,7 @@ public class MyStack<T>
     {
         if (items.Count > 0)
         {
-            T returnItem = items[items.Count - 1];
-            return returnItem;
+            return items[items.Count - 1];
         }
         return default(T);
     }
