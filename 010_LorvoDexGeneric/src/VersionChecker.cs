@@ -66,9 +66,9 @@ namespace LorvoDex.Generic
                     response.Dispose();
 
 
-                    Assembly aAssemb = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
+                    Assembly assembly = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
 
-                    AssemblyName aName = aAssemb.GetName();
+                    AssemblyName aName = assembly.GetName();
 
                     int maj = 0;
                     int min = 0;
