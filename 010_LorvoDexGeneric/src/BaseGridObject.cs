@@ -11,17 +11,17 @@ namespace LorvoDex.Generic
     public abstract class BaseGridObject
     {
         [NonSerialized]
-        private IGridRow _parentGrid = null;
+        private IGridRow _parentRow = null;
 
         public IGridRow ParentRow
         {
             get
             {
-                return _parentGrid;
+                return _parentRow;
             }
             set
             {
-                _parentGrid = value;
+                _parentRow = value;
             }
         }
 
@@ -48,9 +48,9 @@ namespace LorvoDex.Generic
                     // Rejects a move that would overlap any other object in the same row: two
                     // spans overlap when each starts before the other ends. Example: start 100
                     // with duration 50 collides with an object at 140 to 160.
-                    List<IGridObject> xx = ParentRow.GetObjects().Where(x => x.StartTime < value + duration && x.StartTime + x.Duration > value).ToList();
+                    List<IGridObject> overlapping = ParentRow.GetObjects().Where(x => x.StartTime < value + duration && x.StartTime + x.Duration > value).ToList();
 
-                    foreach ( IGridObject o in xx)
+                    foreach ( IGridObject o in overlapping)
                     {
                         // A rejected change is silently ignored and Modified is not set.
                         if (o != this )
@@ -81,9 +81,9 @@ namespace LorvoDex.Generic
 
                 if ( ParentRow != null )
                 { 
-                    List<IGridObject> xx = ParentRow.GetObjects().Where(x => x.StartTime < startTime + value && x.StartTime + x.Duration > startTime).ToList();
+                    List<IGridObject> overlapping = ParentRow.GetObjects().Where(x => x.StartTime < startTime + value && x.StartTime + x.Duration > startTime).ToList();
 
-                    foreach ( IGridObject o in xx)
+                    foreach ( IGridObject o in overlapping)
                     {
                         if (o != this )
                             return;
