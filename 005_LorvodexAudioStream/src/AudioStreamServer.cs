@@ -27,7 +27,7 @@ namespace Lorvodex.AudioStream
         MasterClock masterClock { get; set; } = new MasterClock();
         public event EventHandler<OnClientConnectionEventArgs> OnClientConnectionChanged;
         internal event EventHandler<OnConnectionRequestEventArgs> OnConnectionRequest;
-        internal event EventHandler<OnStreamingChangedEventArgs> OnStreamingChangedhanged;
+        internal event EventHandler<OnStreamingChangedEventArgs> OnStreamingChanged;
         public string RemoteEndPoint
         {
             get
