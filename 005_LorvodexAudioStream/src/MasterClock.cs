@@ -113,7 +113,7 @@ namespace Lorvodex.AudioStream
             // and then grab the sample closest to the mean (average)
             //
             double bestMean = bestSamples.Sum(x => x.latency) / bestSamples.Count();
-            var first4 = bestSamples
+            var bestSample = bestSamples
                 .Select(n => new
                 {
                     n,
@@ -125,7 +125,7 @@ namespace Lorvodex.AudioStream
             //
             // calculate our new clock offset
             //
-            double latencyCorrection = first4.latency;
+            double latencyCorrection = bestSample.latency;
             // A positive round-trip latency is halved to estimate the one-way delay. For example,
             // 40 ms adds 20 ms.
             if (latencyCorrection > 0)
@@ -135,7 +135,7 @@ namespace Lorvodex.AudioStream
 
             // Server time at send, plus the time elapsed locally since arrival, gives the server's
             // current time before the latency correction.
-            DateTime newTime = first4.TimeAtSource + (this.Now - first4.TimeArrivedAtDestination);
+            DateTime newTime = bestSample.TimeAtSource + (this.Now - bestSample.TimeArrivedAtDestination);
             newTime = newTime.AddMilliseconds(latencyCorrection);
             SetClock(newTime);
             samples.Clear();
