@@ -136,9 +136,12 @@ namespace LorvoDex.Pixel2D
                 new Size((LedDisplay.Width + 1) * LedSpacing + LedSize, (LedDisplay.Height + 1) * LedSpacing + LedSize);
 
             // Recreate the backbuffer used for the control
-            ManagedBackBuffer =
-                GraphicManager.Allocate(CreateGraphics(),
-                ClientRectangle);
+            BufferedGraphics oldBuffer = ManagedBackBuffer;
+            using (Graphics target = CreateGraphics())
+                ManagedBackBuffer =
+                    GraphicManager.Allocate(target,
+                    ClientRectangle);
+            if (oldBuffer != null) oldBuffer.Dispose();
 
             // Redraw the control
             Refresh();
