@@ -351,7 +351,7 @@ namespace LorvoDex.Pixel2D
 
         private void backgroundColourToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ColourEffectForm form = new ColourEffectForm(AnimMgr.BackgroundEffect.Clone() as IColourEffect);
+            using (ColourEffectForm form = new ColourEffectForm(AnimMgr.BackgroundEffect.Clone() as IColourEffect))
                     if (form.ShowDialog() == DialogResult.OK)
                     {
                         AnimMgr.BackgroundEffect = form.GetEffect();
