@@ -143,6 +143,7 @@ namespace LorvoDex.Visualisation
         {
             try
             {
+                Image oldBackground = background, oldBrightBackground = brightBackground;
                 if ((data.backgroundFilename != null) && (data.backgroundFilename.Length > 0) && File.Exists(data.backgroundFilename))
                 {
                     brightBackground = Image.FromFile(data.backgroundFilename);
@@ -153,6 +154,10 @@ namespace LorvoDex.Visualisation
                     brightBackground = null;
                     background = null;
                 }
+                if (oldBackground != null)
+                    oldBackground.Dispose();
+                if (oldBrightBackground != null)
+                    oldBrightBackground.Dispose();
                 Invalidate(); // Show the new lighter background
             }
             catch
