@@ -262,6 +262,31 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void RowsRenamedApartOrWithoutANetworkGiveAWholeLayout()
+        {
+            using (LayoutReview1 review = new LayoutReview1(TwoChannelLayout()))
+            {
+                DataGridView grid = (DataGridView)review.Controls.Find("dataGridView1", true)[0];
+                // a bad output stops the wizard the way it stops Next
+                grid.Rows[1].Cells["colOutput"].Value = "four";
+                Click(review, "bnWizard");
+                Assert.False(Validate(review));
+                grid.Rows[1].Cells["colOutput"].Value = "4";
+
+                grid.Rows[1].Cells["colDisplayItem"].Value = "Bush";
+                grid.Rows[1].Cells["colNetwork"].Value = null;
+                Click(review, "bnNext");
+                Assert.Equal(DialogResult.OK, review.DialogResult);
+                using (LayoutReview1 again = new LayoutReview1(review.LDF))
+                {
+                    DataGridView grid2 = (DataGridView)again.Controls.Find("dataGridView1", true)[0];
+                    var rows = grid2.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow);
+                    Assert.Equal(new[] { "Tree#1", "Bush#2" }, rows.Select(r => r.Cells["colDisplayItem"].Value + "#" + r.Cells["colChannel"].Value));
+                }
+            }
+        }
+
+        [Fact]
         public void TheWizardAddsAnItemWithItsSegmentsOnConsecutiveOutputs()
         {
             LorvoDex.Show.Show show = new LorvoDex.Show.Show();
