@@ -396,5 +396,14 @@ namespace LorvoDex.Tests
             Assert.True(Items(back).Single().Visible);
             Assert.True(Items(back).Single().NeedsRepaiting);
         }
+
+        [Fact]
+        public void PerspectiveSplitsALineWithABendIntoGrowingPieces()
+        {
+            var line = new DrawingLine(0, 0, 100, 0, new DrawingPanel(), 1) { usePerspective = true };
+            // 4 pieces of a 100 long line weighted 1:2:3:4 end at 10, 30, 60 and 100
+            var pieces = line.Split(new[] { new Point(0, 0), new Point(25, 0), new Point(100, 0) }, 4);
+            Assert.Equal(new[] { 10.0, 30.0, 60.0, 100.0 }, pieces.Select(piece => Math.Round(piece.Last().X, 3)));
+        }
     }
 }
