@@ -508,6 +508,35 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void FontEditorStaysOpenWhenTheSavePromptIsCancelled()
+        {
+            FontEditorForm form = new FontEditorForm();
+            form.AttachFont(new List<LEDFont>());
+            form.Show();
+            FormScript.Find<ComboBox>(form, "cboFont").Text = "Tiny";
+            Click(form, "bntNewFont");
+            FormScript.Find<ComboBox>(form, "cboFont").Text = "";
+            FormScript.Find<ComboBox>(form, "cboFont").SelectedIndex = 0;
+            FormScript.Find<ComboBox>(form, "cboChar").Text = "A";
+            Click(form, "btnSave");
+
+            using (var script = new FormScript())
+            {
+                script.Answer("Fonts", "Cancel");
+                form.Close();
+            }
+            Assert.False(form.IsDisposed);
+            Assert.True(form.Visible);
+
+            using (var script = new FormScript())
+            {
+                script.Answer("Fonts", "No");
+                form.Close();
+            }
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
         public void MegaTreeDrawnFlatFullAndHalfAndRotatedIn3D()
         {
             PixelItem tree = Grid(16, 10);
