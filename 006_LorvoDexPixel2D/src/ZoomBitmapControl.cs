@@ -72,7 +72,7 @@ namespace LorvoDex.Pixel2D {
         private void UpdateScaleFactor() {
             // Adding 0.5 rounds to the nearest pixel. A 10 × 10 bitmap at scale 2.5 gives 25 × 25.
             this.AutoScrollMinSize = new Size((int)(memBitmap.Width * _scale+0.5f), (int)(memBitmap.Height * _scale+0.5f));
-            this.SetScrollState(16, true);
+            this.SetScrollState(ScrollStateFullDrag, true);
         }
 
         /// <summary>

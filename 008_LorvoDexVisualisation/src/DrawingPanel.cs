@@ -134,7 +134,7 @@ namespace LorvoDex.Visualisation
         private void UpdateScaleFactor()
         {
             this.AutoScrollMinSize = new Size((int)(data.screenWidth * _scale + 0.5f), (int)(data.screenHeight * _scale + 0.5f));
-            this.SetScrollState(0x10, true);
+            this.SetScrollState(ScrollStateFullDrag, true);
         }
 
 
