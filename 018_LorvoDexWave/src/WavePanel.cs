@@ -170,10 +170,8 @@ namespace LorvoDex.Wave
                 {  
                     int[] dest = new int[blockMsSize];
                     Array.Copy(waveFormData, waveFormIndex, dest, 0, blockMsSize);
-                    int max = (int)Math.Round((double)dest.Max());
-                    int min = (int)Math.Round((double)dest.Min());
-                    waveMin[block] = min;
-                    waveMax[block] = max;
+                    waveMin[block] = dest.Min();
+                    waveMax[block] = dest.Max();
                     GetFrequencyData(dest,block);
                     
                 }
@@ -189,9 +187,9 @@ namespace LorvoDex.Wave
                 waveFormIndex = nextSampleStart+1;              
             }
             // These peaks become the full scale of each frequency graph.
-            MaxHigh = (int)Math.Round((double)waveHighFreq.Max());
-            MaxMed = (int)Math.Round((double)waveMedFreq.Max());
-            MaxLow = (int)Math.Round((double)waveLowFreq.Max());
+            MaxHigh = waveHighFreq.Max();
+            MaxMed = waveMedFreq.Max();
+            MaxLow = waveLowFreq.Max();
         }
 
         /// <summary>
