@@ -41,12 +41,12 @@ namespace LorvoDex.Pixel2D {
 
  
 
-    class FooForm : Form {
+    class TextValueForm : Form {
   
        
         private TextBox textbox;
         private Button okButton;
-        public FooForm() {
+        public TextValueForm() {
             this.textbox = new TextBox();
             this.Controls.Add(textbox);
             this.okButton = new Button();
