@@ -743,8 +743,8 @@ namespace LorvoDex.Visualisation
         private PointF SplitPoints(PointF p, PointF q, double distance)
         {
             double divider = GetDistanceBetweenPoints(p, q) / distance;
-            double deltaX = (double)(q.X - p.X) / divider;
-            double deltaY = (double)(q.Y - p.Y) / divider;
+            double deltaX = (q.X - p.X) / divider;
+            double deltaY = (q.Y - p.Y) / divider;
  
             return new PointF((float)(p.X + deltaX), (float)(p.Y + deltaY));
         }
@@ -752,8 +752,8 @@ namespace LorvoDex.Visualisation
         private PointF SplitPoints(PointF p, PointF q, double distance, int segNumber, int maxSegs)
         {
             double divider = GetDistanceBetweenPoints(p, q) / distance;
-            double deltaX = (double)(q.X - p.X) / divider;
-            double deltaY = (double)(q.Y - p.Y) / divider;
+            double deltaX = (q.X - p.X) / divider;
+            double deltaY = (q.Y - p.Y) / divider;
             
             return new PointF((float)(p.X + deltaX), (float)(p.Y + deltaY));
         }
