@@ -289,7 +289,8 @@ namespace LorvoDex.DeviceManager
         {
             bnForceAddress.Visible = true;
             lvControllerList.Items.Clear();
-            net.IdentificationRequest("");
+            if (net != null)
+                net.IdentificationRequest("");
         }
 
         /// <summary>
