@@ -634,7 +634,7 @@ namespace LorvoDex.DeviceManager
       }
 
       float ver = 0;
-      float.TryParse(info.firmwareVer.Substring(1), out ver);
+      float.TryParse(info.firmwareVer.Substring(1), NumberStyles.Float, CultureInfo.InvariantCulture, out ver);
 
       // The flags byte is appended only for firmware 1.12 or later, so older firmware receives a
       // packet one byte shorter. This must stay in step with the visibility rule in
