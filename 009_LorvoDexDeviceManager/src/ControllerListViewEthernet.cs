@@ -168,7 +168,7 @@ namespace LorvoDex.DeviceManager
                         ver_x = 0;
                         // Substring(1) drops the first character of the firmware string so the
                         // rest can parse as a number.
-                        float.TryParse(identificationResponse.firmwareVer.Substring(1), out ver_x);
+                        float.TryParse(identificationResponse.firmwareVer.Substring(1), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out ver_x);
                          // Temperatures are left blank when the firmware number is below 1.11 or
                          // the reported temperature is -128. For example, "x1.10" parses to 1.10
                          // and shows no temperatures. A firmware string that does not parse leaves
