@@ -163,11 +163,11 @@ namespace LorvoDex.DeviceManager
             {
                 if(info.firmwareVer[0] == 'V' || info.firmwareVer[0] == 'v')
                 {
-                    fwVer = float.Parse( info.firmwareVer.Substring(1).ToString() );
+                    fwVer = float.Parse( info.firmwareVer.Substring(1).ToString(), System.Globalization.CultureInfo.InvariantCulture );
                 }
                 else
                 {
-                    fwVer = float.Parse(info.firmwareVer);
+                    fwVer = float.Parse(info.firmwareVer, System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
             catch (Exception)
