@@ -101,6 +101,8 @@ namespace LorvoDex.DeviceManager
             }
             catch
             {
+                // The next id is still tried, so one failed ping does not stall the search.
+                if (browseId != 0) timeoutTimer.Start();
             }
         }
         
