@@ -786,9 +786,9 @@ namespace LorvoDex.DeviceManager
 
         private void bnSaveConfig_Click(object sender, EventArgs e)
         {
-            // Channels times outputs per channel may be at most twice the reported outputs: with 8
-            // outputs, 4 × 4 = 16 passes and 5 × 4 = 20 is refused.
-            if (nOutputsPerChannel.Value * nNoOfChannels.Value > int.Parse(this.lbOutputs.Text) * 2)
+            // Channels times outputs per channel may be at most the reported outputs: with 8
+            // outputs, 2 × 4 = 8 passes and 4 × 4 = 16 is refused.
+            if (nOutputsPerChannel.Value * nNoOfChannels.Value > int.Parse(this.lbOutputs.Text))
             {
                 System.Windows.Forms.MessageBox.Show("Device only supports " + lbOutputs.Text + " outputs. Please reduce 'Channels' and/or 'Outputs per Channel'.", "Invalid number of channels", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
