@@ -76,6 +76,21 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void FadeCurveReadFromTheControllerIsSavedBackUnchanged()
+        {
+            // a curve that starts at 20 and rises to 255, as RequestCurveData delivers it
+            byte[] data = Enumerable.Range(0, 256).Select(i => (byte)(20 + i * 235 / 255)).ToArray();
+            using (FadeCurve curve = new FadeCurve { Size = new System.Drawing.Size(381, 255) })
+            {
+                curve.SetPoints(data);
+                byte[] points = curve.GetPoints();
+                Assert.Equal(256, points.Length);
+                for (int i = 0; i < points.Length; i++)
+                    Assert.True(Math.Abs(points[i] - data[i]) <= 1, "sample " + i + ": " + points[i] + " for " + data[i]);
+            }
+        }
+
+        [Fact]
         public void OnlineRegistrationIsRefusedAndTheFormSaysSo()
         {
             using (DeviceRegistrationForm form = new DeviceRegistrationForm(null, "127.0.0.1", "PX8", "V1.20", 1234))

@@ -168,6 +168,54 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void OutputThatDuplicatesALaterOutputKeepsShowingIt()
+        {
+            Eth08Details screen = OpenController();
+            ListView outputs = Show<ListView>(screen, "lvOutputSettings");
+            ComboBox source = Find<ComboBox>(screen, "cbPixelSource");
+            outputs.SelectedIndices.Clear();
+            outputs.Items[0].Selected = true;
+            source.SelectedItem = "Duplicate Output 2";
+
+            // output 2 is looked at, then output 1 again
+            outputs.SelectedIndices.Clear();
+            outputs.Items[1].Selected = true;
+            outputs.SelectedIndices.Clear();
+            outputs.Items[0].Selected = true;
+            Assert.Equal("Duplicate Output 2", source.SelectedItem);
+            Assert.Equal("Duplicate 2", outputs.Items[0].SubItems[1].Text);
+        }
+
+        [Fact]
+        public void PixelTypeChosenIsSentAsItsTypeNumber()
+        {
+            Eth08Details screen = OpenController();
+            Find<TextBox>(screen, "tbMulticast").Text = "224.1.2.3";
+            ListView outputs = Show<ListView>(screen, "lvOutputSettings");
+            ComboBox source = Find<ComboBox>(screen, "cbPixelSource");
+            for (int i = 1; i < outputs.Items.Count; i++)
+            {
+                outputs.SelectedIndices.Clear();
+                outputs.Items[i].Selected = true;
+                source.SelectedItem = "Disabled";
+            }
+            // the stand-in's firmware offers four types; the fourth is LPD PWM 8, type 8
+            outputs.SelectedIndices.Clear();
+            outputs.Items[0].Selected = true;
+            ComboBox type = Find<ComboBox>(screen, "cbxPixelType");
+            type.SelectedIndex = type.FindStringExact("LPD PWM 8");
+            outputs.SelectedIndices.Clear();
+            outputs.Items[1].Selected = true;
+            outputs.SelectedIndices.Clear();
+            outputs.Items[0].Selected = true;
+            Assert.Equal("LPD PWM 8", type.Text);
+            Press(screen, "bnSave");
+            // output 1: 340 channels of 1 pixel, type, RGB order, source
+            Assert.True(Wait.Until(() => standIn.Lines.Any(l => l.StartsWith("RX 9 "))), "dialogs: " + string.Join(" / ", closer.Titles));
+            Assert.Contains("01 54 00 01 08 06 00 ", standIn.WaitFor("RX 9 "));
+        }
+
+        [Fact]
         public void RgbTestPatternMovesOnePixelPerFrame()
         {
             Eth08Details screen = OpenController();
