@@ -338,7 +338,7 @@ namespace LorvoDex.DeviceManager
             this.bnSaveConfig2 = NewButton(limits, "bnSaveConfig2", "Save", 250, 84);
             this.bnDefaultBrightness = NewButton(limits, "bnDefaultBrightness", "Defaults", 250, 116);
 
-            // Handlers (code half in StandardRS485Control.cs / .2.cs)
+            // Handlers (code half in StandardRS485Control.cs / .OutputTests.cs)
             this.bnCheckAll.Click += new System.EventHandler(this.bnCheckAll_Click);
             this.bnClearAll.Click += new System.EventHandler(this.bnClearAll_Click);
             this.bnOn.Click += new System.EventHandler(this.bnOn_Click);
