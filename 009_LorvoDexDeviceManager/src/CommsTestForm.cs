@@ -66,7 +66,7 @@ namespace LorvoDex.DeviceManager
             }
         }
 
-        private void net_SDCardAck( string controlelrId, int ErrorCode )
+        private void net_SDCardAck( string controllerId, int ErrorCode )
         {
             UpdateTrace( null, "NAK " + ErrorCode.ToString() );
             // While a run is active, a NAK resends the current payload without advancing it.

@@ -81,7 +81,7 @@ namespace LorvoDex.DeviceManager
         public delegate void SearchProgress(int searchingId);
         public event SearchProgress  OnSearchProgress;
 
-        private delegate void SearchDelegate(bool ebnabled);
+        private delegate void SearchDelegate(bool enabled);
         private void Search(bool enabled)
         {
             if (enabled)

@@ -102,7 +102,7 @@ namespace LorvoDex.DeviceManager
 
         public event SearchProgress OnSearchProgress;
         
-        private delegate void SearchDelegate(bool ebnabled);
+        private delegate void SearchDelegate(bool enabled);
         private void Search(bool enabled)
         {
             if (enabled)

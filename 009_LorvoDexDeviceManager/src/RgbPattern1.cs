@@ -141,7 +141,7 @@ namespace LorvoDex.DeviceManager
             net.RGBRawAck -= net_RGBRawAck;
         }
 
-        void net_RGBRawAck(int controlelrId, int ErrorCode)
+        void net_RGBRawAck(int controllerId, int ErrorCode)
         {
             ackRecvd++;
         }

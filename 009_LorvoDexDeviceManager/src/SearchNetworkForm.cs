@@ -106,7 +106,7 @@ namespace LorvoDex.DeviceManager
             }
         }
         
-        private delegate void SearchDelegate(bool ebnabled);
+        private delegate void SearchDelegate(bool enabled);
         private void Search(bool enabled)
         {
             // Refresh is disabled while a search runs and re-enabled when it ends.
