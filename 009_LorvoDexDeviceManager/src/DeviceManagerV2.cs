@@ -210,7 +210,7 @@ namespace LorvoDex.DeviceManager
             foreach (ListViewItem old in lvControllers.Items.Cast<ListViewItem>().Where(x => x.Text != "Ethernet").ToList())
                 lvControllers.Items.Remove(old);
             string network = standalone ? rs485Control.Network.ComPort : rs485Control.Network.NetworkId;
-            rs485Control.SeachNetwork(network, types[cbSearchType.SelectedIndex], (int)nudMaxId.Value);
+            rs485Control.SearchNetwork(network, types[cbSearchType.SelectedIndex], (int)nudMaxId.Value);
             bnSearch.Enabled = !rs485Control.SearchInProgress;
         }
 

@@ -603,7 +603,7 @@ namespace LorvoDex.DeviceManager
         /// Ignored while a search is running. maxId is used only by E_SEARCH. The three
         /// who's-online types differ only in the delay setting they pass.
         /// </summary>
-        public void SeachNetwork(string network, SearchType searchType, int maxId)
+        public void SearchNetwork(string network, SearchType searchType, int maxId)
         {
             if (!searchInProgress)
             {
