@@ -503,8 +503,7 @@ namespace LorvoDex.DeviceManager
         {
             FileStream fs = new FileStream(FileName, FileMode.Open);
             byte[] template = new byte[fs.Length];
-            int num = template.Length;
-            fs.Read(template, 0, num);
+            fs.Read(template, 0, template.Length);
             fs.Close();
             try
             {
