@@ -798,14 +798,14 @@ namespace LorvoDex.DeviceManager
 
         public int ChannelsSelected()
         {
-            int num = 0;
+            int count = 0;
             foreach (Control control in this.flbCheckboxContainer.Controls)
             {
                 if (control is CheckBoxX)
                 {
                     if (((CheckBoxX)control).Checked == true)
                     {
-                        num++;
+                        count++;
                     }
                 }
                 else if (control is NumericUpDown)
@@ -813,7 +813,7 @@ namespace LorvoDex.DeviceManager
                     return 1;
                 }
             }
-            return num;
+            return count;
         }
     }
 }
