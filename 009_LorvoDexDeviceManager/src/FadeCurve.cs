@@ -31,7 +31,7 @@ namespace LorvoDex.DeviceManager
         {
             List<byte> result = new List<byte>();
             int pCount = 0;
-            float xStep = (float)((float)this.Width / 256.0);
+            float xStep = (float)(this.Width / 256.0);
             float x = 0;
             while (x < this.Width)
             {
