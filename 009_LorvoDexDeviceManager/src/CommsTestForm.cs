@@ -29,14 +29,14 @@ namespace LorvoDex.DeviceManager
         private byte sentChecksum;
         private byte startByte;
         private PanelEx panelEx1;
-        private TextBoxX textBoxX1;
+        private TextBoxX tbxTrace;
         private ButtonX btxCommsTest;
-        private ButtonX buttonX1;
+        private ButtonX btxClearLog;
         private ButtonX btxOne;
         private TextBoxX tbxSent;
         private CheckBoxX cbxBadChecksum;
         private LabelX lbStartIdx;
-        private LabelX labelX1;
+        private LabelX lbNumBytes;
         private NumericUpDown nudStartIdx;
         private NumericUpDown nudNumBytes;
 
@@ -121,8 +121,8 @@ namespace LorvoDex.DeviceManager
                 }
                 if( traceText != null )
                 {
-                    textBoxX1.Text = ( textBoxX1.Text + traceText + Environment.NewLine );
-                    textBoxX1.ScrollToCaret();
+                    tbxTrace.Text = ( tbxTrace.Text + traceText + Environment.NewLine );
+                    tbxTrace.ScrollToCaret();
                 }
             }
         }
@@ -158,9 +158,9 @@ namespace LorvoDex.DeviceManager
             return s;
         }
 
-        private void buttonX1_Click( object sender, EventArgs e )
+        private void btxClearLog_Click( object sender, EventArgs e )
         {
-            textBoxX1.Text = "";
+            tbxTrace.Text = "";
         }
 
         private void btxOne_Click( object sender, EventArgs e )
@@ -202,15 +202,15 @@ namespace LorvoDex.DeviceManager
         {
             panelEx1 = new PanelEx();
             lbStartIdx = new LabelX();
-            labelX1 = new LabelX();
+            lbNumBytes = new LabelX();
             nudStartIdx = new NumericUpDown();
             nudNumBytes = new NumericUpDown();
             cbxBadChecksum = new CheckBoxX();
             tbxSent = new TextBoxX();
             btxOne = new ButtonX();
-            buttonX1 = new ButtonX();
+            btxClearLog = new ButtonX();
             btxCommsTest = new ButtonX();
-            textBoxX1 = new TextBoxX();
+            tbxTrace = new TextBoxX();
             panelEx1.SuspendLayout();
             ( (ISupportInitialize)nudStartIdx ).BeginInit();
             ( (ISupportInitialize)nudNumBytes ).BeginInit();
@@ -218,15 +218,15 @@ namespace LorvoDex.DeviceManager
             panelEx1.CanvasColor = SystemColors.Control;
             panelEx1.ColorSchemeStyle = eDotNetBarStyle.StyleManagerControlled;
             panelEx1.Controls.Add( lbStartIdx );
-            panelEx1.Controls.Add( labelX1 );
+            panelEx1.Controls.Add( lbNumBytes );
             panelEx1.Controls.Add( nudStartIdx );
             panelEx1.Controls.Add( nudNumBytes );
             panelEx1.Controls.Add( cbxBadChecksum );
             panelEx1.Controls.Add( tbxSent );
             panelEx1.Controls.Add( btxOne );
-            panelEx1.Controls.Add( buttonX1 );
+            panelEx1.Controls.Add( btxClearLog );
             panelEx1.Controls.Add( btxCommsTest );
-            panelEx1.Controls.Add( textBoxX1 );
+            panelEx1.Controls.Add( tbxTrace );
             panelEx1.DisabledBackColor = Color.Empty;
             panelEx1.Dock = DockStyle.Fill;
             panelEx1.Location = new Point( 0, 0 );
@@ -246,13 +246,13 @@ namespace LorvoDex.DeviceManager
             lbStartIdx.Size = new Size( 75, 23 );
             lbStartIdx.TabIndex = 9;
             lbStartIdx.Text = "Start Index";
-            labelX1.BackgroundStyle.CornerType = eCornerType.Square;
-            labelX1.Location = new Point( 177, 17 );
-            labelX1.Name = "labelX1";
-            labelX1.Size = new Size( 75, 35 );
-            labelX1.TabIndex = 8;
-            labelX1.Text = "Number of Bytes";
-            labelX1.WordWrap = true;
+            lbNumBytes.BackgroundStyle.CornerType = eCornerType.Square;
+            lbNumBytes.Location = new Point( 177, 17 );
+            lbNumBytes.Name = "lbNumBytes";
+            lbNumBytes.Size = new Size( 75, 35 );
+            lbNumBytes.TabIndex = 8;
+            lbNumBytes.Text = "Number of Bytes";
+            lbNumBytes.WordWrap = true;
             nudStartIdx.Location = new Point( 279, 58 );
             int[] nudStartIdxMaximum;
             nudStartIdxMaximum = new int[4];
@@ -311,15 +311,15 @@ namespace LorvoDex.DeviceManager
             btxOne.TabIndex = 3;
             btxOne.Text = "Send One";
             btxOne.Click += btxOne_Click;
-            buttonX1.AccessibleRole = AccessibleRole.PushButton;
-            buttonX1.ColorTable = eButtonColor.BlueWithBackground;
-            buttonX1.Location = new Point( 515, 25 );
-            buttonX1.Name = "buttonX1";
-            buttonX1.Size = new Size( 56, 41 );
-            buttonX1.Style = eDotNetBarStyle.StyleManagerControlled;
-            buttonX1.TabIndex = 2;
-            buttonX1.Text = "Clear Log";
-            buttonX1.Click += buttonX1_Click;
+            btxClearLog.AccessibleRole = AccessibleRole.PushButton;
+            btxClearLog.ColorTable = eButtonColor.BlueWithBackground;
+            btxClearLog.Location = new Point( 515, 25 );
+            btxClearLog.Name = "btxClearLog";
+            btxClearLog.Size = new Size( 56, 41 );
+            btxClearLog.Style = eDotNetBarStyle.StyleManagerControlled;
+            btxClearLog.TabIndex = 2;
+            btxClearLog.Text = "Clear Log";
+            btxClearLog.Click += btxClearLog_Click;
             btxCommsTest.AccessibleRole = AccessibleRole.PushButton;
             btxCommsTest.ColorTable = eButtonColor.BlueWithBackground;
             btxCommsTest.Location = new Point( 31, 25 );
@@ -329,16 +329,16 @@ namespace LorvoDex.DeviceManager
             btxCommsTest.TabIndex = 1;
             btxCommsTest.Text = "Start";
             btxCommsTest.Click += btxCommsTest_Click;
-            textBoxX1.Anchor = ( ( ( ( AnchorStyles.Top | AnchorStyles.Bottom ) | AnchorStyles.Left ) | AnchorStyles.Right ) );
-            textBoxX1.Border.Class = "TextBoxBorder";
-            textBoxX1.Border.CornerType = eCornerType.Square;
-            textBoxX1.Location = new Point( 3, 274 );
-            textBoxX1.Multiline = true;
-            textBoxX1.Name = "textBoxX1";
-            textBoxX1.PreventEnterBeep = true;
-            textBoxX1.ScrollBars = ScrollBars.Both;
-            textBoxX1.Size = new Size( 907, 131 );
-            textBoxX1.TabIndex = 0;
+            tbxTrace.Anchor = ( ( ( ( AnchorStyles.Top | AnchorStyles.Bottom ) | AnchorStyles.Left ) | AnchorStyles.Right ) );
+            tbxTrace.Border.Class = "TextBoxBorder";
+            tbxTrace.Border.CornerType = eCornerType.Square;
+            tbxTrace.Location = new Point( 3, 274 );
+            tbxTrace.Multiline = true;
+            tbxTrace.Name = "tbxTrace";
+            tbxTrace.PreventEnterBeep = true;
+            tbxTrace.ScrollBars = ScrollBars.Both;
+            tbxTrace.Size = new Size( 907, 131 );
+            tbxTrace.TabIndex = 0;
             AutoScaleDimensions = new SizeF( 6F, 13F );
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size( 913, 408 );
