@@ -446,12 +446,12 @@ namespace ShowPlayer
         /// <returns></returns>
         public override string ToXML()
         {
-            // Apart from the comment, every string attribute here (network type, network id,
-            // device) goes in unescaped as well, so the same quote and '<' rule applies to them.
+            // The comment is encoded, but the other string attributes here (network type,
+            // network id, device) go in unescaped, so a quote or '<' in them is not read back.
             string s = "<channelevent ";
             s += "type=\"" + (int)this.EventType + "\" ";
             s += "enabled=\"" + (this.Enabled ? "true" : "false") + "\" ";
-            s += "comment=\"" + Comment + "\" ";
+            s += "comment=\"" + Show.HtmlEncode(Comment) + "\" ";
             s += "networktype=\"" + NetworkType + "\" ";
             s += "networkid=\"" + NetworkId + "\" ";
             s += "device=\"" + DeviceId + "\" ";
@@ -562,7 +562,7 @@ namespace ShowPlayer
             return "<playnextshowevent " +
                    "type=\"" + (int) this.EventType + "\" " +
                    "enabled=\"" + (this.Enabled ? "true" : "false") + "\" " +
-                   "comment=\"" + this.Comment + "\" " +
+                   "comment=\"" + Show.HtmlEncode(this.Comment) + "\" " +
                    "num=\"" + this.NumberOfShowsToPlay + "\" " +
                    "minutes=\"" + this.MinutesPast + "\" " +                  
                    " />";
@@ -635,7 +635,7 @@ namespace ShowPlayer
             return "<playfirstshowevent " +
                    "type=\"" + (int)this.EventType + "\" " +
                    "enabled=\"" + (this.Enabled ? "true" : "false") + "\" " +
-                   "comment=\"" + this.Comment + "\" " +
+                   "comment=\"" + Show.HtmlEncode(this.Comment) + "\" " +
                    "num=\"" + this.NumberOfShowsToPlay + "\" " +
                    "minutes=\"" + this.MinutesPast + "\" " +
                    " />";
@@ -752,7 +752,7 @@ namespace ShowPlayer
             string s = "<playshowevent ";
             s += "type=\"" + (int)this.EventType + "\" ";
             s += "enabled=\"" + (this.Enabled ? "true" : "false") + "\" ";
-            s += "comment=\"" + this.Comment + "\" ";
+            s += "comment=\"" + Show.HtmlEncode(this.Comment) + "\" ";
             s += "num=\"" + this.NumberOfShowsToPlay + "\" ";
             s += "minutes=\"" + this.MinutesPast + "\" ";
             s += "random=\"" + (this.PlayRandom ? "true" : "false") + "\" ";
@@ -842,7 +842,7 @@ namespace ShowPlayer
             return "<commandevent " +
                    "type=\"" + (int)this.EventType + "\" " +
                    "enabled=\"" + (this.Enabled ? "true" : "false") + "\" " +
-                   "comment=\"" + this.Comment + "\" " +
+                   "comment=\"" + Show.HtmlEncode(this.Comment) + "\" " +
                    "command=\"" + Show.HtmlEncode(command) + "\" " +
                    "args=\"" + Show.HtmlEncode(args) + "\" " +                 
                    "minutes=\"" + this.MinutesPast + "\" " +
