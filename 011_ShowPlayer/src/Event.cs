@@ -259,7 +259,7 @@ namespace ShowPlayer
             s += "files=\"";
             for (int i=0; i < AudioFiles.Count; i++)
             {
-                s += (i > 0 ? "," : "") + AudioFiles[i];
+                s += (i > 0 ? "," : "") + Show.HtmlEncode(AudioFiles[i]);
             }
             s += "\" />";
 
@@ -762,7 +762,7 @@ namespace ShowPlayer
             s += "files=\"";
             for (int i = 0; i < ShowFiles.Count; i++)
             {
-                s += (i > 0 ? "," : "") + ShowFiles[i];
+                s += (i > 0 ? "," : "") + Show.HtmlEncode(ShowFiles[i]);
             }
             s += "\" />";
             
