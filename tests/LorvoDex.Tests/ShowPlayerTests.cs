@@ -68,6 +68,26 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void ProjectWithAmpersandsInPathsAndCommentsOpensAgain()
+        {
+            string dir = Path.Combine(TempDir(), "Rock & Roll");
+            Directory.CreateDirectory(dir);
+            ShowProject p = new ShowProject();
+            p.Filename = Path.Combine(TempDir(), "test.slp");
+            p.ShowDetails.Add(new ShowDetails() { Filename = Path.Combine(dir, "a.shp"), Title = "A", Duration = new TimeSpan(0, 1, 0) });
+            p.InteractiveIdleSequences.Add(Path.Combine(dir, "idle.sho"));
+            p.Events.Add(new PlayNextShowEvent() { EventType = Event.EEventType.PreShow, Enabled = true, Comment = "Lights & music" });
+            Assert.True(p.Save());
+
+            ShowProject q = new ShowProject();
+            using (new DialogCloser())
+                Assert.True(q.Open(p.Filename));
+            Assert.Equal(Path.Combine(dir, "a.shp"), q.ShowDetails.Single().Filename);
+            Assert.Equal(Path.Combine(dir, "idle.sho"), q.InteractiveIdleSequences.Single());
+            Assert.Equal("Lights & music", q.Events.Single().Comment);
+        }
+
+        [Fact]
         public void ShpFileIsAccepted()
         {
             PlayerFormattedShow shp = new PlayerFormattedShow(WriteShp(TempDir(), "Jingle", "jingle.wav"));
