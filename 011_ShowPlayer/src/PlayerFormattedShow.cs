@@ -93,15 +93,14 @@ namespace ShowPlayer
             lastPlayedMs = startMs;
 
             bufferReady = false;
-            Thread threadFileReaded = new Thread(FileReader_Thread);
-            readerThread = threadFileReaded;
-            threadFileReaded.Start();
+            readerThread = new Thread(FileReader_Thread);
+            readerThread.Start();
             while (!bufferReady) { Thread.Sleep(10); }
             lock (buffer)
             {
                 if (buffer.Count > 0)
                 {
-                    nextData = (PlayBuffer)buffer.Dequeue();
+                    nextData = buffer.Dequeue();
                 }
                 else
                     nextData = null;
@@ -117,7 +116,7 @@ namespace ShowPlayer
                     lock (buffer)
                     {
                         if (buffer.Count > 0)
-                            nextData = (PlayBuffer)buffer.Dequeue();
+                            nextData = buffer.Dequeue();
                     }
                 }
                 // Sends every event timed strictly before currentMs, so an event at exactly
@@ -183,7 +182,7 @@ namespace ShowPlayer
                                         int VideoPlayerCmd = ArtNetPacket[1];
                                         if (VideoPlayerCmd == 1 || VideoPlayerCmd == 2)
                                         {
-                                            int displayId = (int)ArtNetPacket[2];
+                                            int displayId = ArtNetPacket[2];
                                             bool onTop = false;
                                             if (VideoPlayerCmd == 2)
                                                 onTop = true;
@@ -191,15 +190,15 @@ namespace ShowPlayer
                                         }
                                         else if (VideoPlayerCmd == 3)
                                         {
-                                            VideoPlayer.Stop((int)(ArtNetPacket[2]));
+                                            VideoPlayer.Stop(ArtNetPacket[2]);
                                         }
                                     }
                                 }
                                 else if (destinationAddress != null)
                                 {
-                                    UdpClient acks = new UdpClient() { DontFragment = true };
-                                    acks.Send(ArtNetPacket, ArtNetPacket.Length, destinationAddress);
-                                    acks.Close();
+                                    UdpClient udpClient = new UdpClient() { DontFragment = true };
+                                    udpClient.Send(ArtNetPacket, ArtNetPacket.Length, destinationAddress);
+                                    udpClient.Close();
                                 }
                             }
                         }
@@ -244,7 +243,7 @@ namespace ShowPlayer
                     lock (buffer)
                     {
                         if (buffer.Count > 0)
-                            nextData = (PlayBuffer)buffer.Dequeue();
+                            nextData = buffer.Dequeue();
                     }
                 }
             }
