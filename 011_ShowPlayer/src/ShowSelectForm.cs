@@ -260,11 +260,11 @@ namespace ShowPlayer
                         // on the thread that raised ShowSelection.
                         System.Threading.Tasks.Task.Run(() =>
                         {
-                            UserRequestEventArgs urea = new UserRequestEventArgs(show - 1);
-                            clientHandler.UserRequest(urea);
+                            UserRequestEventArgs request = new UserRequestEventArgs(show - 1);
+                            clientHandler.UserRequest(request);
                             // A NONE response matches no case, so the buttons stay disabled until
                             // OnPlayStateChanged or EnableButtons enables them.
-                            switch (urea.response)
+                            switch (request.response)
                             {
                                 case UserRequestEventArgs.ERequestResponse.FAIL_CURRENTLY_PLAYING:
                                     {
@@ -272,35 +272,35 @@ namespace ShowPlayer
                                         System.Threading.Thread.Sleep(2000);
                                         // allowSelection defaults to true, so the client handler
                                         // can keep the panel locked by clearing it.
-                                        network.ShowSelector_Enable(deviceId, urea.allowSelection);
+                                        network.ShowSelector_Enable(deviceId, request.allowSelection);
                                     }
                                     break;
                                 case UserRequestEventArgs.ERequestResponse.FAIL_ALREADY_QUEUED:
                                     {
                                         network.ShowSelector_DisplayText(deviceId, "That show is\ralready queued");
                                         System.Threading.Thread.Sleep(2000);
-                                        network.ShowSelector_Enable(deviceId, urea.allowSelection);
+                                        network.ShowSelector_Enable(deviceId, request.allowSelection);
                                     }
                                     break;
                                 case UserRequestEventArgs.ERequestResponse.FAIL_ERROR:
                                     {
                                         network.ShowSelector_DisplayText(deviceId, "Cannot play show.");
                                         System.Threading.Thread.Sleep(2000);
-                                        network.ShowSelector_Enable(deviceId, urea.allowSelection);
+                                        network.ShowSelector_Enable(deviceId, request.allowSelection);
                                     }
                                     break;
                                 case UserRequestEventArgs.ERequestResponse.OK_PLAYS_NEXT:
                                     {
                                         network.ShowSelector_DisplayText(deviceId, "Show will\rplay next");
                                         System.Threading.Thread.Sleep(2000);
-                                        network.ShowSelector_Enable(deviceId, urea.allowSelection);
+                                        network.ShowSelector_Enable(deviceId, request.allowSelection);
                                     }
                                     break;
                                 case UserRequestEventArgs.ERequestResponse.OK_ADDED_TO_QUEUE:
                                     {
                                         network.ShowSelector_DisplayText(deviceId, "Show added\rto queue");
                                         System.Threading.Thread.Sleep(2000);
-                                        network.ShowSelector_Enable(deviceId, urea.allowSelection);
+                                        network.ShowSelector_Enable(deviceId, request.allowSelection);
                                     }
                                     break;
                             }
