@@ -82,9 +82,9 @@ namespace ShowPlayer
                 {
                     // Flag test: when the Paused bit is set, Play is disabled and Stop is enabled.
                     // Otherwise the reverse.
-                    bool bPressed= (state & EInteractivePlayState.Paused) > 0;
-                    bnPlayManual.Enabled = !bPressed;
-                    bnStop.Enabled = bPressed;
+                    bool paused = (state & EInteractivePlayState.Paused) > 0;
+                    bnPlayManual.Enabled = !paused;
+                    bnStop.Enabled = paused;
                 }
                ));
         }
