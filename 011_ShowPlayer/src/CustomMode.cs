@@ -184,8 +184,7 @@ namespace ShowPlayer
                 else
                 {
                     // With no events, polls again at the next whole minute.
-                    DateTime dtI = now.AddMinutes(1);
-                    minutesPast = dtI.Minute;
+                    minutesPast = now.AddMinutes(1).Minute;
                 }
 
                 // Example: at 10:50 an event at minute 15 gives 10:15, which is past, so 11:15.
