@@ -152,7 +152,7 @@ namespace ShowPlayer
                 else
                 {
                     int spare = bytesRead - ptr;
-                    if (spare > 100)
+                    if (spare > buffer.Length)
                     {
                         bytesRead = 0;
                     }
