@@ -94,7 +94,7 @@ namespace Lorvodex.Clip
                 if (this.originalFillingColor != null && obj is IFillColorSuport && FillingColor != null && FillingColor.Color != Color.Empty)
                     ((IFillColorSuport)obj).FillingColor = this.originalFillingColor;
 
-                if (this.originalDrawingColor != null && obj is IDrawColorSuport && DrawingColor.Color != Color.Empty)
+                if (this.originalDrawingColor != null && obj is IDrawColorSuport && DrawingColor != null && DrawingColor.Color != Color.Empty)
                     ((IDrawColorSuport) obj).DrawingColor = this.originalDrawingColor;
             }
             return true;
