@@ -29,15 +29,15 @@ namespace Lorvodex.Clip
             }
             set
             {
-                // Unlike the group, this allows any new width, so an old width of zero makes the
-                // scale ratio infinite or NaN.
+                // Unlike the group, this allows any new width; an old width of zero leaves the
+                // points unscaled.
                 if (value != this._width
                     && OnPropertyChanging(_width, value, "Width"))
                 {
                     float oldWidth = _width;
                     this._width = value;
 
-                    if (this.points != null)
+                    if (oldWidth != 0 && this.points != null)
                     {
                         Matrix matrix = new Matrix();
                         // Points are scaled about the object's centre, so a change from 100 to 200
@@ -71,7 +71,7 @@ namespace Lorvodex.Clip
                     float oldHeight = _height;
                     _height = value;
 
-                    if (this.points != null)
+                    if (oldHeight != 0 && this.points != null)
                     {
                         Matrix matrix = new Matrix();
                         // This uses the new height over the old, since _height has already been
