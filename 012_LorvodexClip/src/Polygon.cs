@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -407,10 +408,9 @@ namespace Lorvodex.Clip
                 pointData = "Points=\"";
                 foreach(PointF p in points)
                 {
-                    // Points are stored as a flat list "x,y,x,y,...". The numbers use the current
-                    // culture, so a culture with a comma decimal separator would break the split
-                    // on load.
-                    pointData += p.X.ToString() + "," + p.Y.ToString() + ",";
+                    // Points are stored as a flat list "x,y,x,y,...". The numbers use the invariant
+                    // culture, so a decimal separator never adds extra commas.
+                    pointData += p.X.ToString(CultureInfo.InvariantCulture) + "," + p.Y.ToString(CultureInfo.InvariantCulture) + ",";
                 }
                 pointData = pointData.TrimEnd(new char[] { ',' });
                 pointData += "\"";
@@ -437,7 +437,7 @@ namespace Lorvodex.Clip
                 // An odd count of numbers leaves the last one unused.
                 for (int i = 0; i < points.Length - 1; i += 2)
                 {
-                    ShapePoints[count++] = new PointF(float.Parse(points[i]), float.Parse(points[i + 1]));
+                    ShapePoints[count++] = new PointF(float.Parse(points[i], CultureInfo.InvariantCulture), float.Parse(points[i + 1], CultureInfo.InvariantCulture));
                 }
             }            
         }
