@@ -9,6 +9,7 @@ namespace Lorvodex.Clip
     using System.Drawing;
     using System.Xml.Linq;
     using System.Drawing.Drawing2D;
+    using System.Globalization;
 
     /// <summary>Defines the <see cref="Movement" /> </summary>
     [Serializable]
@@ -596,9 +597,9 @@ namespace Lorvodex.Clip
 
             foreach (var point in this.points)
             {
-                // Writes a flat x,y,x,y list with the current culture's number format, and
+                // Writes a flat x,y,x,y list in the invariant culture's number format, and
                 // InitialiseFromXml parses it the same way.
-                xml += point.X.ToString() + "," + point.Y.ToString() + ",";
+                xml += point.X.ToString(CultureInfo.InvariantCulture) + "," + point.Y.ToString(CultureInfo.InvariantCulture) + ",";
             }
             xml = xml.TrimEnd(',');
 
@@ -633,7 +634,7 @@ namespace Lorvodex.Clip
                 // gives an empty list, and Start and End then throw.
                 for (int i = 0; i < splitString.Count() - 1; i+=2) // +=2 as we are looking at x and y values
                 {
-                    this.points.Add(new PointF(float.Parse(splitString[i]), float.Parse(splitString[i + 1])));
+                    this.points.Add(new PointF(float.Parse(splitString[i], CultureInfo.InvariantCulture), float.Parse(splitString[i + 1], CultureInfo.InvariantCulture)));
                 }
             }
         }
