@@ -330,6 +330,33 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void ChildrenOfAnAddedGroupGetNamesOfTheirOwn()
+        {
+            var clip = new ClipMaster(null, 100, 100, 1000);
+            var group = new ClipObjectGroup();
+            var first = new Circle(20, 20, 10, 10, Color.Empty, Color.Red);
+            var second = new Circle(40, 20, 10, 10, Color.Empty, Color.Blue);
+            group.Add(first);
+            group.Add(second);
+            Add(clip, group);
+
+            Assert.NotEqual(first.Name, second.Name);
+            Assert.Same(second, clip.ClipManager.GetClip(second.Name));
+        }
+
+        [Fact]
+        public void AVerticalLineWidensWithoutLosingItsPoints()
+        {
+            var line = new Line(50, 10, 50, 40, Color.Red, Color.Yellow);
+            Assert.Equal(0, line.Width);
+
+            line.Width = 10;
+
+            Assert.All(line.ShapePoints, p => Assert.False(float.IsNaN(p.X) || float.IsInfinity(p.X)));
+            Assert.Equal(30, line.Height, 1);
+        }
+
+        [Fact]
         public void FadeBeyondTheAlphaRangeStopsAtOpaque()
         {
             var clip = new ClipMaster(null, 100, 100, 1000);
