@@ -58,5 +58,29 @@ namespace LorvoDex.Tests
                 }
             }
         }
+
+        [Fact]
+        public void LevelsAreSentAsLiveDataNotPreview()
+        {
+            using (var receiver = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                int port = ((IPEndPoint)receiver.Client.LocalEndPoint).Port;
+                var doc = new XmlDocument();
+                doc.LoadXml("<Network type=\"E131\" id=\"Sacn\"><Universe id=\"3\" comstype=\"UNICAST\" ip=\"127.0.0.1\" port=\"" + port + "\" slots=\"8\" ttl=\"2\"/></Network>");
+                E131_Universe universe = new E131(doc.DocumentElement).Universes.Single();
+                universe.Open(); // the network's Open is behind the licence check
+                try
+                {
+                    receiver.Client.ReceiveTimeout = 2000;
+                    IPEndPoint from = null;
+                    byte[] packet = receiver.Receive(ref from);
+                    Assert.Equal(0, packet[112] & 0x80); // Preview_Data bit of the options field
+                }
+                finally
+                {
+                    universe.Close();
+                }
+            }
+        }
     }
 }
