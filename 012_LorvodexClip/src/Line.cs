@@ -39,13 +39,13 @@ namespace Lorvodex.Clip
                 {
                     // Points are scaled horizontally by new width over old, e.g. 50 to 100 doubles
                     // every X offset from the centre. An old width of 0 leaves the points unscaled.
-                    float OldLength = _width;
+                    float oldWidth = _width;
                     _width = value;
-                    if (OldLength != 0 && points != null && points.Count() > 0)
+                    if (oldWidth != 0 && points != null && points.Count() > 0)
                     {
                         //Stretch the Object by this Amount
                         Matrix mx = new Matrix();
-                        mx.Scale(Width / OldLength, 1);
+                        mx.Scale(Width / oldWidth, 1);
                         PointF[] pts = points.ToArray();
                         mx.TransformPoints(pts);
                         points = pts.ToList();
@@ -67,13 +67,13 @@ namespace Lorvodex.Clip
                 {
                     // Same stretch as Width, applied to Y offsets; a flat line with height 0
                     // is left unscaled here.
-                    float OldWidth = _height;
+                    float oldHeight = _height;
                     _height = value;
-                    if (OldWidth != 0 && points != null && points.Count > 0)
+                    if (oldHeight != 0 && points != null && points.Count > 0)
                     {
                         //Stretch the Object by this Amount
                         Matrix mx = new Matrix();
-                        mx.Scale(1, Height / OldWidth);
+                        mx.Scale(1, Height / oldHeight);
                         PointF[] pts = points.ToArray();
                         mx.TransformPoints(pts);
                         points = pts.ToList();
