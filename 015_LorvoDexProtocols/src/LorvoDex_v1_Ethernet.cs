@@ -362,7 +362,7 @@ namespace LorvoDex.Protocols
             try
             {
                 // A datagram is dropped when its start byte or its end byte is wrong.
-                if (msg[0] != 128 || msg[msg.Length - 1] != 129)
+                if (msg[0] != SOM || msg[msg.Length - 1] != EOM)
                     return;
                 if (msg.Length < 4)
                     return;
@@ -2284,7 +2284,7 @@ namespace LorvoDex.Protocols
             // Directory and filter are each sent as a length byte and then one byte per char.
             // Strings longer than 255 chars, or non-ASCII chars, do not fit that scheme.
             byte[] data = new byte[7 + directory.Length +filter.Length];
-            data[i++] = 0x80;
+            data[i++] = SOM;
             data[i++] = 0x00;
             data[i++] = (byte)MessageType.SDCard_RequestFiles;
             data[i++] = (byte)directory.Length;
@@ -2294,7 +2294,7 @@ namespace LorvoDex.Protocols
             for (int j = 0; j < filter.Length; j++)
                 data[i++] = (byte)filter[j];
             data[i++] = CalculateChecksum(data);
-            data[i++] = 0x81;
+            data[i++] = EOM;
 
             SendMsg(data, deviceId);
         }
@@ -2303,7 +2303,7 @@ namespace LorvoDex.Protocols
         {
             int i = 0;
             byte[] data = new byte[7 + filename.Length];
-            data[i++] = 0x80;
+            data[i++] = SOM;
             data[i++] = 0x00;
             data[i++] = (byte)MessageType.SDCard_CreateFile;
             data[i++] = (byte)filename.Length;
@@ -2311,7 +2311,7 @@ namespace LorvoDex.Protocols
                 data[i++] = (byte)filename[j];
             data[i++] = 0x00;
             data[i++] = CalculateChecksum(data);
-            data[i++] = 0x81;
+            data[i++] = EOM;
             SendMsg(data, deviceId);
         }
 
@@ -2322,11 +2322,11 @@ namespace LorvoDex.Protocols
         {
             int i = 0;
             byte[] data = new byte[5];
-            data[i++] = 0x80;
+            data[i++] = SOM;
             data[i++] = 0x00;
             data[i++] = (byte)MessageType.SDCard_Ack;
             data[i++] = (byte)result;
-            data[i++] = 0x81;
+            data[i++] = EOM;
             SendMsg(data, deviceId, false);
         }
 
@@ -2334,14 +2334,14 @@ namespace LorvoDex.Protocols
         {
             int i = 0;
             byte[] data = new byte[6 + filename.Length];
-            data[i++] = 0x80;
+            data[i++] = SOM;
             data[i++] = 0x00;
             data[i++] = (byte)MessageType.SDCard_DeleteFile;
             data[i++] = (byte)filename.Length;
             for (int j = 0; j < filename.Length; j++)
                 data[i++] = (byte)filename[j];
             data[i++] = CalculateChecksum(data);
-            data[i++] = 0x81;
+            data[i++] = EOM;
             SendMsg(data, deviceId);
         }
 
@@ -2355,7 +2355,7 @@ namespace LorvoDex.Protocols
             int i = 0;
 
             byte[] msg = new byte[7 + dataLen];
-            msg[i++] = 0x80;
+            msg[i++] = SOM;
             msg[i++] = 0x00;
             msg[i++] = (byte)MessageType.SDCard_FileBlock;
             byte flags = 0;
@@ -2368,7 +2368,7 @@ namespace LorvoDex.Protocols
             for (int j = 0; j < dataLen; j++)
                 msg[i++] = data[j];
             msg[i++] = CalculateChecksum(msg);
-            msg[i++] = 0x81;
+            msg[i++] = EOM;
             SendMsg(msg, deviceId, false);
         }
 
@@ -2380,7 +2380,7 @@ namespace LorvoDex.Protocols
             lastSeqNo = 0;
             int i = 0;
             byte[] data = new byte[7 + filename.Length];
-            data[i++] = 0x80;
+            data[i++] = SOM;
             data[i++] = 0x00;
             data[i++] = (byte)MessageType.SDCard_ReadFile;
             data[i++] = (byte)filename.Length;
@@ -2388,7 +2388,7 @@ namespace LorvoDex.Protocols
                 data[i++] = (byte)filename[j];
             data[i++] = 0x00;
             data[i++] = CalculateChecksum(data);
-            data[i++] = 0x81;
+            data[i++] = EOM;
             SendMsg(data, deviceId);
         }
 
@@ -2397,28 +2397,28 @@ namespace LorvoDex.Protocols
 
             byte[] data = new byte[6 + filename.Length];
             int i = 0;
-            data[i++] = 0x80;
+            data[i++] = SOM;
             data[i++] = 0x00;
             data[i++] = (byte)MessageType.Notification_StartSequence;
             data[i++] = (byte)filename.Length;
             for (int j = 0; j < filename.Length; j++)
                 data[i++] = (byte)filename[j];
             data[i++] = CalculateChecksum(data);
-            data[i++] = 0x81;
+            data[i++] = EOM;
             SendMsg(data, deviceId);
         }
         public void StartAudio(string deviceId, string filename)
         {
             byte[] data = new byte[6 + filename.Length];
             int i = 0;
-            data[i++] = 0x80;
+            data[i++] = SOM;
             data[i++] = 0x00;
             data[i++] = (byte)MessageType.Notification_Audio;
             data[i++] = (byte)filename.Length;
             for (int j = 0; j < filename.Length; j++)
                 data[i++] = (byte)filename[j];
             data[i++] = CalculateChecksum(data);
-            data[i++] = 0x81;
+            data[i++] = EOM;
             SendMsg(data, deviceId);
         }
 
@@ -2426,11 +2426,11 @@ namespace LorvoDex.Protocols
         {
             byte[] data = new byte[5];
             int i = 0;
-            data[i++] = 0x80;
+            data[i++] = SOM;
             data[i++] = 0x00;
             data[i++] = (byte)MessageType.Notification_Stop;
             data[i++] = CalculateChecksum(data);
-            data[i++] = 0x81;
+            data[i++] = EOM;
             SendMsg(data, deviceId);
         }
         #endregion
