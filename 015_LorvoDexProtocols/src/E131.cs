@@ -474,8 +474,8 @@ namespace LorvoDex.Protocols
             data[111] = 0x00;   // sequence id
 
             data[112] = 0x00;
-            data[113] = (byte)((int)(universeId >> 8));
-            data[114] = (byte)((int)(universeId & 0xff));
+            data[113] = (byte)(universeId >> 8);
+            data[114] = (byte)(universeId & 0xff);
 
             n = 0x7e + dmx_slots - 115;
             data[115] = (byte)(0x70 | (n >> 8));
