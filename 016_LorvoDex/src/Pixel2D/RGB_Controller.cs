@@ -270,7 +270,7 @@ namespace LorvoDex.Pixel2D
                 return false;
 
             // The whole frame is sent in one call with no splitting into packets. A null channel
-            // adds no bytes, so later channels shift down and the buffer ends with zeros.
+            // keeps its three zero bytes, so later channels stay in place.
             byte[] data = new byte[colour.Length * 3];
             int idx = 0;
 
@@ -281,6 +281,10 @@ namespace LorvoDex.Pixel2D
                     data[idx++] = ((Color)colour[i]).R;
                     data[idx++] = ((Color)colour[i]).G;
                     data[idx++] = ((Color)colour[i]).B;
+                }
+                else
+                {
+                    idx += 3;
                 }
             }
             net.BrightnessRGBRaw(controllerId, data, false, StartOffset);
