@@ -268,10 +268,10 @@ namespace LorvoDex.Pixel2D
             string xml = "";
             xml += "<TextAnimation ";
             xml += base.toXml();
-            xml += "LEDFontName=\"" + this.LEDFontName + "\" ";
+            xml += "LEDFontName=\"" + SecurityElement.Escape(this.LEDFontName) + "\" ";
             xml += "Style=\"" + ((int)Style).ToString() + "\" ";
             xml += "AutoReverse=\"" + AutoReverse.ToString() + "\" ";
-            // Only Text is escaped. The other attributes are written as they are.
+            // The font name and Text are escaped. The other attributes are written as they are.
             xml += "Text= \"" + SecurityElement.Escape(this.Text) + "\" ";
             xml += "StartXPos=\"" + this.StartXPos.ToString() + "\" ";
             xml += "StartYPos=\"" + this.StartYPos.ToString() + "\" ";
