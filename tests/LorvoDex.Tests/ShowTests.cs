@@ -223,6 +223,37 @@ namespace LorvoDex.Tests
             Assert.Contains(grid.GetPixels(), p => p.colour.ToArgb() == Color.White.ToArgb() || p.colour.R > 0 && p.colour.B > 0);
         }
 
+        [Fact]
+        public void PixelAnimations2DWithNoFixedLengthKeepPlayingPastTheFirstFrame()
+        {
+            // as the LED preview plays them: Duration 0 and auto repeat
+            var grid = new PixelItem(new LorvoDex.Show.Show { Duration = 10000 }, "Grid", new List<RGB_Controller> { new RGB_Controller("1", 24, "NONE") }, PixelLayout.GRID, null, 6, 4);
+            var manager = new Animation2DManager { PixelGrid = grid, ControlLights = false, AutoRepeat = true };
+            manager.Add(new Chase());
+            manager.Start(false);
+            for (int ms = 0; ms <= 700; ms += 100)
+                manager.PlayEvents(true, false, ms);
+            // the chase has moved on from the top row
+            Assert.Equal(Color.White.ToArgb(), grid.GetPixels().First(p => p.X == 0 && p.Y == 1).colour.ToArgb());
+        }
+
+        [Fact]
+        public void LedFontWithAnApostropheAndAmpersandSavesAndLoadsAgain()
+        {
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LorvoDex"));
+            var font = new LEDFont("Bob's & Co");
+            font.AddCharacter('&', new Character(1, 3, "1,1,1"));
+            Assert.True(LEDFontManager.SaveFonts(new List<LEDFont> { font }));
+            typeof(LEDFontManager).GetField("ledFonts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            using (var closer = new DialogCloser())
+            {
+                LEDFont loaded = LEDFontManager.GetFont("Bob's & Co");
+                Assert.Empty(closer.Titles);
+                Assert.NotNull(loaded);
+                Assert.NotNull(loaded.GetCharacter('&'));
+            }
+        }
+
         /// <summary>
         /// Records of an export: .seq = time(4) len(2) data; .shp = time(4) net(1) len(4) data.
         /// </summary>
