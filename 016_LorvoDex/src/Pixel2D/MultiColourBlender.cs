@@ -127,7 +127,7 @@ namespace LorvoDex.Pixel2D
 
             // Blend weights its first argument by the amount, so j/c = 0 gives colour i and values
             // near 1 approach colour i+1.
-            return colours[(int)(i + 1)].Blend(colours[(int)i], ((float)j /c)); 
+            return colours[(int)(i + 1)].Blend(colours[(int)i], (j /c)); 
 
 
         }

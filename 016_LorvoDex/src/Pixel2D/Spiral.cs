@@ -164,10 +164,10 @@ namespace LorvoDex.Pixel2D
                     case "Position":
                         // Position and Increment are parsed as Int16, so values outside the Int16
                         // range throw even though the properties are int.
-                        StartPosition = Int16.Parse(attrib.Value.ToString());
+                        StartPosition = Int16.Parse(attrib.Value);
                         break;
                     case "Increment":
-                        Increment = Int16.Parse(attrib.Value.ToString());
+                        Increment = Int16.Parse(attrib.Value);
                         break;
                 }
             }

@@ -312,19 +312,19 @@ namespace LorvoDex.Pixel2D
                         AutoReverse = (attrib.Value == "True") ? true : false;
                         break;
                     case "Text":
-                        Text = attrib.Value.ToString();
+                        Text = attrib.Value;
                         break;
                     case "StartXPos":
-                        StartXPos = Int16.Parse(attrib.Value.ToString());
+                        StartXPos = Int16.Parse(attrib.Value);
                         break;
                     case "StartYPos":
-                        StartYPos = Int16.Parse(attrib.Value.ToString());
+                        StartYPos = Int16.Parse(attrib.Value);
                         break;
                     case "EndXPos":
-                        EndXPos = Int16.Parse(attrib.Value.ToString());
+                        EndXPos = Int16.Parse(attrib.Value);
                         break;
                     case "EndYPos":
-                        EndYPos = Int16.Parse(attrib.Value.ToString());
+                        EndYPos = Int16.Parse(attrib.Value);
                         break;
 
 
