@@ -146,7 +146,7 @@ namespace LorvoDex.Pixel2D
                     else
                     {
                         //Move
-                        points[i] = new System.Drawing.Point(j.X, j.Y);
+                        points[i] = j;
                     }
                 }
             }

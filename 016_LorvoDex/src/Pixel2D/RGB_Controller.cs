@@ -126,7 +126,7 @@ namespace LorvoDex.Pixel2D
                     Color? old = colour[led];
                     colour[led] = color;
                     modified[led] = true;
-                    List<int> li = new List<int>();
+                    List<int> li;
                     lock (colourChart)
                     {
                         if (old != null && colourChart.TryGetValue(old, out li) && li.Remove(led) && li.Count == 0)
