@@ -1005,8 +1005,7 @@ namespace LorvoDex.Show
 				StringBuilder sb = new StringBuilder();
 
 				sb.Append("<PixelItem ");
-				// Names are written without XML escaping.
-				sb.Append("Name=\"" + this.Name + "\" ");
+				sb.Append("Name=\"" + SecurityElement.Escape(this.Name) + "\" ");
 				sb.Append("Layout=\"" + ((int)this.Layout).ToString() + "\" ");
 
 				sb.Append("Controllers=\"");
@@ -2102,7 +2101,7 @@ namespace LorvoDex.Show
 				StringBuilder sb = new StringBuilder();
 
 				sb.Append("<PixelItem ");
-				sb.Append("Name=\"" + this.Name + "\" ");
+				sb.Append("Name=\"" + SecurityElement.Escape(this.Name) + "\" ");
 				sb.Append("Layout=\"" + ((int)this.Layout).ToString() + "\" ");
 
 				sb.Append("Controllers=\"");
