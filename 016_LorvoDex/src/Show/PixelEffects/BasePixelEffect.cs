@@ -335,7 +335,7 @@ namespace LorvoDex.Show.PixelEffects
 				{
 					if (Mask.Style == Mask.MaskStyle.CUSTOM)
 					{
-						xml += "Mask=\"" + Mask.Style.ToString() + "," + Mask.CustomMaskFilename + "\" ";
+						xml += "Mask=\"" + Mask.Style.ToString() + "," + Show.HtmlEncode(Mask.CustomMaskFilename) + "\" ";
 					}
 					else
 					{
