@@ -199,6 +199,48 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void PixelItemNamedWithAnAmpersandIsOpenedAgain()
+        {
+            var show = new LorvoDex.Show.Show { Name = "S", Duration = 1000, Filename = Path.Combine(TempDir(), "amp.sho") };
+            show.Add(new PixelItem(show, "Trees & \"Stars\"", new List<RGB_Controller> { new RGB_Controller("1", 4, "NONE") }, PixelLayout.GRID, null, 2, 2));
+            Assert.True(show.Save(null));
+            var back = new LorvoDex.Show.Show();
+            string err;
+            Assert.True(back.Open(show.Filename, out err), err);
+            Assert.Equal(new[] { "Trees & \"Stars\"" }, back.GetRows().Select(r => r.Name));
+        }
+
+        [Fact]
+        public void PixelGroupWithNoPixelsIsOpenedAgain()
+        {
+            var show = new LorvoDex.Show.Show { Name = "S", Duration = 1000, Filename = Path.Combine(TempDir(), "group.sho") };
+            var grid = new PixelItem(show, "Grid", new List<RGB_Controller> { new RGB_Controller("1", 4, "NONE") }, PixelLayout.GRID, null, 2, 2);
+            show.Add(grid);
+            grid.Groups = new List<PixelGroup> { new PixelGroup(grid, "Empty", null) };
+            Assert.True(show.Save(null));
+            var back = new LorvoDex.Show.Show();
+            string err;
+            Assert.True(back.Open(show.Filename, out err), err);
+            PixelGroup group = ((PixelItem)back.GetRow("Grid")).Groups.Single();
+            Assert.Equal("Empty", group.Name);
+            Assert.Empty(group.PixelIndexes);
+        }
+
+        [Fact]
+        public void PixelGroupStaysLitWhileAnEventPlaysOnAfterAShorterOneEnds()
+        {
+            var show = new LorvoDex.Show.Show { Duration = 2000 };
+            var grid = new PixelItem(show, "Grid", new List<RGB_Controller> { new RGB_Controller("1", 4, "NONE") }, PixelLayout.GRID, null, 2, 2);
+            var group = new PixelGroup(grid, "Both", new List<int> { 1, 2 });
+            group.Add(new BasicEvent(group, 0, 1000, Color.Red));
+            group.Add(new BasicEvent(group, 100, 100, Color.Blue));
+            group.PlayInit(0);
+            foreach (int ms in new[] { 0, 100, 250 })
+                group.PlayEvents(ms);
+            Assert.NotEqual(Color.Black.ToArgb(), grid.Pixels[0].colour.ToArgb());
+        }
+
+        [Fact]
         public void PixelAnimations2DDrawTextInAnLedFontFromTheFontsFile()
         {
             Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LorvoDex"));
