@@ -371,10 +371,10 @@ namespace LorvoDex.Show.PixelEffects
         /// Redraws the image at the given opacity onto a black background, shifted by x,y. The
         /// original bitmap is changed in place and returned.
         /// </summary>
-        public static Bitmap ChangeOpacity2(Bitmap originalImage, double opacity, int x, int y)
+        public static Bitmap ChangeOpacity(Bitmap originalImage, double opacity, int x, int y)
         {
             Bitmap bmp = new Bitmap(originalImage);
-            ChangeOpacity2(bmp, opacity);
+            ChangeOpacity(bmp, opacity);
             using (Graphics g = Graphics.FromImage(originalImage))
             {
                 g.Clear(Color.FromArgb(255, 0, 0, 0));
@@ -388,7 +388,7 @@ namespace LorvoDex.Show.PixelEffects
         /// Scales the alpha of every pixel that is not fully transparent by opacity. Without
         /// copyImage, the passed bitmap itself is changed.
         /// </summary>
-        public static Bitmap ChangeOpacity2(Bitmap originalImage, double opacity, bool copyImage = false)
+        public static Bitmap ChangeOpacity(Bitmap originalImage, double opacity, bool copyImage = false)
         {
             const int PixelSize = 4; // 32 bits per pixel
 

@@ -191,24 +191,24 @@ namespace LorvoDex.Show.PixelEffects
             switch (InStyle)
             {
                 case TransitionStyle.FadeIn:
-                    return PixelUtilities.ChangeOpacity2(bmp, (double)(progress / 100), false);
+                    return PixelUtilities.ChangeOpacity(bmp, (double)(progress / 100), false);
                 case TransitionStyle.SlideInFromLeft:
                     // At 25% on a 40-pixel width the image sits 30 pixels to the right.
-                    return PixelUtilities.ChangeOpacity2(bmp, 1, ((bmp.Width) - (int)(bmp.Width * progress / 100)), 0);
+                    return PixelUtilities.ChangeOpacity(bmp, 1, ((bmp.Width) - (int)(bmp.Width * progress / 100)), 0);
                 case TransitionStyle.SlideInFromRight:
-                    return PixelUtilities.ChangeOpacity2(bmp, 1, (0 - bmp.Width) + (int)(bmp.Width * progress / 100), 0);
+                    return PixelUtilities.ChangeOpacity(bmp, 1, (0 - bmp.Width) + (int)(bmp.Width * progress / 100), 0);
                 case TransitionStyle.SlideInFromTop:
-                    return PixelUtilities.ChangeOpacity2(bmp, 1, 0, ((bmp.Height) - (int)(bmp.Height * progress / 100)));
+                    return PixelUtilities.ChangeOpacity(bmp, 1, 0, ((bmp.Height) - (int)(bmp.Height * progress / 100)));
                 case TransitionStyle.SlideInFromBottom:
-                    return PixelUtilities.ChangeOpacity2(bmp, 1, 0, (0 - bmp.Height) + (int)(bmp.Height * progress / 100));
+                    return PixelUtilities.ChangeOpacity(bmp, 1, 0, (0 - bmp.Height) + (int)(bmp.Height * progress / 100));
                 case TransitionStyle.FadeSlideInFromLeft:
-                    return PixelUtilities.ChangeOpacity2(bmp, (double)(progress / 100), ((bmp.Width) - (int)(bmp.Width * progress / 100)), 0);
+                    return PixelUtilities.ChangeOpacity(bmp, (double)(progress / 100), ((bmp.Width) - (int)(bmp.Width * progress / 100)), 0);
                 case TransitionStyle.FadeSlideInFromRight:
-                    return PixelUtilities.ChangeOpacity2(bmp, (double)(progress / 100), (0 - bmp.Width) + (int)(bmp.Width * progress / 100), 0);
+                    return PixelUtilities.ChangeOpacity(bmp, (double)(progress / 100), (0 - bmp.Width) + (int)(bmp.Width * progress / 100), 0);
                 case TransitionStyle.FadeSlideInFromTop:
-                    return PixelUtilities.ChangeOpacity2(bmp, (double)(progress / 100), 0, ((bmp.Height) - (int)(bmp.Height * progress / 100)));
+                    return PixelUtilities.ChangeOpacity(bmp, (double)(progress / 100), 0, ((bmp.Height) - (int)(bmp.Height * progress / 100)));
                 case TransitionStyle.FadeSlideInFromBottom:
-                    return PixelUtilities.ChangeOpacity2(bmp, (double)(progress / 100), 0, (0 - bmp.Height) + (int)(bmp.Height * progress / 100));
+                    return PixelUtilities.ChangeOpacity(bmp, (double)(progress / 100), 0, (0 - bmp.Height) + (int)(bmp.Height * progress / 100));
                 // Wipes clear the part not yet revealed; at 100% nothing is cleared.
                 case TransitionStyle.WipeInFromLeft:
                     using (var gc = Graphics.FromImage(bmp))
@@ -315,23 +315,23 @@ namespace LorvoDex.Show.PixelEffects
             switch (OutStyle)
             {
                 case TransitionStyle.FadeOut:
-                    return PixelUtilities.ChangeOpacity2(bmp, (double)(1 - progress / 100), false);
+                    return PixelUtilities.ChangeOpacity(bmp, (double)(1 - progress / 100), false);
                 case TransitionStyle.SlideOutToLeft:
-                    return PixelUtilities.ChangeOpacity2(bmp, 1.0, (int)(-bmp.Width * progress / 100), 0);
+                    return PixelUtilities.ChangeOpacity(bmp, 1.0, (int)(-bmp.Width * progress / 100), 0);
                 case TransitionStyle.SlideOutToRight:
-                    return PixelUtilities.ChangeOpacity2(bmp, 1.0, (int)(bmp.Width * progress / 100), 0);
+                    return PixelUtilities.ChangeOpacity(bmp, 1.0, (int)(bmp.Width * progress / 100), 0);
                 case TransitionStyle.SlideOutToTop:
-                    return PixelUtilities.ChangeOpacity2(bmp, 1.0, 0, (int)(-bmp.Height * progress / 100));
+                    return PixelUtilities.ChangeOpacity(bmp, 1.0, 0, (int)(-bmp.Height * progress / 100));
                 case TransitionStyle.SlideOutToBottom:
-                    return PixelUtilities.ChangeOpacity2(bmp, 1.0, 0, (int)(bmp.Height * progress / 100));
+                    return PixelUtilities.ChangeOpacity(bmp, 1.0, 0, (int)(bmp.Height * progress / 100));
                 case TransitionStyle.FadeSlideOutToLeft:
-                    return PixelUtilities.ChangeOpacity2(bmp, (double)(1 - progress / 100), (int)(-bmp.Width * progress / 100), 0);
+                    return PixelUtilities.ChangeOpacity(bmp, (double)(1 - progress / 100), (int)(-bmp.Width * progress / 100), 0);
                 case TransitionStyle.FadeSlideOutToRight:
-                    return PixelUtilities.ChangeOpacity2(bmp, (double)(1 - progress / 100), (int)(bmp.Width * progress / 100), 0);
+                    return PixelUtilities.ChangeOpacity(bmp, (double)(1 - progress / 100), (int)(bmp.Width * progress / 100), 0);
                 case TransitionStyle.FadeSlideOutToTop:
-                    return PixelUtilities.ChangeOpacity2(bmp, (double)(1 - progress / 100), 0, (int)(-bmp.Height * progress / 100));
+                    return PixelUtilities.ChangeOpacity(bmp, (double)(1 - progress / 100), 0, (int)(-bmp.Height * progress / 100));
                 case TransitionStyle.FadeSlideOutToBottom:
-                    return PixelUtilities.ChangeOpacity2(bmp, (double)(1 - progress / 100), 0, (int)(bmp.Height * progress / 100));
+                    return PixelUtilities.ChangeOpacity(bmp, (double)(1 - progress / 100), 0, (int)(bmp.Height * progress / 100));
                 case TransitionStyle.WipeOutToLeft:
                     using (var gc = Graphics.FromImage(bmp))
                     {
