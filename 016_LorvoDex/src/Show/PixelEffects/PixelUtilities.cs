@@ -353,7 +353,7 @@ namespace LorvoDex.Show.PixelEffects
         public static bool DecodeDuration(string durationStr, IPixelEffect effect, bool showError = true)
         {
             string[] bits;
-            bits = bits = durationStr.Split(new char[] { ':', '.' });
+            bits = durationStr.Split(new char[] { ':', '.' });
             int minutes;
             int seconds;
             int deciSeconds;
