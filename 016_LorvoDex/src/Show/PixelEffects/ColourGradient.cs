@@ -82,7 +82,7 @@ namespace LorvoDex.Show.PixelEffects
         [NonSerialized]
         private bool expanding;
         [NonSerialized]
-        private Bitmap strippedBitmap;
+        private Bitmap stripedBitmap;
 
         public ColourGradient(IGridRow parent, int startTime = 0, int duration = 100)
             : base(parent, startTime, duration)
@@ -99,7 +99,7 @@ namespace LorvoDex.Show.PixelEffects
         public override void EndEffect()
         {
             base.EndEffect();
-            if (strippedBitmap != null) strippedBitmap.Dispose();
+            if (stripedBitmap != null) stripedBitmap.Dispose();
         }
 
         public override IPlayPixelEffect Clone()
@@ -166,32 +166,32 @@ namespace LorvoDex.Show.PixelEffects
                 blend = null;
                 // The stripe bitmap is rebuilt whenever settings change, so the previous one is
                 // disposed first.
-                if (strippedBitmap != null) strippedBitmap.Dispose();
+                if (stripedBitmap != null) stripedBitmap.Dispose();
                 switch (Style)
                 {
                     case EStyle.STRIPED_100:
-                        strippedBitmap = CreateColourBitmap(100);
+                        stripedBitmap = CreateColourBitmap(100);
                         break;
                     case EStyle.STRIPED_75:
-                        strippedBitmap = CreateColourBitmap(75);
+                        stripedBitmap = CreateColourBitmap(75);
                         break;
                     case EStyle.STRIPED_50:
-                        strippedBitmap = CreateColourBitmap(50);
+                        stripedBitmap = CreateColourBitmap(50);
                         break;
                     case EStyle.STRIPED_25:
-                        strippedBitmap = CreateColourBitmap(25);
+                        stripedBitmap = CreateColourBitmap(25);
                         break;
                     case EStyle.STRIPE_EXPAND:
                     case EStyle.STRIPE_EXAPAND_SHRINK:
                         // Expanding stripes start at 1% width and shrinking stripes start at full
                         // width; DrawFrame then steps the width by FillSpeed each frame.
                         stripeFillPercent = 1;
-                        strippedBitmap = CreateColourBitmap(stripeFillPercent);
+                        stripedBitmap = CreateColourBitmap(stripeFillPercent);
                         expanding = true;
                         break;
                     case EStyle.STRIPE_SHRINK:
                         stripeFillPercent = 100;
-                        strippedBitmap = CreateColourBitmap(stripeFillPercent);
+                        stripedBitmap = CreateColourBitmap(stripeFillPercent);
                         expanding = false;
                         break;
                 }
@@ -275,7 +275,7 @@ namespace LorvoDex.Show.PixelEffects
             }
             else
             {
-                TextureBrush brush = new TextureBrush(strippedBitmap);
+                TextureBrush brush = new TextureBrush(stripedBitmap);
 
                 // overlap is the width of one full stripe pattern. For example, Size 100 with 6
                 // colours gives 10 pixels per colour and 60 in total. Because Size / 10 is integer
@@ -379,8 +379,8 @@ namespace LorvoDex.Show.PixelEffects
                     {
                         stripeFillPercent += FillSpeed;
                         if (stripeFillPercent > 100) stripeFillPercent = 100;
-                        if (strippedBitmap != null) strippedBitmap.Dispose();
-                        strippedBitmap = CreateColourBitmap(stripeFillPercent);
+                        if (stripedBitmap != null) stripedBitmap.Dispose();
+                        stripedBitmap = CreateColourBitmap(stripeFillPercent);
                     }
                     else if (Style == EStyle.STRIPE_EXAPAND_SHRINK)
                     {
@@ -399,8 +399,8 @@ namespace LorvoDex.Show.PixelEffects
                     {
                         stripeFillPercent -= FillSpeed;
                         if (stripeFillPercent < 0) stripeFillPercent = 0;
-                        if (strippedBitmap != null) strippedBitmap.Dispose();
-                        strippedBitmap = CreateColourBitmap(stripeFillPercent);
+                        if (stripedBitmap != null) stripedBitmap.Dispose();
+                        stripedBitmap = CreateColourBitmap(stripeFillPercent);
                     }
                     else
                     {
