@@ -106,8 +106,8 @@ namespace LorvoDex.Show.PixelEffects
                 pointsList.Add(new Point(X + (Size / 2), Y - TailLength));
                 pointsList.Add(new Point(X + Size, Y + (Size / 2)));
                 path.AddLines(pointsList.ToArray());
-                LinearGradientBrush pen = new LinearGradientBrush(new Point(0, Y), new Point(0, Y - Math.Max(TailLength, 1)), Color, Color.Black);
-                gc.FillPath(pen, path);
+                LinearGradientBrush tailBrush = new LinearGradientBrush(new Point(0, Y), new Point(0, Y - Math.Max(TailLength, 1)), Color, Color.Black);
+                gc.FillPath(tailBrush, path);
 
                 gc.FillEllipse(brush, new Rectangle(X, Y, Size, Size));
                 // Every meteor moves by the single moveX/moveY pair that CreateMeteor sets, which
