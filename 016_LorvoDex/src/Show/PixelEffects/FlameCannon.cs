@@ -721,8 +721,6 @@ namespace LorvoDex.Show.PixelEffects
             // With no colours the bitmap keeps its initial pixels.
             if (Colors != null && Colors.Count() > 0)
             {
-                Graphics gc = Graphics.FromImage(bmp);
-
                 for (int x = 0; x < size; x++)
                 {
                     for (int y = 0; y < size; y++)
@@ -730,8 +728,6 @@ namespace LorvoDex.Show.PixelEffects
                         bmp.SetPixel(x, y, Colors[rnd.Next(Colors.Count())]);
                     }
                 }
-
-                gc.Dispose();
             }
 
             return bmp;
