@@ -4183,9 +4183,9 @@ namespace LorvoDex.Protocols
 
         public delegate void PingResponseReceived(int ControllerId);
 
-        public delegate void FirmwareAckReceived(int controlelrId, int ErrorCode);
+        public delegate void FirmwareAckReceived(int controllerId, int ErrorCode);
 
-        public delegate void SequenceDownloadAckReceived(int controlelrId, int ErrorCode);
+        public delegate void SequenceDownloadAckReceived(int controllerId, int ErrorCode);
 
         public delegate void WifiAccessPointsReceived(List<WifiAccessPoint> aps);
 

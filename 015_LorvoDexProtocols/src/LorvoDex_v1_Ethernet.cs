@@ -139,10 +139,10 @@ namespace LorvoDex.Protocols
         public delegate void PingResponseReceived(int ControllerId);
         public event PingResponseReceived PingResponse;
 
-        public delegate void FirmwareAckReceived(int controlelrId, int ErrorCode);
+        public delegate void FirmwareAckReceived(int controllerId, int ErrorCode);
         public event FirmwareAckReceived FirmwareAck;
 
-        public delegate void RGBRawAckReceived(int controlelrId, int ErrorCode);
+        public delegate void RGBRawAckReceived(int controllerId, int ErrorCode);
         public event RGBRawAckReceived RGBRawAck;
 
 
