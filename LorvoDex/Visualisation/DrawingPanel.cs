@@ -865,6 +865,7 @@ namespace LorvoDex.Visualisation
                 this.filename = filename;
                 s = new FileStream(filename, FileMode.Open, FileAccess.Read);
                 BinaryFormatter b = new BinaryFormatter();
+                b.Binder = new SavedFileBinder();
                 data = (DrawingPanelData)b.Deserialize(s);
 
 

@@ -5,6 +5,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using LorvoDex.Show;
@@ -395,6 +397,26 @@ namespace LorvoDex.Tests
             Assert.True(back.Load(file));
             Assert.True(Items(back).Single().Visible);
             Assert.True(Items(back).Single().NeedsRepaiting);
+
+            // a file holding a type the program never writes is refused before that type is built
+            string foreign = Path.Combine(dir, "foreign.shv");
+            using (var s = File.Create(foreign))
+                new BinaryFormatter().Serialize(s, new Foreign());
+            using (new DialogCloser())
+                Assert.False(back.Load(foreign));
+            Assert.False(Foreign.Built);
+        }
+
+        /// <summary>
+        /// A type that no saved file holds; notes when a file builds it.
+        /// </summary>
+        [Serializable]
+        public class Foreign
+        {
+            public static bool Built;
+
+            [OnDeserialized]
+            void Done(StreamingContext context) { Built = true; }
         }
 
         [Fact]
