@@ -284,6 +284,7 @@ namespace LorvoDex.Pixel2D
                 if (AnimMgr != null) AnimMgr.Dispose();
                 AnimMgr = new Animation2DManager();
                 LedDisplay = new LorvoDex.Show.PixelItem();
+                AnimMgr.PixelGrid = LedDisplay;
 
                 stream = new FileStream(filename, FileMode.Open);
                 if (stream == null)

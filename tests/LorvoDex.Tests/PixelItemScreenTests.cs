@@ -410,6 +410,12 @@ namespace LorvoDex.Tests
             Assert.Same(reopened.LedDisplay, reopened.AnimMgr.PixelGrid);
             Assert.Equal(new[] { 8, 4 }, new[] { reopened.LedDisplay.Width, reopened.LedDisplay.Height });
             Assert.Equal(new[] { Color.Red, Color.Blue }, ((MultiColourBlender)reopened.AnimMgr.BackgroundEffect).GetColours());
+
+            // a file that is no animation is refused and leaves a control that still closes
+            string bad = Path.Combine(appData, "bad.led");
+            File.WriteAllText(bad, "no animation");
+            using (new DialogCloser())
+                Assert.False(reopened.Open(bad));
             reopened.Dispose();
         }
 
