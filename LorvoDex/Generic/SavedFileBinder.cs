@@ -8,13 +8,14 @@ using System.Runtime.Serialization;
 namespace LorvoDex.Generic
 {
     /// <summary>
-    /// Binds only the types the program writes into its visualisation files: the library's own
-    /// types and the framework types they hold. Any other type throws, so a file from elsewhere
-    /// cannot build objects of its choosing.
+    /// Binds only the types the program writes into its visualisation and animation files: the
+    /// library's own types and the framework types they hold. Any other type throws, so a file
+    /// from elsewhere cannot build objects of its choosing.
     /// </summary>
     public sealed class SavedFileBinder : SerializationBinder
     {
         private static readonly Type[] frameworkTypes = { typeof(string), typeof(Version), typeof(Bitmap), typeof(Metafile), typeof(Color), typeof(Rectangle),
+            typeof(Point), typeof(Random),
             typeof(List<>), typeof(Dictionary<,>), typeof(KeyValuePair<,>), Type.GetType("System.Collections.Generic.GenericEqualityComparer`1") };
 
         public override Type BindToType(string assemblyName, string typeName)

@@ -343,6 +343,7 @@ namespace LorvoDex.Pixel2D
         public void Deserialize(FileStream str)
         {
             BinaryFormatter f = new BinaryFormatter();
+            f.Binder = new SavedFileBinder();
             this.animations = (List<Base2DAnimation>)f.Deserialize(str);
             this.BackgroundEffect = (IColourEffect)f.Deserialize(str);
         }

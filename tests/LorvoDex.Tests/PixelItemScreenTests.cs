@@ -6,6 +6,7 @@ using System.Drawing.Design;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using AForge.Video.DirectShow;
 using DevComponents.Editors;
@@ -416,6 +417,15 @@ namespace LorvoDex.Tests
             File.WriteAllText(bad, "no animation");
             using (new DialogCloser())
                 Assert.False(reopened.Open(bad));
+
+            // a file holding a type the program never writes is refused before that type is built
+            string foreign = Path.Combine(appData, "foreign.led");
+            using (var s = File.Create(foreign))
+                foreach (object o in new object[] { 8, 4, 1, new VisualisationTests.Foreign() })
+                    new BinaryFormatter().Serialize(s, o);
+            using (new DialogCloser())
+                Assert.False(reopened.Open(foreign));
+            Assert.False(VisualisationTests.Foreign.Built);
             reopened.Dispose();
         }
 
