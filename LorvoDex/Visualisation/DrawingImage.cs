@@ -272,10 +272,10 @@ namespace LorvoDex.Visualisation
             int idx = 0;
             foreach (Color c in displayedColours)
             {
-                // Colours are spread round-robin over the first ten entries; with three colours,
-                // entry 0, 3, 6 and 9 get the first, 1, 4 and 7 the second, and 2, 5 and 8 the
-                // third.
-                for (int i = idx; i < 10; i += displayedColours.Length)
+                // Colours are spread round-robin over the first ten entries (all of a shorter
+                // palette); with three colours, entry 0, 3, 6 and 9 get the first, 1, 4 and 7 the
+                // second, and 2, 5 and 8 the third.
+                for (int i = idx; i < Math.Min(10, entries.Length); i += displayedColours.Length)
                 {
                     entries[i] = c;
                 }

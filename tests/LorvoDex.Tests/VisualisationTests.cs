@@ -379,6 +379,25 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void ImageWithAShortPaletteIsPaintedInItsColour()
+        {
+            VisualisationForm vis = Create();
+            DrawingPanel p = vis.drawingPanel;
+            string png = Path.Combine(dir, "two.png");
+            using (var b = new Bitmap(40, 30, System.Drawing.Imaging.PixelFormat.Format1bppIndexed))
+                b.Save(png);
+            p.StartDrawingImage(new DrawingImage(0, 0, png, p));
+            p.CurrentMode = DrawingPanel.Mode.DRAW_OBJECT;
+            Mouse(p, "OnMouseMove", MouseButtons.None, 100, 100);
+            Mouse(p, "OnMouseDown", MouseButtons.Left, 100, 100);
+            Mouse(p, "OnMouseDown", MouseButtons.Right, 100, 100);
+            var bitmap = (Bitmap)typeof(DrawingPanel).GetField("SegmentPaintingBitmap", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(p);
+            // an image not yet bound takes red in its palette's two entries
+            lock (bitmap)
+                Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(120, 115).ToArgb());
+        }
+
+        [Fact]
         public void SegmentMapAndLoadedObjectsStayRight()
         {
             var p = new DrawingPanel();
