@@ -202,10 +202,10 @@ namespace LorvoDex.Pixel2D
                     if (col != null) {
                         using (Brush b = new SolidBrush(col.Value)) {
                             g.FillRectangle(b, new RectangleF(x, y, 2, 2));
-                            x += deltaX;
-                            y += deltaY;
                         }
                     }
+                    x += deltaX;
+                    y += deltaY;
                 }
             }
         }

@@ -553,6 +553,25 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void MegaTreeStringWithAMissingPixelKeepsItsOtherPixelsInPlace()
+        {
+            PixelItem tree = Grid(4, 10);
+            tree.Layout = PixelLayout.MEGATREE;
+            PixelMegaTreeViewer viewer = new PixelMegaTreeViewer(100, 150, tree) { drawOrigin = new Point(150, 300) };
+            viewer.SetAll(Color.Red);
+            tree.Pixels.Remove(At(tree, 2, 0));
+            viewer.recalculate();
+            // the outline only greys the gap; the red pixels are where they are without it
+            Func<bool, string> red = outline =>
+            {
+                viewer.ShowOutline = outline;
+                Bitmap b = viewer.Draw();
+                return string.Join(" ", Enumerable.Range(0, b.Width).SelectMany(x => Enumerable.Range(0, b.Height).Where(y => b.GetPixel(x, y).R > 200).Select(y => x + "," + y)));
+            };
+            Assert.Equal(red(true), red(false));
+        }
+
+        [Fact]
         public void MegaTreeDrawnFlatFullAndHalfAndRotatedIn3D()
         {
             PixelItem tree = Grid(16, 10);
