@@ -28,7 +28,7 @@ namespace LorvoDex.Pixel2D
         AdvanceAnimation = 1,
         Finishing = 2,
         // Names the animations test: Draw and Update mark the advancing pass, Early the finishing
-        // one; RenderOnly is a pass that draws nothing, which Base2DAnimation never asks for.
+        // one; RenderOnly is a pass that redraws in place, which Base2DAnimation never asks for.
         Draw = AdvanceAnimation,
         Update = AdvanceAnimation,
         Early = Finishing,

@@ -202,10 +202,10 @@ namespace LorvoDex.Pixel2D
 
         protected override DrawingStatus Draw(IColourEffect background, Show.PixelItem display, DrawingFlags flags)
         {
-            // A render-only pass draws nothing and reports completion at once.
+            // A render-only pass draws the text where it is, without moving it or its colours.
             if ((flags & DrawingFlags.RenderOnly) != 0)
             {
-                return DrawingStatus.AnimationComplete;
+                flags &= ~DrawingFlags.Update;
             }
 
             bool completeCycle = false;
