@@ -39,12 +39,9 @@ namespace Lorvodex.AudioStream
             var lenRemaining = dataLength;
             try
             {
-                if (lastReadOffset == 0)
-                {
-                    // Taken only at the start of a fresh read, so every frame in this buffer,
-                    // including one finished from carried-over bytes, gets the same receive time.
-                    MasterClock_MsgRecvTime = masterClock.Now;
-                }
+                // Taken at every read, so every frame in this buffer, including one finished from
+                // carried-over bytes, gets this read's receive time.
+                MasterClock_MsgRecvTime = masterClock.Now;
                 //Process message
                 Int32 offset = 0;
                 Boolean bCriticalError = false;

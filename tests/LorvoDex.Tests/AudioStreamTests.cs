@@ -319,6 +319,27 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void EachReadStampsItsFramesWithItsOwnReceiveTime()
+        {
+            var handler = new AudioMessageHandler { masterClock = new MasterClock() };
+            var stamps = new List<DateTime>();
+            handler.OnMessageReceived += (s, m) => stamps.Add(m.MasterClock_MsgReceiveTime);
+            byte[] frame = new AudioStreamMessage { msg_type = (byte)AudioStreamMessage.EAUDIO_STREAM_MESSAGE.IM_ALIVE }.ToByteArray();
+            var buffer = new byte[64];
+            // the first read ends 3 bytes into a frame, which are kept
+            Array.Copy(frame, buffer, 3);
+            int kept = handler.ProcessData(buffer, 3, 0);
+            Assert.Equal(3, kept);
+            // the next read, an hour later on the clock, finishes it and brings one more
+            handler.masterClock.adjustment = TimeSpan.FromHours(1);
+            Array.Copy(frame, 3, buffer, kept, frame.Length - 3);
+            Array.Copy(frame, 0, buffer, frame.Length, frame.Length);
+            Assert.Equal(0, handler.ProcessData(buffer, 2 * frame.Length, kept));
+            Assert.Equal(2, stamps.Count);
+            Assert.All(stamps, t => Assert.InRange((t - DateTime.Now).TotalMinutes, 59, 61));
+        }
+
+        [Fact]
         public void FramesAreReadAtTheirOffsetAndBackToBackRequestsAreAllAnswered()
         {
             var a = new AudioStreamMessage { msg_timestamp_mspm = 1, msg_type = (byte)AudioStreamMessage.EAUDIO_STREAM_MESSAGE.CONNECT_REQUEST, msg_data = Encoding.UTF8.GetBytes("c,SP") };
