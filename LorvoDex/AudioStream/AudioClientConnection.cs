@@ -77,10 +77,9 @@ namespace Lorvodex.AudioStream
         {
             try
             {
-                // The receive time is captured only when a message starts at offset zero, so it
-                // reflects the first fragment's arrival.
-                if (readBufferTail == 0)
-                    MasterClock_MsgRecvTime = masterClock.Now;
+                // The receive time is captured at every read, so each message gets the time of the
+                // read that completed it.
+                MasterClock_MsgRecvTime = masterClock.Now;
                 int read = 0;
                 lock (socket)
                 {

@@ -340,6 +340,38 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void ClientConnectionStampsEachReadsFramesWithItsOwnReceiveTime()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var client = new TcpClient();
+            client.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+            var conn = new AudioClientConnection(12000, new MasterClock());
+            var stamps = new List<DateTime>();
+            conn.OnMessageReceived += (s, e) => { lock (stamps) stamps.Add(e.message.MasterClock_MsgReceiveTime); };
+            byte[] frame = new AudioStreamMessage { msg_type = (byte)AudioStreamMessage.EAUDIO_STREAM_MESSAGE.IM_ALIVE }.ToByteArray();
+            try
+            {
+                conn.AttachSocket(listener.AcceptSocket());
+                // one frame and 3 bytes of the next, which are kept
+                client.GetStream().Write(frame.Concat(frame.Take(3)).ToArray(), 0, frame.Length + 3);
+                Assert.True(WaitFor(() => { lock (stamps) return stamps.Count == 1; }, 3000));
+                // an hour later on the clock the rest of it arrives with one more frame
+                conn.masterClock.adjustment = TimeSpan.FromHours(1);
+                client.GetStream().Write(frame.Skip(3).Concat(frame).ToArray(), 0, 2 * frame.Length - 3);
+                Assert.True(WaitFor(() => { lock (stamps) return stamps.Count == 3; }, 3000));
+                lock (stamps)
+                    Assert.All(stamps.Skip(1), t => Assert.InRange((t - DateTime.Now).TotalMinutes, 59, 61));
+            }
+            finally
+            {
+                conn.Close();
+                client.Close();
+                listener.Stop();
+            }
+        }
+
+        [Fact]
         public void FramesAreReadAtTheirOffsetAndBackToBackRequestsAreAllAnswered()
         {
             var a = new AudioStreamMessage { msg_timestamp_mspm = 1, msg_type = (byte)AudioStreamMessage.EAUDIO_STREAM_MESSAGE.CONNECT_REQUEST, msg_data = Encoding.UTF8.GetBytes("c,SP") };
