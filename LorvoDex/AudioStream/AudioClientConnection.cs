@@ -158,7 +158,7 @@ namespace Lorvodex.AudioStream
                 Trace.TraceError("Exception - closing socket -" + ex.Message);
                 connectionOpen = false;
                 if (AutoReconnect)
-                    Task.Run(() => { if (!CancelToken.IsCancellationRequested) { Thread.Sleep(10000); Connect(); } });
+                    Task.Run(() => { if (!CancelToken.Token.WaitHandle.WaitOne(10000)) Connect(); });
                 else
                 {
                     if (OnConnectionChanged != null)

@@ -372,6 +372,37 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void ClientClosedWhileWaitingToReconnectStaysClosed()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var conn = new AudioClientConnection(12000, new MasterClock()) { AutoReconnect = true };
+            int connecting = 0;
+            conn.OnConnectionChanged += (s, e) => { if (e.state == OnConnectionChangedEventArgs.EConnectionState.CONNECTING) Interlocked.Increment(ref connecting); };
+            try
+            {
+                conn.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+                using (var peer = listener.AcceptSocket())
+                {
+                    Assert.True(WaitFor(() => conn.connectionOpen, 3000));
+                    // a header declaring 60000 bytes, more than the buffer holds, is a receive error
+                    peer.Send(new byte[] { 0, 0, 0, 0, 1, 0x60, 0xEA });
+                    Assert.True(WaitFor(() => !conn.connectionOpen, 3000));
+                    var error = DateTime.Now;
+                    Thread.Sleep(1000);   // well into the ten-second wait before the retry
+                    conn.Close();
+                    // the retry was due ten seconds after the error
+                    Assert.False(WaitFor(() => connecting > 1, 11500 - (int)(DateTime.Now - error).TotalMilliseconds));
+                }
+            }
+            finally
+            {
+                conn.Close();
+                listener.Stop();
+            }
+        }
+
+        [Fact]
         public void FramesAreReadAtTheirOffsetAndBackToBackRequestsAreAllAnswered()
         {
             var a = new AudioStreamMessage { msg_timestamp_mspm = 1, msg_type = (byte)AudioStreamMessage.EAUDIO_STREAM_MESSAGE.CONNECT_REQUEST, msg_data = Encoding.UTF8.GetBytes("c,SP") };
