@@ -18,6 +18,7 @@ namespace LorvoDex.DeviceManager
         int ackRecvd;
         bool running;
         int actualHz;
+        Thread thread;
         public bool Throttle { get; set; }
         public int Speed
         {
@@ -165,12 +166,13 @@ namespace LorvoDex.DeviceManager
                 data[i + 2] = (byte)k;
             }
             this.targetHz = speedHz;
-            Thread t = new Thread(threadMain);
-            t.Start();
+            thread = new Thread(threadMain);
+            thread.Start();
         }
         public void Stop()
         {
             running = false;
+            thread.Join();
             timer.Stop();
             net.BrightnessRGBAll(deviceIP + "#" + "1", 0, 0, 0);
             net.BrightnessRGBAll(deviceIP + "#" + "2", 0, 0, 0);

@@ -230,6 +230,24 @@ namespace LorvoDex.Tests
             Assert.Equal(first.Skip(3).Take(30), second.Take(30));
             Assert.Equal(first.Take(3), second.Skip(second.Length - 3));
         }
+
+        [Fact]
+        public void RgbTestPatternStoppedMidFrameLeavesThePixelsDark()
+        {
+            // as the screen starts it for a controller with eight outputs of 340 pixels, at 200 Hz:
+            // the controller's throttle holds most frames back partway through
+            var pattern = new RgbPattern1((LorvoDex_v1_Ethernet)Manager.GetNetwork("DmEth"));
+            for (int run = 0; run < 3; run++)
+            {
+                pattern.Start(Enumerable.Repeat(340, 8).ToList(), Ctrl, 200, false, false);
+                Assert.True(Wait.Until(() => standIn.Lines.Count(l => l.StartsWith("RAW")) >= 40, 5000));
+                pattern.Stop();
+                Assert.True(Wait.Until(() => standIn.Lines.Count(l => l == "RGBALL 0 0 0") == 8, 5000));
+                // no pattern data follows the blanking
+                Assert.False(Wait.Until(() => standIn.Lines.SkipWhile(l => l != "RGBALL 0 0 0").Any(l => l.StartsWith("RAW")), 500));
+                standIn.Clear();
+            }
+        }
     
         [Fact]
         public void ExportedSettingsImportBackIntoTheScreen()
