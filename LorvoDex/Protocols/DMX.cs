@@ -74,12 +74,11 @@ namespace LorvoDex.Protocols
         {
             if (enabled)
             {
-                // If the worker already exited after a port failure, enabled stays true and Open
-                // will not start a new thread.
+                // Cleared even if the worker already exited after a port failure, so Open starts
+                // a new thread.
+                enabled = false;
                 if (DMXThreadHandle != null && DMXThreadHandle.IsAlive)
                 {
-                    enabled = false;
-                    
                     // Allow worker thread time to clear down
                     Thread.Sleep(100);
 

@@ -202,6 +202,26 @@ namespace LorvoDex.Tests
         }
 
         [SerialFact]
+        public void DmxThatFailedToOpenIsReadyToOpenAgainOnceClosed()
+        {
+            var dmx = new DMX("Dmx", Path.Combine(standIn.Dir, "no-such-port"));
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            using (var closer = new DialogCloser())
+            {
+                // behind the licence limit: the test starts the output thread as Open would
+                var worker = new Thread(() => typeof(DMX).GetMethod("DMX_WorkerThread", flags).Invoke(dmx, null));
+                typeof(DMX).GetField("enabled", flags).SetValue(dmx, true);
+                typeof(DMX).GetField("DMXThreadHandle", flags).SetValue(dmx, worker);
+                worker.Start();
+                Assert.True(worker.Join(10000));
+                Assert.Equal(new[] { "Error" }, closer.Titles);
+            }
+            dmx.Close();
+            // Open starts the output thread again only if the network is no longer enabled
+            Assert.False((bool)typeof(DMX).GetField("enabled", flags).GetValue(dmx));
+        }
+
+        [SerialFact]
         public void ShowSelectorButtonSelectsAShow()
         {
             OpenBehindKeyCheck();
