@@ -97,6 +97,7 @@ namespace ShowPlayer
                         //maybe another show should start immediately
                         if (newEvents != null && newEvents.Count() > 0)
                         {
+                            this.playedThisInterval = 0;
                             this.PlayCustomScheduleTimedEvents(newEvents);
                         }
                         else

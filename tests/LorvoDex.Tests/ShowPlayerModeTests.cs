@@ -77,6 +77,23 @@ namespace LorvoDex.Tests
             Assert.Equal(new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, 0).AddHours(1), host.DueTime);
         }
 
+        [Fact]
+        public void HourlySeriesDueAsTheLastEndsPlaysInFull()
+        {
+            while (DateTime.Now.Second > 55)
+                Thread.Sleep(100);
+            Event play = new PlayNextShowEvent() { EventType = Event.EEventType.Timed, Enabled = true, MinutesPast = (short)DateTime.Now.Minute, NumberOfShowsToPlay = 2 };
+            ModeHost host = new ModeHost();
+            CustomMode mode = new CustomMode(new List<string>() { "a.shp", "b.shp", "c.shp" }, new List<Event>() { play }, null);
+            mode.Start(host);
+            host.Finish();
+            // as if the series had begun in an earlier minute: the event is due again as it ends
+            typeof(CustomMode).GetField("lastDueMinute", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mode, DateTime.MinValue);
+            host.Finish();
+            host.Finish();
+            Assert.Equal(new[] { "a.shp", "b.shp", "c.shp", "a.shp" }, host.Started);
+        }
+
         static MainForm OpenMainForm(ShowProject project)
         {
             Assert.True(project.Save());
