@@ -342,6 +342,7 @@ namespace ShowPlayer
         }
         public void UpdatePlaylist(List<String> files)
         {
+            this.filenames = files;
             this.playlist.UpdateFiles(files);
         }
     }

@@ -94,6 +94,19 @@ namespace LorvoDex.Tests
             Assert.Equal(new[] { "a.shp", "b.shp", "c.shp", "a.shp" }, host.Started);
         }
 
+        [Fact]
+        public void HourlyFirstShowEventPlaysFromTheUpdatedPlaylist()
+        {
+            while (DateTime.Now.Second > 55)
+                Thread.Sleep(100);
+            Event first = new PlayFirstShowEvent() { EventType = Event.EEventType.Timed, Enabled = true, MinutesPast = (short)DateTime.Now.Minute };
+            ModeHost host = new ModeHost();
+            CustomMode mode = new CustomMode(new List<string>() { "a.shp", "b.shp" }, new List<Event>() { first }, null);
+            mode.UpdatePlaylist(new List<string>() { "c.shp", "d.shp" });
+            mode.Start(host);
+            Assert.Equal(new[] { "c.shp" }, host.Started);
+        }
+
         static MainForm OpenMainForm(ShowProject project)
         {
             Assert.True(project.Save());
