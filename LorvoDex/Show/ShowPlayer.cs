@@ -99,30 +99,40 @@ namespace LorvoDex.Show
                 }
                 else
                 {
-                    string audiofile = show.MediaFile;
-                    if (audiofile != null && audiofile.Length > 0)
+                    try
                     {
-                        // A media file name with no folder is looked for next to the show file.
-                        if (Path.GetDirectoryName(audiofile).Length == 0)
+                        string audiofile = show.MediaFile;
+                        if (audiofile != null && audiofile.Length > 0)
                         {
-                            audiofile = Path.Combine(Path.GetDirectoryName(show.Filename), audiofile);
+                            // A media file name with no folder is looked for next to the show file.
+                            if (Path.GetDirectoryName(audiofile).Length == 0)
+                            {
+                                audiofile = Path.Combine(Path.GetDirectoryName(show.Filename), audiofile);
+                            }
                         }
+                        rawAudio.Open(audiofile);
+                        // Without an audio device the show plays on the stopwatch, to the end given
+                        // or its duration.
+                        if (!RawAudio.MciAvailable)
+                        {
+                            if (playEnd <= 0) playEnd = show.Duration;
+                        }
+                        // An end of zero or less, or one past the audio's length, is clamped to the
+                        // audio length.
+                        else if (playEnd <= 0 || playEnd > rawAudio.Totalms())
+                        {
+                            playEnd = rawAudio.Totalms();
+                        }
+                        rawAudio.Play(playStart, playEnd);
+                        playaudio = RawAudio.MciAvailable;
                     }
-                    rawAudio.Open(audiofile);
-                    // Without an audio device the show plays on the stopwatch, to the end given
-                    // or its duration.
-                    if (!RawAudio.MciAvailable)
+                    catch
                     {
-                        if (playEnd <= 0) playEnd = show.Duration;
+                        // Audio that cannot be opened ends the play again, so the event thread
+                        // stops and a later Play is taken.
+                        Stop(false);
+                        throw;
                     }
-                    // An end of zero or less, or one past the audio's length, is clamped to the
-                    // audio length.
-                    else if (playEnd <= 0 || playEnd > rawAudio.Totalms())
-                    {
-                        playEnd = rawAudio.Totalms();
-                    }
-                    rawAudio.Play(playStart, playEnd);
-                    playaudio = RawAudio.MciAvailable;
                 }
 
                 formTimer.Enabled = true;

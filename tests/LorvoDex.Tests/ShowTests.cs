@@ -131,6 +131,20 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void ShowWhoseAudioCannotBeOpenedLeavesThePlayerFreeToPlayAgain()
+        {
+            // a new show not saved yet: its media file has no show folder to be looked for in
+            var show = new LorvoDex.Show.Show { Duration = 200, MediaFile = "music.wav" };
+            var player = new LorvoDex.Show.ShowPlayer();
+            Assert.Throws<ArgumentNullException>(() => player.Play(show, 0, 0, 1));
+            bool stopped = false;
+            player.showStoppingHandler += () => stopped = true;
+            show.MediaFile = "";
+            player.Play(show, 0, 0, 1);
+            Assert.True(Wait.Until(() => stopped, 3000));
+        }
+
+        [Fact]
         public void EveryPixelEffectRendersFramesOntoAPixelItem()
         {
             string dir = TempDir();
