@@ -256,9 +256,8 @@ namespace Lorvodex.Clip
         private static GraphicsPath BuildSplinePath(List<PointF> points, bool isClosed = false)
         {
             GraphicsPath path = new GraphicsPath();
-            // A curve needs more than two points; with two, the path stays empty, Transform then
-            // gets zero distance and the object sits on the first path point.
-            if (points.Count() > 2)
+            // A curve needs at least two points; two give a straight curve between them.
+            if (points.Count() > 1)
             {
                 if (isClosed)
                 {

@@ -262,6 +262,18 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void RoundedMovementBetweenTwoPointsMovesTheShape()
+        {
+            var clip = new ClipMaster(null, 100, 100, 1000);
+            var box = Add(clip, new Lorvodex.Clip.Rectangle(10, 50, 10, 10, Color.Empty, Color.Red));
+            Animate(clip, box, new Movement(10, 50, 90, 50) { IsSpline = true });
+
+            Begin(clip);
+            clip.PlayNextFrame(false, 500);
+            Assert.Equal(50, clip.ClipManager.GetPlayingClip(box.Name).X, 0);
+        }
+
+        [Fact]
         public void ChangingTheDurationStretchesTheAnimations()
         {
             var clip = new ClipMaster(null, 100, 100, 1000);
