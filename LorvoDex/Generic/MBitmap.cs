@@ -55,7 +55,9 @@ namespace LorvoDex.Generic
 
         public MBitmap(int width, int height)
         {
-            PixelFormat format = PixelFormat.Format32bppArgb;
+            // Premultiplied, so SetPixel lands in the bitmap: libgdiplus (Mono) moves a bitmap of
+            // plain ARGB into a buffer of its own once a Graphics is made on it.
+            PixelFormat format = PixelFormat.Format32bppPArgb;
 
             pixelFormatSize = Image.GetPixelFormatSize(format);
             // GetPixelFormatSize returns bits, here 32, so this stride is eight times the byte

@@ -30,6 +30,17 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void PixelViewerShowsTheLedColoursOfItsLayout()
+        {
+            var grid = new PixelItem(new LorvoDex.Show.Show(), "Grid", new List<RGB_Controller> { new RGB_Controller("1", 12, "NONE") }, PixelLayout.GRID, null, 4, 3);
+            grid.SetColour(1, 1, Color.Red);
+            var viewer = new PixelViewer();
+            viewer.Init(grid);
+            using (var shown = (Bitmap)typeof(PixelViewer).GetMethod("GetBitmap", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(viewer, null))
+                Assert.InRange(shown.GetPixel(15, 15).R, 200, 255);
+        }
+
+        [Fact]
         public void EditorAddsEveryShapeAnimationAndRepeaterMovesHandlesAndReturnsOk()
         {
             var clip = new ClipMaster(null, 200, 100, 2000);
