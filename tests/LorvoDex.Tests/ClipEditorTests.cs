@@ -38,6 +38,12 @@ namespace LorvoDex.Tests
             viewer.Init(grid);
             using (var shown = (Bitmap)typeof(PixelViewer).GetMethod("GetBitmap", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(viewer, null))
                 Assert.InRange(shown.GetPixel(15, 15).R, 200, 255);
+
+            var strip = new PixelItem(new LorvoDex.Show.Show(), "Strip", new List<RGB_Controller> { new RGB_Controller("1", 10, "NONE") }, PixelLayout.STRING);
+            strip.SetColour(3, 0, Color.Red);
+            viewer.Init(strip);
+            using (var shown = viewer.GetPixelShapeBitmap())
+                Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(3, 0).ToArgb());
         }
 
         [Fact]

@@ -276,9 +276,6 @@ namespace Lorvodex.Clip.Editor
             else
             {
                 var tempMB = new MBitmap(pixelItem.Width, pixelItem.Height);
-                // The clone is taken before any SetPixel call, so it holds the state of tempMB
-                // before the loop.
-                var bm = (Bitmap)tempMB.Bitmap.Clone();
                 try
                 {
                     foreach (var p in pixels)
@@ -291,6 +288,7 @@ namespace Lorvodex.Clip.Editor
                     //no corresponding pixel
                 }
 
+                var bm = (Bitmap)tempMB.Bitmap.Clone();
                 tempMB.Dispose();
                 return bm;
             }
