@@ -272,7 +272,7 @@ namespace Lorvodex.Clip
             ret += "Y=\"" + Y + "\" ";
             ret += "Width=\"" + Width + "\" ";
             ret += "Height=\"" + Height + "\" ";
-            ret += "Name=\"" + Name + "\" ";
+            ret += "Name=\"" + SerialisationHelper.SerializeObject(Name) + "\" ";
             ret += "ZOrder=\"" + ZOrder + "\" ";
             ret += ">" + Environment.NewLine;
             ret += "<Clips>";

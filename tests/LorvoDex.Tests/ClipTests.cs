@@ -186,7 +186,7 @@ namespace LorvoDex.Tests
             };
             foreach (var s in shapes)
                 Add(clip, s);
-            var group = new ClipObjectGroup();
+            var group = new ClipObjectGroup() { Name = "Tom & \"Jerry\" <1>" };
             group.Add(new Circle(20, 150, 10, 10, Color.Red, Color.Blue));
             group.Add(new Lorvodex.Clip.Rectangle(40, 160, 10, 10, Color.Red, Color.Blue));
             Add(clip, group);
