@@ -295,7 +295,7 @@ namespace Lorvodex.Clip
             // A regular polygon uses the base class handles, and those resize it through Width and
             // Height instead of through single vertices.
             if (Regular)
-                return base.GetGrabPoints();
+                return base.GetGrabPoints(grabPointType);
 
             List<GrabPointInfo> ret = new List<GrabPointInfo>();
             if (grabPointType.HasFlag(GrabPointInfo.EGrabPointType.MOVE_OBJECT))

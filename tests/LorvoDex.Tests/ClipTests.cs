@@ -369,6 +369,13 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void ARegularPolygonOffersOnlyTheAskedHandles()
+        {
+            var pentagon = new Polygon(50, 50, 5, 10, Color.Red, Color.Yellow);
+            Assert.All(pentagon.GetGrabPoints(GrabPointInfo.EGrabPointType.DRAG_POINT), g => Assert.Equal(GrabPointInfo.EGrabPointType.DRAG_POINT, g.GrabPointType));
+        }
+
+        [Fact]
         public void FadeBeyondTheAlphaRangeStopsAtOpaque()
         {
             var clip = new ClipMaster(null, 100, 100, 1000);
