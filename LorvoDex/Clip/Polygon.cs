@@ -66,7 +66,7 @@ namespace Lorvodex.Clip
             {
                 // Only 3 to 10 sides are accepted, matching CreateRegularPolygonPoints, which
                 // throws outside that range. Out-of-range values are ignored without an error.
-                if (value > 2 && value <= 10 && value != NumberOfSides && OnPropertyChanging(_width, value, "NumberOfSides"))
+                if (value > 2 && value <= 10 && value != NumberOfSides && OnPropertyChanging(NumberOfSides, value, "NumberOfSides"))
                 {
                     CreateRegularPolygonPoints(X, Y, value);
                     // The number of drag handles depends on the point count, so listeners must

@@ -369,10 +369,14 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
-        public void ARegularPolygonOffersOnlyTheAskedHandles()
+        public void ARegularPolygonOffersOnlyTheAskedHandlesAndReportsItsOldSideCount()
         {
             var pentagon = new Polygon(50, 50, 5, 10, Color.Red, Color.Yellow);
             Assert.All(pentagon.GetGrabPoints(GrabPointInfo.EGrabPointType.DRAG_POINT), g => Assert.Equal(GrabPointInfo.EGrabPointType.DRAG_POINT, g.GrabPointType));
+            object before = null;
+            pentagon.PropertyChanging += (s, e) => before = ((PropertyChangingCancelEventArgs)e).OriginalValue;
+            pentagon.NumberOfSides = 7;
+            Assert.Equal(5, before);
         }
 
         [Fact]
