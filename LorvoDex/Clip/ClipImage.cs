@@ -142,13 +142,13 @@ namespace Lorvodex.Clip
         }
         public override void Draw(Graphics g, float x, float y, float scaleX = 1.0f, float scaleY = 1.0f)
         {
+            System.Drawing.Drawing2D.GraphicsState gs = g.Save();
             try
             {
                 if (!Visible)
                 {
                     return;
                 }
-                System.Drawing.Drawing2D.GraphicsState gs = g.Save();
                 g.TranslateTransform(x, y);
                 // Scaling happens when either factor differs from 1.
                 if (scaleX != 1.0f || scaleY != 1.0f)
@@ -179,12 +179,13 @@ namespace Lorvodex.Clip
                     }
                     ia.Dispose();
                 }
-                // Any exception while drawing is swallowed; when it happens before this line, the
-                // saved graphics state is not restored.
-                g.Restore(gs);
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                g.Restore(gs);
             }
         }
     }

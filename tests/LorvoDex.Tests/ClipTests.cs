@@ -310,7 +310,7 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
-        public void ShapesScaleOnOneAxisAndImagesScaleOnce()
+        public void ShapesScaleOnOneAxisAndImagesScaleOnceOrLeaveTheGraphicsAsTheyWere()
         {
             string file = Path.Combine(Path.GetTempPath(), "clip-" + Guid.NewGuid() + ".png");
             using (var img = new Bitmap(10, 10))
@@ -333,6 +333,12 @@ namespace LorvoDex.Tests
                         Assert.False(IsColour(bmp, 62, 50, Color.Red));
                         Assert.False(IsColour(bmp, 50, 57, Color.Red));
                     }
+                }
+                // a flat image fails to draw and leaves the graphics as it found them
+                using (var g = Graphics.FromImage(new Bitmap(10, 10)))
+                {
+                    shapes[1].Draw(g, 50, 50, 0, 1);
+                    Assert.True(g.Transform.IsIdentity);
                 }
             }
             finally
