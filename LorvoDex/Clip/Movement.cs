@@ -85,13 +85,13 @@ namespace Lorvodex.Clip
         private PointF Start
         {
             get { return this.points[0]; }
-            set { this.points[0] = value; }
+            set { this.points[0] = value; this.splinePoints = null; }
         }
 
         private PointF End
         {
             get {  return this.points.Last(); }
-            set { this.points[this.points.Count() - 1] = value; }
+            set { this.points[this.points.Count() - 1] = value; this.splinePoints = null; }
         }
 
         public bool Transform(IClipObject obj, float percentComplete)

@@ -262,15 +262,20 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
-        public void RoundedMovementBetweenTwoPointsMovesTheShape()
+        public void RoundedMovementBetweenTwoPointsMovesTheShapeAlongItsCurrentEnds()
         {
             var clip = new ClipMaster(null, 100, 100, 1000);
             var box = Add(clip, new Lorvodex.Clip.Rectangle(10, 50, 10, 10, Color.Empty, Color.Red));
-            Animate(clip, box, new Movement(10, 50, 90, 50) { IsSpline = true });
+            var move = new Movement(10, 50, 90, 50) { IsSpline = true };
+            Animate(clip, box, move);
 
             Begin(clip);
             clip.PlayNextFrame(false, 500);
             Assert.Equal(50, clip.ClipManager.GetPlayingClip(box.Name).X, 0);
+            // an end moved in the property grid takes the curve with it
+            move.XEnd = 170;
+            clip.PlayNextFrame(false, 500);
+            Assert.Equal(90, clip.ClipManager.GetPlayingClip(box.Name).X, 0);
         }
 
         [Fact]
