@@ -70,7 +70,7 @@ namespace LorvoDex.Designer
             this.command_controller = controller;
 
             // A null item means a new one is created on OK, named from the text box; otherwise the
-            // combo lists the existing item names.
+            // combo lists the existing display item names.
             if (displayItem == null)
             {
                 this.Text = "Add Display Item";
@@ -83,7 +83,7 @@ namespace LorvoDex.Designer
                 this.Text = "Add Segment";
                 tbItemName.Visible = false;
                 cbItemName.Visible = true;
-                cbItemName.DataSource = show.items.Keys.ToList();
+                cbItemName.DataSource = show.items.Where(i => i.Value is DisplayItem).Select(i => i.Key).ToList();
                 cbItemName.SelectedItem = displayItem.Name;
                 // Segments are always added to an existing item, so the option is forced on and
                 // hidden. This also fires cbSegments_CheckedChanged, which shows the segment
@@ -176,6 +176,11 @@ namespace LorvoDex.Designer
 
                     AddGridRow_Cmd cmd = new AddGridRow_Cmd(show, displayItem, this.InsertRowPosition);
                     this.command_controller.Execute(cmd, this.command_controller.CurrentTransaction); 
+                }
+                else if (cbItemName.SelectedItem != null)
+                {
+                    // Add-segment mode: the segments go to the item chosen in the combo.
+                    displayItem = (DisplayItem)show.GetRow((string)cbItemName.SelectedItem);
                 }
 
                 if (cbAddSegments.Checked)

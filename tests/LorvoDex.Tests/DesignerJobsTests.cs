@@ -61,6 +61,39 @@ namespace LorvoDex.Tests
                 Close(main);
             }
         }
+
+        [Fact]
+        public void AddSegmentAddsToTheItemChosenInItsDialog()
+        {
+            var show = TwoSegmentShow(TempDir(), 1);
+            show.Add(new DisplayItem(show, "Garage"));
+            show.Save(null);
+            MainForm main = Start();
+            try
+            {
+                Manager.RemoveNetwork("EthJobs");
+                Assert.True(Manager.AddNetwork(new LorvoDex_v1_Ethernet("EthJobs", ""), "EthJobs"));
+                Assert.True((bool)Call(main, "LoadShow", show.Filename, false));
+                ShowForm form = Active(main);
+                // no row selected: the dialog opens on House, the first item
+                using (var script = new FormScript())
+                {
+                    script.On<AddGroupSegmentsForm>(f =>
+                    {
+                        FormScript.Find<ComboBox>(f, "cbItemName").SelectedItem = "Garage";
+                        FormScript.Find<Button>(f, "bnOk").PerformClick();
+                    });
+                    Call(main, "bnAddSegment_Click", Field<object>(main, "bnAddSegment"), EventArgs.Empty);
+                }
+                Assert.Single(((DisplayItem)form.show.GetRow("Garage")).SegmentOrder);
+                Assert.Equal(2, ((DisplayItem)form.show.GetRow("House")).SegmentOrder.Count);
+            }
+            finally
+            {
+                Manager.RemoveNetwork("EthJobs");
+                Close(main);
+            }
+        }
     }
 
     /// <summary>
