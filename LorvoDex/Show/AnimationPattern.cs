@@ -209,7 +209,10 @@ namespace LorvoDex.Show
 
                         case AnimationChange.ChangeType.STEP:
                             nextAnimChange++;
-                            index++;
+                            if (++index >= numPix)
+                            {
+                                index = 0;
+                            }
                             break;
                         default:
                             nextAnimChange++;

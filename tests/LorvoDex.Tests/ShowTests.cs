@@ -145,6 +145,20 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void APatternStepFromTheLastRowWrapsToTheFirst()
+        {
+            var arch = new DisplayItem(new LorvoDex.Show.Show(), "Arch");
+            arch.Add(new Segment("A"));
+            arch.Add(new Segment("B"));
+            var anim = new AnimationPattern(arch, 0, 300) { Position = LorvoDex.RGB.EffectPosition.RIGHT, effectSpeed = 100, Pattern = new LorvoDex.RGB.Pattern(new Color[,] { { Color.Red } }, "P") };
+            anim.AddChange(new AnimationChange { changeType = AnimationChange.ChangeType.STEP, StartMs = 100 });
+            anim.BuildEvents();
+            // the step shows from the frame after it
+            Assert.Equal(new[] { 0, 100 }, arch.GetSegment("B").GetObjects().OfType<Event>().Select(e => e.StartTime));
+            Assert.Equal(new[] { 200 }, arch.GetSegment("A").GetObjects().OfType<Event>().Select(e => e.StartTime));
+        }
+
+        [Fact]
         public void EveryPixelEffectRendersFramesOntoAPixelItem()
         {
             string dir = TempDir();
