@@ -213,6 +213,19 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void AKaleidoscopeWhoseColoursAreAllRemovedDrawsNoBeads()
+        {
+            var fx = new Kaleidoscope(new PixelEffectLayer(), 0, 2000) { NumberOfBeads = 10, BeadSize = 5 };
+            fx.BeginEffect(new List<IPixelLayout>(), 32, 24);
+            // as the editor's colour list does when its last colour is removed
+            fx.Colours = new List<Color>();
+            fx.PlayNextFrame();
+            Bitmap bmp = fx.GetBitmap();
+            Assert.DoesNotContain(Enumerable.Range(0, 32 * 24), i => bmp.GetPixel(i % 32, i / 32).A > 0);
+            fx.EndEffect();
+        }
+
+        [Fact]
         public void LayerTransitionFadesTheFrameIn()
         {
             Factory.classFactory = new ClassFactory();

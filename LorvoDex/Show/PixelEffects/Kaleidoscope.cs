@@ -247,11 +247,10 @@ namespace LorvoDex.Show.PixelEffects
             path = new GraphicsPath();
             path.AddPolygon(trianglePoints);
             clipRegion = new Region(path);
-            // With an empty or null palette beads stays null, and DrawImage would then fail on the
-            // foreach.
+            // With an empty or null palette the bead list stays empty, so no beads are drawn.
+            beads = new List<Bead>();
             if ((Colours != null) && (Colours.Count > 0))
             {
-                beads = new List<Bead>();
                 Random rand = new Random();
                 int colIdx = 0;
                 for (int i = 0; i < NumberOfBeads; i++)
