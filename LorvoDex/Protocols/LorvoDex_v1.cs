@@ -1199,6 +1199,10 @@ namespace LorvoDex.Protocols
         
         public void PingRequest(byte deviceId)
         {
+            if (pollTimer == null)
+            {
+                return;
+            }
             lock (pollTimer)
             {
                 if (pollEnabled)

@@ -91,6 +91,17 @@ namespace LorvoDex.Tests
         }
 
         [SerialFact]
+        public void RequestsBeforeThePortIsOpenSendNothing()
+        {
+            net = NetworkConfigTests.SerialBehindKeyCheck("Serial", standIn.HostPort, 57600);
+            net.PingRequest(5);
+            List<byte> found = null;
+            net.StartSearch(id => { }, results => found = results, 8);
+            Assert.True(Wait.Until(() => found != null, 5000));
+            Assert.Empty(found);
+        }
+
+        [SerialFact]
         public void BrightnessFadeAndEffectCommands()
         {
             OpenBehindKeyCheck();
