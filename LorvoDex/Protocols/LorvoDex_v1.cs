@@ -3089,7 +3089,7 @@ namespace LorvoDex.Protocols
  
         public void SDCard_RequestFiles(string deviceId,string directory="/", string filter = "*.*")
         {
-            if (pollEnabled)
+            if (pollEnabled && pollTimer!=null)
             {
                 pollTimer.Stop();
             }
@@ -3115,7 +3115,7 @@ namespace LorvoDex.Protocols
             msg[i++] = EOM;
 
             SendMsg(msg);
-            if (pollEnabled)
+            if (pollEnabled && pollTimer!=null)
             {
                 pollTimer.Interval = 5000;
                 pollTimer.Start();
@@ -3162,7 +3162,7 @@ namespace LorvoDex.Protocols
 
         public void SDCard_Ack(string deviceId, byte result)
         {
-            if (pollEnabled)
+            if (pollEnabled && pollTimer!=null)
             {
                 pollTimer.Stop();
             }
@@ -3177,7 +3177,7 @@ namespace LorvoDex.Protocols
 
             msg[i++] = EOM;
             SendMsg(msg);
-            if (pollEnabled)
+            if (pollEnabled && pollTimer!=null)
             {
                 pollTimer.Interval = 5000;
                 pollTimer.Start();
@@ -3186,7 +3186,7 @@ namespace LorvoDex.Protocols
 
         public void SDCard_DeleteFile(string deviceId, string filename)
         {
-            if (pollEnabled)
+            if (pollEnabled && pollTimer!=null)
             {
                 pollTimer.Stop();
             }
@@ -3207,7 +3207,7 @@ namespace LorvoDex.Protocols
             msg[i++] = EOM;
 
             SendMsg(msg);
-            if (pollEnabled)
+            if (pollEnabled && pollTimer!=null)
             {
                 pollTimer.Interval = 5000;
                 pollTimer.Start();
@@ -3227,7 +3227,7 @@ namespace LorvoDex.Protocols
 
         public void SDCard_FileBlock(string deviceId, byte[] data, byte seqNo, int dataLen, bool lastBlock = false, bool requestAck = false)
         {
-            if (pollEnabled)
+            if (pollEnabled && pollTimer!=null)
             {
                 pollTimer.Stop();
             }
@@ -3259,7 +3259,7 @@ namespace LorvoDex.Protocols
             msg[i++] = EOM;
 
                 SendMsg(msg);
-            if (pollEnabled)
+            if (pollEnabled && pollTimer!=null)
             {
                 pollTimer.Interval = 5000;
                 pollTimer.Start();
@@ -3268,7 +3268,7 @@ namespace LorvoDex.Protocols
 
         public void SDCard_ReadFile(string deviceId, string filename, bool switchToHighBaud = false)
         {
-            if (pollEnabled)
+            if (pollEnabled && pollTimer!=null)
             {
                 pollTimer.Stop();
             }
@@ -3298,7 +3298,7 @@ namespace LorvoDex.Protocols
             msg[i++] = EOM;
 
             SendMsg(msg);
-            if (pollEnabled)
+            if (pollEnabled && pollTimer!=null)
             {
                 pollTimer.Interval = 5000;
                 pollTimer.Start();
@@ -3307,7 +3307,7 @@ namespace LorvoDex.Protocols
 
         public void SendLcdEditSettings(byte deviceId)
         {
-            if (pollEnabled)
+            if (pollEnabled && pollTimer!=null)
             {
                 pollTimer.Stop();
             }
@@ -3325,7 +3325,7 @@ namespace LorvoDex.Protocols
 
         public void SendLcdButtonPress(byte deviceId, byte buttonCode)
         {
-            if (pollEnabled)
+            if (pollEnabled && pollTimer!=null)
             {
                 pollTimer.Stop();
             }
@@ -3344,7 +3344,7 @@ namespace LorvoDex.Protocols
 
         public byte SendCommsTest(byte deviceId, byte[] data, bool sendInvalidChecksum = false)
         {
-            if (pollEnabled)
+            if (pollEnabled && pollTimer!=null)
             {
                 pollTimer.Stop();
             }
@@ -3378,7 +3378,7 @@ namespace LorvoDex.Protocols
 
             SendMsg(padding);
             SendMsg(msg);
-            if (pollEnabled)
+            if (pollEnabled && pollTimer!=null)
             {
                 pollTimer.Interval = 5000;
                 pollTimer.Start();

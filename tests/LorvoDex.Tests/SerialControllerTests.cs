@@ -99,6 +99,15 @@ namespace LorvoDex.Tests
             net.StartSearch(id => { }, results => found = results, 8);
             Assert.True(Wait.Until(() => found != null, 5000));
             Assert.Empty(found);
+
+            net.SDCard_RequestFiles(Unit);
+            net.SDCard_DeleteFile(Unit, "show1.shp");
+            net.SDCard_Ack(Unit, 0);
+            net.SDCard_ReadFile(Unit, "show1.shp");
+            net.SDCard_FileBlock(Unit, new byte[4], 1, 4, true);
+            net.SendLcdEditSettings(5);
+            net.SendLcdButtonPress(5, 1);
+            net.SendCommsTest(5, new byte[4]);
         }
 
         [SerialFact]
