@@ -1715,7 +1715,7 @@ namespace LorvoDex.Protocols
             if (this.updatePhaseStarted)
             {
                 RGBData data = null;
-                string key = strDeviceId + "_" + R.ToString()+G.ToString()+B.ToString(); 
+                string key = strDeviceId + "_" + R.ToString() + "_" + G.ToString() + "_" + B.ToString();
                 if (rgbData.TryGetValue(key, out data))
                 {
                     data.channelBitmask.AddChannel((byte)channelId);

@@ -132,6 +132,19 @@ namespace LorvoDex.Tests
         }
 
         [SerialFact]
+        public void BatchedRgbColoursWhoseDigitsReadAlikeGoOutApart()
+        {
+            OpenBehindKeyCheck();
+            // 1,23,4 and 12,3,4 both run together as "1234"
+            net.BeginUpdate();
+            net.RGBBrightness(Unit, 1, 1, 23, 4);
+            net.RGBBrightness(Unit, 2, 12, 3, 4);
+            net.EndUpdate();
+            standIn.WaitFor("RX 26 01 17 04 00 01 01");
+            standIn.WaitFor("RX 26 0c 03 04 00 01 02");
+        }
+
+        [SerialFact]
         public void FirmwareAndSdCardTransfers()
         {
             OpenBehindKeyCheck();
