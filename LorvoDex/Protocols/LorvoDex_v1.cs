@@ -2359,7 +2359,7 @@ namespace LorvoDex.Protocols
             else
             {
                 RGBFadeData data = null; 
-                string key = strDeviceId + "_" + red.ToString() + "_" + green.ToString() + "_" + blue.ToString() + "_" + lowColour.ToString() + "_" + DurationMs.ToString();
+                string key = strDeviceId + "_" + red.ToString() + "_" + green.ToString() + "_" + blue.ToString() + "_" + lowColour.ToString() + "_" + DurationMs.ToString() + "_" + fadeUp.ToString();
                 if (rgbFadeData.TryGetValue(key, out data))
                 {
                     data.channelBitmask.AddChannel((byte)channelId);

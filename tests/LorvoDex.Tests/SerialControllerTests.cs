@@ -145,6 +145,18 @@ namespace LorvoDex.Tests
         }
 
         [SerialFact]
+        public void BatchedRgbFadesUpAndDownGoOutApart()
+        {
+            OpenBehindKeyCheck();
+            net.BeginUpdate();
+            net.RGBFade(Unit, 1, 200, 0, 0, 0, 1000, true);
+            net.RGBFade(Unit, 2, 200, 0, 0, 0, 1000, false);
+            net.EndUpdate();
+            Assert.EndsWith(" 00 01 01", standIn.WaitFor("RX 56 c8 00 00 00")); // up on channel 1
+            Assert.EndsWith(" 00 01 02", standIn.WaitFor("RX 57 c8 00 00 00")); // down on channel 2
+        }
+
+        [SerialFact]
         public void FirmwareAndSdCardTransfers()
         {
             OpenBehindKeyCheck();
