@@ -1412,8 +1412,7 @@ namespace LorvoDex.Protocols
             if (updatePhaseStarted)
             {
                 FadeData existing = null;
-                // The start brightness appears twice in the key. fadeUp is not part of it in
-                // RGBFade, so merged entries take the direction of the first call.
+                // The start brightness appears twice in the key.
                 string key = strDeviceId + "_" + startBrightness.ToString() + "_" + endBrightness.ToString() + "_" + startBrightness.ToString() + "_" + DurationMs.ToString();
                 if (fadeData.TryGetValue(key, out existing))
                 {
@@ -1559,7 +1558,7 @@ namespace LorvoDex.Protocols
             if (updatePhaseStarted)
             {
                 RGBFadeData existing = null;
-                string key = strDeviceId + "_" + red.ToString() + "_" + green.ToString() + "_" + blue.ToString() + "_" + lowColour.ToString() + "_" + DurationMs.ToString();
+                string key = strDeviceId + "_" + red.ToString() + "_" + green.ToString() + "_" + blue.ToString() + "_" + lowColour.ToString() + "_" + DurationMs.ToString() + "_" + fadeUp.ToString();
                 if (rgbFadeData.TryGetValue(key, out existing))
                 {
                     existing.channelBitmask.AddChannel((byte)channelId);

@@ -107,6 +107,17 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void BatchedRgbFadesUpAndDownGoOutApart()
+        {
+            net.BeginUpdate();
+            net.RGBFade(Ctrl, 1, 200, 0, 0, 0, 1000, true);
+            net.RGBFade(Ctrl, 2, 200, 0, 0, 0, 1000, false);
+            net.EndUpdate();
+            Assert.EndsWith(" 00 01 01", standIn.WaitFor("RX 56 c8 00 00 00")); // up on channel 1
+            Assert.EndsWith(" 00 01 02", standIn.WaitFor("RX 57 c8 00 00 00")); // down on channel 2
+        }
+
+        [Fact]
         public void ReconfigureResetAndForceAStaticAddress()
         {
             net.Reconfigure(Ctrl, new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 });
