@@ -1982,11 +1982,11 @@ namespace LorvoDex.Protocols
             {
                 if (channelId == -1)
                 {
-                    EffectAll(strDeviceId, 255, effectType, effectSpeed);
+                    EffectAll(strDeviceId, brightness, effectType, effectSpeed);
                 }
                 else
                 {
-                    EffectSingle(strDeviceId, channelId, 255, effectType, effectSpeed);
+                    EffectSingle(strDeviceId, channelId, brightness, effectType, effectSpeed);
                 }
             }
             else

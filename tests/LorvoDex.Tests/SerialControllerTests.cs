@@ -119,7 +119,9 @@ namespace LorvoDex.Tests
             net.Fade(Unit, 2, 0, 255, 1000);
             standIn.WaitFor("RX 48 00 ff 00 32 02");
             net.Effect(Unit, 4, 200, (byte)EffectType.Twinkle, 5);
-            standIn.WaitFor("RX 32 ff 03 05 04"); // outside an update phase an effect runs at full brightness
+            standIn.WaitFor("RX 32 c8 03 05 04"); // outside an update phase too the effect keeps its brightness
+            net.Effect(Unit, -1, 200, (byte)EffectType.Twinkle, 5);
+            standIn.WaitFor("RX 37 c8 03 05");
 
             // channels 9 and 10 in one update phase: one RGB multi frame at bank 1, no empty frame
             net.BeginUpdate();
