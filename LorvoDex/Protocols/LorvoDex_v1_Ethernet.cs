@@ -1297,7 +1297,7 @@ namespace LorvoDex.Protocols
                     effectData.Add(key, new EffectData(strDeviceId, brightness, (byte)channelId, effectType, effectSpeed));
             }
             else
-                EffectSingle(strDeviceId, channelId, 255, effectType, effectSpeed);
+                EffectSingle(strDeviceId, channelId, brightness, effectType, effectSpeed);
 
         }
 

@@ -88,6 +88,8 @@ namespace LorvoDex.Tests
             standIn.WaitFor("LEVEL 3 200");
             net.RGBBrightness(Ctrl, 2, 10, 20, 30);
             standIn.WaitFor("PIXEL 2 10 20 30");
+            net.Effect(Ctrl, 4, 200, (byte)EffectType.Twinkle, 5);
+            standIn.WaitFor("RX 32 c8 03 05 04"); // outside an update phase the effect keeps its brightness
 
             // 2000 bytes go out as packets of at most 900 bytes, each at its pixel offset
             byte[] frame = Enumerable.Range(0, 2000).Select(i => (byte)i).ToArray();
