@@ -1879,7 +1879,7 @@ namespace LorvoDex.Protocols
         }
         public bool BrightnessRGBRawOffset(string strDeviceId, byte[] data, int offset, LorvoDex.Protocols.LorvoDex_v1.CompressionMode compression = CompressionMode.NO_COMPRESSION)
         {
-            if (compression == CompressionMode.COMPRESSION_V1)
+            if (compression == CompressionMode.COMPRESSION_V1 && offset == 0)
             {
                 return DataCompression.ApplyCompressionV1(this, strDeviceId, data);
             }
@@ -1914,7 +1914,7 @@ namespace LorvoDex.Protocols
 
         public bool BrightnessRGBRaw(string strDeviceId, byte[] data, int channelOffset, LorvoDex.Protocols.LorvoDex_v1.CompressionMode compression = CompressionMode.NO_COMPRESSION)
         {
-            if (compression == CompressionMode.COMPRESSION_V1)
+            if (compression == CompressionMode.COMPRESSION_V1 && channelOffset == 0)
             {
                 return DataCompression.ApplyCompressionV1(this, strDeviceId, data);
             }

@@ -159,6 +159,18 @@ namespace LorvoDex.Tests
         }
 
         [SerialFact]
+        public void CompressedRawPixelsAtAnOffsetLandAtThatOffset()
+        {
+            OpenBehindKeyCheck();
+            // the compressed message has no offset field, so these go out uncompressed at the offset
+            byte[] pixels = { 1, 2, 3, 4, 5, 6 };
+            net.BrightnessRGBRawOffset(Unit, pixels, 4, LorvoDex_v1.CompressionMode.COMPRESSION_V1);
+            standIn.WaitFor("RX 29 00 04 00 06 01 02 03 04 05 06");
+            net.BrightnessRGBRaw(Unit, pixels, 7, LorvoDex_v1.CompressionMode.COMPRESSION_V1);
+            standIn.WaitFor("RX 29 00 07 00 06 01 02 03 04 05 06");
+        }
+
+        [SerialFact]
         public void FirmwareAndSdCardTransfers()
         {
             OpenBehindKeyCheck();
