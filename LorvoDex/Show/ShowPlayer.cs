@@ -24,6 +24,7 @@ namespace LorvoDex.Show
         public delegate void ShowStoppedHandler();
         public delegate void ShowElapsedHandler(int elapsedMs);
         private bool playing;
+        private Thread playThread;
 
         public bool isPlaying()
         {
@@ -84,7 +85,7 @@ namespace LorvoDex.Show
                 playTimer.Reset();
                 playTimer.Start();
 
-                Thread playThread = new Thread(PlayEvents_Thread);
+                playThread = new Thread(PlayEvents_Thread);
                 playThread.Start();
 
                 if (show.MediaFile == null || show.MediaFile.Length == 0)
@@ -241,6 +242,9 @@ namespace LorvoDex.Show
         public void Stop(bool callHandlers = true)
         {
             playing = false;
+            // Waits for the event thread to leave, so a Play straight after cannot find it still
+            // running; bounded, as the thread may be waiting on this (UI) thread for a video.
+            if (playThread != null) playThread.Join(1000);
             formTimer.Enabled = false;
             rawAudio.Stop();
             rawAudio.Close();

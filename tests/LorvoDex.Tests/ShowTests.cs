@@ -144,6 +144,41 @@ namespace LorvoDex.Tests
             Assert.True(Wait.Until(() => stopped, 3000));
         }
 
+        /// <summary>
+        /// Notes the thread of each play pass; the first pass takes 200 ms, as a busy one does.
+        /// </summary>
+        class PassRecordingShow : IShow
+        {
+            public readonly ConcurrentQueue<Thread> Passes = new ConcurrentQueue<Thread>();
+            public string MediaFile { get; set; } = "";
+            public string Filename { get; set; }
+            public int Duration { get; set; } = 60000;
+            public void PlayInit(int startMs, bool checkForRebuilds) { }
+            public void Stopped() { }
+            public void PlayEvents(int lastMs, int currentMs)
+            {
+                Passes.Enqueue(Thread.CurrentThread);
+                if (Passes.Count == 1) Thread.Sleep(200);
+            }
+        }
+
+        [Fact]
+        public void PlayStraightAfterStopPlaysOnOneEventThreadOnly()
+        {
+            // as the designer seeks: Stop, then Play again from elsewhere
+            var show = new PassRecordingShow();
+            var player = new LorvoDex.Show.ShowPlayer();
+            player.Play(show, 0, 0, 1);
+            Assert.True(Wait.Until(() => show.Passes.Count > 0));
+            Thread first = show.Passes.First();
+            player.Stop();
+            Assert.False(first.IsAlive);
+            player.Play(show, 1000, 0, 1);
+            Assert.True(Wait.Until(() => show.Passes.Count(t => t != first) >= 10));
+            player.Stop();
+            Assert.Single(show.Passes.Where(t => t == first));
+        }
+
         [Fact]
         public void APatternStepFromTheLastRowWrapsToTheFirst()
         {
