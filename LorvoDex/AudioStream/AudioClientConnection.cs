@@ -40,6 +40,7 @@ namespace Lorvodex.AudioStream
 			{
 				
 				socket = s;
+				IpEndPoint = (IPEndPoint)s.RemoteEndPoint;
 				connectionValid = false;
 				audioStreamingActive = false;
 				connectionOpen = true;

@@ -372,6 +372,34 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void ConnectionsOnAnAcceptedSocketGiveTheirRemoteEndPoint()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var phone = new TcpClient();
+            var showPlayer = new TcpClient();
+            phone.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+            showPlayer.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+            var conn = new AudioClientConnection(12000, new MasterClock());
+            var audioClient = new AudioClient(null, new MasterClock());
+            try
+            {
+                conn.AttachSocket(listener.AcceptSocket());
+                Assert.Equal(phone.Client.LocalEndPoint.ToString(), conn.RemoteEndPoint);
+                audioClient.AttatchSocket(listener.AcceptSocket(), "SP1", "me");
+                Assert.Equal(showPlayer.Client.LocalEndPoint.ToString(), audioClient.RemoteEndPoint);
+            }
+            finally
+            {
+                conn.Close();
+                audioClient.Close();
+                phone.Close();
+                showPlayer.Close();
+                listener.Stop();
+            }
+        }
+
+        [Fact]
         public void ClientClosedWhileWaitingToReconnectStaysClosed()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
