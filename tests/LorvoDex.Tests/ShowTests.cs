@@ -261,6 +261,15 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void BarsClonedKeepTheirOwnColours()
+        {
+            var bars = new Bars(new PixelEffectLayer(), 0, 2000);
+            var copy = (Bars)bars.Clone();
+            copy.Colours.Add(Color.Blue);
+            Assert.Equal(new List<Color> { Color.White, Color.Red }, bars.Colours);
+        }
+
+        [Fact]
         public void LayerTransitionFadesTheFrameIn()
         {
             Factory.classFactory = new ClassFactory();

@@ -156,9 +156,9 @@ namespace LorvoDex.Show.PixelEffects
         public override IPlayPixelEffect Clone()
         {
             Bars newEffect = new Bars((IGridRow)null, StartTime, Duration);
-            // Both effects share the same list instance, so changing the colours of one changes
-            // the other.
-            newEffect.Colours = Colours;
+            // The copy gets its own list, so editing or reloading the colours of one effect leaves
+            // the other as it was.
+            newEffect.Colours = new List<Color>(Colours);
             newEffect.Style = Style;
             newEffect.LengthMin = LengthMin;
             newEffect.LengthMax = LengthMax;
