@@ -821,9 +821,11 @@ namespace Lorvodex.Clip
         public void CopyFrom(ClipMaster orig)
         {
             // Existing content is cleared first because InitialiseFromXml only adds clips and
-            // chains.
+            // chains, and reads a transition only when the original has one.
             chains.Clear();
             ClipManager.ClearAll();
+            if (orig.Transition == null)
+                Transition = null;
 
             String xml = orig.toXml();
             XmlDocument doc = new XmlDocument();

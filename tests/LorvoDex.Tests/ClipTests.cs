@@ -247,6 +247,17 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void CopyingAClipWithoutTransitionDropsTheTransitionOfTheCopy()
+        {
+            var clip = new ClipMaster(null, 100, 100, 1000);
+            var backup = Reload(clip);
+            // as the editor does when a transition is set, before Cancel puts the backup back
+            clip.Transition = new Transition() { InStyle = TransitionStyle.FadeIn, InDuration = 500 };
+            clip.CopyFrom(backup);
+            Assert.Null(clip.Transition);
+        }
+
+        [Fact]
         public void MovementWithOriginalFinalStateReturnsHomeAfterReload()
         {
             var clip = new ClipMaster(null, 100, 100, 1000);
