@@ -113,8 +113,13 @@ namespace Lorvodex.Clip
                 }
                 else if (objectInstance is Color)
                 {
-                    // Named colours keep their name, and other colours become #RRGGBB.
-                    return ColorTranslator.ToHtml((Color)objectInstance);
+                    // Named colours keep their name and other opaque colours become #RRGGBB.
+                    // Semi-transparent ones become #AARRGGBB, which FromHtml reads back with the
+                    // alpha.
+                    Color colour = (Color)objectInstance;
+                    if (colour.A != 255 && !colour.IsNamedColor && !colour.IsEmpty)
+                        return "#" + colour.ToArgb().ToString("X8");
+                    return ColorTranslator.ToHtml(colour);
                 }
                 else if (objectInstance is Font)
                 {
@@ -127,7 +132,7 @@ namespace Lorvodex.Clip
                     // "Red,#102030". An empty list gives "".
                     string result = "";
                     foreach (Color item in (List<Color>)objectInstance)
-                        result += ColorTranslator.ToHtml(item) + ",";
+                        result += SerializeObject(item) + ",";
                     if (result.Length > 0)
                         result = result.TrimEnd(',');
 

@@ -223,6 +223,18 @@ namespace LorvoDex.Tests
         }
 
         [Fact]
+        public void SemiTransparentColoursKeepTheirAlphaWhenSavedAndReadBack()
+        {
+            var half = Color.FromArgb(128, 255, 0, 0);
+            var read = (Color)SerialisationHelper.DeserializeObject(SerialisationHelper.SerializeObject(half), typeof(Color));
+            Assert.Equal(half.ToArgb(), read.ToArgb());
+            var list = (List<Color>)SerialisationHelper.DeserializeObject(SerialisationHelper.SerializeObject(new List<Color> { half, Color.Red }), typeof(List<Color>));
+            Assert.Equal(new[] { half.ToArgb(), Color.Red.ToArgb() }, list.Select(c => c.ToArgb()));
+            // opaque colours keep the form older files hold
+            Assert.Equal("#102030", SerialisationHelper.SerializeObject(Color.FromArgb(16, 32, 48)));
+        }
+
+        [Fact]
         public void ClipSavedInAShowLoadsBackAndClonesPlayTheSame()
         {
             var clip = new ClipMaster(null, 100, 100, 1000) { StartTime = 300 };
