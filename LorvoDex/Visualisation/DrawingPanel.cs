@@ -1029,9 +1029,12 @@ namespace LorvoDex.Visualisation
         {
             try
             {
-                string segs = data.Segments[item.Name];
-                data.Segments.Remove(item.Name);
-                data.Segments.Add(newName, segs);
+                if (data.Segments.ContainsKey(item.Name))
+                {
+                    string segs = data.Segments[item.Name];
+                    data.Segments.Remove(item.Name);
+                    data.Segments.Add(newName, segs);
+                }
                 foreach (DrawingObject o in data.Items)
                 {
                     if (o.DisplayItem == item.Name)

@@ -426,6 +426,28 @@ namespace LorvoDex.Tests
             Assert.False(Foreign.Built);
         }
 
+        [Fact]
+        public void ObjectsFollowTheRenameOfTheirRow()
+        {
+            VisualisationForm vis = Create();
+            DrawingPanel p = vis.drawingPanel;
+            PlaceArch(vis, 100, 100);
+            PlaceArch(vis, 400, 100);
+            DrawingObject arch = Items(p)[0], flood = Items(p)[1];
+            arch.DisplayItem = "Arch";
+            show.GetRow("Arch").Name = "Big Arch";
+            Assert.Equal("Big Arch", arch.DisplayItem);
+            Assert.Equal("Left,Right", p.GetSegments("Big Arch"));
+
+            // a row the segment map doesn't hold, named by an object as a file made elsewhere can
+            show.Add(new AuxChannel { Name = "Flood", ParentGrid = show });
+            flood.DisplayItem = "Flood";
+            p.Save();
+            show.GetRow("Flood").Name = "Spot";
+            Assert.Equal("Spot", flood.DisplayItem);
+            Assert.True(p.IsModified());
+        }
+
         /// <summary>
         /// A type that no saved file holds; notes when a file builds it.
         /// </summary>
